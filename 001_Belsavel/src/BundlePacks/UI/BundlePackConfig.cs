@@ -1,0 +1,28 @@
+using System;
+using Belsavel.Core;
+using Belsavel.CurrencyShop;
+using Belsavel.CurrencyShop.UI;
+using Belsavel.IAPHelper;
+using Belsavel.S8Log;
+using Belsavel.UI;
+using UnityEngine;
+using Type = Belsavel.S8Log.S8LogPlayer.Type;
+
+namespace Belsavel.BundlePacks.UI
+{
+    /// <summary>
+    /// Plain data carrier of sale display values for the bundle pack view.
+    /// </summary>
+    public class BundlePackConfig
+    {
+        public BundlePackViewController controller;
+        public int TimeLeft;
+        public bool ShouldShowTimer;
+        public string LabelInPlaceOfTimer;
+        public string OldPriceText;
+        public string NewPriceText;
+        public string Title;
+        public int DisplayedDiscount;
+    }
+
+}

@@ -1,0 +1,11 @@
+namespace Belsavel.Core.API {
+
+/// <summary>
+/// The two transport options for API requests.
+/// </summary>
+public enum APIRequestType {
+	HttpWebRequest,
+	UnityWWW
+}
+
+}

@@ -1,0 +1,9 @@
+namespace Belsavel.Core.SocialSignOn {
+/// <summary>
+/// Asks the user to reconnect to Game Center.
+/// </summary>
+public interface ISocialSignOnMessagePresenter {
+	void ShowReconnectToGameCenterView();
+}
+
+}

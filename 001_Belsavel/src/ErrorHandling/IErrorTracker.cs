@@ -1,0 +1,11 @@
+namespace Belsavel.ErrorHandling {
+	using Belsavel.Server;
+
+    /// <summary>
+    /// Exposes the code of the last error tracked.
+    /// </summary>
+    public interface IErrorTracker{
+        int ErrorCode();
+    }
+
+}

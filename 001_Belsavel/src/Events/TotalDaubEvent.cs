@@ -1,0 +1,31 @@
+using Belsavel.Core;
+using Belsavel.Game.Events;
+using Belsavel.Game.SlotEngine;
+using Belsavel.Game.PowerUps;
+using Belsavel.Game.StaticData.Values;
+using Belsavel.Game.Rooms;
+using Photon;
+using UnityEngine;
+using Belsavel.Core.Analytics;
+
+namespace Belsavel.Events
+{
+  /// <summary>
+  /// Posted to the AppEventManager whenever tiles are daubed
+  /// </summary>
+  public class TotalDaubEvent
+  {
+    /// <summary>
+    /// Parameterless constructor leaves Count and RoomId at zero.
+    /// </summary>
+    public TotalDaubEvent() { }
+
+    public TotalDaubEvent (int count, int roomId )
+    {
+      RoomId = roomId;
+      Count = count;
+    }
+    public int Count { get; set; }
+    public int RoomId { get; set; }
+  }
+}

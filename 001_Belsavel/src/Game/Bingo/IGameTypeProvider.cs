@@ -1,0 +1,10 @@
+namespace Belsavel.Game.Bingo
+{
+    public interface IGameTypeProvider
+    {
+        /// <summary>
+        /// Maps a numeric game type id to its GameType.
+        /// </summary>
+        GameType LoadById(int gameTypeId);
+    }
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+using Belsavel.UI;
+using Belsavel.Core;
+
+namespace Belsavel.Game {
+[RequireComponent(typeof(FontController))]
+public class BingoCountdownLabel : CountdownLabel
+{
+    private long _pausedTime = 0;
+
+    /// <summary>
+    /// Time spent paused is added to the target so the countdown resumes where it stopped instead
+    /// of skipping the paused span.
+    /// </summary>
+    private void OnApplicationPause(bool paused)
+    {
+        if(paused)
+        {
+            _pausedTime = TimeUtils.Now;
+        }
+        else
+        {
+            _targetTime += (TimeUtils.Now - _pausedTime);
+            RestartCountdown();
+        }
+    }
+
+}
+} // namespace Belsavel.Game

@@ -1,0 +1,10 @@
+namespace Belsavel.Game.CurrencyShop
+{
+	public interface ICurrencyStoreViewDataSource
+	{	
+		/// <summary>
+		/// Maps a tab or list index to a currency id.
+		/// </summary>
+		int GetCurrencyIdAtIndex (int index);
+	}
+}

@@ -1,0 +1,32 @@
+using Belsavel.Core;
+using Belsavel.Game.Events;
+using Belsavel.Game.SlotEngine;
+using Belsavel.Game.PowerUps;
+using Belsavel.Game.StaticData.Values;
+using Belsavel.Game.StaticData;
+using Belsavel.Game.Rooms;
+using Photon;
+using UnityEngine;
+using Belsavel.Core.Analytics;
+using Belsavel.Game.Quests;
+
+namespace Belsavel.Game.Events
+{
+  /// <summary>
+  /// Posted to the AppEventManager whenever a user has earned experience
+  /// </summary>
+  public class ExperienceGainedEvent : IRoomIdMatchable
+  {
+    public int ExperienceGained { get; private set; }
+    public int RoomId { get; private set; }
+
+    /// <summary>
+    /// Experience comes first in the arguments but is stored after the room id.
+    /// </summary>
+    public ExperienceGainedEvent(int experienceGained, int roomId)
+    {
+      RoomId = roomId;
+      ExperienceGained = experienceGained;
+    }
+  }
+}

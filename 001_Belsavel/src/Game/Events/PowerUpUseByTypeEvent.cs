@@ -1,0 +1,36 @@
+using Belsavel.Core;
+using Belsavel.Game.Events;
+using Belsavel.Game.SlotEngine;
+using Belsavel.Game.PowerUps;
+using Belsavel.Game.StaticData.Values;
+using Belsavel.Game.Rooms;
+using Photon;
+using UnityEngine;
+using Belsavel.Core.Analytics;
+using Belsavel.Game.Quests;
+
+namespace Belsavel.Game.Events
+{
+  /// <summary>
+  /// Posted to the AppEventManager whenever a power-up is used
+  /// </summary>
+  public class PowerUpUseByTypeEvent : IPowerUpMatchable
+  {
+    public int PowerUpId { get; set; }
+    public int Level { get; set; }
+    public int Count { get; set; }
+
+    /// <summary>
+    /// Level separates uses of the same power-up at different levels for quest matching.
+    /// </summary>
+    public PowerUpUseByTypeEvent (
+      int powerUpId, 
+      int level, 
+      int count)
+    {
+      PowerUpId = powerUpId;
+      Level = level;
+      Count = count;
+    }
+  }
+}

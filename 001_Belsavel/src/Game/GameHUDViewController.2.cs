@@ -1,0 +1,23 @@
+namespace Belsavel.Game {
+	using S8.Core;
+    using S8.Service;
+    using S8.UI;
+	using Belsavel.Banners;
+	using Belsavel.Game.Bingo;
+	using Belsavel.Game.Collectibles;
+
+    /// <summary>
+    /// Told when the room background has finished loading.
+    /// </summary>
+    public interface IGameBackgroundDelegate {
+        void HandleBackgroundLoaded();
+    }
+
+    /// <summary>
+    /// Name of the background texture and the transform to parent it under.
+    /// </summary>
+    public interface IGameBackgroundViewDataSource {
+        string BackgroundTextureName { get; }
+        UnityEngine.Transform ParentTransform { get; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Belsavel.Game {
+    using S8.UI;
+    using UnityEngine;
+
+    /// <summary>
+    /// Places ball views in the container at the given positions.
+    /// </summary>
+    public interface IBallTrainViewDelegate {
+		void InitializeBallViews(GameObject ballViewsContainer, GameObject[] ballPositions);
+    }
+}

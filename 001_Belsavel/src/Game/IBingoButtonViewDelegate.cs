@@ -1,0 +1,13 @@
+namespace Belsavel.Game {
+    using S8.UI;
+    using Belsavel.Game.Bingo;
+    using UnityEngine;
+
+    /// <summary>
+    /// Handles bingo taps and is told when the button transform changes.
+    /// </summary>
+    public interface IBingoButtonViewDelegate {
+		void HandleBingoClicked();
+		void DirtyTransform(Transform view);
+    }
+}

@@ -1,0 +1,16 @@
+namespace Belsavel.Game {
+	using Belsavel.Core;
+    using Belsavel.Shop;
+	using S8.UI;
+
+
+	/// <summary>
+	/// Navigation for the collectibles view: close, play theme and paging.
+	/// </summary>
+	public interface ICollectiblesViewDelegate {
+        void OnCloseButtonPressed();
+        void OnPlayThemeButtonPressed();
+        void OnPreviousCollectibleButtonPressed();
+        void OnNextCollectibleButtonPressed();
+	}
+}

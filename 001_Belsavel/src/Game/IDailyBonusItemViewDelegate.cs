@@ -1,0 +1,10 @@
+namespace Belsavel.Game {
+    using UnityEngine;
+
+    /// <summary>
+    /// Called once the bonus item animation finishes.
+    /// </summary>
+    public interface IDailyBonusItemViewDelegate {
+        void HandleAnimationComplete();
+    }
+}

@@ -1,0 +1,11 @@
+namespace Belsavel.Game {
+    using S8.UI;
+
+    /// <summary>
+    /// Image and reward text for one post-game reward.
+    /// </summary>
+    public interface IPostGameRewardItemDataSource {
+        string ForegroundImageName { get; }
+        string RewardString { get; }
+    }
+}

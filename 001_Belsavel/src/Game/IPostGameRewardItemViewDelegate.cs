@@ -1,0 +1,14 @@
+namespace Belsavel.Game {
+    using S8.UI;
+    using UnityEngine;
+
+    /// <summary>
+    /// Is given the view's transform; RefreshToOriginalReward restores the reward as it was first
+    /// shown.
+    /// </summary>
+    public interface IPostGameRewardItemViewDelegate { 
+        void SetViewTransform (Transform transform);
+        void RefreshToOriginalReward();
+    }
+
+}

@@ -1,0 +1,17 @@
+namespace Belsavel.Game {
+    using System.Collections.Generic;
+	using S8.Core;
+	using Belsavel.Shop;
+	using S8.UI;
+    using UnityEngine;
+
+    /// <summary>
+    /// Opens the power-up dialogs and fills the inventory and package lists.
+    /// </summary>
+    public interface IPowerUpStoreViewDelegate {
+        void OpenPowerUpInfoDialog();
+        void OpenSocialItemRequestDialog();
+        void PresentPowerUpInventoryList(GameObject inventoryContainer);
+		void PresentPowerUpPackageList(List<GameObject> packageItemViews);
+    }
+}

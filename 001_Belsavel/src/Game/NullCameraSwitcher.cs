@@ -1,0 +1,9 @@
+namespace Belsavel.Game
+{
+    public class NullCameraSwitcher : ICameraSwitcher
+    {
+        public void SwitchToCameraWithName(string name)
+        {
+        }
+    }
+}

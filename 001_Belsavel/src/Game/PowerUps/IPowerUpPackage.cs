@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+
+using Belsavel.CurrencyShop;
+
+using Belsavel.Purchases;
+
+namespace Belsavel.Game.PowerUps
+{
+	public interface IPowerUpPackage : ICurrencyShopItem
+	{
+		/// <summary>
+		/// Returns a power-up id to amount map for the most recent purchase.
+		/// </summary>
+		Dictionary<int, int> GetLastPurchasedPowerupRewards ();
+		bool CanUserPurchasePowerUpPackage ();
+	}
+}

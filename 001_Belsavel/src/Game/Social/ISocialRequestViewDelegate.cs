@@ -1,0 +1,11 @@
+namespace Belsavel.Game.Social
+{
+	public interface ISocialRequestViewDelegate
+	{
+		/// <summary>
+		/// Fills the given list view with friends.
+		/// </summary>
+		void PresentFriendList (SocialCollectionView listContainer);
+		void SendItemRequestToFriends ();
+	} 
+}

@@ -1,0 +1,12 @@
+namespace Belsavel.Game.Social
+{
+	public interface ISocialRowViewFriendDelegate
+	{
+		void InviteTapped ();
+		void ProfileViewTapped ();
+		/// <summary>
+		/// Actions available on a friend row.
+		/// </summary>
+		void GiftTapped ();
+	}
+}

@@ -1,0 +1,14 @@
+namespace Belsavel.Game.Tournament
+{
+    using Core;
+    using AppMessage.Game;
+
+    /// <summary>
+    /// Saved user tournament data together with the user's custom name.
+    /// </summary>
+    public interface IUserTournamentRoomDataMap
+    {
+        string CustomUserName { get; }
+        IUserTournamentRoomData LoadRoomDataByTournamentId(TournamentId tournamentId);
+    }
+}

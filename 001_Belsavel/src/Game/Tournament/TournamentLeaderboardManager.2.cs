@@ -1,0 +1,3 @@
+namespace Belsavel.Game.Tournament
+{
+}

@@ -1,0 +1,35 @@
+using UnityEngine;
+
+using Belsavel.IAP;
+using Belsavel.Core;
+using Belsavel.Core.SocialSignOn;
+using Belsavel.Core.API;
+using Belsavel.UI;
+using Belsavel.Init;
+
+namespace Belsavel.Social
+{
+    public class SocialPlatformAuthenticationHelper : ISocialPlatformAuthenticationHelper
+    {
+        /// <summary>
+        /// Has no state; the automatic sign-in decision comes entirely from shared constants.
+        /// </summary>
+        public SocialPlatformAuthenticationHelper ()
+        {
+        }
+
+        public void Cleanup()
+        {
+
+        }
+
+        /// <summary>
+        /// Automatic sign-in is allowed only when the shared constants are available and their
+        /// AutomaticLoginToSocialPlatform flag is set.
+        /// </summary>
+        public bool CanAuthenticateAutomatically()
+        {
+            return AppConstants.SharedConstants.IsAvailable() && GameContextModel<AppConstants.ISharedConstants,AppConstants.SharedConstants>.Instance.AutomaticLoginToSocialPlatform;
+        }
+    }
+}

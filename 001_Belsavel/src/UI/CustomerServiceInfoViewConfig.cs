@@ -1,0 +1,7 @@
+namespace Belsavel.UI
+{
+    public struct CustomerServiceInfoViewConfig
+    {
+        public CustomerServiceInfoViewController controller;
+    }
+}

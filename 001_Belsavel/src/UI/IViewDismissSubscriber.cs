@@ -1,0 +1,12 @@
+using Belsavel.Core;
+
+namespace Belsavel.UI
+{
+    public interface IViewDismissSubscriber : IViewEventSubscriber
+    {
+        /// <summary>
+        /// Receives the view that was dismissed.
+        /// </summary>
+        void OnViewDismiss( UnityEngine.GameObject view );
+    }
+}

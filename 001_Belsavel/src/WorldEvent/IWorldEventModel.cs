@@ -1,0 +1,13 @@
+using Belsavel.Core;
+using Belsavel.Unity;
+
+namespace Belsavel.WorldEvent
+{
+    /// <summary>
+    /// Wraps one world event.
+    /// </summary>
+    public interface IWorldEventModel
+    {
+        BaseWorldEvent BaseWorldEvent { get; }
+    }
+}

@@ -6,7 +6,7 @@ using System.IO;
 
 namespace UnityEngine
 {
-	public static class Application
+	public static partial class Application
 	{
 		public delegate void LogCallback(string condition, string stackTrace, LogType type);
 

@@ -4,17 +4,17 @@ using System;
 namespace UnityEngine
 {
 	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class SerializeField : Attribute
+	public sealed partial class SerializeField : Attribute
 	{
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class HideInInspector : Attribute
+	public sealed partial class HideInInspector : Attribute
 	{
 	}
 
 	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
-	public class HeaderAttribute : Attribute
+	public partial class HeaderAttribute : Attribute
 	{
 		public HeaderAttribute(string header)
 		{
@@ -22,7 +22,7 @@ namespace UnityEngine
 	}
 
 	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
-	public class TooltipAttribute : Attribute
+	public partial class TooltipAttribute : Attribute
 	{
 		public TooltipAttribute(string tooltip)
 		{
@@ -30,7 +30,7 @@ namespace UnityEngine
 	}
 
 	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
-	public class SpaceAttribute : Attribute
+	public partial class SpaceAttribute : Attribute
 	{
 		public SpaceAttribute()
 		{
@@ -42,7 +42,7 @@ namespace UnityEngine
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class RangeAttribute : Attribute
+	public sealed partial class RangeAttribute : Attribute
 	{
 		public RangeAttribute(float min, float max)
 		{
@@ -50,7 +50,7 @@ namespace UnityEngine
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]
-	public class TextAreaAttribute : Attribute
+	public partial class TextAreaAttribute : Attribute
 	{
 		public TextAreaAttribute()
 		{
@@ -62,7 +62,7 @@ namespace UnityEngine
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class MultilineAttribute : Attribute
+	public sealed partial class MultilineAttribute : Attribute
 	{
 		public MultilineAttribute()
 		{
@@ -74,7 +74,7 @@ namespace UnityEngine
 	}
 
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-	public sealed class RequireComponent : Attribute
+	public sealed partial class RequireComponent : Attribute
 	{
 		public Type m_Type0;
 		public Type m_Type1;
@@ -100,17 +100,17 @@ namespace UnityEngine
 	}
 
 	[AttributeUsage(AttributeTargets.Class)]
-	public sealed class DisallowMultipleComponent : Attribute
+	public sealed partial class DisallowMultipleComponent : Attribute
 	{
 	}
 
 	[AttributeUsage(AttributeTargets.Class)]
-	public sealed class ExecuteInEditMode : Attribute
+	public sealed partial class ExecuteInEditMode : Attribute
 	{
 	}
 
 	[AttributeUsage(AttributeTargets.Class)]
-	public sealed class AddComponentMenu : Attribute
+	public sealed partial class AddComponentMenu : Attribute
 	{
 		public AddComponentMenu(string menuName)
 		{
@@ -118,7 +118,7 @@ namespace UnityEngine
 	}
 
 	[AttributeUsage(AttributeTargets.Class)]
-	public sealed class CreateAssetMenuAttribute : Attribute
+	public sealed partial class CreateAssetMenuAttribute : Attribute
 	{
 		public string menuName { get; set; }
 		public string fileName { get; set; }
@@ -126,7 +126,7 @@ namespace UnityEngine
 	}
 
 	[AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
-	public sealed class ContextMenu : Attribute
+	public sealed partial class ContextMenu : Attribute
 	{
 		public ContextMenu(string itemName)
 		{
@@ -134,7 +134,7 @@ namespace UnityEngine
 	}
 
 	[AttributeUsage(AttributeTargets.Method)]
-	public sealed class RuntimeInitializeOnLoadMethodAttribute : Attribute
+	public sealed partial class RuntimeInitializeOnLoadMethodAttribute : Attribute
 	{
 	}
 }

@@ -6,11 +6,11 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class YieldInstruction
+	public partial class YieldInstruction
 	{
 	}
 
-	public sealed class Coroutine : YieldInstruction
+	public sealed partial class Coroutine : YieldInstruction
 	{
 		internal readonly MonoBehaviour owner;
 		internal readonly IEnumerator root;
@@ -94,7 +94,7 @@ namespace UnityEngine
 		}
 	}
 
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed partial class WaitForSeconds : YieldInstruction
 	{
 		internal readonly float seconds;
 
@@ -104,15 +104,15 @@ namespace UnityEngine
 		}
 	}
 
-	public sealed class WaitForEndOfFrame : YieldInstruction
+	public sealed partial class WaitForEndOfFrame : YieldInstruction
 	{
 	}
 
-	public sealed class WaitForFixedUpdate : YieldInstruction
+	public sealed partial class WaitForFixedUpdate : YieldInstruction
 	{
 	}
 
-	public abstract class CustomYieldInstruction : IEnumerator
+	public abstract partial class CustomYieldInstruction : IEnumerator
 	{
 		public abstract bool keepWaiting { get; }
 
@@ -131,7 +131,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class WaitForSecondsRealtime : CustomYieldInstruction
+	public partial class WaitForSecondsRealtime : CustomYieldInstruction
 	{
 		public float waitTime { get; set; }
 		float _until = -1f;
@@ -152,7 +152,7 @@ namespace UnityEngine
 		}
 	}
 
-	public sealed class WaitUntil : CustomYieldInstruction
+	public sealed partial class WaitUntil : CustomYieldInstruction
 	{
 		readonly Func<bool> _predicate;
 
@@ -167,7 +167,7 @@ namespace UnityEngine
 		}
 	}
 
-	public sealed class WaitWhile : CustomYieldInstruction
+	public sealed partial class WaitWhile : CustomYieldInstruction
 	{
 		readonly Func<bool> _predicate;
 
@@ -182,7 +182,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class AsyncOperation : YieldInstruction
+	public partial class AsyncOperation : YieldInstruction
 	{
 		public bool isDone { get; internal set; }
 		public float progress { get; internal set; }

@@ -4,7 +4,7 @@ using System;
 
 namespace UnityEngine
 {
-	public static class Debug
+	public static partial class Debug
 	{
 		public static bool isDebugBuild
 		{

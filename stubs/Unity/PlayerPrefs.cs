@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public static class PlayerPrefs
+	public static partial class PlayerPrefs
 	{
 		static Dictionary<string, string> _values;
 		static string _path;

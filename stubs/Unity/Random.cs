@@ -1,7 +1,7 @@
 // Stand-in for UnityEngine.Random (the Unity engine).
 namespace UnityEngine
 {
-	public static class Random
+	public static partial class Random
 	{
 		static System.Random _random = new System.Random();
 

@@ -4,7 +4,7 @@ using System;
 namespace UnityEngine
 {
 	[Serializable]
-	public struct Rect : IEquatable<Rect>
+	public partial struct Rect : IEquatable<Rect>
 	{
 		public float x;
 		public float y;

@@ -2,7 +2,7 @@
 // rect computed from sizeDelta and pivot.
 namespace UnityEngine
 {
-	public sealed class RectTransform : Transform
+	public sealed partial class RectTransform : Transform
 	{
 		public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
 		public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);

@@ -3,7 +3,7 @@ using System;
 
 namespace UnityEngine
 {
-	public class ScriptableObject : Object
+	public partial class ScriptableObject : Object
 	{
 		public static T CreateInstance<T>() where T : ScriptableObject
 		{

@@ -3,7 +3,7 @@ using System.Diagnostics;
 
 namespace UnityEngine
 {
-	public static class Time
+	public static partial class Time
 	{
 		static readonly Stopwatch _clock = Stopwatch.StartNew();
 

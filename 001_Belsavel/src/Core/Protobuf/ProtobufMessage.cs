@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using ProtoBuf.Meta;
 
@@ -7,7 +8,7 @@ namespace Belsavel.Core.Protobuf
 	/// Base of every message class. Holds the type model that ProtobufInit installs and reads
 	/// messages through it.
 	/// </summary>
-	public abstract class ProtobufMessage
+	public abstract class ProtobufMessage : ISerializableByteArray
 	{
 		static TypeModel _model;
 
@@ -27,6 +28,25 @@ namespace Belsavel.Core.Protobuf
 			{
 				return (T)_model.Deserialize(stream, null, typeof(T));
 			}
+		}
+
+		public static byte[] Serialize(object message)
+		{
+			using (var stream = new MemoryStream())
+			{
+				_model.Serialize(stream, message);
+				return stream.ToArray();
+			}
+		}
+
+		public Type SerializedType
+		{
+			get { return GetType(); }
+		}
+
+		public byte[] ToByteArray()
+		{
+			return Serialize(this);
 		}
 	}
 }

@@ -1,0 +1,9 @@
+namespace Belsavel.CellBoard
+{
+	public enum WallOrientation
+	{
+		Horizontal,
+		Vertical,
+		None
+	}
+}

@@ -1,0 +1,36 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Core.API
+{
+	/// <summary>
+	/// Error a request ended with: its text, code and kind.
+	/// </summary>
+	public class ErrorMessage : ProtobufMessage
+	{
+		/// <summary>
+		/// Generic to MaintenanceMode are the kinds on the wire (0 to 2). UnknownFieldsError is the
+		/// kind the change-event sync tests for.
+		/// </summary>
+		public enum ErrorType
+		{
+			Generic,
+			Unauthorized,
+			MaintenanceMode,
+			UnknownFieldsError
+		}
+
+		public string message;
+		public int code;
+		public ErrorType errorType;
+
+		public ErrorMessage()
+		{
+		}
+
+		public ErrorMessage(string reason, int code)
+		{
+			message = reason;
+			this.code = code;
+		}
+	}
+}

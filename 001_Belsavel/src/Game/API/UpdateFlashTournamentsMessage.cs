@@ -1,0 +1,10 @@
+using Belsavel.Core.API;
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Game.API
+{
+	public class UpdateFlashTournamentsMessage : ProtobufMessage
+	{
+		public RequestMessage RequestMessage;
+	}
+}

@@ -1,0 +1,9 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Game.Bingo
+{
+	public class SpecialTileListMessage : ProtobufMessage
+	{
+		public SpecialTileMessage[] values;
+	}
+}

@@ -1,0 +1,15 @@
+using Belsavel.Core.ChangeEvents;
+using Belsavel.Core.Protobuf;
+using Belsavel.Currency;
+
+namespace Belsavel.Game.ChangeEvents
+{
+	public class EnterBingoTournamentChangeEventMessage : ProtobufMessage
+	{
+		public ChangeEventMessage ChangeEventMessage;
+		public int roomId;
+		public int tournamentId;
+		public int matchNumber;
+		public GameCurrencyAmountGroupMessage cost;
+	}
+}

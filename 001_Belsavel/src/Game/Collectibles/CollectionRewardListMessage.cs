@@ -1,0 +1,9 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Game.Collectibles
+{
+	public class CollectionRewardListMessage : ProtobufMessage
+	{
+		public CollectionRewardMessage[] values;
+	}
+}

@@ -1,0 +1,12 @@
+using Belsavel.Core.Protobuf;
+using Belsavel.DisplayNotice;
+
+namespace Belsavel.Game.DisplayNotice
+{
+	public class FreePowerUpNoticeMessage : ProtobufMessage
+	{
+		public DisplayNoticeMessage displayNotice;
+		public string header;
+		public string background;
+	}
+}

@@ -1,0 +1,9 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Game.Items
+{
+	public class AppItemListMessage : ProtobufMessage
+	{
+		public AppItemMessage[] values;
+	}
+}

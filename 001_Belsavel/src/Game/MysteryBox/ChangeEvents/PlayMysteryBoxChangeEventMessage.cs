@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Game.MysteryBox.ChangeEvents
+{
+	public class PlayMysteryBoxChangeEventMessage : ProtobufMessage
+	{
+	}
+}

@@ -1,0 +1,10 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Game.Pathfinding
+{
+	public class PathfindingCardPresetTileMessage : ProtobufMessage
+	{
+		public int tileIndex;
+		public int specialTileId;
+	}
+}

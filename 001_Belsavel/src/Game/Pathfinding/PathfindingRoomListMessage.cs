@@ -1,0 +1,9 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Game.Pathfinding
+{
+	public class PathfindingRoomListMessage : ProtobufMessage
+	{
+		public PathfindingRoomMessage[] values;
+	}
+}

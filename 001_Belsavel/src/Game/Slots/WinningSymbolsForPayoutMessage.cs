@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Game.Slots
+{
+	public class WinningSymbolsForPayoutMessage : ProtobufMessage
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Game.Social.ChangeEvent
+{
+	public class AppCollectGiftChangeEventMessage : ProtobufMessage
+	{
+	}
+}

@@ -1,0 +1,11 @@
+using Belsavel.Core.Protobuf;
+using Belsavel.Game.Rewards;
+
+namespace Belsavel.Game.Tournament
+{
+	public class TournamentRewardScheduleMessage : ProtobufMessage
+	{
+		public int[] keys;
+		public AppRewardMessage[] values;
+	}
+}

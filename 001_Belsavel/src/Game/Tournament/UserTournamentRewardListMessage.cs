@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Game.Tournament
+{
+	public class UserTournamentRewardListMessage : ProtobufMessage
+	{
+		public List<UserTournamentRewardMessage> values;
+	}
+}

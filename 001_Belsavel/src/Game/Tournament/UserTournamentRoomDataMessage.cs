@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Game.Tournament
+{
+	public class UserTournamentRoomDataMessage : ProtobufMessage
+	{
+		public int tournamentId;
+		public int tournamentGroupId;
+		public bool grandPrizeShown;
+		public bool winPatternsShown;
+		public List<UserTournamentMatchMessage> matchesPlayed;
+		public UserTournamentLeaderboardMessage highScoreMatch;
+	}
+}

@@ -1,0 +1,9 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Loot
+{
+	public class UserLootTrackingListMessage : ProtobufMessage
+	{
+		public UserLootTrackingMessage[] values;
+	}
+}

@@ -194,7 +194,7 @@ namespace Belsavel.Core.Protobuf {
 			var tournamentId = instance.tournamentId;
 			// Scalar fields are always written, even when zero, so a zero tournamentId still
 			// occupies bytes on the wire.
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(tournamentId, dest);
 			var intToIntDictionaryMessage = instance.powerUpsRewarded;
 			if (intToIntDictionaryMessage != null)
@@ -335,10 +335,10 @@ namespace Belsavel.Core.Protobuf {
 
 			var roomId = instance.roomId;
 			// The int fields 2, 3 and 6 through 10 are always emitted, zero included.
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(roomId, dest);
 			var rewardedExperience = instance.rewardedExperience;
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(rewardedExperience, dest);
 			var rewardedCurrencyAmountGroup = instance.rewardedCurrencyAmountGroup;
 			if (rewardedCurrencyAmountGroup != null)
@@ -357,19 +357,19 @@ namespace Belsavel.Core.Protobuf {
 				ProtoWriter.EndSubItem(token3, dest);
 			}
 			var cardsBingoed = instance.cardsBingoed;
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(cardsBingoed, dest);
 			var userDaubs = instance.userDaubs;
-			ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(userDaubs, dest);
 			var cardsPlayed = instance.cardsPlayed;
-			ProtoWriter.WriteFieldHeader(8, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(cardsPlayed, dest);
 			var boostsUsed = instance.boostsUsed;
-			ProtoWriter.WriteFieldHeader(9, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(boostsUsed, dest);
 			var numberBingos = instance.numberBingos;
-			ProtoWriter.WriteFieldHeader(10, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(numberBingos, dest);
 			var bonusDaubByType = instance.bonusDaubByType;
 			if (bonusDaubByType != null)
@@ -394,7 +394,7 @@ namespace Belsavel.Core.Protobuf {
 				// accepts both this form and the packed form.
 				foreach (var num in bingoWinRankList)
 				{
-					ProtoWriter.WriteFieldHeader(13, WireType.Varint, dest);
+					ProtoWriter.WriteFieldHeader(13, WireType.Variant, dest);
 					ProtoWriter.WriteInt32(num, dest);
 				}
 			}
@@ -407,7 +407,7 @@ namespace Belsavel.Core.Protobuf {
 			}
 			foreach (var num2 in bingosByBallIndexList)
 			{
-				ProtoWriter.WriteFieldHeader(14, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(14, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(num2, dest);
 			}
 		}
@@ -606,7 +606,7 @@ namespace Belsavel.Core.Protobuf {
 						var token6 = ProtoReader.StartSubItem(source);
 						// HasSubValue stops at the end of the packed block, so an empty block adds
 						// nothing.
-						while (ProtoReader.HasSubValue(WireType.Varint, source))
+						while (ProtoReader.HasSubValue(WireType.Variant, source))
 						{
 							list.Add(source.ReadInt32());
 						}
@@ -663,7 +663,7 @@ namespace Belsavel.Core.Protobuf {
 					if (source.WireType == WireType.String)
 					{
 						var token7 = ProtoReader.StartSubItem(source);
-						while (ProtoReader.HasSubValue(WireType.Varint, source))
+						while (ProtoReader.HasSubValue(WireType.Variant, source))
 						{
 							list2.Add(source.ReadInt32());
 						}
@@ -752,19 +752,19 @@ namespace Belsavel.Core.Protobuf {
 				ProtoWriter.EndSubItem(token2, dest);
 			}
 			var bracketId = instance.bracketId;
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(bracketId, dest);
 			var matchNumber = instance.matchNumber;
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(matchNumber, dest);
 			var roundNumber = instance.roundNumber;
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(roundNumber, dest);
 			var score = instance.score;
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(score, dest);
 			var autoDaubCardCount = instance.autoDaubCardCount;
-			ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(autoDaubCardCount, dest);
 		}
 	}

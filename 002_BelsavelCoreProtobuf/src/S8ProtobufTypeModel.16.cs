@@ -28,7 +28,7 @@ namespace Belsavel.Core.Protobuf {
             }
             // @field tournamentId System.Int32 tournamentId
             int d6 = a.tournamentId;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
             ProtoWriter.WriteInt32(d6, b);
         }
         // @generated
@@ -66,35 +66,35 @@ namespace Belsavel.Core.Protobuf {
             }
             // @field mysteryBoxId System.Int32 mysteryBoxId
             int d51 = a.mysteryBoxId;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
             ProtoWriter.WriteInt32(d51, b);
             // @field minLevel System.Int32 minLevel
             int d52 = a.minLevel;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
             ProtoWriter.WriteInt32(d52, b);
             // @field timeInterval System.Int64 timeInterval
             long d53 = a.timeInterval;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
             ProtoWriter.WriteInt64(d53, b);
             // @field lastFreePlay System.Int64 lastFreePlay
             long d54 = a.lastFreePlay;
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
             ProtoWriter.WriteInt64(d54, b);
             // @field numFreeTimesPlayed System.Int32 numFreeTimesPlayed
             int d55 = a.numFreeTimesPlayed;
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
             ProtoWriter.WriteInt32(d55, b);
             // @field numPaidTimesPlayed System.Int32 numPaidTimesPlayed
             int d56 = a.numPaidTimesPlayed;
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, b);
             ProtoWriter.WriteInt32(d56, b);
             // @field numFreeTrials System.Int32 numFreeTrials
             int d57 = a.numFreeTrials;
-            ProtoWriter.WriteFieldHeader(7, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(7, WireType.Variant, b);
             ProtoWriter.WriteInt32(d57, b);
             // @field supportsPeriodicFreePlay System.Boolean supportsPeriodicFreePlay
             bool d58 = a.supportsPeriodicFreePlay;
-            ProtoWriter.WriteFieldHeader(8, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(8, WireType.Variant, b);
             ProtoWriter.WriteBoolean(d58, b);
             // @field costGroupMessage Belsavel.Currency.GameCurrencyAmountGroupMessage costGroupMessage
             GameCurrencyAmountGroupMessage d59 = a.costGroupMessage;
@@ -321,11 +321,11 @@ namespace Belsavel.Core.Protobuf {
             }
             // @field payoutId System.Int32 payoutId
             int d35 = a.payoutId;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
             ProtoWriter.WriteInt32(d35, b);
             // @field weight System.Int32 weight
             int d36 = a.weight;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
             ProtoWriter.WriteInt32(d36, b);
             // @field rewardedCurrencyAmountGroupMessage Belsavel.Currency.GameCurrencyAmountGroupMessage rewardedCurrencyAmountGroupMessage
             GameCurrencyAmountGroupMessage d37 = a.rewardedCurrencyAmountGroupMessage;
@@ -337,7 +337,7 @@ namespace Belsavel.Core.Protobuf {
             }
             // @field powerupRewardQuantity System.Int32 powerupRewardQuantity
             int d38 = a.powerupRewardQuantity;
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
             ProtoWriter.WriteInt32(d38, b);
         }
         // @generated
@@ -385,7 +385,7 @@ namespace Belsavel.Core.Protobuf {
             }
             // @field weight System.Int32 weight
             int d12 = a.weight;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
             ProtoWriter.WriteInt32(d12, b);
             // @field rewardMessage Belsavel.Game.MysteryChest.MysteryChestPayoutRewardMessage rewardMessage
             MysteryChestPayoutRewardMessage d13 = a.rewardMessage;
@@ -452,18 +452,18 @@ namespace Belsavel.Core.Protobuf {
             }
             // @field rewardedExperience System.Int32 rewardedExperience
             int d16 = a.rewardedExperience;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
             ProtoWriter.WriteInt32(d16, b);
             // @field rewardedCollectibleQuantity System.Int32 rewardedCollectibleQuantity
             int d17 = a.rewardedCollectibleQuantity;
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
             ProtoWriter.WriteInt32(d17, b);
             // @field rewardedCollectibleIds System.Int32[] rewardedCollectibleIds
             int[] d18 = a.rewardedCollectibleIds;
             if(d18 != null) {
                 foreach (var d11 in d18)
                 {
-                    ProtoWriter.WriteFieldHeader(5, WireType.Varint, b);
+                    ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
                     ProtoWriter.WriteInt32(d11, b);
                 }
             }

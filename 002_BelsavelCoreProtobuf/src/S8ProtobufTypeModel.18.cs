@@ -64,7 +64,7 @@ namespace Belsavel.Core.Protobuf
 					{
 						System.Collections.Generic.List<Belsavel.Game.Pathfinding.PathfindingCardCharacterTileMessage> list = items;
 						SubItemToken token = ProtoReader.StartSubItem(source);
-						Belsavel.Game.Pathfinding.PathfindingCardCharacterTileMessage value = S8ProtobufTypeModel.Read(null, source);
+						Belsavel.Game.Pathfinding.PathfindingCardCharacterTileMessage value = S8ProtobufTypeModel.Read((Belsavel.Game.Pathfinding.PathfindingCardCharacterTileMessage)null, source);
 						ProtoReader.EndSubItem(token, source);
 						list.Add(value);
 					}
@@ -108,7 +108,7 @@ namespace Belsavel.Core.Protobuf
 					{
 						System.Collections.Generic.List<Belsavel.Game.Pathfinding.PathfindingCardTargetTileMessage> list = items;
 						SubItemToken token = ProtoReader.StartSubItem(source);
-						Belsavel.Game.Pathfinding.PathfindingCardTargetTileMessage value = S8ProtobufTypeModel.Read(null, source);
+						Belsavel.Game.Pathfinding.PathfindingCardTargetTileMessage value = S8ProtobufTypeModel.Read((Belsavel.Game.Pathfinding.PathfindingCardTargetTileMessage)null, source);
 						ProtoReader.EndSubItem(token, source);
 						list.Add(value);
 					}
@@ -152,7 +152,7 @@ namespace Belsavel.Core.Protobuf
 					{
 						System.Collections.Generic.List<Belsavel.Game.Pathfinding.PathfindingCardPresetTileMessage> list = items;
 						SubItemToken token = ProtoReader.StartSubItem(source);
-						Belsavel.Game.Pathfinding.PathfindingCardPresetTileMessage value = S8ProtobufTypeModel.Read(null, source);
+						Belsavel.Game.Pathfinding.PathfindingCardPresetTileMessage value = S8ProtobufTypeModel.Read((Belsavel.Game.Pathfinding.PathfindingCardPresetTileMessage)null, source);
 						ProtoReader.EndSubItem(token, source);
 						list.Add(value);
 					}
@@ -634,7 +634,7 @@ namespace Belsavel.Core.Protobuf
 					{
 						System.Collections.Generic.List<Belsavel.Game.Pathfinding.PathfindingCardMessage> list = items;
 						SubItemToken token = ProtoReader.StartSubItem(source);
-						Belsavel.Game.Pathfinding.PathfindingCardMessage value = S8ProtobufTypeModel.Read(null, source);
+						Belsavel.Game.Pathfinding.PathfindingCardMessage value = S8ProtobufTypeModel.Read((Belsavel.Game.Pathfinding.PathfindingCardMessage)null, source);
 						ProtoReader.EndSubItem(token, source);
 						list.Add(value);
 					}

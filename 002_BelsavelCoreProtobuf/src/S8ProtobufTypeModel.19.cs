@@ -1,5 +1,4 @@
 using Belsavel.Core.API;
-using Belsavel.Core.Game.API.Protobuf;
 using Belsavel.Game.API;
 using Belsavel.Game.Tournament;
 using System;

@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using System;
 using ProtoBuf;
-using Belsavel.Game.Enums;
-using Belsavel.Game.Activity;
 using Belsavel.Game.Bingo;
 using Belsavel.Game.Rewards;
-using Belsavel.Game.Racing;
 using Belsavel.Game.Tournament;
 namespace Belsavel.Core.Protobuf
 {

@@ -86,7 +86,7 @@ namespace Belsavel.Core.Protobuf
 						ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
 						// Each element is read into a new object (null target) rather than merged
 						// into an existing element.
-						UserTournamentRewardMessage item = S8ProtobufTypeModel.Read(null, reader);
+						UserTournamentRewardMessage item = S8ProtobufTypeModel.Read((UserTournamentRewardMessage)null, reader);
 						ProtoBuf.ProtoReader.EndSubItem(token, reader);
 						values.Add(item);
 					}
@@ -164,7 +164,7 @@ namespace Belsavel.Core.Protobuf
 					do
 					{
 						ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
-						WaitingTipMessage item = S8ProtobufTypeModel.Read(null, reader);
+						WaitingTipMessage item = S8ProtobufTypeModel.Read((WaitingTipMessage)null, reader);
 						ProtoBuf.ProtoReader.EndSubItem(token, reader);
 						list.Add(item);
 					}
@@ -294,7 +294,7 @@ namespace Belsavel.Core.Protobuf
 							do
 							{
 								ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
-								GroupedWinPatternsMessage item = S8ProtobufTypeModel.Read(null, reader);
+								GroupedWinPatternsMessage item = S8ProtobufTypeModel.Read((GroupedWinPatternsMessage)null, reader);
 								ProtoBuf.ProtoReader.EndSubItem(token, reader);
 								list.Add(item);
 							}
@@ -332,7 +332,7 @@ namespace Belsavel.Core.Protobuf
 						do
 						{
 							ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
-							WinPatternMessage item = S8ProtobufTypeModel.Read(null, reader);
+							WinPatternMessage item = S8ProtobufTypeModel.Read((WinPatternMessage)null, reader);
 							ProtoBuf.ProtoReader.EndSubItem(token, reader);
 							list.Add(item);
 						}
@@ -368,7 +368,7 @@ namespace Belsavel.Core.Protobuf
 					do
 					{
 						ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
-						WinPatternMessage item = S8ProtobufTypeModel.Read(null, reader);
+						WinPatternMessage item = S8ProtobufTypeModel.Read((WinPatternMessage)null, reader);
 						ProtoBuf.ProtoReader.EndSubItem(token, reader);
 						list.Add(item);
 					}

@@ -11,7 +11,7 @@ namespace Belsavel.Core.Protobuf {
         /// key (577 here) rather than fill in or shift existing ones. The keys form a run from 0 to
         /// 576 with no gaps.
         /// </summary>
-        protected internal override object Deserialize(int key, object value, ProtoBuf.ProtoReader source) {
+        protected override object Deserialize(int key, object value, ProtoBuf.ProtoReader source) {
             // The switch covers the whole key range in one place. Any type added to the model
             // needs a case here whose key matches the one it was registered under elsewhere in the
             // model. If the two disagree, that type is decoded with another type's reader.

@@ -9,7 +9,6 @@ using Belsavel.Game.Items;
 using Belsavel.Game.MysteryChest;
 using Belsavel.Game.Pathfinding;
 using Belsavel.Game.PowerUps;
-using Belsavel.ProtoBufMessages;
 
 
 namespace Belsavel.Core.Protobuf

@@ -9,7 +9,7 @@ namespace Belsavel.Core.Protobuf
         /// InvalidCastException before anything reaches dest. A key that matches no case falls out
         /// of the switch with no write and no exception, so the output silently lacks that object.
         /// </summary>
-        protected internal override void Serialize(int key, object value, ProtoBuf.ProtoWriter dest)
+        protected override void Serialize(int key, object value, ProtoBuf.ProtoWriter dest)
         {
             // Each key is a fixed position tied to one type. Renumbering, reordering or inserting
             // a case changes which writer a given key reaches. Any key already handed out for a
@@ -21,7 +21,7 @@ namespace Belsavel.Core.Protobuf
                 // roughly by name.
                 case 0:
                 {
-                    this.Write((Belsavel.Core.GameContext.AppStringsMessage)value, dest);
+                    Write((Belsavel.Core.GameContext.AppStringsMessage)value, dest);
                     break;
                 }
 
@@ -29,115 +29,115 @@ namespace Belsavel.Core.Protobuf
                 // with any other message type gets an exception, not a fallback.
                 case 1:
                 {
-                    this.Write((Belsavel.CellBoard.CTAInfoMessage)value, dest);
+                    Write((Belsavel.CellBoard.CTAInfoMessage)value, dest);
                     break;
                 }
 
                 case 2:
                 {
-                    this.Write((Belsavel.Currency.GameCurrencyExchangeRateList)value, dest);
+                    Write((Belsavel.Currency.GameCurrencyExchangeRateList)value, dest);
                     break;
                 }
 
                 case 3:
                 {
-                    this.Write((Belsavel.CurrencyShop.GrantsItemForIapMessage)value, dest);
+                    Write((Belsavel.CurrencyShop.GrantsItemForIapMessage)value, dest);
                     break;
                 }
 
                 case 4:
                 {
-                    this.Write((Belsavel.Items.ItemGrantScheduleMessage)value, dest);
+                    Write((Belsavel.Items.ItemGrantScheduleMessage)value, dest);
                     break;
                 }
 
                 case 5:
                 {
-                    this.Write((Belsavel.Items.ItemGrantSchedulesMessage)value, dest);
+                    Write((Belsavel.Items.ItemGrantSchedulesMessage)value, dest);
                     break;
                 }
 
                 case 6:
                 {
-                    this.Write((Belsavel.Levels.LevelsLeaderboardFriendMapMessage)value, dest);
+                    Write((Belsavel.Levels.LevelsLeaderboardFriendMapMessage)value, dest);
                     break;
                 }
 
                 case 7:
                 {
-                    this.Write((Belsavel.Levels.LevelsLeaderboardLevelMapMessage)value, dest);
+                    Write((Belsavel.Levels.LevelsLeaderboardLevelMapMessage)value, dest);
                     break;
                 }
 
                 case 8:
                 {
-                    this.Write((Belsavel.Core.Initialization.PrefabPreloadMapMessage)value, dest);
+                    Write((Belsavel.Core.Initialization.PrefabPreloadMapMessage)value, dest);
                     break;
                 }
 
                 case 9:
                 {
-                    this.Write((Belsavel.ReplayEvent.ReplayEventLeaderboardRewardsMessage)value, dest);
+                    Write((Belsavel.ReplayEvent.ReplayEventLeaderboardRewardsMessage)value, dest);
                     break;
                 }
 
                 case 10:
                 {
-                    this.Write((Belsavel.ReplayEvent.ReplayEventLifetimeLeagueMessage)value, dest);
+                    Write((Belsavel.ReplayEvent.ReplayEventLifetimeLeagueMessage)value, dest);
                     break;
                 }
 
                 case 11:
                 {
-                    this.Write((Belsavel.ReplayEvent.ReplayEventSoloRewardsMessage)value, dest);
+                    Write((Belsavel.ReplayEvent.ReplayEventSoloRewardsMessage)value, dest);
                     break;
                 }
 
                 case 12:
                 {
-                    this.Write((Belsavel.Core.GameContext.SharedQuestProgressMapMessage)value, dest);
+                    Write((Belsavel.Core.GameContext.SharedQuestProgressMapMessage)value, dest);
                     break;
                 }
 
                 case 13:
                 {
-                    this.Write((Belsavel.Shop.StoreProductTypeToMapMessage)value, dest);
+                    Write((Belsavel.Shop.StoreProductTypeToMapMessage)value, dest);
                     break;
                 }
 
                 case 14:
                 {
-                    this.Write((Belsavel.Core.AppConstants.TrackingPreferenceMessage)value, dest);
+                    Write((Belsavel.Core.AppConstants.TrackingPreferenceMessage)value, dest);
                     break;
                 }
 
                 case 15:
                 {
-                    this.Write((Belsavel.DecorationNodes.UserDefinedNodesMessage)value, dest);
+                    Write((Belsavel.DecorationNodes.UserDefinedNodesMessage)value, dest);
                     break;
                 }
 
                 case 16:
                 {
-                    this.Write((Belsavel.Items.UserScheduledItemGrantsMessage)value, dest);
+                    Write((Belsavel.Items.UserScheduledItemGrantsMessage)value, dest);
                     break;
                 }
 
                 case 17:
                 {
-                    this.Write((Belsavel.Items.UserScheduledItemGrantsPerScheduleMessage)value, dest);
+                    Write((Belsavel.Items.UserScheduledItemGrantsPerScheduleMessage)value, dest);
                     break;
                 }
 
                 case 18:
                 {
-                    this.Write((Belsavel.OrderBoard.ActiveOrdersDictionaryMessage)value, dest);
+                    Write((Belsavel.OrderBoard.ActiveOrdersDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 19:
                 {
-                    this.Write((Belsavel.Social.AppRequestInfoDictionaryMessage)value, dest);
+                    Write((Belsavel.Social.AppRequestInfoDictionaryMessage)value, dest);
                     break;
                 }
 
@@ -146,73 +146,73 @@ namespace Belsavel.Core.Protobuf
                 // another namespace changes which type this cast names.
                 case 20:
                 {
-                    this.Write((AssetMetaInfoDictionaryMessage)value, dest);
+                    Write((AssetMetaInfoDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 21:
                 {
-                    this.Write((Belsavel.BundlePacks.BundlePacksDictionaryMessage)value, dest);
+                    Write((Belsavel.BundlePacks.BundlePacksDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 22:
                 {
-                    this.Write((Belsavel.Market.CategorySlotDictionaryMessage)value, dest);
+                    Write((Belsavel.Market.CategorySlotDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 23:
                 {
-                    this.Write((Belsavel.CurrencyShop.CoinPackageDictionaryMessage)value, dest);
+                    Write((Belsavel.CurrencyShop.CoinPackageDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 24:
                 {
-                    this.Write((Belsavel.Crafting.CraftDictionaryMessage)value, dest);
+                    Write((Belsavel.Crafting.CraftDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 25:
                 {
-                    this.Write((Belsavel.EndGameBundles.EndGameBundleDictionaryMessage)value, dest);
+                    Write((Belsavel.EndGameBundles.EndGameBundleDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 26:
                 {
-                    this.Write((Belsavel.Items.EntityDictionaryMessage)value, dest);
+                    Write((Belsavel.Items.EntityDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 27:
                 {
-                    this.Write((Belsavel.CellBoard.ExpansionDictionaryMessage)value, dest);
+                    Write((Belsavel.CellBoard.ExpansionDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 28:
                 {
-                    this.Write((Belsavel.Core.GameContext.FacebookFriendPlayingGameDictionaryMessage)value, dest);
+                    Write((Belsavel.Core.GameContext.FacebookFriendPlayingGameDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 29:
                 {
-                    this.Write((Belsavel.GlobalCraftQueue.GlobalCraftQueueDictionaryMessage)value, dest);
+                    Write((Belsavel.GlobalCraftQueue.GlobalCraftQueueDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 30:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.GlobalEvents.GlobalEventRewardTierDictionaryMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.GlobalEvents.GlobalEventRewardTierDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 31:
                 {
-                    this.Write((Belsavel.Currency.IntToCostMessageDictionaryMessage)value, dest);
+                    Write((Belsavel.Currency.IntToCostMessageDictionaryMessage)value, dest);
                     break;
                 }
 
@@ -221,169 +221,169 @@ namespace Belsavel.Core.Protobuf
                 // added under the enclosing namespace would be picked first.
                 case 32:
                 {
-                    this.Write((IntToDoubleDictionaryMessage)value, dest);
+                    Write((IntToDoubleDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 33:
                 {
-                    this.Write((IntToFloatDictionaryMessage)value, dest);
+                    Write((IntToFloatDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 34:
                 {
-                    this.Write((IntToIntArrayDictionaryMessage)value, dest);
+                    Write((IntToIntArrayDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 35:
                 {
-                    this.Write((IntToIntDictionaryMessage)value, dest);
+                    Write((IntToIntDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 36:
                 {
-                    this.Write((IntToStringArrayDictionaryMessage)value, dest);
+                    Write((IntToStringArrayDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 37:
                 {
-                    this.Write((IntToStringDictionaryMessage)value, dest);
+                    Write((IntToStringDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 38:
                 {
-                    this.Write((Belsavel.Items.ItemDictionaryMessage)value, dest);
+                    Write((Belsavel.Items.ItemDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 39:
                 {
-                    this.Write((Belsavel.Loot.ItemLootDictionaryMessage)value, dest);
+                    Write((Belsavel.Loot.ItemLootDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 40:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillLeaderboardRewardDictionaryMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillLeaderboardRewardDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 41:
                 {
-                    this.Write((Belsavel.Levels.LevelDataDictionaryMessage)value, dest);
+                    Write((Belsavel.Levels.LevelDataDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 42:
                 {
-                    this.Write((Belsavel.Levels.LevelProgressDictionaryMessage)value, dest);
+                    Write((Belsavel.Levels.LevelProgressDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 43:
                 {
-                    this.Write((Belsavel.Energy.OutOfEnergyPromotionDictionaryMessage)value, dest);
+                    Write((Belsavel.Energy.OutOfEnergyPromotionDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 44:
                 {
-                    this.Write((Belsavel.Core.GameContext.QuestDictionaryMessage)value, dest);
+                    Write((Belsavel.Core.GameContext.QuestDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 45:
                 {
-                    this.Write((Belsavel.ReplayEvent.ReplayEventRewardTierDictionaryMessage)value, dest);
+                    Write((Belsavel.ReplayEvent.ReplayEventRewardTierDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 46:
                 {
-                    this.Write((Belsavel.RewardedVideoAds.RewardedVideoAdsRewardPlacementToSequenceDictionaryMessage)value, dest);
+                    Write((Belsavel.RewardedVideoAds.RewardedVideoAdsRewardPlacementToSequenceDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 47:
                 {
-                    this.Write((Belsavel.RewardedVideoAds.RewardedVideoAdsRewardSequenceIdToSequenceDictionaryMessage)value, dest);
+                    Write((Belsavel.RewardedVideoAds.RewardedVideoAdsRewardSequenceIdToSequenceDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 48:
                 {
-                    this.Write((Belsavel.UserStat.SharedUserStatDictionaryMessage)value, dest);
+                    Write((Belsavel.UserStat.SharedUserStatDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 49:
                 {
-                    this.Write((StringToBoolDictionaryMessage)value, dest);
+                    Write((StringToBoolDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 50:
                 {
-                    this.Write((StringToFloatDictionaryMessage)value, dest);
+                    Write((StringToFloatDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 51:
                 {
-                    this.Write((StringToIntDictionaryMessage)value, dest);
+                    Write((StringToIntDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 52:
                 {
-                    this.Write((StringToStringDictionaryMessage)value, dest);
+                    Write((StringToStringDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 53:
                 {
-                    this.Write((Belsavel.OrderBoard.UserActiveOrdersPerBoardDictionaryMessage)value, dest);
+                    Write((Belsavel.OrderBoard.UserActiveOrdersPerBoardDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 54:
                 {
-                    this.Write((Belsavel.CellBoard.UserExpansionDictionaryMessage)value, dest);
+                    Write((Belsavel.CellBoard.UserExpansionDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 55:
                 {
-                    this.Write((Belsavel.GlobalCraftQueue.UserGlobalCraftQueueDictionaryMessage)value, dest);
+                    Write((Belsavel.GlobalCraftQueue.UserGlobalCraftQueueDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 56:
                 {
-                    this.Write((Belsavel.CellBoard.UserItemDictionaryMessage)value, dest);
+                    Write((Belsavel.CellBoard.UserItemDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 57:
                 {
-                    this.Write((Belsavel.RewardedVideoAds.UserRewardedVideoAdsRewardSequenceDictionaryMessage)value, dest);
+                    Write((Belsavel.RewardedVideoAds.UserRewardedVideoAdsRewardSequenceDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 58:
                 {
-                    this.Write((Belsavel.UserStat.UserStatSubkeyDictionaryMessage)value, dest);
+                    Write((Belsavel.UserStat.UserStatSubkeyDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 59:
                 {
-                    this.Write((Belsavel.Tutorials.UserTutorialProgressDictionaryMessage)value, dest);
+                    Write((Belsavel.Tutorials.UserTutorialProgressDictionaryMessage)value, dest);
                     break;
                 }
 
@@ -391,337 +391,337 @@ namespace Belsavel.Core.Protobuf
                 // one element type.
                 case 60:
                 {
-                    this.Write((Belsavel.Items.CellBoardItemListMessage)value, dest);
+                    Write((Belsavel.Items.CellBoardItemListMessage)value, dest);
                     break;
                 }
 
                 case 61:
                 {
-                    this.Write((Belsavel.CellBoard.CellCraftQueueListMessage)value, dest);
+                    Write((Belsavel.CellBoard.CellCraftQueueListMessage)value, dest);
                     break;
                 }
 
                 case 62:
                 {
-                    this.Write((Belsavel.DecorationNodes.DecorationNodeListMessage)value, dest);
+                    Write((Belsavel.DecorationNodes.DecorationNodeListMessage)value, dest);
                     break;
                 }
 
                 case 63:
                 {
-                    this.Write((Belsavel.DecorationNodes.DecorationNodeTypeListMessage)value, dest);
+                    Write((Belsavel.DecorationNodes.DecorationNodeTypeListMessage)value, dest);
                     break;
                 }
 
                 case 64:
                 {
-                    this.Write((Belsavel.UI.DisplayInfoHelpListMessage)value, dest);
+                    Write((Belsavel.UI.DisplayInfoHelpListMessage)value, dest);
                     break;
                 }
 
                 case 65:
                 {
-                    this.Write((Belsavel.Currency.GameCurrencyListMessage)value, dest);
+                    Write((Belsavel.Currency.GameCurrencyListMessage)value, dest);
                     break;
                 }
 
                 case 66:
                 {
-                    this.Write((Belsavel.Gate.GateListMessage)value, dest);
+                    Write((Belsavel.Gate.GateListMessage)value, dest);
                     break;
                 }
 
                 case 67:
                 {
-                    this.Write((Belsavel.Gate.GateProgressListMessage)value, dest);
+                    Write((Belsavel.Gate.GateProgressListMessage)value, dest);
                     break;
                 }
 
                 case 68:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.GlobalEvents.GlobalEventLeaderboardTeamListMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.GlobalEvents.GlobalEventLeaderboardTeamListMessage)value, dest);
                     break;
                 }
 
                 case 69:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.GlobalEvents.GlobalEventLeaderboardUserListMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.GlobalEvents.GlobalEventLeaderboardUserListMessage)value, dest);
                     break;
                 }
 
                 case 70:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.GlobalEvents.GlobalEventProgressListMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.GlobalEvents.GlobalEventProgressListMessage)value, dest);
                     break;
                 }
 
                 case 71:
                 {
-                    this.Write((Belsavel.Items.ItemListMessage)value, dest);
+                    Write((Belsavel.Items.ItemListMessage)value, dest);
                     break;
                 }
 
                 case 72:
                 {
-                    this.Write((Belsavel.Items.ItemQuantityListMessage)value, dest);
+                    Write((Belsavel.Items.ItemQuantityListMessage)value, dest);
                     break;
                 }
 
                 case 73:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillBracketListMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillBracketListMessage)value, dest);
                     break;
                 }
 
                 case 74:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillEventProgressListMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillEventProgressListMessage)value, dest);
                     break;
                 }
 
                 case 75:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillLeaderboardUserListMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillLeaderboardUserListMessage)value, dest);
                     break;
                 }
 
                 case 76:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.LimitedTimeEventListMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.LimitedTimeEventListMessage)value, dest);
                     break;
                 }
 
                 case 77:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.LimitedTimeEventProgressListMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.LimitedTimeEventProgressListMessage)value, dest);
                     break;
                 }
 
                 case 78:
                 {
-                    this.Write((Belsavel.LimitedTimeSpaces.LimitedTimeSpaceListMessage)value, dest);
+                    Write((Belsavel.LimitedTimeSpaces.LimitedTimeSpaceListMessage)value, dest);
                     break;
                 }
 
                 case 79:
                 {
-                    this.Write((Belsavel.Loot.LootDropListMessage)value, dest);
+                    Write((Belsavel.Loot.LootDropListMessage)value, dest);
                     break;
                 }
 
                 case 80:
                 {
-                    this.Write((Belsavel.Loot.LootEntryListMessage)value, dest);
+                    Write((Belsavel.Loot.LootEntryListMessage)value, dest);
                     break;
                 }
 
                 case 81:
                 {
-                    this.Write((Belsavel.Loot.LootPoolListMessage)value, dest);
+                    Write((Belsavel.Loot.LootPoolListMessage)value, dest);
                     break;
                 }
 
                 case 82:
                 {
-                    this.Write((Belsavel.Puzzle.PuzzleItemRewardListMessage)value, dest);
+                    Write((Belsavel.Puzzle.PuzzleItemRewardListMessage)value, dest);
                     break;
                 }
 
                 case 83:
                 {
-                    this.Write((Belsavel.Core.GameContext.QuestListMessage)value, dest);
+                    Write((Belsavel.Core.GameContext.QuestListMessage)value, dest);
                     break;
                 }
 
                 case 84:
                 {
-                    this.Write((Belsavel.ReplayEvent.ReplayEventDisplayInfoHelpListMessage)value, dest);
+                    Write((Belsavel.ReplayEvent.ReplayEventDisplayInfoHelpListMessage)value, dest);
                     break;
                 }
 
                 case 85:
                 {
-                    this.Write((Belsavel.ReplayEvent.ReplayEventLeaderboardUserListMessage)value, dest);
+                    Write((Belsavel.ReplayEvent.ReplayEventLeaderboardUserListMessage)value, dest);
                     break;
                 }
 
                 case 86:
                 {
-                    this.Write((Belsavel.ReplayEvent.ReplayEventListMessage)value, dest);
+                    Write((Belsavel.ReplayEvent.ReplayEventListMessage)value, dest);
                     break;
                 }
 
                 case 87:
                 {
-                    this.Write((Belsavel.ReplayEvent.ReplayEventProgressListMessage)value, dest);
+                    Write((Belsavel.ReplayEvent.ReplayEventProgressListMessage)value, dest);
                     break;
                 }
 
                 case 88:
                 {
-                    this.Write((Belsavel.Tutorials.TutorialListMessage)value, dest);
+                    Write((Belsavel.Tutorials.TutorialListMessage)value, dest);
                     break;
                 }
 
                 case 89:
                 {
-                    this.Write((Belsavel.BundlePacks.UserBundlePackOfferCountListMessage)value, dest);
+                    Write((Belsavel.BundlePacks.UserBundlePackOfferCountListMessage)value, dest);
                     break;
                 }
 
                 case 90:
                 {
-                    this.Write((Belsavel.Currency.UserGameCurrencyCapListMessage)value, dest);
+                    Write((Belsavel.Currency.UserGameCurrencyCapListMessage)value, dest);
                     break;
                 }
 
                 case 91:
                 {
-                    this.Write((Belsavel.Currency.UserGameCurrencyListMessage)value, dest);
+                    Write((Belsavel.Currency.UserGameCurrencyListMessage)value, dest);
                     break;
                 }
 
                 case 92:
                 {
-                    this.Write((Belsavel.Loot.UserLootTrackingListMessage)value, dest);
+                    Write((Belsavel.Loot.UserLootTrackingListMessage)value, dest);
                     break;
                 }
 
                 case 93:
                 {
-                    this.Write((Belsavel.Game.DailyBonusScheduleMessage)value, dest);
+                    Write((Belsavel.Game.DailyBonusScheduleMessage)value, dest);
                     break;
                 }
 
                 case 94:
                 {
-                    this.Write((Belsavel.Game.Tournament.TournamentCostScheduleMessage)value, dest);
+                    Write((Belsavel.Game.Tournament.TournamentCostScheduleMessage)value, dest);
                     break;
                 }
 
                 case 95:
                 {
-                    this.Write((Belsavel.Game.Tournament.TournamentRewardScheduleMessage)value, dest);
+                    Write((Belsavel.Game.Tournament.TournamentRewardScheduleMessage)value, dest);
                     break;
                 }
 
                 case 96:
                 {
-                    this.Write((Belsavel.Game.PowerUps.PowerUpBehaviourPerLevelDictionaryMessage)value, dest);
+                    Write((Belsavel.Game.PowerUps.PowerUpBehaviourPerLevelDictionaryMessage)value, dest);
                     break;
                 }
 
                 case 97:
                 {
-                    this.Write((Belsavel.Game.Social.Message.AppFriendProfileListMessage)value, dest);
+                    Write((Belsavel.Game.Social.Message.AppFriendProfileListMessage)value, dest);
                     break;
                 }
 
                 case 98:
                 {
-                    this.Write((Belsavel.Game.Items.AppItemListMessage)value, dest);
+                    Write((Belsavel.Game.Items.AppItemListMessage)value, dest);
                     break;
                 }
 
                 case 99:
                 {
-                    this.Write((Belsavel.Game.AppUserItemListMessage)value, dest);
+                    Write((Belsavel.Game.AppUserItemListMessage)value, dest);
                     break;
                 }
 
                 case 100:
                 {
-                    this.Write((Belsavel.Game.BingoEvents.BingoEventListMessage)value, dest);
+                    Write((Belsavel.Game.BingoEvents.BingoEventListMessage)value, dest);
                     break;
                 }
 
                 case 101:
                 {
-                    this.Write((Belsavel.Game.Collectibles.CollectionRewardListMessage)value, dest);
+                    Write((Belsavel.Game.Collectibles.CollectionRewardListMessage)value, dest);
                     break;
                 }
 
                 case 102:
                 {
-                    this.Write((Belsavel.Game.MysteryChest.MysteryChestPayoutListMessage)value, dest);
+                    Write((Belsavel.Game.MysteryChest.MysteryChestPayoutListMessage)value, dest);
                     break;
                 }
 
                 case 103:
                 {
-                    this.Write((Belsavel.Game.Pathfinding.PathfindingRoomListMessage)value, dest);
+                    Write((Belsavel.Game.Pathfinding.PathfindingRoomListMessage)value, dest);
                     break;
                 }
 
                 case 104:
                 {
-                    this.Write((Belsavel.Game.PowerUps.PowerUpListMessage)value, dest);
+                    Write((Belsavel.Game.PowerUps.PowerUpListMessage)value, dest);
                     break;
                 }
 
                 case 105:
                 {
-                    this.Write((Belsavel.Game.Bingo.PowerUpUseListMessage)value, dest);
+                    Write((Belsavel.Game.Bingo.PowerUpUseListMessage)value, dest);
                     break;
                 }
 
                 case 106:
                 {
-                    this.Write((Belsavel.Game.RoomListMessage)value, dest);
+                    Write((Belsavel.Game.RoomListMessage)value, dest);
                     break;
                 }
 
                 case 107:
                 {
-                    this.Write((Belsavel.Game.Bingo.SpecialTileListMessage)value, dest);
+                    Write((Belsavel.Game.Bingo.SpecialTileListMessage)value, dest);
                     break;
                 }
 
                 case 108:
                 {
-                    this.Write((Belsavel.Game.Tournament.TournamentLeaderboardListMessage)value, dest);
+                    Write((Belsavel.Game.Tournament.TournamentLeaderboardListMessage)value, dest);
                     break;
                 }
 
                 case 109:
                 {
-                    this.Write((Belsavel.Game.Collectibles.UserRoomCollectionListMessage)value, dest);
+                    Write((Belsavel.Game.Collectibles.UserRoomCollectionListMessage)value, dest);
                     break;
                 }
 
                 case 110:
                 {
-                    this.Write((Belsavel.Game.RoomMastery.UserRoomMasteryListMessage)value, dest);
+                    Write((Belsavel.Game.RoomMastery.UserRoomMasteryListMessage)value, dest);
                     break;
                 }
 
                 case 111:
                 {
-                    this.Write((Belsavel.Game.Bingo.VisitedRoomIdListMessage)value, dest);
+                    Write((Belsavel.Game.Bingo.VisitedRoomIdListMessage)value, dest);
                     break;
                 }
 
                 case 112:
                 {
-                    this.Write((Belsavel.Game.Bingo.VisitedTournamentGroupIdListMessage)value, dest);
+                    Write((Belsavel.Game.Bingo.VisitedTournamentGroupIdListMessage)value, dest);
                     break;
                 }
 
                 case 113:
                 {
-                    this.Write((Belsavel.Game.Slots.WinningSymbolListMessage)value, dest);
+                    Write((Belsavel.Game.Slots.WinningSymbolListMessage)value, dest);
                     break;
                 }
 
                 case 114:
                 {
-                    this.Write((Belsavel.Game.Slots.WinningSymbolsForPayoutListMessage)value, dest);
+                    Write((Belsavel.Game.Slots.WinningSymbolsForPayoutListMessage)value, dest);
                     break;
                 }
 
                 case 115:
                 {
-                    this.Write((Belsavel.Game.WorldListMessage)value, dest);
+                    Write((Belsavel.Game.WorldListMessage)value, dest);
                     break;
                 }
 
@@ -729,379 +729,379 @@ namespace Belsavel.Core.Protobuf
                 // name rather than by namespace.
                 case 116:
                 {
-                    this.Write((Belsavel.Social.ChangeEvents.AcceptRequestChangeEventMessage)value, dest);
+                    Write((Belsavel.Social.ChangeEvents.AcceptRequestChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 117:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.AddCellChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.AddCellChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 118:
                 {
-                    this.Write((Belsavel.CellBoard.ChangeEvents.AddExpansionChangeEventMessage)value, dest);
+                    Write((Belsavel.CellBoard.ChangeEvents.AddExpansionChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 119:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.AddExperienceChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.AddExperienceChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 120:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.AddWallDecoChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.AddWallDecoChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 121:
                 {
-                    this.Write((Belsavel.Shop.AmazonMarketTransactionMessage)value, dest);
+                    Write((Belsavel.Shop.AmazonMarketTransactionMessage)value, dest);
                     break;
                 }
 
                 case 122:
                 {
-                    this.Write((Belsavel.DisplayNotice.AnnouncementNoticeMessage)value, dest);
+                    Write((Belsavel.DisplayNotice.AnnouncementNoticeMessage)value, dest);
                     break;
                 }
 
                 case 123:
                 {
-                    this.Write((Belsavel.Core.Initialization.AppConfigFieldsMessage)value, dest);
+                    Write((Belsavel.Core.Initialization.AppConfigFieldsMessage)value, dest);
                     break;
                 }
 
                 case 124:
                 {
-                    this.Write((Belsavel.Shop.AppleStoreTransactionMessage)value, dest);
+                    Write((Belsavel.Shop.AppleStoreTransactionMessage)value, dest);
                     break;
                 }
 
                 case 125:
                 {
-                    this.Write((Belsavel.Core.API.ApplyChangesMessage)value, dest);
+                    Write((Belsavel.Core.API.ApplyChangesMessage)value, dest);
                     break;
                 }
 
                 case 126:
                 {
-                    this.Write((Belsavel.Social.AppRequestHistoryMessage)value, dest);
+                    Write((Belsavel.Social.AppRequestHistoryMessage)value, dest);
                     break;
                 }
 
                 case 127:
                 {
-                    this.Write((Belsavel.Social.AppRequestInfoGroupMessage)value, dest);
+                    Write((Belsavel.Social.AppRequestInfoGroupMessage)value, dest);
                     break;
                 }
 
                 case 128:
                 {
-                    this.Write((Belsavel.Social.AppRequestInfoMessage)value, dest);
+                    Write((Belsavel.Social.AppRequestInfoMessage)value, dest);
                     break;
                 }
 
                 case 129:
                 {
-                    this.Write((Belsavel.Social.AppRequestLimitMessage)value, dest);
+                    Write((Belsavel.Social.AppRequestLimitMessage)value, dest);
                     break;
                 }
 
                 case 130:
                 {
-                    this.Write((Belsavel.Social.AppRequestUserInfoMessage)value, dest);
+                    Write((Belsavel.Social.AppRequestUserInfoMessage)value, dest);
                     break;
                 }
 
                 case 131:
                 {
-                    this.Write((Belsavel.Core.AppVersionsMessage)value, dest);
+                    Write((Belsavel.Core.AppVersionsMessage)value, dest);
                     break;
                 }
 
                 case 132:
                 {
-                    this.Write((Belsavel.Core.AssetLODDeviceTierCacheMessage)value, dest);
+                    Write((Belsavel.Core.AssetLODDeviceTierCacheMessage)value, dest);
                     break;
                 }
 
                 case 133:
                 {
-                    this.Write((Belsavel.Core.AssetMetaInfoMessage)value, dest);
+                    Write((Belsavel.Core.AssetMetaInfoMessage)value, dest);
                     break;
                 }
 
                 case 134:
                 {
-                    this.Write((Belsavel.Loot.BaseLootDropMessage)value, dest);
+                    Write((Belsavel.Loot.BaseLootDropMessage)value, dest);
                     break;
                 }
 
                 case 135:
                 {
-                    this.Write((Belsavel.Items.BoardItemSummariesMessage)value, dest);
+                    Write((Belsavel.Items.BoardItemSummariesMessage)value, dest);
                     break;
                 }
 
                 case 136:
                 {
-                    this.Write((Belsavel.Items.BoardItemSummaryMessage)value, dest);
+                    Write((Belsavel.Items.BoardItemSummaryMessage)value, dest);
                     break;
                 }
 
                 case 137:
                 {
-                    this.Write((Belsavel.CellBoard.BoardMessage)value, dest);
+                    Write((Belsavel.CellBoard.BoardMessage)value, dest);
                     break;
                 }
 
                 case 138:
                 {
-                    this.Write((Belsavel.BundlePacks.BundlePackContentMessage)value, dest);
+                    Write((Belsavel.BundlePacks.BundlePackContentMessage)value, dest);
                     break;
                 }
 
                 case 139:
                 {
-                    this.Write((Belsavel.BundlePacks.BundlePackCriteriaMessage)value, dest);
+                    Write((Belsavel.BundlePacks.BundlePackCriteriaMessage)value, dest);
                     break;
                 }
 
                 case 140:
                 {
-                    this.Write((Belsavel.BundlePacks.BundlePackDisplayInfoMessage)value, dest);
+                    Write((Belsavel.BundlePacks.BundlePackDisplayInfoMessage)value, dest);
                     break;
                 }
 
                 case 141:
                 {
-                    this.Write((Belsavel.BundlePacks.BundlePackMessage)value, dest);
+                    Write((Belsavel.BundlePacks.BundlePackMessage)value, dest);
                     break;
                 }
 
                 case 142:
                 {
-                    this.Write((Belsavel.DisplayNotice.BundlePackNoticeMessage)value, dest);
+                    Write((Belsavel.DisplayNotice.BundlePackNoticeMessage)value, dest);
                     break;
                 }
 
                 case 143:
                 {
-                    this.Write((Belsavel.BundlePacks.BundlePacksInfoMessage)value, dest);
+                    Write((Belsavel.BundlePacks.BundlePacksInfoMessage)value, dest);
                     break;
                 }
 
                 case 144:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.BuyAllConstructablePartsChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.BuyAllConstructablePartsChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 145:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.BuyAllItemsChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.BuyAllItemsChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 146:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.BuyAndStoreItemChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.BuyAndStoreItemChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 147:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.BuyItemChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.BuyItemChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 148:
                 {
-                    this.Write((Belsavel.WorldEvent.ChangeEvents.BuyWorldEventResourceChangeEventMessage)value, dest);
+                    Write((Belsavel.WorldEvent.ChangeEvents.BuyWorldEventResourceChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 149:
                 {
-                    this.Write((Belsavel.Shop.CachedTransactionMessage)value, dest);
+                    Write((Belsavel.Shop.CachedTransactionMessage)value, dest);
                     break;
                 }
 
                 case 150:
                 {
-                    this.Write((Belsavel.Core.API.CallResultMessage)value, dest);
+                    Write((Belsavel.Core.API.CallResultMessage)value, dest);
                     break;
                 }
 
                 case 151:
                 {
-                    this.Write((Belsavel.Market.CategorySlotMessage)value, dest);
+                    Write((Belsavel.Market.CategorySlotMessage)value, dest);
                     break;
                 }
 
                 case 152:
                 {
-                    this.Write((Belsavel.Market.CategorySubcategoryPairMessage)value, dest);
+                    Write((Belsavel.Market.CategorySubcategoryPairMessage)value, dest);
                     break;
                 }
 
                 case 153:
                 {
-                    this.Write((Belsavel.Items.CellBoardItemMessage)value, dest);
+                    Write((Belsavel.Items.CellBoardItemMessage)value, dest);
                     break;
                 }
 
                 case 154:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.CellChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.CellChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 155:
                 {
-                    this.Write((Belsavel.CellBoard.CellCraftQueueMessage)value, dest);
+                    Write((Belsavel.CellBoard.CellCraftQueueMessage)value, dest);
                     break;
                 }
 
                 case 156:
                 {
-                    this.Write((Belsavel.CellBoard.CellMessage)value, dest);
+                    Write((Belsavel.CellBoard.CellMessage)value, dest);
                     break;
                 }
 
                 case 157:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.ChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.ChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 158:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.ChangeEventMessageList)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.ChangeEventMessageList)value, dest);
                     break;
                 }
 
                 case 159:
                 {
-                    this.Write((Belsavel.CellBoard.CitizenMessage)value, dest);
+                    Write((Belsavel.CellBoard.CitizenMessage)value, dest);
                     break;
                 }
 
                 case 160:
                 {
-                    this.Write((Belsavel.Core.CleanClientAssetBundleCacheCacheMessage)value, dest);
+                    Write((Belsavel.Core.CleanClientAssetBundleCacheCacheMessage)value, dest);
                     break;
                 }
 
                 case 161:
                 {
-                    this.Write((Belsavel.CurrencyShop.CoinPackageMessage)value, dest);
+                    Write((Belsavel.CurrencyShop.CoinPackageMessage)value, dest);
                     break;
                 }
 
                 case 162:
                 {
-                    this.Write((Belsavel.Social.ChangeEvents.CollectAndResendGiftChangeEventMessage)value, dest);
+                    Write((Belsavel.Social.ChangeEvents.CollectAndResendGiftChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 163:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.CollectEventCompletedRewardsMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.CollectEventCompletedRewardsMessage)value, dest);
                     break;
                 }
 
                 case 164:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.CollectEventCompletedRewardsResponseMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.CollectEventCompletedRewardsResponseMessage)value, dest);
                     break;
                 }
 
                 case 165:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.CompleteExpiredQuestChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.CompleteExpiredQuestChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 166:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.ConnectionErrorChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.ConnectionErrorChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 167:
                 {
-                    this.Write((Belsavel.Core.ContentPackagesMessage)value, dest);
+                    Write((Belsavel.Core.ContentPackagesMessage)value, dest);
                     break;
                 }
 
                 case 168:
                 {
-                    this.Write((Belsavel.Currency.CostMessage)value, dest);
+                    Write((Belsavel.Currency.CostMessage)value, dest);
                     break;
                 }
 
                 case 169:
                 {
-                    this.Write((Belsavel.Crafting.CraftMessage)value, dest);
+                    Write((Belsavel.Crafting.CraftMessage)value, dest);
                     break;
                 }
 
                 case 170:
                 {
-                    this.Write((Belsavel.Crafting.CraftPartMessage)value, dest);
+                    Write((Belsavel.Crafting.CraftPartMessage)value, dest);
                     break;
                 }
 
                 case 171:
                 {
-                    this.Write((Belsavel.Crafting.CraftProductMessage)value, dest);
+                    Write((Belsavel.Crafting.CraftProductMessage)value, dest);
                     break;
                 }
 
                 case 172:
                 {
-                    this.Write((Belsavel.DisplayNotice.DailyBonusNoticeMessage)value, dest);
+                    Write((Belsavel.DisplayNotice.DailyBonusNoticeMessage)value, dest);
                     break;
                 }
 
                 case 173:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.DebugCurrencyChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.DebugCurrencyChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 174:
                 {
-                    this.Write((Belsavel.Core.API.DebugForceSDVUpdateMessage)value, dest);
+                    Write((Belsavel.Core.API.DebugForceSDVUpdateMessage)value, dest);
                     break;
                 }
 
                 case 175:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.DebugSetUserLevelChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.DebugSetUserLevelChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 176:
                 {
-                    this.Write((Belsavel.DecorationNodes.DecorationNodeMessage)value, dest);
+                    Write((Belsavel.DecorationNodes.DecorationNodeMessage)value, dest);
                     break;
                 }
 
                 case 177:
                 {
-                    this.Write((Belsavel.DecorationNodes.DecorationNodeTypeEntryMessage)value, dest);
+                    Write((Belsavel.DecorationNodes.DecorationNodeTypeEntryMessage)value, dest);
                     break;
                 }
 
                 case 178:
                 {
-                    this.Write((Belsavel.DecorationNodes.DecorationNodeTypeMessage)value, dest);
+                    Write((Belsavel.DecorationNodes.DecorationNodeTypeMessage)value, dest);
                     break;
                 }
 
@@ -1110,1117 +1110,1117 @@ namespace Belsavel.Core.Protobuf
                 // keys 197, 241, 244, 328 and 362.
                 case 179:
                 {
-                    this.Write((global::DetailsViewMessage)value, dest);
+                    Write((global::DetailsViewMessage)value, dest);
                     break;
                 }
 
                 case 180:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.DevicePerformanceStatsChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.DevicePerformanceStatsChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 181:
                 {
-                    this.Write((Belsavel.PerformanceTracking.ChangeEvents.DialogShowTimeMessage)value, dest);
+                    Write((Belsavel.PerformanceTracking.ChangeEvents.DialogShowTimeMessage)value, dest);
                     break;
                 }
 
                 case 182:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.DiscardStoredItemChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.DiscardStoredItemChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 183:
                 {
-                    this.Write((Belsavel.DisplayNotice.DisplayNoticeMessage)value, dest);
+                    Write((Belsavel.DisplayNotice.DisplayNoticeMessage)value, dest);
                     break;
                 }
 
                 case 184:
                 {
-                    this.Write((Belsavel.DisplayNotice.DisplayNoticesMessage)value, dest);
+                    Write((Belsavel.DisplayNotice.DisplayNoticesMessage)value, dest);
                     break;
                 }
 
                 case 185:
                 {
-                    this.Write((Belsavel.PerformanceTracking.ChangeEvents.DownloadSampleMessage)value, dest);
+                    Write((Belsavel.PerformanceTracking.ChangeEvents.DownloadSampleMessage)value, dest);
                     break;
                 }
 
                 case 186:
                 {
-                    this.Write((Belsavel.DisplayNotice.DynamicItemNoticeMessage)value, dest);
+                    Write((Belsavel.DisplayNotice.DynamicItemNoticeMessage)value, dest);
                     break;
                 }
 
                 case 187:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.DynamicNoticeGiftChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.DynamicNoticeGiftChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 188:
                 {
-                    this.Write((Belsavel.Core.EditUsernameMessage)value, dest);
+                    Write((Belsavel.Core.EditUsernameMessage)value, dest);
                     break;
                 }
 
                 case 189:
                 {
-                    this.Write((Belsavel.EndGameBundles.EndGameBundleInfoMessage)value, dest);
+                    Write((Belsavel.EndGameBundles.EndGameBundleInfoMessage)value, dest);
                     break;
                 }
 
                 case 190:
                 {
-                    this.Write((Belsavel.CellBoard.EnqueueCellCraftQueueSlotChangeEventMessage)value, dest);
+                    Write((Belsavel.CellBoard.EnqueueCellCraftQueueSlotChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 191:
                 {
-                    this.Write((Belsavel.GlobalCraftQueue.EnqueueGlobalCraftChangeEventMessage)value, dest);
+                    Write((Belsavel.GlobalCraftQueue.EnqueueGlobalCraftChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 192:
                 {
-                    this.Write((Belsavel.Items.EntityMessage)value, dest);
+                    Write((Belsavel.Items.EntityMessage)value, dest);
                     break;
                 }
 
                 case 193:
                 {
-                    this.Write((Belsavel.Core.API.ErrorMessage)value, dest);
+                    Write((Belsavel.Core.API.ErrorMessage)value, dest);
                     break;
                 }
 
                 case 194:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.EventStateFinishedChangeEventMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.EventStateFinishedChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 195:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.EventTaskFinishedChangeEventMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.EventTaskFinishedChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 196:
                 {
-                    this.Write((Belsavel.CellBoard.ExpansionMessage)value, dest);
+                    Write((Belsavel.CellBoard.ExpansionMessage)value, dest);
                     break;
                 }
 
                 case 197:
                 {
-                    this.Write((global::ExpirationViewMessage)value, dest);
+                    Write((global::ExpirationViewMessage)value, dest);
                     break;
                 }
 
                 case 198:
                 {
-                    this.Write((Belsavel.Core.GameContext.FacebookFriendPlayingGameMessage)value, dest);
+                    Write((Belsavel.Core.GameContext.FacebookFriendPlayingGameMessage)value, dest);
                     break;
                 }
 
                 case 199:
                 {
-                    this.Write((Belsavel.Core.API.FacebookLoginMessage)value, dest);
+                    Write((Belsavel.Core.API.FacebookLoginMessage)value, dest);
                     break;
                 }
 
                 case 200:
                 {
-                    this.Write((Belsavel.Core.API.FacebookLogoutMessage)value, dest);
+                    Write((Belsavel.Core.API.FacebookLogoutMessage)value, dest);
                     break;
                 }
 
                 case 201:
                 {
-                    this.Write((Belsavel.Core.SocialSignOn.FacebookSignInParametersMessage)value, dest);
+                    Write((Belsavel.Core.SocialSignOn.FacebookSignInParametersMessage)value, dest);
                     break;
                 }
 
                 case 202:
                 {
-                    this.Write((Belsavel.Core.API.FacebookUpdateGameFriendsMessage)value, dest);
+                    Write((Belsavel.Core.API.FacebookUpdateGameFriendsMessage)value, dest);
                     break;
                 }
 
                 case 203:
                 {
-                    this.Write((Belsavel.Social.FacebookUserInfoMessage)value, dest);
+                    Write((Belsavel.Social.FacebookUserInfoMessage)value, dest);
                     break;
                 }
 
                 case 204:
                 {
-                    this.Write((Belsavel.DisplayNotice.FBLoginNoticeMessage)value, dest);
+                    Write((Belsavel.DisplayNotice.FBLoginNoticeMessage)value, dest);
                     break;
                 }
 
                 case 205:
                 {
-                    this.Write((Belsavel.Core.Editor.FBXData)value, dest);
+                    Write((Belsavel.Core.Editor.FBXData)value, dest);
                     break;
                 }
 
                 case 206:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.FertilizeBuildingChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.FertilizeBuildingChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 207:
                 {
-                    this.Write((Belsavel.CellBoard.FertilizeCellCraftQueueSlotChangeEventMessage)value, dest);
+                    Write((Belsavel.CellBoard.FertilizeCellCraftQueueSlotChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 208:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.FertilizeCraftChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.FertilizeCraftChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 209:
                 {
-                    this.Write((Belsavel.CellBoard.ChangeEvents.FertilizeExpansionChangeEventMessage)value, dest);
+                    Write((Belsavel.CellBoard.ChangeEvents.FertilizeExpansionChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 210:
                 {
-                    this.Write((Belsavel.GlobalCraftQueue.FertilizeGlobalCraftChangeEventMessage)value, dest);
+                    Write((Belsavel.GlobalCraftQueue.FertilizeGlobalCraftChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 211:
                 {
-                    this.Write((Belsavel.Social.ForeignUserInfoMessage)value, dest);
+                    Write((Belsavel.Social.ForeignUserInfoMessage)value, dest);
                     break;
                 }
 
                 case 212:
                 {
-                    this.Write((Belsavel.PerformanceTracking.ChangeEvents.FPSSampleMessage)value, dest);
+                    Write((Belsavel.PerformanceTracking.ChangeEvents.FPSSampleMessage)value, dest);
                     break;
                 }
 
                 case 213:
                 {
-                    this.Write((Belsavel.Core.GameContext.GameContextMessage)value, dest);
+                    Write((Belsavel.Core.GameContext.GameContextMessage)value, dest);
                     break;
                 }
 
                 case 214:
                 {
-                    this.Write((Belsavel.Currency.GameCurrencyAmountGroupMessage)value, dest);
+                    Write((Belsavel.Currency.GameCurrencyAmountGroupMessage)value, dest);
                     break;
                 }
 
                 case 215:
                 {
-                    this.Write((Belsavel.Currency.GameCurrencyAmountMessage)value, dest);
+                    Write((Belsavel.Currency.GameCurrencyAmountMessage)value, dest);
                     break;
                 }
 
                 case 216:
                 {
-                    this.Write((Belsavel.Currency.GameCurrencyExchangeRateMessage)value, dest);
+                    Write((Belsavel.Currency.GameCurrencyExchangeRateMessage)value, dest);
                     break;
                 }
 
                 case 217:
                 {
-                    this.Write((Belsavel.Currency.GameCurrencyMessage)value, dest);
+                    Write((Belsavel.Currency.GameCurrencyMessage)value, dest);
                     break;
                 }
 
                 case 218:
                 {
-                    this.Write((Belsavel.Core.GameContext.GameSettingsMessage)value, dest);
+                    Write((Belsavel.Core.GameContext.GameSettingsMessage)value, dest);
                     break;
                 }
 
                 case 219:
                 {
-                    this.Write((Belsavel.Gate.GateMessage)value, dest);
+                    Write((Belsavel.Gate.GateMessage)value, dest);
                     break;
                 }
 
                 case 220:
                 {
-                    this.Write((Belsavel.Gate.GatePassOptionsMessage)value, dest);
+                    Write((Belsavel.Gate.GatePassOptionsMessage)value, dest);
                     break;
                 }
 
                 case 221:
                 {
-                    this.Write((Belsavel.Gate.GateProgressMessage)value, dest);
+                    Write((Belsavel.Gate.GateProgressMessage)value, dest);
                     break;
                 }
 
                 case 222:
                 {
-                    this.Write((Belsavel.Core.API.GetGroupDataMessage)value, dest);
+                    Write((Belsavel.Core.API.GetGroupDataMessage)value, dest);
                     break;
                 }
 
                 case 223:
                 {
-                    this.Write((Belsavel.Core.API.GetLeaderboardMessage)value, dest);
+                    Write((Belsavel.Core.API.GetLeaderboardMessage)value, dest);
                     break;
                 }
 
                 case 224:
                 {
-                    this.Write((Belsavel.Core.API.GetNewsMessage)value, dest);
+                    Write((Belsavel.Core.API.GetNewsMessage)value, dest);
                     break;
                 }
 
                 case 225:
                 {
-                    this.Write((Belsavel.Core.API.GetReplayEventLeaderboardMessage)value, dest);
+                    Write((Belsavel.Core.API.GetReplayEventLeaderboardMessage)value, dest);
                     break;
                 }
 
                 case 226:
                 {
-                    this.Write((Belsavel.Core.GameContext.GiftMessage)value, dest);
+                    Write((Belsavel.Core.GameContext.GiftMessage)value, dest);
                     break;
                 }
 
                 case 227:
                 {
-                    this.Write((Belsavel.GlobalCraftQueue.GlobalCraftQueueMessage)value, dest);
+                    Write((Belsavel.GlobalCraftQueue.GlobalCraftQueueMessage)value, dest);
                     break;
                 }
 
                 case 228:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.GlobalEvents.GlobalEventGetLeaderboardMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.GlobalEvents.GlobalEventGetLeaderboardMessage)value, dest);
                     break;
                 }
 
                 case 229:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.GlobalEvents.GlobalEventLeaderboardMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.GlobalEvents.GlobalEventLeaderboardMessage)value, dest);
                     break;
                 }
 
                 case 230:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.GlobalEvents.GlobalEventLeaderboardTeamMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.GlobalEvents.GlobalEventLeaderboardTeamMessage)value, dest);
                     break;
                 }
 
                 case 231:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.GlobalEvents.GlobalEventLeaderboardUserMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.GlobalEvents.GlobalEventLeaderboardUserMessage)value, dest);
                     break;
                 }
 
                 case 232:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.GlobalEvents.GlobalEventProgressMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.GlobalEvents.GlobalEventProgressMessage)value, dest);
                     break;
                 }
 
                 case 233:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.GlobalEvents.GlobalEventRewardsMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.GlobalEvents.GlobalEventRewardsMessage)value, dest);
                     break;
                 }
 
                 case 234:
                 {
-                    this.Write((Belsavel.Shop.GooglePlayTransactionMessage)value, dest);
+                    Write((Belsavel.Shop.GooglePlayTransactionMessage)value, dest);
                     break;
                 }
 
                 case 235:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.GrantRewardedVideoAdsRewardChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.GrantRewardedVideoAdsRewardChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 236:
                 {
-                    this.Write((Belsavel.Items.ChangeEvents.GrantScheduledItemChangeEventMessage)value, dest);
+                    Write((Belsavel.Items.ChangeEvents.GrantScheduledItemChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 237:
                 {
-                    this.Write((Belsavel.CellBoard.GroundBlockMessage)value, dest);
+                    Write((Belsavel.CellBoard.GroundBlockMessage)value, dest);
                     break;
                 }
 
                 case 238:
                 {
-                    this.Write((Belsavel.CellBoard.GroundMessage)value, dest);
+                    Write((Belsavel.CellBoard.GroundMessage)value, dest);
                     break;
                 }
 
                 case 239:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.HarvestCraftChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.HarvestCraftChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 240:
                 {
-                    this.Write((Belsavel.Social.ChangeEvents.IgnoreRequestChangeEventMessage)value, dest);
+                    Write((Belsavel.Social.ChangeEvents.IgnoreRequestChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 241:
                 {
-                    this.Write((global::IllustrationViewMessage)value, dest);
+                    Write((global::IllustrationViewMessage)value, dest);
                     break;
                 }
 
                 case 242:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.InfiniteEnergyChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.InfiniteEnergyChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 243:
                 {
-                    this.Write((IntArrayMessage)value, dest);
+                    Write((IntArrayMessage)value, dest);
                     break;
                 }
 
                 case 244:
                 {
-                    this.Write((global::IntroViewMessage)value, dest);
+                    Write((global::IntroViewMessage)value, dest);
                     break;
                 }
 
                 case 245:
                 {
-                    this.Write((Belsavel.Items.ItemGrantsAtThresholdMessage)value, dest);
+                    Write((Belsavel.Items.ItemGrantsAtThresholdMessage)value, dest);
                     break;
                 }
 
                 case 246:
                 {
-                    this.Write((Belsavel.Loot.ItemLootMessage)value, dest);
+                    Write((Belsavel.Loot.ItemLootMessage)value, dest);
                     break;
                 }
 
                 case 247:
                 {
-                    this.Write((Belsavel.Items.ItemMessage)value, dest);
+                    Write((Belsavel.Items.ItemMessage)value, dest);
                     break;
                 }
 
                 case 248:
                 {
-                    this.Write((Belsavel.Items.ItemPartMessage)value, dest);
+                    Write((Belsavel.Items.ItemPartMessage)value, dest);
                     break;
                 }
 
                 case 249:
                 {
-                    this.Write((Belsavel.Items.ItemQuantityMessage)value, dest);
+                    Write((Belsavel.Items.ItemQuantityMessage)value, dest);
                     break;
                 }
 
                 case 250:
                 {
-                    this.Write((Belsavel.EntityComponentSystem.ItemRequirementComponentMessage)value, dest);
+                    Write((Belsavel.EntityComponentSystem.ItemRequirementComponentMessage)value, dest);
                     break;
                 }
 
                 case 251:
                 {
-                    this.Write((Belsavel.Core.ItemRequirementMessage)value, dest);
+                    Write((Belsavel.Core.ItemRequirementMessage)value, dest);
                     break;
                 }
 
                 case 252:
                 {
-                    this.Write((Belsavel.Items.ItemSummariesMessage)value, dest);
+                    Write((Belsavel.Items.ItemSummariesMessage)value, dest);
                     break;
                 }
 
                 case 253:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillBracketMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillBracketMessage)value, dest);
                     break;
                 }
 
                 case 254:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillDethronementChangeEventMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillDethronementChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 255:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.KingOfTheHill.DisplayNotice.KingOfTheHillDethronementNoticeMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.KingOfTheHill.DisplayNotice.KingOfTheHillDethronementNoticeMessage)value, dest);
                     break;
                 }
 
                 case 256:
                 {
-                    this.Write((Belsavel.Core.API.KingOfTheHillDethronementPollMessage)value, dest);
+                    Write((Belsavel.Core.API.KingOfTheHillDethronementPollMessage)value, dest);
                     break;
                 }
 
                 case 257:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillEnthronementMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillEnthronementMessage)value, dest);
                     break;
                 }
 
                 case 258:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.KingOfTheHill.DisplayNotice.KingOfTheHillEventEndRewardNoticeMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.KingOfTheHill.DisplayNotice.KingOfTheHillEventEndRewardNoticeMessage)value, dest);
                     break;
                 }
 
                 case 259:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.KingOfTheHill.DisplayNotice.KingOfTheHillEventEndRewardWithImagesNoticeMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.KingOfTheHill.DisplayNotice.KingOfTheHillEventEndRewardWithImagesNoticeMessage)value, dest);
                     break;
                 }
 
                 case 260:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillEventProgressMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillEventProgressMessage)value, dest);
                     break;
                 }
 
                 case 261:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillGetPotentialBracketMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillGetPotentialBracketMessage)value, dest);
                     break;
                 }
 
                 case 262:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillLeaderboardMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillLeaderboardMessage)value, dest);
                     break;
                 }
 
                 case 263:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillLeaderboardUserMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillLeaderboardUserMessage)value, dest);
                     break;
                 }
 
                 case 264:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillMatchmakeUserMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillMatchmakeUserMessage)value, dest);
                     break;
                 }
 
                 case 265:
                 {
-                    this.Write((Belsavel.Levels.LevelDataMessage)value, dest);
+                    Write((Belsavel.Levels.LevelDataMessage)value, dest);
                     break;
                 }
 
                 case 266:
                 {
-                    this.Write((Belsavel.Levels.LevelProgressMessage)value, dest);
+                    Write((Belsavel.Levels.LevelProgressMessage)value, dest);
                     break;
                 }
 
                 case 267:
                 {
-                    this.Write((Belsavel.Core.LevelScheduleMessage)value, dest);
+                    Write((Belsavel.Core.LevelScheduleMessage)value, dest);
                     break;
                 }
 
                 case 268:
                 {
-                    this.Write((Belsavel.Levels.LevelsLeaderboardFriendMessage)value, dest);
+                    Write((Belsavel.Levels.LevelsLeaderboardFriendMessage)value, dest);
                     break;
                 }
 
                 case 269:
                 {
-                    this.Write((Belsavel.Levels.LevelsLeaderboardLevelMessage)value, dest);
+                    Write((Belsavel.Levels.LevelsLeaderboardLevelMessage)value, dest);
                     break;
                 }
 
                 case 270:
                 {
-                    this.Write((Belsavel.Levels.LevelsLeaderboardMessage)value, dest);
+                    Write((Belsavel.Levels.LevelsLeaderboardMessage)value, dest);
                     break;
                 }
 
                 case 271:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.LimitedTimeEventMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.LimitedTimeEventMessage)value, dest);
                     break;
                 }
 
                 case 272:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.LimitedTimeEventProgressMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.LimitedTimeEventProgressMessage)value, dest);
                     break;
                 }
 
                 case 273:
                 {
-                    this.Write((Belsavel.LimitedTimeEvents.LimitedTimeEventTaskMessage)value, dest);
+                    Write((Belsavel.LimitedTimeEvents.LimitedTimeEventTaskMessage)value, dest);
                     break;
                 }
 
                 case 274:
                 {
-                    this.Write((Belsavel.LimitedTimeSpaces.LimitedTimeSpaceMessage)value, dest);
+                    Write((Belsavel.LimitedTimeSpaces.LimitedTimeSpaceMessage)value, dest);
                     break;
                 }
 
                 case 275:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.LiveReplayKitChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.LiveReplayKitChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 276:
                 {
-                    this.Write((Belsavel.PerformanceTracking.ChangeEvents.LoadTimeEventMessage)value, dest);
+                    Write((Belsavel.PerformanceTracking.ChangeEvents.LoadTimeEventMessage)value, dest);
                     break;
                 }
 
                 case 277:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.LocalNotificationsCanceledChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.LocalNotificationsCanceledChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 278:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.LocalNotificationsScheduledChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.LocalNotificationsScheduledChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 279:
                 {
-                    this.Write((Belsavel.Core.API.LoginMessage)value, dest);
+                    Write((Belsavel.Core.API.LoginMessage)value, dest);
                     break;
                 }
 
                 case 280:
                 {
-                    this.Write((Belsavel.Core.API.LoginResponseMessage)value, dest);
+                    Write((Belsavel.Core.API.LoginResponseMessage)value, dest);
                     break;
                 }
 
                 case 281:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.LoginSuccessChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.LoginSuccessChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 282:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.LootChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.LootChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 283:
                 {
-                    this.Write((Belsavel.Loot.LootDropItemRewardMessage)value, dest);
+                    Write((Belsavel.Loot.LootDropItemRewardMessage)value, dest);
                     break;
                 }
 
                 case 284:
                 {
-                    this.Write((Belsavel.Loot.LootDropKeyRewardMessage)value, dest);
+                    Write((Belsavel.Loot.LootDropKeyRewardMessage)value, dest);
                     break;
                 }
 
                 case 285:
                 {
-                    this.Write((Belsavel.Loot.LootEntryMessage)value, dest);
+                    Write((Belsavel.Loot.LootEntryMessage)value, dest);
                     break;
                 }
 
                 case 286:
                 {
-                    this.Write((Belsavel.Loot.LootPoolMessage)value, dest);
+                    Write((Belsavel.Loot.LootPoolMessage)value, dest);
                     break;
                 }
 
                 case 287:
                 {
-                    this.Write((Belsavel.DisplayNotice.MandatoryNoticeMessage)value, dest);
+                    Write((Belsavel.DisplayNotice.MandatoryNoticeMessage)value, dest);
                     break;
                 }
 
                 case 288:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.MoveCellChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.MoveCellChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 289:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.MoveWallDecoChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.MoveWallDecoChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 290:
                 {
-                    this.Write((Belsavel.Core.GameContext.NewsMessage)value, dest);
+                    Write((Belsavel.Core.GameContext.NewsMessage)value, dest);
                     break;
                 }
 
                 case 291:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.NotificationSettingsChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.NotificationSettingsChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 292:
                 {
-                    this.Write((Belsavel.Core.GameContext.NotificationSettingsMessage)value, dest);
+                    Write((Belsavel.Core.GameContext.NotificationSettingsMessage)value, dest);
                     break;
                 }
 
                 case 293:
                 {
-                    this.Write((Belsavel.OrderBoard.ChangeEvents.OrderBoardAddQuantityChangeEventMessage)value, dest);
+                    Write((Belsavel.OrderBoard.ChangeEvents.OrderBoardAddQuantityChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 294:
                 {
-                    this.Write((Belsavel.OrderBoard.ChangeEvents.OrderBoardAddSlotChangeEventMessage)value, dest);
+                    Write((Belsavel.OrderBoard.ChangeEvents.OrderBoardAddSlotChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 295:
                 {
-                    this.Write((Belsavel.OrderBoard.ChangeEvents.OrderBoardCompleteOrderChangeEventMessage)value, dest);
+                    Write((Belsavel.OrderBoard.ChangeEvents.OrderBoardCompleteOrderChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 296:
                 {
-                    this.Write((Belsavel.OrderBoard.ChangeEvents.OrderBoardCompletePartialOrderChangeEventMessage)value, dest);
+                    Write((Belsavel.OrderBoard.ChangeEvents.OrderBoardCompletePartialOrderChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 297:
                 {
-                    this.Write((Belsavel.OrderBoard.ChangeEvents.OrderBoardDiscardTicketChangeEventMessage)value, dest);
+                    Write((Belsavel.OrderBoard.ChangeEvents.OrderBoardDiscardTicketChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 298:
                 {
-                    this.Write((Belsavel.Core.API.OrderBoardUpdateTicketsMessage)value, dest);
+                    Write((Belsavel.Core.API.OrderBoardUpdateTicketsMessage)value, dest);
                     break;
                 }
 
                 case 299:
                 {
-                    this.Write((Belsavel.OrderBoard.OrderDiscardComponentMessage)value, dest);
+                    Write((Belsavel.OrderBoard.OrderDiscardComponentMessage)value, dest);
                     break;
                 }
 
                 case 300:
                 {
-                    this.Write((Belsavel.OrderBoard.OrderItemRewardsComponentMessage)value, dest);
+                    Write((Belsavel.OrderBoard.OrderItemRewardsComponentMessage)value, dest);
                     break;
                 }
 
                 case 301:
                 {
-                    this.Write((Belsavel.OrderBoard.OrderMessage)value, dest);
+                    Write((Belsavel.OrderBoard.OrderMessage)value, dest);
                     break;
                 }
 
                 case 302:
                 {
-                    this.Write((Belsavel.Energy.OutOfEnergyPromotionMessage)value, dest);
+                    Write((Belsavel.Energy.OutOfEnergyPromotionMessage)value, dest);
                     break;
                 }
 
                 case 303:
                 {
-                    this.Write((Belsavel.Core.PackageMessage)value, dest);
+                    Write((Belsavel.Core.PackageMessage)value, dest);
                     break;
                 }
 
                 case 304:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.PassGateChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.PassGateChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 305:
                 {
-                    this.Write((Belsavel.PerformanceTracking.ChangeEvents.PerformanceDiagnosticsMessage)value, dest);
+                    Write((Belsavel.PerformanceTracking.ChangeEvents.PerformanceDiagnosticsMessage)value, dest);
                     break;
                 }
 
                 case 306:
                 {
-                    this.Write((Belsavel.Test.PerformanceTestMessage)value, dest);
+                    Write((Belsavel.Test.PerformanceTestMessage)value, dest);
                     break;
                 }
 
                 case 307:
                 {
-                    this.Write((Belsavel.Test.PerformanceTestResultsMessage)value, dest);
+                    Write((Belsavel.Test.PerformanceTestResultsMessage)value, dest);
                     break;
                 }
 
                 case 308:
                 {
-                    this.Write((Belsavel.Test.ObjectLoggerResultsMessage)value, dest);
+                    Write((Belsavel.Test.ObjectLoggerResultsMessage)value, dest);
                     break;
                 }
 
                 case 309:
                 {
-                    this.Write((Belsavel.PerformanceTracking.ChangeEvents.PerformanceTrackingChangeEventMessage)value, dest);
+                    Write((Belsavel.PerformanceTracking.ChangeEvents.PerformanceTrackingChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 310:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.PlaceGroundTileChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.PlaceGroundTileChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 311:
                 {
-                    this.Write((Belsavel.Game.ChangeEvents.PlaceWallTileChangeEventMessage)value, dest);
+                    Write((Belsavel.Game.ChangeEvents.PlaceWallTileChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 312:
                 {
-                    this.Write((Belsavel.Core.Initialization.PrefabPreloadInfoMessage)value, dest);
+                    Write((Belsavel.Core.Initialization.PrefabPreloadInfoMessage)value, dest);
                     break;
                 }
 
                 case 313:
                 {
-                    this.Write((Belsavel.Core.Initialization.PreloadedPrefabEntryMessage)value, dest);
+                    Write((Belsavel.Core.Initialization.PreloadedPrefabEntryMessage)value, dest);
                     break;
                 }
 
                 case 314:
                 {
-                    this.Write((Belsavel.Ads.PromotionAdDialogItemMessage)value, dest);
+                    Write((Belsavel.Ads.PromotionAdDialogItemMessage)value, dest);
                     break;
                 }
 
                 case 315:
                 {
-                    this.Write((Belsavel.Ads.PromotionAdDialogMessage)value, dest);
+                    Write((Belsavel.Ads.PromotionAdDialogMessage)value, dest);
                     break;
                 }
 
                 case 316:
                 {
-                    this.Write((Belsavel.Ads.PromotionAdIconItemMessage)value, dest);
+                    Write((Belsavel.Ads.PromotionAdIconItemMessage)value, dest);
                     break;
                 }
 
                 case 317:
                 {
-                    this.Write((Belsavel.Ads.PromotionAdIconMessage)value, dest);
+                    Write((Belsavel.Ads.PromotionAdIconMessage)value, dest);
                     break;
                 }
 
                 case 318:
                 {
-                    this.Write((Belsavel.Ads.PromotionAdMenuItemMessage)value, dest);
+                    Write((Belsavel.Ads.PromotionAdMenuItemMessage)value, dest);
                     break;
                 }
 
                 case 319:
                 {
-                    this.Write((Belsavel.Ads.PromotionAdMenuMessage)value, dest);
+                    Write((Belsavel.Ads.PromotionAdMenuMessage)value, dest);
                     break;
                 }
 
                 case 320:
                 {
-                    this.Write((Belsavel.Ads.PromotionAdsMessage)value, dest);
+                    Write((Belsavel.Ads.PromotionAdsMessage)value, dest);
                     break;
                 }
 
                 case 321:
                 {
-                    this.Write((Belsavel.Core.Editor.ProtoProcessedSkinnedFBXData)value, dest);
+                    Write((Belsavel.Core.Editor.ProtoProcessedSkinnedFBXData)value, dest);
                     break;
                 }
 
                 case 322:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.PuzzleHintsChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.PuzzleHintsChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 323:
                 {
-                    this.Write((Belsavel.Puzzle.PuzzleItemRewardMessage)value, dest);
+                    Write((Belsavel.Puzzle.PuzzleItemRewardMessage)value, dest);
                     break;
                 }
 
                 case 324:
                 {
-                    this.Write((Belsavel.Core.GameContext.PuzzleUserInfoMessage)value, dest);
+                    Write((Belsavel.Core.GameContext.PuzzleUserInfoMessage)value, dest);
                     break;
                 }
 
                 case 325:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.QuestCompleteChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.QuestCompleteChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 326:
                 {
-                    this.Write((Belsavel.Core.GameContext.QuestMessage)value, dest);
+                    Write((Belsavel.Core.GameContext.QuestMessage)value, dest);
                     break;
                 }
 
                 case 327:
                 {
-                    this.Write((Belsavel.Core.GameContext.QuestProgressMessage)value, dest);
+                    Write((Belsavel.Core.GameContext.QuestProgressMessage)value, dest);
                     break;
                 }
 
                 case 328:
                 {
-                    this.Write((global::QuestRewardsMessage)value, dest);
+                    Write((global::QuestRewardsMessage)value, dest);
                     break;
                 }
 
                 case 329:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.QuestTaskChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.QuestTaskChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 330:
                 {
-                    this.Write((Belsavel.Core.GameContext.QuestCriterionMessage)value, dest);
+                    Write((Belsavel.Core.GameContext.QuestCriterionMessage)value, dest);
                     break;
                 }
 
                 case 331:
                 {
-                    this.Write((Belsavel.Core.GameContext.QuestTaskMessage)value, dest);
+                    Write((Belsavel.Core.GameContext.QuestTaskMessage)value, dest);
                     break;
                 }
 
                 case 332:
                 {
-                    this.Write((Belsavel.DisplayNotice.RateThisGameDeclinedChangeEventMessage)value, dest);
+                    Write((Belsavel.DisplayNotice.RateThisGameDeclinedChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 333:
                 {
-                    this.Write((Belsavel.DisplayNotice.RateThisGameNoticeMessage)value, dest);
+                    Write((Belsavel.DisplayNotice.RateThisGameNoticeMessage)value, dest);
                     break;
                 }
 
                 case 334:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.ReachGateChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.ReachGateChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 335:
                 {
-                    this.Write((Belsavel.ReactExperience.DisplayNotice.ReactExperienceRewardsNoticeMessage)value, dest);
+                    Write((Belsavel.ReactExperience.DisplayNotice.ReactExperienceRewardsNoticeMessage)value, dest);
                     break;
                 }
 
                 case 336:
                 {
-                    this.Write((Belsavel.Core.API.RealTimeCredentialResponseMessage)value, dest);
+                    Write((Belsavel.Core.API.RealTimeCredentialResponseMessage)value, dest);
                     break;
                 }
 
                 case 337:
                 {
-                    this.Write((Belsavel.Core.GameContext.ReceivedRequestMessage)value, dest);
+                    Write((Belsavel.Core.GameContext.ReceivedRequestMessage)value, dest);
                     break;
                 }
 
                 case 338:
                 {
-                    this.Write((Belsavel.WorldEvent.ChangeEvents.ReceiveWorldEventPrizeChangeEventMessage)value, dest);
+                    Write((Belsavel.WorldEvent.ChangeEvents.ReceiveWorldEventPrizeChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 339:
                 {
-                    this.Write((Belsavel.ReplayEvent.ReplayEventDisplayInfoMessage)value, dest);
+                    Write((Belsavel.ReplayEvent.ReplayEventDisplayInfoMessage)value, dest);
                     break;
                 }
 
                 case 340:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.ReplayEventGainInitialProgressBonusChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.ReplayEventGainInitialProgressBonusChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 341:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.ReplayEventIntroDialogSeenChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.ReplayEventIntroDialogSeenChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 342:
                 {
-                    this.Write((Belsavel.ReplayEvent.ReplayEventLeaderboardUserMessage)value, dest);
+                    Write((Belsavel.ReplayEvent.ReplayEventLeaderboardUserMessage)value, dest);
                     break;
                 }
 
                 case 343:
                 {
-                    this.Write((Belsavel.ReplayEvent.ReplayEventMessage)value, dest);
+                    Write((Belsavel.ReplayEvent.ReplayEventMessage)value, dest);
                     break;
                 }
 
                 case 344:
                 {
-                    this.Write((Belsavel.Puzzle.DisplayNotice.ReplayEventNoticeMessage)value, dest);
+                    Write((Belsavel.Puzzle.DisplayNotice.ReplayEventNoticeMessage)value, dest);
                     break;
                 }
 
                 case 345:
                 {
-                    this.Write((Belsavel.ReplayEvent.ReplayEventPayerBucketsMessage)value, dest);
+                    Write((Belsavel.ReplayEvent.ReplayEventPayerBucketsMessage)value, dest);
                     break;
                 }
 
                 case 346:
                 {
-                    this.Write((Belsavel.ReplayEvent.ReplayEventPerformanceTiersRewardsMessage)value, dest);
+                    Write((Belsavel.ReplayEvent.ReplayEventPerformanceTiersRewardsMessage)value, dest);
                     break;
                 }
 
                 case 347:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.ReplayEventProgressChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.ReplayEventProgressChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 348:
                 {
-                    this.Write((Belsavel.ReplayEvent.ReplayEventProgressLeaderboardMessage)value, dest);
+                    Write((Belsavel.ReplayEvent.ReplayEventProgressLeaderboardMessage)value, dest);
                     break;
                 }
 
                 case 349:
                 {
-                    this.Write((Belsavel.ReplayEvent.ReplayEventProgressMessage)value, dest);
+                    Write((Belsavel.ReplayEvent.ReplayEventProgressMessage)value, dest);
                     break;
                 }
 
                 case 350:
                 {
-                    this.Write((Belsavel.ReplayEvent.ReplayEventRewardsMessage)value, dest);
+                    Write((Belsavel.ReplayEvent.ReplayEventRewardsMessage)value, dest);
                     break;
                 }
 
                 case 351:
                 {
-                    this.Write((Belsavel.Core.API.RequestMessage)value, dest);
+                    Write((Belsavel.Core.API.RequestMessage)value, dest);
                     break;
                 }
 
                 case 352:
                 {
-                    this.Write((Belsavel.Core.API.ResetUserMessage)value, dest);
+                    Write((Belsavel.Core.API.ResetUserMessage)value, dest);
                     break;
                 }
 
                 case 353:
                 {
-                    this.Write((Belsavel.Core.API.ResponseMessage)value, dest);
+                    Write((Belsavel.Core.API.ResponseMessage)value, dest);
                     break;
                 }
 
                 case 354:
                 {
-                    this.Write((Belsavel.EntityComponentSystem.RewardComponentMessage)value, dest);
+                    Write((Belsavel.EntityComponentSystem.RewardComponentMessage)value, dest);
                     break;
                 }
 
                 case 355:
                 {
-                    this.Write((Belsavel.RewardedVideoAds.RewardedVideoAdsConfigMessage)value, dest);
+                    Write((Belsavel.RewardedVideoAds.RewardedVideoAdsConfigMessage)value, dest);
                     break;
                 }
 
                 case 356:
                 {
-                    this.Write((Belsavel.RewardedVideoAds.RewardedVideoAdsLimiterMessage)value, dest);
+                    Write((Belsavel.RewardedVideoAds.RewardedVideoAdsLimiterMessage)value, dest);
                     break;
                 }
 
                 case 357:
                 {
-                    this.Write((Belsavel.RewardedVideoAds.RewardedVideoAdsRewardPlacementToSequenceMessage)value, dest);
+                    Write((Belsavel.RewardedVideoAds.RewardedVideoAdsRewardPlacementToSequenceMessage)value, dest);
                     break;
                 }
 
                 case 358:
                 {
-                    this.Write((Belsavel.RewardedVideoAds.RewardedVideoAdsRewardSequenceEntryMessage)value, dest);
+                    Write((Belsavel.RewardedVideoAds.RewardedVideoAdsRewardSequenceEntryMessage)value, dest);
                     break;
                 }
 
                 case 359:
                 {
-                    this.Write((Belsavel.RewardedVideoAds.RewardedVideoAdsRewardSequenceMessage)value, dest);
+                    Write((Belsavel.RewardedVideoAds.RewardedVideoAdsRewardSequenceMessage)value, dest);
                     break;
                 }
 
                 case 360:
                 {
-                    this.Write((Belsavel.RewardedVideoAds.RewardedVideoAdsUserViewsMessage)value, dest);
+                    Write((Belsavel.RewardedVideoAds.RewardedVideoAdsUserViewsMessage)value, dest);
                     break;
                 }
 
                 case 361:
                 {
-                    this.Write((Belsavel.Items.RewardItemMessage)value, dest);
+                    Write((Belsavel.Items.RewardItemMessage)value, dest);
                     break;
                 }
 
                 case 362:
                 {
-                    this.Write((global::RewardViewMessage)value, dest);
+                    Write((global::RewardViewMessage)value, dest);
                     break;
                 }
 
                 case 363:
                 {
-                    this.Write((Belsavel.Puzzle.SaveEditedLevelDataMessage)value, dest);
+                    Write((Belsavel.Puzzle.SaveEditedLevelDataMessage)value, dest);
                     break;
                 }
 
                 case 364:
                 {
-                    this.Write((Belsavel.Puzzle.SaveWorldMessage)value, dest);
+                    Write((Belsavel.Puzzle.SaveWorldMessage)value, dest);
                     break;
                 }
 
@@ -2228,565 +2228,565 @@ namespace Belsavel.Core.Protobuf
                 // Moving it changes which type the cast names.
                 case 365:
                 {
-                    this.Write((SelfDescribingProtobufMessage)value, dest);
+                    Write((SelfDescribingProtobufMessage)value, dest);
                     break;
                 }
 
                 case 366:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.SellCellChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.SellCellChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 367:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.SellItemFromStorageChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.SellItemFromStorageChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 368:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.SellWallDecoChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.SellWallDecoChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 369:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.SendClientCurrencyStateChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.SendClientCurrencyStateChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 370:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.SendClientGlobalEventProgressStateChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.SendClientGlobalEventProgressStateChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 371:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.SendClientPuzzleInventoryStateChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.SendClientPuzzleInventoryStateChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 372:
                 {
-                    this.Write((Belsavel.Social.ChangeEvents.SendGiftChangeEventMessage)value, dest);
+                    Write((Belsavel.Social.ChangeEvents.SendGiftChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 373:
                 {
-                    this.Write((Belsavel.Social.ChangeEvents.SendRequestChangeEventMessage)value, dest);
+                    Write((Belsavel.Social.ChangeEvents.SendRequestChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 374:
                 {
-                    this.Write((Belsavel.Core.API.SessionMessage)value, dest);
+                    Write((Belsavel.Core.API.SessionMessage)value, dest);
                     break;
                 }
 
                 case 375:
                 {
-                    this.Write((Belsavel.Core.API.SetDeviceTokenMessage)value, dest);
+                    Write((Belsavel.Core.API.SetDeviceTokenMessage)value, dest);
                     break;
                 }
 
                 case 376:
                 {
-                    this.Write((Belsavel.Core.AppConstants.SharedConstantsMessage)value, dest);
+                    Write((Belsavel.Core.AppConstants.SharedConstantsMessage)value, dest);
                     break;
                 }
 
                 case 377:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.ShownPackChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.ShownPackChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 378:
                 {
-                    this.Write((Belsavel.OrderBoard.SingleOrderItemRequirementMessage)value, dest);
+                    Write((Belsavel.OrderBoard.SingleOrderItemRequirementMessage)value, dest);
                     break;
                 }
 
                 case 379:
                 {
-                    this.Write((Belsavel.OrderBoard.SingleOrderRewardMessage)value, dest);
+                    Write((Belsavel.OrderBoard.SingleOrderRewardMessage)value, dest);
                     break;
                 }
 
                 case 380:
                 {
-                    this.Write((Belsavel.OrderBoard.SingleOrderSlotMessage)value, dest);
+                    Write((Belsavel.OrderBoard.SingleOrderSlotMessage)value, dest);
                     break;
                 }
 
                 case 381:
                 {
-                    this.Write((Belsavel.OrderBoard.SingleOrderTicketMessage)value, dest);
+                    Write((Belsavel.OrderBoard.SingleOrderTicketMessage)value, dest);
                     break;
                 }
 
                 case 382:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.SkipQuestTaskChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.SkipQuestTaskChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 383:
                 {
-                    this.Write((Belsavel.Core.SocialSignOn.SocialLoginMessage)value, dest);
+                    Write((Belsavel.Core.SocialSignOn.SocialLoginMessage)value, dest);
                     break;
                 }
 
                 case 384:
                 {
-                    this.Write((Belsavel.Core.SocialSignOn.SocialNetworkSignInParametersMessage)value, dest);
+                    Write((Belsavel.Core.SocialSignOn.SocialNetworkSignInParametersMessage)value, dest);
                     break;
                 }
 
                 case 385:
                 {
-                    this.Write((Belsavel.Core.SocialSignOn.SocialSignInMessage)value, dest);
+                    Write((Belsavel.Core.SocialSignOn.SocialSignInMessage)value, dest);
                     break;
                 }
 
                 case 386:
                 {
-                    this.Write((Belsavel.Core.SocialSignOn.SocialSignInResponseMessage)value, dest);
+                    Write((Belsavel.Core.SocialSignOn.SocialSignInResponseMessage)value, dest);
                     break;
                 }
 
                 case 387:
                 {
-                    this.Write((Belsavel.Core.SocialSignOn.SocialSignOutAttemptRequestMessage)value, dest);
+                    Write((Belsavel.Core.SocialSignOn.SocialSignOutAttemptRequestMessage)value, dest);
                     break;
                 }
 
                 case 388:
                 {
-                    this.Write((Belsavel.Core.SocialSignOn.SocialSignOutAttemptResponseMessage)value, dest);
+                    Write((Belsavel.Core.SocialSignOn.SocialSignOutAttemptResponseMessage)value, dest);
                     break;
                 }
 
                 case 389:
                 {
-                    this.Write((Belsavel.Core.SocialSignOn.SocialSignOutMessage)value, dest);
+                    Write((Belsavel.Core.SocialSignOn.SocialSignOutMessage)value, dest);
                     break;
                 }
 
                 case 390:
                 {
-                    this.Write((Belsavel.Core.SocialSignOn.SocialSignOutResponseMessage)value, dest);
+                    Write((Belsavel.Core.SocialSignOn.SocialSignOutResponseMessage)value, dest);
                     break;
                 }
 
                 case 391:
                 {
-                    this.Write((Belsavel.Core.SocialSignOn.SocialUserProfileRequestMessage)value, dest);
+                    Write((Belsavel.Core.SocialSignOn.SocialUserProfileRequestMessage)value, dest);
                     break;
                 }
 
                 case 392:
                 {
-                    this.Write((Belsavel.Core.SocialSignOn.SocialUserProfileResponseMessage)value, dest);
+                    Write((Belsavel.Core.SocialSignOn.SocialUserProfileResponseMessage)value, dest);
                     break;
                 }
 
                 case 393:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.SoundSettingsChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.SoundSettingsChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 394:
                 {
-                    this.Write((Belsavel.Core.GameContext.SoundSettingsMessage)value, dest);
+                    Write((Belsavel.Core.GameContext.SoundSettingsMessage)value, dest);
                     break;
                 }
 
                 case 395:
                 {
-                    this.Write((Belsavel.OrderBoard.ChangeEvents.SpeedUpOrderBoardCooldownChangeEventMessage)value, dest);
+                    Write((Belsavel.OrderBoard.ChangeEvents.SpeedUpOrderBoardCooldownChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 396:
                 {
-                    this.Write((Belsavel.PerformanceTracking.ChangeEvents.StallSampleMessage)value, dest);
+                    Write((Belsavel.PerformanceTracking.ChangeEvents.StallSampleMessage)value, dest);
                     break;
                 }
 
                 case 397:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.StartCraftChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.StartCraftChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 398:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.StartQuestChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.StartQuestChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 399:
                 {
-                    this.Write((Belsavel.Items.StorageItemMessage)value, dest);
+                    Write((Belsavel.Items.StorageItemMessage)value, dest);
                     break;
                 }
 
                 case 400:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.StoreCellChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.StoreCellChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 401:
                 {
-                    this.Write((Belsavel.CellBoard.StoreCellCraftQueueItemChangeEventMessage)value, dest);
+                    Write((Belsavel.CellBoard.StoreCellCraftQueueItemChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 402:
                 {
-                    this.Write((Belsavel.GlobalCraftQueue.StoreGlobalCraftChangeEventMessage)value, dest);
+                    Write((Belsavel.GlobalCraftQueue.StoreGlobalCraftChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 403:
                 {
-                    this.Write((Belsavel.Shop.StoreProductMessage)value, dest);
+                    Write((Belsavel.Shop.StoreProductMessage)value, dest);
                     break;
                 }
 
                 case 404:
                 {
-                    this.Write((Belsavel.Shop.StoreTransactionResponseMessage)value, dest);
+                    Write((Belsavel.Shop.StoreTransactionResponseMessage)value, dest);
                     break;
                 }
 
                 case 405:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.StoreWallDecoChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.StoreWallDecoChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 406:
                 {
-                    this.Write((StringArrayMessage)value, dest);
+                    Write((StringArrayMessage)value, dest);
                     break;
                 }
 
                 case 407:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.TapOnCellChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.TapOnCellChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 408:
                 {
-                    this.Write((Belsavel.Puzzle.TileMessage)value, dest);
+                    Write((Belsavel.Puzzle.TileMessage)value, dest);
                     break;
                 }
 
                 case 409:
                 {
-                    this.Write((Belsavel.Puzzle.TileSlotMessage)value, dest);
+                    Write((Belsavel.Puzzle.TileSlotMessage)value, dest);
                     break;
                 }
 
                 case 410:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.TrackerChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.TrackerChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 411:
                 {
-                    this.Write((Belsavel.Core.AppConstants.TrackingPreferenceDetailsMessage)value, dest);
+                    Write((Belsavel.Core.AppConstants.TrackingPreferenceDetailsMessage)value, dest);
                     break;
                 }
 
                 case 412:
                 {
-                    this.Write((Belsavel.Tutorials.TutorialActionCellInfoMessage)value, dest);
+                    Write((Belsavel.Tutorials.TutorialActionCellInfoMessage)value, dest);
                     break;
                 }
 
                 case 413:
                 {
-                    this.Write((Belsavel.Tutorials.TutorialActionCraftInfoMessage)value, dest);
+                    Write((Belsavel.Tutorials.TutorialActionCraftInfoMessage)value, dest);
                     break;
                 }
 
                 case 414:
                 {
-                    this.Write((Belsavel.Tutorials.TutorialActionDialogInfoMessage)value, dest);
+                    Write((Belsavel.Tutorials.TutorialActionDialogInfoMessage)value, dest);
                     break;
                 }
 
                 case 415:
                 {
-                    this.Write((Belsavel.Tutorials.TutorialActionGameObjectInfoMessage)value, dest);
+                    Write((Belsavel.Tutorials.TutorialActionGameObjectInfoMessage)value, dest);
                     break;
                 }
 
                 case 416:
                 {
-                    this.Write((Belsavel.Tutorials.TutorialActionMessage)value, dest);
+                    Write((Belsavel.Tutorials.TutorialActionMessage)value, dest);
                     break;
                 }
 
                 case 417:
                 {
-                    this.Write((Belsavel.Tutorials.TutorialActionPositionInfoMessage)value, dest);
+                    Write((Belsavel.Tutorials.TutorialActionPositionInfoMessage)value, dest);
                     break;
                 }
 
                 case 418:
                 {
-                    this.Write((Belsavel.Tutorials.TutorialActionStateInfoMessage)value, dest);
+                    Write((Belsavel.Tutorials.TutorialActionStateInfoMessage)value, dest);
                     break;
                 }
 
                 case 419:
                 {
-                    this.Write((Belsavel.Tutorials.TutorialCompletedChangeEventMessage)value, dest);
+                    Write((Belsavel.Tutorials.TutorialCompletedChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 420:
                 {
-                    this.Write((Belsavel.Tutorials.TutorialMessage)value, dest);
+                    Write((Belsavel.Tutorials.TutorialMessage)value, dest);
                     break;
                 }
 
                 case 421:
                 {
-                    this.Write((Belsavel.Tutorials.TutorialProgressUpdatedChangeEventMessage)value, dest);
+                    Write((Belsavel.Tutorials.TutorialProgressUpdatedChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 422:
                 {
-                    this.Write((Belsavel.Tutorials.TutorialSkippedChangeEventMessage)value, dest);
+                    Write((Belsavel.Tutorials.TutorialSkippedChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 423:
                 {
-                    this.Write((Belsavel.Tutorials.TutorialStepMessage)value, dest);
+                    Write((Belsavel.Tutorials.TutorialStepMessage)value, dest);
                     break;
                 }
 
                 case 424:
                 {
-                    this.Write((Belsavel.Levels.UnlockAllLevelsMessage)value, dest);
+                    Write((Belsavel.Levels.UnlockAllLevelsMessage)value, dest);
                     break;
                 }
 
                 case 425:
                 {
-                    this.Write((Belsavel.CellBoard.UnlockCellCraftQueueSlotChangeEventMessage)value, dest);
+                    Write((Belsavel.CellBoard.UnlockCellCraftQueueSlotChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 426:
                 {
-                    this.Write((Belsavel.GlobalCraftQueue.UnlockGlobalCraftSlotChangeEventMessage)value, dest);
+                    Write((Belsavel.GlobalCraftQueue.UnlockGlobalCraftSlotChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 427:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.UnstoreCellChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.UnstoreCellChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 428:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.UnstoreWallDecoChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.UnstoreWallDecoChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 429:
                 {
-                    this.Write((Belsavel.Core.SocialSignOn.UpdateSocialProfileMessage)value, dest);
+                    Write((Belsavel.Core.SocialSignOn.UpdateSocialProfileMessage)value, dest);
                     break;
                 }
 
                 case 430:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.UpgradeCellChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.UpgradeCellChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 431:
                 {
-                    this.Write((Belsavel.Core.ChangeEvents.UsedSpaceTrackingChangeEventMessage)value, dest);
+                    Write((Belsavel.Core.ChangeEvents.UsedSpaceTrackingChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 432:
                 {
-                    this.Write((Belsavel.OrderBoard.UserBufferedOrdersMessage)value, dest);
+                    Write((Belsavel.OrderBoard.UserBufferedOrdersMessage)value, dest);
                     break;
                 }
 
                 case 433:
                 {
-                    this.Write((Belsavel.BundlePacks.UserBundlePackMessage)value, dest);
+                    Write((Belsavel.BundlePacks.UserBundlePackMessage)value, dest);
                     break;
                 }
 
                 case 434:
                 {
-                    this.Write((Belsavel.BundlePacks.UserBundlePackOfferCountMessage)value, dest);
+                    Write((Belsavel.BundlePacks.UserBundlePackOfferCountMessage)value, dest);
                     break;
                 }
 
                 case 435:
                 {
-                    this.Write((Belsavel.CellBoard.UserCellCraftQueueMessage)value, dest);
+                    Write((Belsavel.CellBoard.UserCellCraftQueueMessage)value, dest);
                     break;
                 }
 
                 case 436:
                 {
-                    this.Write((Belsavel.CellBoard.UserCellCraftQueueStateMessage)value, dest);
+                    Write((Belsavel.CellBoard.UserCellCraftQueueStateMessage)value, dest);
                     break;
                 }
 
                 case 437:
                 {
-                    this.Write((Belsavel.DecorationNodes.UserDefinedNodeMessage)value, dest);
+                    Write((Belsavel.DecorationNodes.UserDefinedNodeMessage)value, dest);
                     break;
                 }
 
                 case 438:
                 {
-                    this.Write((Belsavel.CellBoard.UserExpansionMessage)value, dest);
+                    Write((Belsavel.CellBoard.UserExpansionMessage)value, dest);
                     break;
                 }
 
                 case 439:
                 {
-                    this.Write((Belsavel.Currency.UserGameCurrencyCapMessage)value, dest);
+                    Write((Belsavel.Currency.UserGameCurrencyCapMessage)value, dest);
                     break;
                 }
 
                 case 440:
                 {
-                    this.Write((Belsavel.GlobalCraftQueue.UserGlobalCraftQueueMessage)value, dest);
+                    Write((Belsavel.GlobalCraftQueue.UserGlobalCraftQueueMessage)value, dest);
                     break;
                 }
 
                 case 441:
                 {
-                    this.Write((Belsavel.GlobalCraftQueue.UserGlobalCraftStateMessage)value, dest);
+                    Write((Belsavel.GlobalCraftQueue.UserGlobalCraftStateMessage)value, dest);
                     break;
                 }
 
                 case 442:
                 {
-                    this.Write((Belsavel.Core.GameContext.UserInfoMessage)value, dest);
+                    Write((Belsavel.Core.GameContext.UserInfoMessage)value, dest);
                     break;
                 }
 
                 case 443:
                 {
-                    this.Write((Belsavel.CellBoard.UserItemMessage)value, dest);
+                    Write((Belsavel.CellBoard.UserItemMessage)value, dest);
                     break;
                 }
 
                 case 444:
                 {
-                    this.Write((Belsavel.Loot.UserLootTrackingMessage)value, dest);
+                    Write((Belsavel.Loot.UserLootTrackingMessage)value, dest);
                     break;
                 }
 
                 case 445:
                 {
-                    this.Write((Belsavel.Core.GameContext.UserProgressMessage)value, dest);
+                    Write((Belsavel.Core.GameContext.UserProgressMessage)value, dest);
                     break;
                 }
 
                 case 446:
                 {
-                    this.Write((Belsavel.ReplayEvent.UserReplayEventLeaderboardInfoMessage)value, dest);
+                    Write((Belsavel.ReplayEvent.UserReplayEventLeaderboardInfoMessage)value, dest);
                     break;
                 }
 
                 case 447:
                 {
-                    this.Write((Belsavel.RewardedVideoAds.UserRewardedVideoAdsRewardSequenceDataMessage)value, dest);
+                    Write((Belsavel.RewardedVideoAds.UserRewardedVideoAdsRewardSequenceDataMessage)value, dest);
                     break;
                 }
 
                 case 448:
                 {
-                    this.Write((Belsavel.Items.UserScheduledItemGrantPerThresholdMessage)value, dest);
+                    Write((Belsavel.Items.UserScheduledItemGrantPerThresholdMessage)value, dest);
                     break;
                 }
 
                 case 449:
                 {
-                    this.Write((Belsavel.Core.GameContext.UserSettingsMessage)value, dest);
+                    Write((Belsavel.Core.GameContext.UserSettingsMessage)value, dest);
                     break;
                 }
 
                 case 450:
                 {
-                    this.Write((Belsavel.Tutorials.UserTutorialProgressMessage)value, dest);
+                    Write((Belsavel.Tutorials.UserTutorialProgressMessage)value, dest);
                     break;
                 }
 
                 case 451:
                 {
-                    this.Write((Belsavel.WorldEvent.UserWorldEventMessage)value, dest);
+                    Write((Belsavel.WorldEvent.UserWorldEventMessage)value, dest);
                     break;
                 }
 
                 case 452:
                 {
-                    this.Write((Belsavel.DisplayNotice.ValuePackNoticeMessage)value, dest);
+                    Write((Belsavel.DisplayNotice.ValuePackNoticeMessage)value, dest);
                     break;
                 }
 
                 case 453:
                 {
-                    this.Write((Vector3Message)value, dest);
+                    Write((Vector3Message)value, dest);
                     break;
                 }
 
                 case 454:
                 {
-                    this.Write((Belsavel.CellBoard.WallDecorationMessage)value, dest);
+                    Write((Belsavel.CellBoard.WallDecorationMessage)value, dest);
                     break;
                 }
 
                 case 455:
                 {
-                    this.Write((Belsavel.CellBoard.WallFeatureMessage)value, dest);
+                    Write((Belsavel.CellBoard.WallFeatureMessage)value, dest);
                     break;
                 }
 
                 case 456:
                 {
-                    this.Write((Belsavel.CellBoard.WallMessage)value, dest);
+                    Write((Belsavel.CellBoard.WallMessage)value, dest);
                     break;
                 }
 
                 case 457:
                 {
-                    this.Write((Belsavel.WorldEvent.WorldEventItemRewardMessage)value, dest);
+                    Write((Belsavel.WorldEvent.WorldEventItemRewardMessage)value, dest);
                     break;
                 }
 
                 case 458:
                 {
-                    this.Write((Belsavel.WorldEvent.WorldEventMessage)value, dest);
+                    Write((Belsavel.WorldEvent.WorldEventMessage)value, dest);
                     break;
                 }
 
@@ -2794,37 +2794,37 @@ namespace Belsavel.Core.Protobuf
                 // not predict its key. The key must be looked up, not inferred.
                 case 459:
                 {
-                    this.Write((Belsavel.Shop.CachedTransactionListMessage)value, dest);
+                    Write((Belsavel.Shop.CachedTransactionListMessage)value, dest);
                     break;
                 }
 
                 case 460:
                 {
-                    this.Write((Belsavel.Core.API.GetInstalledBinaryListMessage)value, dest);
+                    Write((Belsavel.Core.API.GetInstalledBinaryListMessage)value, dest);
                     break;
                 }
 
                 case 461:
                 {
-                    this.Write((Belsavel.Core.GameContext.InstalledBinaryListMessage)value, dest);
+                    Write((Belsavel.Core.GameContext.InstalledBinaryListMessage)value, dest);
                     break;
                 }
 
                 case 462:
                 {
-                    this.Write((Belsavel.OrderBoard.OrderSlotListMessage)value, dest);
+                    Write((Belsavel.OrderBoard.OrderSlotListMessage)value, dest);
                     break;
                 }
 
                 case 463:
                 {
-                    this.Write((Belsavel.OrderBoard.OrderTicketListMessage)value, dest);
+                    Write((Belsavel.OrderBoard.OrderTicketListMessage)value, dest);
                     break;
                 }
 
                 case 464:
                 {
-                    this.Write((Belsavel.Shop.StoreProductListMessage)value, dest);
+                    Write((Belsavel.Shop.StoreProductListMessage)value, dest);
                     break;
                 }
 
@@ -2832,595 +2832,595 @@ namespace Belsavel.Core.Protobuf
                 // alphabetical within this block.
                 case 465:
                 {
-                    this.Write((Belsavel.Game.Social.ChangeEvent.AppCollectGiftChangeEventMessage)value, dest);
+                    Write((Belsavel.Game.Social.ChangeEvent.AppCollectGiftChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 466:
                 {
-                    this.Write((Belsavel.Game.AppConstantsMessage)value, dest);
+                    Write((Belsavel.Game.AppConstantsMessage)value, dest);
                     break;
                 }
 
                 case 467:
                 {
-                    this.Write((Belsavel.Game.Social.Message.AppFriendProfileMessage)value, dest);
+                    Write((Belsavel.Game.Social.Message.AppFriendProfileMessage)value, dest);
                     break;
                 }
 
                 case 468:
                 {
-                    this.Write((Belsavel.Game.Social.ChangeEvent.AppGiftCollectionMessage)value, dest);
+                    Write((Belsavel.Game.Social.ChangeEvent.AppGiftCollectionMessage)value, dest);
                     break;
                 }
 
                 case 469:
                 {
-                    this.Write((Belsavel.Game.AppItemMessage)value, dest);
+                    Write((Belsavel.Game.AppItemMessage)value, dest);
                     break;
                 }
 
                 case 470:
                 {
-                    this.Write((Belsavel.Game.Rewards.AppRewardMessage)value, dest);
+                    Write((Belsavel.Game.Rewards.AppRewardMessage)value, dest);
                     break;
                 }
 
                 case 471:
                 {
-                    this.Write((Belsavel.Game.AppUserInfoMessage)value, dest);
+                    Write((Belsavel.Game.AppUserInfoMessage)value, dest);
                     break;
                 }
 
                 case 472:
                 {
-                    this.Write((Belsavel.Game.AppUserItemAmountMessage)value, dest);
+                    Write((Belsavel.Game.AppUserItemAmountMessage)value, dest);
                     break;
                 }
 
                 case 473:
                 {
-                    this.Write((Belsavel.Game.BingoEvents.BingoEventMessage)value, dest);
+                    Write((Belsavel.Game.BingoEvents.BingoEventMessage)value, dest);
                     break;
                 }
 
                 case 474:
                 {
-                    this.Write((Belsavel.Game.BingoEvents.BingoEventPayoutRewardsMessage)value, dest);
+                    Write((Belsavel.Game.BingoEvents.BingoEventPayoutRewardsMessage)value, dest);
                     break;
                 }
 
                 case 475:
                 {
-                    this.Write((Belsavel.Game.BingoEvents.BingoEventTaskMessage)value, dest);
+                    Write((Belsavel.Game.BingoEvents.BingoEventTaskMessage)value, dest);
                     break;
                 }
 
                 case 476:
                 {
-                    this.Write((Belsavel.Game.Bingo.BingoUserAchievementsMessage)value, dest);
+                    Write((Belsavel.Game.Bingo.BingoUserAchievementsMessage)value, dest);
                     break;
                 }
 
                 case 477:
                 {
-                    this.Write((Belsavel.Game.CurrencyShop.ChangeEvents.BuyCurrencyPackageChangeEventMessage)value, dest);
+                    Write((Belsavel.Game.CurrencyShop.ChangeEvents.BuyCurrencyPackageChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 478:
                 {
-                    this.Write((Belsavel.Game.ChangeEvents.BuyExtraBallsChangeEventMessage)value, dest);
+                    Write((Belsavel.Game.ChangeEvents.BuyExtraBallsChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 479:
                 {
-                    this.Write((Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage)value, dest);
+                    Write((Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 480:
                 {
-                    this.Write((Belsavel.Game.PowerUp.ChangeEvents.BuyPowerUpPackageChangeEventMessage)value, dest);
+                    Write((Belsavel.Game.PowerUp.ChangeEvents.BuyPowerUpPackageChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 481:
                 {
-                    this.Write((Belsavel.Game.CardCapScheduleMessage)value, dest);
+                    Write((Belsavel.Game.CardCapScheduleMessage)value, dest);
                     break;
                 }
 
                 case 482:
                 {
-                    this.Write((Belsavel.Game.CardCostMessage)value, dest);
+                    Write((Belsavel.Game.CardCostMessage)value, dest);
                     break;
                 }
 
                 case 483:
                 {
-                    this.Write((Belsavel.Game.ChangeEvents.CardsShownPerPageChangeEventMessage)value, dest);
+                    Write((Belsavel.Game.ChangeEvents.CardsShownPerPageChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 484:
                 {
-                    this.Write((Belsavel.Game.CardsShownPerPageSettingsMessage)value, dest);
+                    Write((Belsavel.Game.CardsShownPerPageSettingsMessage)value, dest);
                     break;
                 }
 
                 case 485:
                 {
-                    this.Write((Belsavel.Game.ChangeEvents.ClaimDailyBonusChangeEventMessage)value, dest);
+                    Write((Belsavel.Game.ChangeEvents.ClaimDailyBonusChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 486:
                 {
-                    this.Write((Belsavel.Game.Tournament.CollectFlashTournamentRewardChangeEventMessage)value, dest);
+                    Write((Belsavel.Game.Tournament.CollectFlashTournamentRewardChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 487:
                 {
-                    this.Write((Belsavel.Game.Collectibles.CollectionRewardMessage)value, dest);
+                    Write((Belsavel.Game.Collectibles.CollectionRewardMessage)value, dest);
                     break;
                 }
 
                 case 488:
                 {
-                    this.Write((Belsavel.Game.Tournament.CollectTournamentRewardChangeEventMessage)value, dest);
+                    Write((Belsavel.Game.Tournament.CollectTournamentRewardChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 489:
                 {
-                    this.Write((Belsavel.Game.ChangeEvents.CompleteBingoGameChangeEventMessage)value, dest);
+                    Write((Belsavel.Game.ChangeEvents.CompleteBingoGameChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 490:
                 {
-                    this.Write((Belsavel.Game.ChangeEvents.CompleteFlashTournamentRoundChangeEventMessage)value, dest);
+                    Write((Belsavel.Game.ChangeEvents.CompleteFlashTournamentRoundChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 491:
                 {
-                    this.Write((Belsavel.Game.ChangeEvents.CompleteTournamentRoundChangeEventMessage)value, dest);
+                    Write((Belsavel.Game.ChangeEvents.CompleteTournamentRoundChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 492:
                 {
-                    this.Write((Belsavel.Game.ChangeEvents.EnterBingoFlashTournamentChangeEventMessage)value, dest);
+                    Write((Belsavel.Game.ChangeEvents.EnterBingoFlashTournamentChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 493:
                 {
-                    this.Write((Belsavel.Game.ChangeEvents.EnterBingoTournamentChangeEventMessage)value, dest);
+                    Write((Belsavel.Game.ChangeEvents.EnterBingoTournamentChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 494:
                 {
-                    this.Write((Belsavel.Game.API.EnterFlashTournamentMessage)value, dest);
+                    Write((Belsavel.Game.API.EnterFlashTournamentMessage)value, dest);
                     break;
                 }
 
                 case 495:
                 {
-                    this.Write((Belsavel.Game.Tournament.FlashTournamentLeaderboardMessage)value, dest);
+                    Write((Belsavel.Game.Tournament.FlashTournamentLeaderboardMessage)value, dest);
                     break;
                 }
 
                 case 496:
                 {
-                    this.Write((Belsavel.Game.DisplayNotice.FreePowerUpNoticeMessage)value, dest);
+                    Write((Belsavel.Game.DisplayNotice.FreePowerUpNoticeMessage)value, dest);
                     break;
                 }
 
                 case 497:
                 {
-                    this.Write((Belsavel.Game.GameCardMessage)value, dest);
+                    Write((Belsavel.Game.GameCardMessage)value, dest);
                     break;
                 }
 
                 case 498:
                 {
-                    this.Write((Belsavel.Game.Bingo.GameDataMessage)value, dest);
+                    Write((Belsavel.Game.Bingo.GameDataMessage)value, dest);
                     break;
                 }
 
                 case 499:
                 {
-                    this.Write((Belsavel.Game.Bingo.GameTypeDisplayInfoMessage)value, dest);
+                    Write((Belsavel.Game.Bingo.GameTypeDisplayInfoMessage)value, dest);
                     break;
                 }
 
                 case 500:
                 {
-                    this.Write((Belsavel.Game.Bingo.GameTypeMessage)value, dest);
+                    Write((Belsavel.Game.Bingo.GameTypeMessage)value, dest);
                     break;
                 }
 
                 case 501:
                 {
-                    this.Write((Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage)value, dest);
+                    Write((Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage)value, dest);
                     break;
                 }
 
                 case 502:
                 {
-                    this.Write((Belsavel.Game.API.GenerateAndStartBingoGameMessage)value, dest);
+                    Write((Belsavel.Game.API.GenerateAndStartBingoGameMessage)value, dest);
                     break;
                 }
 
                 case 503:
                 {
-                    this.Write((Belsavel.Game.API.GenerateAndStartBingoTournamentGameMessage)value, dest);
+                    Write((Belsavel.Game.API.GenerateAndStartBingoTournamentGameMessage)value, dest);
                     break;
                 }
 
                 case 504:
                 {
-                    this.Write((Belsavel.Game.API.GetFlashTournamentLeaderboardMessage)value, dest);
+                    Write((Belsavel.Game.API.GetFlashTournamentLeaderboardMessage)value, dest);
                     break;
                 }
 
                 case 505:
                 {
-                    this.Write((Belsavel.Game.API.GetTournamentLeaderboardsMessage)value, dest);
+                    Write((Belsavel.Game.API.GetTournamentLeaderboardsMessage)value, dest);
                     break;
                 }
 
                 case 506:
                 {
-                    this.Write((Belsavel.Game.GroupedWinPatternsMessage)value, dest);
+                    Write((Belsavel.Game.GroupedWinPatternsMessage)value, dest);
                     break;
                 }
 
                 case 507:
                 {
-                    this.Write((Belsavel.Game.ChangeEvents.MarkFlashTournamentGrandPrizeSeenChangeEventMessage)value, dest);
+                    Write((Belsavel.Game.ChangeEvents.MarkFlashTournamentGrandPrizeSeenChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 508:
                 {
-                    this.Write((Belsavel.Game.ChangeEvents.MarkFlashTournamentWinPatternsSeenChangeEventMessage)value, dest);
+                    Write((Belsavel.Game.ChangeEvents.MarkFlashTournamentWinPatternsSeenChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 509:
                 {
-                    this.Write((Belsavel.Game.ChangeEvents.MarkTournamentGrandPrizeSeenChangeEventMessage)value, dest);
+                    Write((Belsavel.Game.ChangeEvents.MarkTournamentGrandPrizeSeenChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 510:
                 {
-                    this.Write((Belsavel.Game.ChangeEvents.MarkTournamentWinPatternsSeenChangeEventMessage)value, dest);
+                    Write((Belsavel.Game.ChangeEvents.MarkTournamentWinPatternsSeenChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 511:
                 {
-                    this.Write((Belsavel.Game.MysteryBox.MysteryBoxDataMessage)value, dest);
+                    Write((Belsavel.Game.MysteryBox.MysteryBoxDataMessage)value, dest);
                     break;
                 }
 
                 case 512:
                 {
-                    this.Write((Belsavel.Game.MysteryBox.MysteryBoxPayoutMessage)value, dest);
+                    Write((Belsavel.Game.MysteryBox.MysteryBoxPayoutMessage)value, dest);
                     break;
                 }
 
                 case 513:
                 {
-                    this.Write((Belsavel.Game.MysteryChest.MysteryChestPayoutMessage)value, dest);
+                    Write((Belsavel.Game.MysteryChest.MysteryChestPayoutMessage)value, dest);
                     break;
                 }
 
                 case 514:
                 {
-                    this.Write((Belsavel.Game.MysteryChest.MysteryChestPayoutRewardMessage)value, dest);
+                    Write((Belsavel.Game.MysteryChest.MysteryChestPayoutRewardMessage)value, dest);
                     break;
                 }
 
                 case 515:
                 {
-                    this.Write((Belsavel.Game.MysteryChest.ChangeEvents.OpenChestsChangeEventMessage)value, dest);
+                    Write((Belsavel.Game.MysteryChest.ChangeEvents.OpenChestsChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 516:
                 {
-                    this.Write((Belsavel.Game.Pathfinding.PathfindingCardCharacterTileMessage)value, dest);
+                    Write((Belsavel.Game.Pathfinding.PathfindingCardCharacterTileMessage)value, dest);
                     break;
                 }
 
                 case 517:
                 {
-                    this.Write((Belsavel.Game.Pathfinding.PathfindingCardMessage)value, dest);
+                    Write((Belsavel.Game.Pathfinding.PathfindingCardMessage)value, dest);
                     break;
                 }
 
                 case 518:
                 {
-                    this.Write((Belsavel.Game.Pathfinding.PathfindingCardPresetTileMessage)value, dest);
+                    Write((Belsavel.Game.Pathfinding.PathfindingCardPresetTileMessage)value, dest);
                     break;
                 }
 
                 case 519:
                 {
-                    this.Write((Belsavel.Game.Pathfinding.PathfindingCardTargetTileMessage)value, dest);
+                    Write((Belsavel.Game.Pathfinding.PathfindingCardTargetTileMessage)value, dest);
                     break;
                 }
 
                 case 520:
                 {
-                    this.Write((Belsavel.Game.Pathfinding.PathfindingCardTileMessage)value, dest);
+                    Write((Belsavel.Game.Pathfinding.PathfindingCardTileMessage)value, dest);
                     break;
                 }
 
                 case 521:
                 {
-                    this.Write((Belsavel.Game.Pathfinding.PathfindingRoomAssetDataMessage)value, dest);
+                    Write((Belsavel.Game.Pathfinding.PathfindingRoomAssetDataMessage)value, dest);
                     break;
                 }
 
                 case 522:
                 {
-                    this.Write((Belsavel.Game.Pathfinding.PathfindingRoomMessage)value, dest);
+                    Write((Belsavel.Game.Pathfinding.PathfindingRoomMessage)value, dest);
                     break;
                 }
 
                 case 523:
                 {
-                    this.Write((Belsavel.Game.Pathfinding.DisplayNotice.PathfindingRoomNoticeMessage)value, dest);
+                    Write((Belsavel.Game.Pathfinding.DisplayNotice.PathfindingRoomNoticeMessage)value, dest);
                     break;
                 }
 
                 case 524:
                 {
-                    this.Write((Belsavel.Game.MysteryBox.ChangeEvents.PlayMysteryBoxChangeEventMessage)value, dest);
+                    Write((Belsavel.Game.MysteryBox.ChangeEvents.PlayMysteryBoxChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 525:
                 {
-                    this.Write((Belsavel.Game.PollingResponseMessage)value, dest);
+                    Write((Belsavel.Game.PollingResponseMessage)value, dest);
                     break;
                 }
 
                 case 526:
                 {
-                    this.Write((Belsavel.Game.PowerUps.PowerUpBehaviourMessage)value, dest);
+                    Write((Belsavel.Game.PowerUps.PowerUpBehaviourMessage)value, dest);
                     break;
                 }
 
                 case 527:
                 {
-                    this.Write((Belsavel.Game.PowerUps.PowerUpMessage)value, dest);
+                    Write((Belsavel.Game.PowerUps.PowerUpMessage)value, dest);
                     break;
                 }
 
                 case 528:
                 {
-                    this.Write((Belsavel.Game.PowerUps.PowerUpPackageListsMessage)value, dest);
+                    Write((Belsavel.Game.PowerUps.PowerUpPackageListsMessage)value, dest);
                     break;
                 }
 
                 case 529:
                 {
-                    this.Write((Belsavel.Game.PowerUps.PowerUpPackageMessage)value, dest);
+                    Write((Belsavel.Game.PowerUps.PowerUpPackageMessage)value, dest);
                     break;
                 }
 
                 case 530:
                 {
-                    this.Write((Belsavel.Game.PowerUps.PowerUpQuantityMessage)value, dest);
+                    Write((Belsavel.Game.PowerUps.PowerUpQuantityMessage)value, dest);
                     break;
                 }
 
                 case 531:
                 {
-                    this.Write((Belsavel.Game.Bingo.PowerUpUseMessage)value, dest);
+                    Write((Belsavel.Game.Bingo.PowerUpUseMessage)value, dest);
                     break;
                 }
 
                 case 532:
                 {
-                    this.Write((Belsavel.Game.RoomMessage)value, dest);
+                    Write((Belsavel.Game.RoomMessage)value, dest);
                     break;
                 }
 
                 case 533:
                 {
-                    this.Write((Belsavel.Game.RoomRewardMessage)value, dest);
+                    Write((Belsavel.Game.RoomRewardMessage)value, dest);
                     break;
                 }
 
                 case 534:
                 {
-                    this.Write((Belsavel.Game.API.SetTournamentUserNameMessage)value, dest);
+                    Write((Belsavel.Game.API.SetTournamentUserNameMessage)value, dest);
                     break;
                 }
 
                 case 535:
                 {
-                    this.Write((Belsavel.Game.ChangeEvents.ShowFlashingTilesChangeEventMessage)value, dest);
+                    Write((Belsavel.Game.ChangeEvents.ShowFlashingTilesChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 536:
                 {
-                    this.Write((Belsavel.Game.Bingo.SimulatedPlayersInformationMessage)value, dest);
+                    Write((Belsavel.Game.Bingo.SimulatedPlayersInformationMessage)value, dest);
                     break;
                 }
 
                 case 537:
                 {
-                    this.Write((Belsavel.Game.Bingo.SoundDefinitionMessage)value, dest);
+                    Write((Belsavel.Game.Bingo.SoundDefinitionMessage)value, dest);
                     break;
                 }
 
                 case 538:
                 {
-                    this.Write((Belsavel.Game.Bingo.SpecialTileDistributionMessage)value, dest);
+                    Write((Belsavel.Game.Bingo.SpecialTileDistributionMessage)value, dest);
                     break;
                 }
 
                 case 539:
                 {
-                    this.Write((Belsavel.Game.Bingo.SpecialTileMessage)value, dest);
+                    Write((Belsavel.Game.Bingo.SpecialTileMessage)value, dest);
                     break;
                 }
 
                 case 540:
                 {
-                    this.Write((Belsavel.Game.Bingo.TipStateMessage)value, dest);
+                    Write((Belsavel.Game.Bingo.TipStateMessage)value, dest);
                     break;
                 }
 
                 case 541:
                 {
-                    this.Write((Belsavel.Game.Tournament.TournamentDataMessage)value, dest);
+                    Write((Belsavel.Game.Tournament.TournamentDataMessage)value, dest);
                     break;
                 }
 
                 case 542:
                 {
-                    this.Write((Belsavel.Game.Tournament.TournamentGroupDataMessage)value, dest);
+                    Write((Belsavel.Game.Tournament.TournamentGroupDataMessage)value, dest);
                     break;
                 }
 
                 case 543:
                 {
-                    this.Write((Belsavel.Game.Tournament.TournamentLeaderboardMessage)value, dest);
+                    Write((Belsavel.Game.Tournament.TournamentLeaderboardMessage)value, dest);
                     break;
                 }
 
                 case 544:
                 {
-                    this.Write((Belsavel.Game.Tournament.TournamentRoomDataMessage)value, dest);
+                    Write((Belsavel.Game.Tournament.TournamentRoomDataMessage)value, dest);
                     break;
                 }
 
                 case 545:
                 {
-                    this.Write((Belsavel.Game.Tournament.TournamentScoreMultiplierDataMessage)value, dest);
+                    Write((Belsavel.Game.Tournament.TournamentScoreMultiplierDataMessage)value, dest);
                     break;
                 }
 
                 case 546:
                 {
-                    this.Write((Belsavel.Game.API.UpdateFlashTournamentsMessage)value, dest);
+                    Write((Belsavel.Game.API.UpdateFlashTournamentsMessage)value, dest);
                     break;
                 }
 
                 case 547:
                 {
-                    this.Write((Belsavel.Game.Tournament.UserFlashTournamentDataMessage)value, dest);
+                    Write((Belsavel.Game.Tournament.UserFlashTournamentDataMessage)value, dest);
                     break;
                 }
 
                 case 548:
                 {
-                    this.Write((Belsavel.Game.Tournament.UserFlashTournamentLeaderboardMessage)value, dest);
+                    Write((Belsavel.Game.Tournament.UserFlashTournamentLeaderboardMessage)value, dest);
                     break;
                 }
 
                 case 549:
                 {
-                    this.Write((Belsavel.Game.Tournament.UserFlashTournamentRewardMessage)value, dest);
+                    Write((Belsavel.Game.Tournament.UserFlashTournamentRewardMessage)value, dest);
                     break;
                 }
 
                 case 550:
                 {
-                    this.Write((Belsavel.Game.Collectibles.UserRoomCollectionMessage)value, dest);
+                    Write((Belsavel.Game.Collectibles.UserRoomCollectionMessage)value, dest);
                     break;
                 }
 
                 case 551:
                 {
-                    this.Write((Belsavel.Game.RoomMastery.UserRoomMasteryMessage)value, dest);
+                    Write((Belsavel.Game.RoomMastery.UserRoomMasteryMessage)value, dest);
                     break;
                 }
 
                 case 552:
                 {
-                    this.Write((Belsavel.Game.Tournament.UserTournamentDataMessage)value, dest);
+                    Write((Belsavel.Game.Tournament.UserTournamentDataMessage)value, dest);
                     break;
                 }
 
                 case 553:
                 {
-                    this.Write((Belsavel.Game.Tournament.UserTournamentLeaderboardMessage)value, dest);
+                    Write((Belsavel.Game.Tournament.UserTournamentLeaderboardMessage)value, dest);
                     break;
                 }
 
                 case 554:
                 {
-                    this.Write((Belsavel.Game.Tournament.UserTournamentMatchMessage)value, dest);
+                    Write((Belsavel.Game.Tournament.UserTournamentMatchMessage)value, dest);
                     break;
                 }
 
                 case 555:
                 {
-                    this.Write((Belsavel.Game.Tournament.UserTournamentRewardMessage)value, dest);
+                    Write((Belsavel.Game.Tournament.UserTournamentRewardMessage)value, dest);
                     break;
                 }
 
                 case 556:
                 {
-                    this.Write((Belsavel.Game.Tournament.UserTournamentRoomDataMessage)value, dest);
+                    Write((Belsavel.Game.Tournament.UserTournamentRoomDataMessage)value, dest);
                     break;
                 }
 
                 case 557:
                 {
-                    this.Write((Belsavel.Game.ChangeEvents.VisitRoomChangeEventMessage)value, dest);
+                    Write((Belsavel.Game.ChangeEvents.VisitRoomChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 558:
                 {
-                    this.Write((Belsavel.Game.ChangeEvents.VisitTournamentGroupChangeEventMessage)value, dest);
+                    Write((Belsavel.Game.ChangeEvents.VisitTournamentGroupChangeEventMessage)value, dest);
                     break;
                 }
 
                 case 559:
                 {
-                    this.Write((Belsavel.Game.Bingo.WaitingTipMessage)value, dest);
+                    Write((Belsavel.Game.Bingo.WaitingTipMessage)value, dest);
                     break;
                 }
 
                 case 560:
                 {
-                    this.Write((Belsavel.Game.Slots.WinningSymbolMessage)value, dest);
+                    Write((Belsavel.Game.Slots.WinningSymbolMessage)value, dest);
                     break;
                 }
 
                 case 561:
                 {
-                    this.Write((Belsavel.Game.Slots.WinningSymbolsForPayoutMessage)value, dest);
+                    Write((Belsavel.Game.Slots.WinningSymbolsForPayoutMessage)value, dest);
                     break;
                 }
 
                 case 562:
                 {
-                    this.Write((Belsavel.Game.Bingo.WinPatternMessage)value, dest);
+                    Write((Belsavel.Game.Bingo.WinPatternMessage)value, dest);
                     break;
                 }
 
                 case 563:
                 {
-                    this.Write((Belsavel.Game.WorldMessage)value, dest);
+                    Write((Belsavel.Game.WorldMessage)value, dest);
                     break;
                 }
 
@@ -3428,37 +3428,37 @@ namespace Belsavel.Core.Protobuf
                 // messages instead of with the lists at 60 through 115.
                 case 564:
                 {
-                    this.Write((Belsavel.Game.Bingo.GameTypeListMessage)value, dest);
+                    Write((Belsavel.Game.Bingo.GameTypeListMessage)value, dest);
                     break;
                 }
 
                 case 565:
                 {
-                    this.Write((Belsavel.Game.Bingo.SoundDefinitionListMessage)value, dest);
+                    Write((Belsavel.Game.Bingo.SoundDefinitionListMessage)value, dest);
                     break;
                 }
 
                 case 566:
                 {
-                    this.Write((Belsavel.Game.Tournament.UserFlashTournamentRewardListMessage)value, dest);
+                    Write((Belsavel.Game.Tournament.UserFlashTournamentRewardListMessage)value, dest);
                     break;
                 }
 
                 case 567:
                 {
-                    this.Write((Belsavel.Game.Tournament.UserTournamentRewardListMessage)value, dest);
+                    Write((Belsavel.Game.Tournament.UserTournamentRewardListMessage)value, dest);
                     break;
                 }
 
                 case 568:
                 {
-                    this.Write((Belsavel.Game.Bingo.WaitingTipListMessage)value, dest);
+                    Write((Belsavel.Game.Bingo.WaitingTipListMessage)value, dest);
                     break;
                 }
 
                 case 569:
                 {
-                    this.Write((Belsavel.Game.Bingo.WinPatternListMessage)value, dest);
+                    Write((Belsavel.Game.Bingo.WinPatternListMessage)value, dest);
                     break;
                 }
 
@@ -3468,13 +3468,13 @@ namespace Belsavel.Core.Protobuf
                 // by value.
                 case 570:
                 {
-                    this.Write((Belsavel.CellBoard.WallOrientation)value, dest);
+                    Write((Belsavel.CellBoard.WallOrientation)value, dest);
                     break;
                 }
 
                 case 571:
                 {
-                    this.Write((Belsavel.Core.Initialization.BuildEnvironment)value, dest);
+                    Write((Belsavel.Core.Initialization.BuildEnvironment)value, dest);
                     break;
                 }
 
@@ -3482,7 +3482,7 @@ namespace Belsavel.Core.Protobuf
                 // separate, so the message and its enum are written through different cases.
                 case 572:
                 {
-                    this.Write((Belsavel.Core.API.ErrorMessage.ErrorType)value, dest);
+                    Write((Belsavel.Core.API.ErrorMessage.ErrorType)value, dest);
                     break;
                 }
 
@@ -3490,19 +3490,19 @@ namespace Belsavel.Core.Protobuf
                 // separate key, as at key 572.
                 case 573:
                 {
-                    this.Write((Belsavel.Items.RewardItemMessage.ItemRewardType)value, dest);
+                    Write((Belsavel.Items.RewardItemMessage.ItemRewardType)value, dest);
                     break;
                 }
 
                 case 574:
                 {
-                    this.Write((Belsavel.Core.AssetQuality)value, dest);
+                    Write((Belsavel.Core.AssetQuality)value, dest);
                     break;
                 }
 
                 case 575:
                 {
-                    this.Write((Belsavel.Core.Direction)value, dest);
+                    Write((Belsavel.Core.Direction)value, dest);
                     break;
                 }
 
@@ -3510,7 +3510,7 @@ namespace Belsavel.Core.Protobuf
                 // nothing.
                 case 576:
                 {
-                    this.Write((Belsavel.Core.Anchor)value, dest);
+                    Write((Belsavel.Core.Anchor)value, dest);
                     break;
                 }
 

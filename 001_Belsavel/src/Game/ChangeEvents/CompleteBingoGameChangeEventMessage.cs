@@ -1,6 +1,7 @@
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.Protobuf;
 using Belsavel.Currency;
+using Belsavel.Game.Bingo;
 
 namespace Belsavel.Game.ChangeEvents
 {
@@ -10,14 +11,14 @@ namespace Belsavel.Game.ChangeEvents
 		public int roomId;
 		public int rewardedExperience;
 		public GameCurrencyAmountGroupMessage rewardedCurrencyAmountGroup;
-		public object /*TODO*/ usedPowerUpMessage;
+		public PowerUpUseListMessage usedPowerUpMessage;
 		public int cardsBingoed;
 		public int userDaubs;
 		public int cardsPlayed;
 		public int boostsUsed;
 		public int numberBingos;
-		public object /*TODO*/ bonusDaubByType;
-		public object /*TODO*/ bingoWinPatternList;
+		public IntToIntDictionaryMessage bonusDaubByType;
+		public IntToIntDictionaryMessage bingoWinPatternList;
 		public int[] bingoWinRankList;
 		public int[] bingosByBallIndexList;
 	}

@@ -6,5 +6,19 @@ namespace Belsavel.Game.PowerUps
 	{
 		public int[] keys;
 		public PowerUpBehaviourMessage[] values;
+
+		/// <summary>
+		/// Called by the type model before it writes keys and values.
+		/// </summary>
+		public void BeforeProtbufSerialize()
+		{
+		}
+
+		/// <summary>
+		/// Called by the type model after it reads keys and values.
+		/// </summary>
+		public void AfterProtobufDeserialize()
+		{
+		}
 	}
 }

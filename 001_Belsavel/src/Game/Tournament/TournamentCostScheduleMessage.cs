@@ -7,5 +7,19 @@ namespace Belsavel.Game.Tournament
 	{
 		public int[] keys;
 		public GameCurrencyAmountGroupMessage[] values;
+
+		/// <summary>
+		/// Called by the type model before it writes keys and values.
+		/// </summary>
+		public void BeforeProtbufSerialize()
+		{
+		}
+
+		/// <summary>
+		/// Called by the type model after it reads keys and values.
+		/// </summary>
+		public void AfterProtobufDeserialize()
+		{
+		}
 	}
 }

@@ -1,0 +1,9 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Core.API
+{
+	public class FacebookLogoutMessage : ProtobufMessage
+	{
+		public RequestMessage RequestMessage;
+	}
+}

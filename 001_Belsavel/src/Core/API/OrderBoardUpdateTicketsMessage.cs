@@ -1,0 +1,9 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Core.API
+{
+	public class OrderBoardUpdateTicketsMessage : ProtobufMessage
+	{
+		public RequestMessage RequestMessage;
+	}
+}

@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Core.API
+{
+	public class RealTimeCredentialResponseMessage : ProtobufMessage
+	{
+	}
+}

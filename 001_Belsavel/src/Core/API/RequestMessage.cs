@@ -1,0 +1,13 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Core.API
+{
+	/// <summary>
+	/// Header of every API request: the server method and the change events sent with it.
+	/// </summary>
+	public class RequestMessage : ProtobufMessage
+	{
+		public string method;
+		public SelfDescribingProtobufMessage[] changeEvents;
+	}
+}

@@ -1,0 +1,14 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Core.ChangeEvents
+{
+	public class AddWallDecoChangeEventMessage : ProtobufMessage
+	{
+		public ChangeEventMessage ChangeEventMessage;
+
+		public AddWallDecoChangeEventMessage()
+		{
+			ChangeEventMessage = new ChangeEventMessage();
+		}
+	}
+}

@@ -1,0 +1,25 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Core.ChangeEvents
+{
+	public class MoveCellChangeEventMessage : ProtobufMessage
+	{
+		public ChangeEventMessage ChangeEventMessage;
+		public int cellId;
+		public int targetX;
+		public int targetZ;
+		public int targetRotation;
+
+		public MoveCellChangeEventMessage()
+		{
+			ChangeEventMessage = new ChangeEventMessage();
+		}
+
+		public MoveCellChangeEventMessage(int cellId, int targetX, int targetZ) : this()
+		{
+			this.cellId = cellId;
+			this.targetX = targetX;
+			this.targetZ = targetZ;
+		}
+	}
+}

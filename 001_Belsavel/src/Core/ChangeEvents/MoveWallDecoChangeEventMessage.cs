@@ -1,0 +1,22 @@
+using Belsavel.CellBoard;
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Core.ChangeEvents
+{
+	public class MoveWallDecoChangeEventMessage : ProtobufMessage
+	{
+		public ChangeEventMessage ChangeEventMessage;
+		public int x;
+		public int z;
+		public int newX;
+		public int newZ;
+		public int itemId;
+		public Belsavel.CellBoard.WallOrientation orientation;
+		public Belsavel.CellBoard.WallOrientation newOrientation;
+
+		public MoveWallDecoChangeEventMessage()
+		{
+			ChangeEventMessage = new ChangeEventMessage();
+		}
+	}
+}

@@ -1,0 +1,24 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Core.ChangeEvents
+{
+	public class SkipQuestTaskChangeEventMessage : ProtobufMessage
+	{
+		public ChangeEventMessage ChangeEventMessage;
+		public int questId;
+		public int taskId;
+		public int cost;
+
+		public SkipQuestTaskChangeEventMessage()
+		{
+			ChangeEventMessage = new ChangeEventMessage();
+		}
+
+		public SkipQuestTaskChangeEventMessage(int questId, int taskId, int cost) : this()
+		{
+			this.questId = questId;
+			this.taskId = taskId;
+			this.cost = cost;
+		}
+	}
+}

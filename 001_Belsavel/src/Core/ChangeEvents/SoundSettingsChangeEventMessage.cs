@@ -1,0 +1,21 @@
+using Belsavel.Core.GameContext;
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Core.ChangeEvents
+{
+	public class SoundSettingsChangeEventMessage : ProtobufMessage
+	{
+		public ChangeEventMessage ChangeEventMessage;
+		public Belsavel.Core.GameContext.SoundSettingsMessage soundSettings;
+
+		public SoundSettingsChangeEventMessage()
+		{
+			ChangeEventMessage = new ChangeEventMessage();
+		}
+
+		public SoundSettingsChangeEventMessage(SoundSettingsMessage soundSettings) : this()
+		{
+			this.soundSettings = soundSettings;
+		}
+	}
+}

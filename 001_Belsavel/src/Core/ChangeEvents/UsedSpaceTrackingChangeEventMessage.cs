@@ -1,0 +1,14 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Core.ChangeEvents
+{
+	public class UsedSpaceTrackingChangeEventMessage : ProtobufMessage
+	{
+		public ChangeEventMessage ChangeEventMessage;
+
+		public UsedSpaceTrackingChangeEventMessage()
+		{
+			ChangeEventMessage = new ChangeEventMessage();
+		}
+	}
+}

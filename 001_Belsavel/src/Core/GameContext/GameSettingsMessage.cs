@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Core.GameContext
+{
+	public class GameSettingsMessage : ProtobufMessage
+	{
+	}
+}

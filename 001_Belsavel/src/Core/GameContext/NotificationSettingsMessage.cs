@@ -1,0 +1,9 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Core.GameContext
+{
+	public class NotificationSettingsMessage : ProtobufMessage
+	{
+		public bool isAllLocalNotificationEnabled;
+	}
+}

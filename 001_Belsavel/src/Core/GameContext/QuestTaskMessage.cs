@@ -1,0 +1,13 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Core.GameContext
+{
+	public class QuestTaskMessage : ProtobufMessage
+	{
+		public int taskType;
+		public string text;
+		public string action;
+		public string actionButtonText;
+		public QuestCriterionMessage[] criteria;
+	}
+}

@@ -1,0 +1,10 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Core.GameContext
+{
+	public class ReceivedRequestMessage : ProtobufMessage
+	{
+		public string requestId;
+		public int itemId;
+	}
+}

@@ -1,0 +1,10 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Core.GameContext
+{
+	public class SoundSettingsMessage : ProtobufMessage
+	{
+		public bool isEffectsSoundEnabled;
+		public bool isMusicSoundEnabled;
+	}
+}

@@ -1,0 +1,10 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Core.GameContext
+{
+	public class UserSettingsMessage : ProtobufMessage
+	{
+		public SoundSettingsMessage soundSettings;
+		public NotificationSettingsMessage notificationSettings;
+	}
+}

@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Core.SocialSignOn
+{
+	public class SocialSignInMessage : ProtobufMessage
+	{
+	}
+}

@@ -1,0 +1,9 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.CellBoard
+{
+	public class BoardMessage : ProtobufMessage
+	{
+		public int boardId;
+	}
+}

@@ -1,0 +1,6 @@
+namespace Belsavel.CellBoard
+{
+	public class CellCraftQueueListMessage : ProtobufList<CellCraftQueueMessage>
+	{
+	}
+}

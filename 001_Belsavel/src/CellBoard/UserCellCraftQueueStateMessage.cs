@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.CellBoard
+{
+	public class UserCellCraftQueueStateMessage : ProtobufMessage
+	{
+	}
+}

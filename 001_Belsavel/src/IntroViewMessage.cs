@@ -1,0 +1,6 @@
+using Belsavel.Core.Protobuf;
+
+public class IntroViewMessage : ProtobufMessage
+{
+	public string text;
+}

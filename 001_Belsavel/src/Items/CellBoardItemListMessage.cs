@@ -1,0 +1,6 @@
+namespace Belsavel.Items
+{
+	public class CellBoardItemListMessage : ProtobufList<CellBoardItemMessage>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Belsavel.Items
+{
+	public class ItemListMessage : ProtobufList<ItemMessage>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Belsavel.Items
+{
+	public class ItemQuantityListMessage : ProtobufList<ItemQuantityMessage>
+	{
+	}
+}

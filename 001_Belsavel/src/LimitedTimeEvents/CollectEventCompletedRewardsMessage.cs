@@ -1,0 +1,9 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.LimitedTimeEvents
+{
+	public class CollectEventCompletedRewardsMessage : ProtobufMessage
+	{
+		public int eventId;
+	}
+}

@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.LimitedTimeEvents.GlobalEvents
+{
+	public class GlobalEventGetLeaderboardMessage : ProtobufMessage
+	{
+	}
+}

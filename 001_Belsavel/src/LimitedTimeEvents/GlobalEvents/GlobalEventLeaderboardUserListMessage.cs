@@ -1,0 +1,6 @@
+namespace Belsavel.LimitedTimeEvents.GlobalEvents
+{
+	public class GlobalEventLeaderboardUserListMessage : ProtobufList<GlobalEventLeaderboardUserMessage>
+	{
+	}
+}

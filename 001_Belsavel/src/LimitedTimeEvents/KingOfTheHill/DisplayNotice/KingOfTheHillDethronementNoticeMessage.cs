@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.LimitedTimeEvents.KingOfTheHill.DisplayNotice
+{
+	public class KingOfTheHillDethronementNoticeMessage : ProtobufMessage
+	{
+	}
+}

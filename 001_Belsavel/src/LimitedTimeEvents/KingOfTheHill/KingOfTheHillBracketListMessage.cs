@@ -1,0 +1,6 @@
+namespace Belsavel.LimitedTimeEvents.KingOfTheHill
+{
+	public class KingOfTheHillBracketListMessage : ProtobufList<KingOfTheHillBracketMessage>
+	{
+	}
+}

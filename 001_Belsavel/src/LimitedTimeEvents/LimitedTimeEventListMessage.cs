@@ -1,0 +1,6 @@
+namespace Belsavel.LimitedTimeEvents
+{
+	public class LimitedTimeEventListMessage : ProtobufList<LimitedTimeEventMessage>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Belsavel.LimitedTimeEvents
+{
+	public class LimitedTimeEventProgressListMessage : ProtobufList<LimitedTimeEventProgressMessage>
+	{
+	}
+}

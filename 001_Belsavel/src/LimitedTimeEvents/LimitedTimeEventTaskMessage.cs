@@ -1,0 +1,10 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.LimitedTimeEvents
+{
+	public class LimitedTimeEventTaskMessage : ProtobufMessage
+	{
+		public int taskId;
+		public int taskType;
+	}
+}

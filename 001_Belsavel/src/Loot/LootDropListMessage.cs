@@ -1,0 +1,6 @@
+namespace Belsavel.Loot
+{
+	public class LootDropListMessage : ProtobufList<BaseLootDropMessage>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Belsavel.Loot
+{
+	public class LootEntryListMessage : ProtobufList<LootEntryMessage>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Belsavel.Loot
+{
+	public class LootPoolListMessage : ProtobufList<LootPoolMessage>
+	{
+	}
+}

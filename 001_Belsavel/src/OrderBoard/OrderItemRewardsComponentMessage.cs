@@ -1,0 +1,10 @@
+using Belsavel.Core.Protobuf;
+using Belsavel.Items;
+
+namespace Belsavel.OrderBoard
+{
+	public class OrderItemRewardsComponentMessage : ProtobufMessage
+	{
+		public ItemQuantityMessage[] itemRewards;
+	}
+}

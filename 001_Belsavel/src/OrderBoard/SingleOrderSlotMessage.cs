@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.OrderBoard
+{
+	public class SingleOrderSlotMessage : ProtobufMessage
+	{
+	}
+}

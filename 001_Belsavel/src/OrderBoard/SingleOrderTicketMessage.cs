@@ -1,0 +1,9 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.OrderBoard
+{
+	public class SingleOrderTicketMessage : ProtobufMessage
+	{
+		public string id;
+	}
+}

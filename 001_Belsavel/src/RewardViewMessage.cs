@@ -1,0 +1,5 @@
+using Belsavel.Core.Protobuf;
+
+public class RewardViewMessage : ProtobufMessage
+{
+}

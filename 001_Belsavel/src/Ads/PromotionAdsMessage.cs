@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Ads
+{
+	public class PromotionAdsMessage : ProtobufMessage
+	{
+	}
+}

@@ -1,0 +1,11 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.BundlePacks
+{
+	public class UserBundlePackMessage : ProtobufMessage
+	{
+		public int bundleId;
+		public long endTime;
+		public int bundleFlags;
+	}
+}

@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.BundlePacks
+{
+	public class UserBundlePackOfferCountListMessage : ProtobufList<UserBundlePackOfferCountMessage>
+	{
+	}
+}

@@ -1,0 +1,10 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Crafting
+{
+	public class CraftMessage : ProtobufMessage
+	{
+		public int craftId;
+		public CraftProductMessage product;
+	}
+}

@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Crafting
+{
+	public class CraftPartMessage : ProtobufMessage
+	{
+	}
+}

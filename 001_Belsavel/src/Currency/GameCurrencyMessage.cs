@@ -1,0 +1,9 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Currency
+{
+	public class GameCurrencyMessage : ProtobufMessage
+	{
+		public string displayImage;
+	}
+}

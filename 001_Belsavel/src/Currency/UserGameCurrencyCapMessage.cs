@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Currency
+{
+	public class UserGameCurrencyCapMessage : ProtobufMessage
+	{
+	}
+}

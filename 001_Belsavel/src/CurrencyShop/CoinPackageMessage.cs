@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.CurrencyShop
+{
+	public class CoinPackageMessage : ProtobufMessage
+	{
+	}
+}

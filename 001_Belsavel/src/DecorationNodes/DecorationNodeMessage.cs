@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.DecorationNodes
+{
+	public class DecorationNodeMessage : ProtobufMessage
+	{
+	}
+}

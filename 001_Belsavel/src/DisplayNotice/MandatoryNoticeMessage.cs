@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.DisplayNotice
+{
+	public class MandatoryNoticeMessage : ProtobufMessage
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.EndGameBundles
+{
+	public class EndGameBundleInfoMessage : ProtobufMessage
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.EntityComponentSystem
+{
+	public class ItemRequirementComponentMessage : ProtobufMessage
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Gate
+{
+	public class GateProgressListMessage : ProtobufList<GateProgressMessage>
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.GlobalCraftQueue
+{
+	public class EnqueueGlobalCraftChangeEventMessage : ProtobufMessage
+	{
+	}
+}

@@ -1,0 +1,17 @@
+using Belsavel.Core.Protobuf;
+using Belsavel.Currency;
+
+namespace Belsavel.GlobalCraftQueue
+{
+	public class GlobalCraftQueueMessage : ProtobufMessage
+	{
+		public int id;
+		public string name;
+		public int category;
+		public int subcategory;
+		public int initialQueueSlots;
+		public int maxQueueSlots;
+		public int[] crafts;
+		public CostMessage queueSlotUnlockCost;
+	}
+}

@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Levels
+{
+	public class LevelsLeaderboardFriendMessage : ProtobufMessage
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.LimitedTimeSpaces
+{
+	public class LimitedTimeSpaceMessage : ProtobufMessage
+	{
+	}
+}

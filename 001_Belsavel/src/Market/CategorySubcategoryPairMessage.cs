@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Market
+{
+	public class CategorySubcategoryPairMessage : ProtobufMessage
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.PerformanceTracking.ChangeEvents
+{
+	public class PerformanceTrackingChangeEventMessage : ProtobufMessage
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Puzzle
+{
+	public class SaveEditedLevelDataMessage : ProtobufMessage
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.ReactExperience.DisplayNotice
+{
+	public class ReactExperienceRewardsNoticeMessage : ProtobufMessage
+	{
+	}
+}

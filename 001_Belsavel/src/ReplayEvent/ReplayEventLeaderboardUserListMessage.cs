@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.ReplayEvent
+{
+	public class ReplayEventLeaderboardUserListMessage : ProtobufList<ReplayEventLeaderboardUserMessage>
+	{
+	}
+}

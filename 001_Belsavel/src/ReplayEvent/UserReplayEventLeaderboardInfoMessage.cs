@@ -1,0 +1,9 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.ReplayEvent
+{
+	public class UserReplayEventLeaderboardInfoMessage : ProtobufMessage
+	{
+		public int league;
+	}
+}

@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.RewardedVideoAds
+{
+	public class RewardedVideoAdsUserViewsMessage : ProtobufMessage
+	{
+	}
+}

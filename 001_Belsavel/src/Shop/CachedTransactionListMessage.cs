@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Shop
+{
+	public class CachedTransactionListMessage : ProtobufList<CachedTransactionMessage>
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Social.ChangeEvents
+{
+	public class SendGiftChangeEventMessage : ProtobufMessage
+	{
+	}
+}

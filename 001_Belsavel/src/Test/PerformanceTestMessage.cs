@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Test
+{
+	public class PerformanceTestMessage : ProtobufMessage
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Tutorials
+{
+	public class TutorialActionCraftInfoMessage : ProtobufMessage
+	{
+	}
+}

@@ -1,0 +1,9 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Tutorials
+{
+	public class TutorialActionMessage : ProtobufMessage
+	{
+		public TutorialActionDialogInfoMessage dialogInfo;
+	}
+}

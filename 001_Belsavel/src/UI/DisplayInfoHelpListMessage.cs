@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.UI
+{
+	public class DisplayInfoHelpListMessage : ProtobufList<string>
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.WorldEvent.ChangeEvents
+{
+	public class ReceiveWorldEventPrizeChangeEventMessage : ProtobufMessage
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.WorldEvent
+{
+	public class UserWorldEventMessage : ProtobufMessage
+	{
+	}
+}

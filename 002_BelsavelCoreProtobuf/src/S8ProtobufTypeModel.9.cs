@@ -95,11 +95,11 @@ namespace Belsavel.Core.Protobuf {
                         // Fields 6 through 10 share one dictionary message type. Each field number
                         // still maps to its own property, so swapping two case numbers would swap
                         // the statistics without any error.
-                        Belsavel.Core.Protobuf.IntToIntDictionaryMessage field2 = instance.bonusDaubs;
+                        IntToIntDictionaryMessage field2 = instance.bonusDaubs;
                         global::ProtoBuf.SubItemToken subItemToken2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                        Belsavel.Core.Protobuf.IntToIntDictionaryMessage v2 = Read(field2, source);
+                        IntToIntDictionaryMessage v2 = Read(field2, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(subItemToken2, source);
-                        Belsavel.Core.Protobuf.IntToIntDictionaryMessage local3 = v2;
+                        IntToIntDictionaryMessage local3 = v2;
                         if(local3 == null) break;
                         instance.bonusDaubs = local3;
                         break;
@@ -110,11 +110,11 @@ namespace Belsavel.Core.Protobuf {
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
                         }
-                        Belsavel.Core.Protobuf.IntToIntDictionaryMessage field3 = instance.bingosAtNumberOfBallsCalledMap;
+                        IntToIntDictionaryMessage field3 = instance.bingosAtNumberOfBallsCalledMap;
                         global::ProtoBuf.SubItemToken subItemToken3 = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                        Belsavel.Core.Protobuf.IntToIntDictionaryMessage v3 = Read(field3, source);
+                        IntToIntDictionaryMessage v3 = Read(field3, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(subItemToken3, source);
-                        Belsavel.Core.Protobuf.IntToIntDictionaryMessage local4 = v3;
+                        IntToIntDictionaryMessage local4 = v3;
                         if(local4 == null) break;
                         instance.bingosAtNumberOfBallsCalledMap = local4;
                         break;
@@ -125,11 +125,11 @@ namespace Belsavel.Core.Protobuf {
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
                         }
-                        Belsavel.Core.Protobuf.IntToIntDictionaryMessage field4 = instance.winPatternGainedList;
+                        IntToIntDictionaryMessage field4 = instance.winPatternGainedList;
                         global::ProtoBuf.SubItemToken subItemToken4 = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                        Belsavel.Core.Protobuf.IntToIntDictionaryMessage v4 = Read(field4, source);
+                        IntToIntDictionaryMessage v4 = Read(field4, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(subItemToken4, source);
-                        Belsavel.Core.Protobuf.IntToIntDictionaryMessage local5 = v4;
+                        IntToIntDictionaryMessage local5 = v4;
                         if(local5 == null) break;
                         instance.winPatternGainedList = local5;
                         break;
@@ -140,11 +140,11 @@ namespace Belsavel.Core.Protobuf {
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
                         }
-                        Belsavel.Core.Protobuf.IntToIntDictionaryMessage field5 = instance.winRanks;
+                        IntToIntDictionaryMessage field5 = instance.winRanks;
                         global::ProtoBuf.SubItemToken subItemToken5 = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                        Belsavel.Core.Protobuf.IntToIntDictionaryMessage v5 = Read(field5, source);
+                        IntToIntDictionaryMessage v5 = Read(field5, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(subItemToken5, source);
-                        Belsavel.Core.Protobuf.IntToIntDictionaryMessage local6 = v5;
+                        IntToIntDictionaryMessage local6 = v5;
                         if(local6 == null) break;
                         instance.winRanks = local6;
                         break;
@@ -155,11 +155,11 @@ namespace Belsavel.Core.Protobuf {
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
                         }
-                        Belsavel.Core.Protobuf.IntToIntDictionaryMessage field6 = instance.bingoBallCalledCounts;
+                        IntToIntDictionaryMessage field6 = instance.bingoBallCalledCounts;
                         global::ProtoBuf.SubItemToken subItemToken6 = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                        Belsavel.Core.Protobuf.IntToIntDictionaryMessage v6 = Read(field6, source);
+                        IntToIntDictionaryMessage v6 = Read(field6, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(subItemToken6, source);
-                        Belsavel.Core.Protobuf.IntToIntDictionaryMessage local7 = v6;
+                        IntToIntDictionaryMessage local7 = v6;
                         if(local7 == null) break;
                         instance.bingoBallCalledCounts = local7;
                         break;
@@ -623,7 +623,7 @@ namespace Belsavel.Core.Protobuf {
             }
             // powerUpsAdded is written as a nested dictionary message. Like the other reference
             // fields, it is skipped entirely when null.
-            Belsavel.Core.Protobuf.IntToIntDictionaryMessage field3 = instance.powerUpsAdded;
+            IntToIntDictionaryMessage field3 = instance.powerUpsAdded;
             if(field3 == null) {
             }
             else {

@@ -207,7 +207,7 @@ namespace Belsavel.Core {
         private ChangeEvents.LocalNotificationsScheduledChangeEventMessage CreateLocalNotificationsScheduledChangeEventMessage(List<ILocalNotification> list)
         {        
             ChangeEvents.LocalNotificationsScheduledChangeEventMessage message = new ChangeEvents.LocalNotificationsScheduledChangeEventMessage();
-            message.notifications = new Protobuf.StringToIntDictionaryMessage();
+            message.notifications = new StringToIntDictionaryMessage();
             
 			int currentTime = (int)TimeUtils.Now;
             for (int i = 0; i < list.Count; i++)

@@ -167,13 +167,13 @@ namespace Belsavel.Game.Bingo
 			}
 		}
 		
-		Belsavel.Core.Protobuf.IntToIntDictionaryMessage BonusDaubs
+		IntToIntDictionaryMessage BonusDaubs
 		{
 			get
 			{
 				if( Data.bonusDaubs == null )
 				{
-					Data.bonusDaubs = new Belsavel.Core.Protobuf.IntToIntDictionaryMessage();
+					Data.bonusDaubs = new IntToIntDictionaryMessage();
 					Data.bonusDaubs.keys = new int[0];
 					Data.bonusDaubs.values = new int[0];
 				}
@@ -182,13 +182,13 @@ namespace Belsavel.Game.Bingo
 			}
 		}
 
-		Belsavel.Core.Protobuf.IntToIntDictionaryMessage WinPatternCounts
+		IntToIntDictionaryMessage WinPatternCounts
 		{
 			get
 			{
 				if( Data.winPatternGainedList == null )
 				{
-					Data.winPatternGainedList = new Belsavel.Core.Protobuf.IntToIntDictionaryMessage();
+					Data.winPatternGainedList = new IntToIntDictionaryMessage();
 					Data.winPatternGainedList.keys = new int[0];
 					Data.winPatternGainedList.values = new int[0];
 				}
@@ -197,13 +197,13 @@ namespace Belsavel.Game.Bingo
 			}
 		}
 
-		Belsavel.Core.Protobuf.IntToIntDictionaryMessage WinRanks
+		IntToIntDictionaryMessage WinRanks
 		{
 			get
 			{
 				if( Data.winRanks == null )
 				{
-					Data.winRanks = new Belsavel.Core.Protobuf.IntToIntDictionaryMessage();
+					Data.winRanks = new IntToIntDictionaryMessage();
 					Data.winRanks.keys = new int[0];
 					Data.winRanks.values = new int[0];
 				}
@@ -212,13 +212,13 @@ namespace Belsavel.Game.Bingo
 			}
 		}
 
-		Belsavel.Core.Protobuf.IntToIntDictionaryMessage BallIndexWinCalled
+		IntToIntDictionaryMessage BallIndexWinCalled
 		{
 			get
 			{
 				if( Data.bingosAtNumberOfBallsCalledMap == null )
 				{
-					Data.bingosAtNumberOfBallsCalledMap = new Belsavel.Core.Protobuf.IntToIntDictionaryMessage();
+					Data.bingosAtNumberOfBallsCalledMap = new IntToIntDictionaryMessage();
 					Data.bingosAtNumberOfBallsCalledMap.keys = new int[0];
 					Data.bingosAtNumberOfBallsCalledMap.values = new int[0];
 				}

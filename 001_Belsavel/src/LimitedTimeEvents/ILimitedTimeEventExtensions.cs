@@ -10,7 +10,7 @@ namespace Belsavel.LimitedTimeEvents
         /// <summary>
         /// Treats both null and the NullLimitedTimeEvent placeholder as invalid.
         /// </summary>
-        public static bool IsValid(ILimitedTimeEvent limitedTimeEvent)
+        public static bool IsValid(this ILimitedTimeEvent limitedTimeEvent)
         {
             if (limitedTimeEvent == null)
             {

@@ -10,7 +10,7 @@ namespace Belsavel.LimitedTimeEvents
         /// <summary>
         /// Treats both null and the NullLimitedTimeEventTask placeholder as invalid.
         /// </summary>
-        public static bool IsValid(ILimitedTimeEventTask timeEventTask)
+        public static bool IsValid(this ILimitedTimeEventTask timeEventTask)
         {
             if (timeEventTask == null)
             {

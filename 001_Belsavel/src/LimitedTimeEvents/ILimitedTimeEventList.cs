@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Belsavel.LimitedTimeEvents
+{
+	public interface ILimitedTimeEventList : IEnumerable<ILimitedTimeEvent>
+	{
+		ILimitedTimeEvent GetEventById(int eventId);
+	}
+}

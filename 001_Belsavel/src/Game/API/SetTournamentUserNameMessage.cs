@@ -1,8 +1,11 @@
+using Belsavel.Core.API;
 using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Game.API
 {
 	public class SetTournamentUserNameMessage : ProtobufMessage
 	{
+		public RequestMessage RequestMessage;
+		public string userName;
 	}
 }

@@ -4,5 +4,6 @@ namespace Belsavel.Game.Bingo
 {
 	public class GameTypeListMessage : ProtobufMessage
 	{
+		public GameTypeMessage[] values;
 	}
 }

@@ -4,5 +4,8 @@ namespace Belsavel.Game.Bingo
 {
 	public class PowerUpUseMessage : ProtobufMessage
 	{
+		public int powerUpId;
+		public int level;
+		public int useCount;
 	}
 }

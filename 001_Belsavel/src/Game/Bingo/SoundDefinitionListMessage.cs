@@ -4,5 +4,6 @@ namespace Belsavel.Game.Bingo
 {
 	public class SoundDefinitionListMessage : ProtobufMessage
 	{
+		public SoundDefinitionMessage[] soundDefinitions;
 	}
 }

@@ -4,5 +4,7 @@ namespace Belsavel.Game.Bingo
 {
 	public class TipStateMessage : ProtobufMessage
 	{
+		public string imageName;
+		public string tipImageLocalizationKey;
 	}
 }

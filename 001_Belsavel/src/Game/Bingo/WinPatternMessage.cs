@@ -4,5 +4,7 @@ namespace Belsavel.Game.Bingo
 {
 	public class WinPatternMessage : ProtobufMessage
 	{
+		public int winPatternId;
+		public int[] tileIndices;
 	}
 }

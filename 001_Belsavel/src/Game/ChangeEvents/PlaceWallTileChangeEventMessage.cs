@@ -1,8 +1,10 @@
+using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Game.ChangeEvents
 {
 	public class PlaceWallTileChangeEventMessage : ProtobufMessage
 	{
+		public ChangeEventMessage ChangeEventMessage;
 	}
 }

@@ -1,8 +1,11 @@
+using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Game.ChangeEvents
 {
 	public class ShowFlashingTilesChangeEventMessage : ProtobufMessage
 	{
+		public ChangeEventMessage ChangeEventMessage;
+		public bool showFlashingTiles;
 	}
 }

@@ -4,5 +4,7 @@ namespace Belsavel.Game.PowerUps
 {
 	public class PowerUpQuantityMessage : ProtobufMessage
 	{
+		public int powerUpId;
+		public int quantity;
 	}
 }

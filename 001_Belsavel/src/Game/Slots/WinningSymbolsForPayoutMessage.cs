@@ -4,5 +4,7 @@ namespace Belsavel.Game.Slots
 {
 	public class WinningSymbolsForPayoutMessage : ProtobufMessage
 	{
+		public int payoutId;
+		public int[] winningSymbolIds;
 	}
 }

@@ -4,5 +4,7 @@ namespace Belsavel.Game.Tournament
 {
 	public class TournamentDataMessage : ProtobufMessage
 	{
+		public TournamentGroupDataMessage[] tournamentGroupData;
+		public TournamentRoomDataMessage[] tournamentRoomData;
 	}
 }

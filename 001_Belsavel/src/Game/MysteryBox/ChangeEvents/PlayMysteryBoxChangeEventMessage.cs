@@ -1,8 +1,19 @@
+using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.Protobuf;
+using Belsavel.Currency;
+using Belsavel.Game.PowerUps;
 
 namespace Belsavel.Game.MysteryBox.ChangeEvents
 {
 	public class PlayMysteryBoxChangeEventMessage : ProtobufMessage
 	{
+		public ChangeEventMessage ChangeEventMessage;
+		public int mysteryBoxType;
+		public int payoutId;
+		public bool isFreePlay;
+		public int mysteryBoxId;
+		public GameCurrencyAmountGroupMessage currencyCostGroupMessage;
+		public GameCurrencyAmountGroupMessage currencyRewardGroupMessage;
+		public PowerUpQuantityMessage[] rewardedPowerUps;
 	}
 }

@@ -7,5 +7,14 @@ namespace Belsavel.Game.API
 	{
 		public RequestMessage RequestMessage;
 		public string userName;
+
+		public SetTournamentUserNameMessage()
+		{
+		}
+
+		public SetTournamentUserNameMessage(string userName)
+		{
+			this.userName = userName;
+		}
 	}
 }

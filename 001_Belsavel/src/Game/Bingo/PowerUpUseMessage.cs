@@ -7,5 +7,16 @@ namespace Belsavel.Game.Bingo
 		public int powerUpId;
 		public int level;
 		public int useCount;
+
+		public PowerUpUseMessage()
+		{
+		}
+
+		public PowerUpUseMessage(int powerUpId, int level, int useCount)
+		{
+			this.powerUpId = powerUpId;
+			this.level = level;
+			this.useCount = useCount;
+		}
 	}
 }

@@ -6,5 +6,10 @@ namespace Belsavel.Game.ChangeEvents
 	public class PlaceWallTileChangeEventMessage : ProtobufMessage
 	{
 		public ChangeEventMessage ChangeEventMessage;
+
+		public PlaceWallTileChangeEventMessage()
+		{
+			ChangeEventMessage = new ChangeEventMessage();
+		}
 	}
 }

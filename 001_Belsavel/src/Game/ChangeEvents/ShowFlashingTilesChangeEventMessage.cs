@@ -7,5 +7,16 @@ namespace Belsavel.Game.ChangeEvents
 	{
 		public ChangeEventMessage ChangeEventMessage;
 		public bool showFlashingTiles;
+
+		public ShowFlashingTilesChangeEventMessage()
+		{
+			ChangeEventMessage = new ChangeEventMessage();
+		}
+
+		public ShowFlashingTilesChangeEventMessage(bool showFlashingTiles)
+			: this()
+		{
+			this.showFlashingTiles = showFlashingTiles;
+		}
 	}
 }

@@ -6,5 +6,15 @@ namespace Belsavel.Game.PowerUps
 	{
 		public int powerUpId;
 		public int quantity;
+
+		public PowerUpQuantityMessage()
+		{
+		}
+
+		public PowerUpQuantityMessage(int powerUpId, int quantity)
+		{
+			this.powerUpId = powerUpId;
+			this.quantity = quantity;
+		}
 	}
 }

@@ -15,5 +15,18 @@ namespace Belsavel.Game.MysteryBox.ChangeEvents
 		public GameCurrencyAmountGroupMessage currencyCostGroupMessage;
 		public GameCurrencyAmountGroupMessage currencyRewardGroupMessage;
 		public PowerUpQuantityMessage[] rewardedPowerUps;
+
+		public PlayMysteryBoxChangeEventMessage()
+		{
+			ChangeEventMessage = new ChangeEventMessage();
+		}
+
+		public PlayMysteryBoxChangeEventMessage(int mysteryBoxType, int payoutId, bool isFreePlay)
+			: this()
+		{
+			this.mysteryBoxType = mysteryBoxType;
+			this.payoutId = payoutId;
+			this.isFreePlay = isFreePlay;
+		}
 	}
 }

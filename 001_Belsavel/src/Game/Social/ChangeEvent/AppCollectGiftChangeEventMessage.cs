@@ -7,5 +7,16 @@ namespace Belsavel.Game.Social.ChangeEvent
 	{
 		public ChangeEventMessage ChangeEventMessage;
 		public AppGiftCollectionMessage[] giftCollections;
+
+		public AppCollectGiftChangeEventMessage()
+		{
+			ChangeEventMessage = new ChangeEventMessage();
+		}
+
+		public AppCollectGiftChangeEventMessage(AppGiftCollectionMessage[] giftCollections)
+			: this()
+		{
+			this.giftCollections = giftCollections;
+		}
 	}
 }

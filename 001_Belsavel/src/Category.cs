@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using S8Protobuf;
-using S8Protobuf.Belsavel.Protobuf;
 
 namespace Belsavel
 {

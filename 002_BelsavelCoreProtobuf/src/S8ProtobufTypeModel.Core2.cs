@@ -1552,6 +1552,26 @@ namespace Belsavel.Core.Protobuf {
             uint val_ChangeEventVersion = obj.ChangeEventVersion;
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteUInt32(val_ChangeEventVersion, writer);
+            string[] val_keys = obj.keys;
+            if(val_keys != null) {
+                foreach(string item in val_keys) {
+                    if(item == null)
+                        continue;
+                    ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+                    ProtoWriter.WriteString(item, writer);
+                }
+            }
+            SelfDescribingProtobufMessage[] val_values = obj.values;
+            if(val_values != null) {
+                foreach(SelfDescribingProtobufMessage item in val_values) {
+                    if(item == null)
+                        continue;
+                    ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+                    SubItemToken token3 = ProtoWriter.StartSubItem(item, writer);
+                    Write(item, writer);
+                    ProtoWriter.EndSubItem(token3, writer);
+                }
+            }
         }
         private static Belsavel.Core.GameContext.GameContextMessage Read(Belsavel.Core.GameContext.GameContextMessage obj, ProtoReader source) {
             int fieldNumber;
@@ -1565,6 +1585,39 @@ namespace Belsavel.Core.Protobuf {
                     case 1:
                         obj.ChangeEventVersion = source.ReadUInt32();
                         break;
+                    case 2: {
+                        string[] oldValues = obj.keys;
+                        List<string> list = new List<string>();
+                        int field = source.FieldNumber;
+                        do {
+                            list.Add(source.ReadString());
+                        } while(source.TryReadFieldHeader(field));
+                        int oldLength = oldValues == null ? 0 : oldValues.Length;
+                        string[] values = new string[oldLength + list.Count];
+                        if(oldLength != 0)
+                            oldValues.CopyTo(values, 0);
+                        list.CopyTo(values, oldLength);
+                        obj.keys = values;
+                        break;
+                    }
+                    case 3: {
+                        SelfDescribingProtobufMessage[] oldValues = obj.values;
+                        List<SelfDescribingProtobufMessage> list = new List<SelfDescribingProtobufMessage>();
+                        int field = source.FieldNumber;
+                        do {
+                            SubItemToken token = ProtoReader.StartSubItem(source);
+                            SelfDescribingProtobufMessage item = Read((SelfDescribingProtobufMessage)null, source);
+                            ProtoReader.EndSubItem(token, source);
+                            list.Add(item);
+                        } while(source.TryReadFieldHeader(field));
+                        int oldLength = oldValues == null ? 0 : oldValues.Length;
+                        SelfDescribingProtobufMessage[] values = new SelfDescribingProtobufMessage[oldLength + list.Count];
+                        if(oldLength != 0)
+                            oldValues.CopyTo(values, 0);
+                        list.CopyTo(values, oldLength);
+                        obj.values = values;
+                        break;
+                    }
                     default:
                         source.SkipField();
                         break;

@@ -3,7 +3,7 @@ using Belsavel.Core.Protobuf;
 
 namespace Belsavel.CellBoard
 {
-	public class StoreCellCraftQueueItemChangeEventMessage : ProtobufMessage
+	public class StoreCellCraftQueueItemChangeEventMessage : ProtobufMessage, IChangeEvent
 	{
 		public ChangeEventMessage ChangeEventMessage { get; set; }
 

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using UnityEngine;
+using PBSoundSettings = Belsavel.Core.GameContext.SoundSettingsMessage;
+using PBNotificationSettings = Belsavel.Core.GameContext.NotificationSettingsMessage;
 
 namespace Belsavel.Core
 {

@@ -2,8 +2,14 @@ using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Core.API
 {
-	public class DebugForceSDVUpdateMessage : ProtobufMessage
+	public class DebugForceSDVUpdateMessage : ProtobufMessage, IAPIRequest
 	{
 		public RequestMessage RequestMessage;
+
+		RequestMessage IAPIRequest.RequestMessage
+		{
+			get { return RequestMessage; }
+			set { RequestMessage = value; }
+		}
 	}
 }

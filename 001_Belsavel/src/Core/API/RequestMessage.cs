@@ -9,5 +9,11 @@ namespace Belsavel.Core.API
 	{
 		public string method;
 		public SelfDescribingProtobufMessage[] changeEvents;
+
+		/// <summary>
+		/// Not on the wire: StormAPI sets it on the requests it sends one at a time, which are the
+		/// ones that carry change events.
+		/// </summary>
+		public bool IsBlockingCall;
 	}
 }

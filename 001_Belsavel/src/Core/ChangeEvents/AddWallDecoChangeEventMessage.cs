@@ -2,9 +2,14 @@ using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Core.ChangeEvents
 {
-	public class AddWallDecoChangeEventMessage : ProtobufMessage
+	public class AddWallDecoChangeEventMessage : ProtobufMessage, IChangeEvent
 	{
 		public ChangeEventMessage ChangeEventMessage;
+
+		ChangeEventMessage IChangeEvent.ChangeEventMessage
+		{
+			get { return ChangeEventMessage; }
+		}
 
 		public AddWallDecoChangeEventMessage()
 		{

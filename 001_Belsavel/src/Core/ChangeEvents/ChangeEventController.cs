@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Belsavel.Core.API;
 using Belsavel.Core.Protobuf;
 using Belsavel.Core.GameContext;
-using Belsavel.Core.Hooks;
 using Belsavel.S8Log;
 
 namespace Belsavel.Core.ChangeEvents {

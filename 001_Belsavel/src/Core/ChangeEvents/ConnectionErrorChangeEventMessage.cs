@@ -2,9 +2,14 @@ using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Core.ChangeEvents
 {
-	public class ConnectionErrorChangeEventMessage : ProtobufMessage
+	public class ConnectionErrorChangeEventMessage : ProtobufMessage, IChangeEvent
 	{
 		public ChangeEventMessage ChangeEventMessage;
+
+		ChangeEventMessage IChangeEvent.ChangeEventMessage
+		{
+			get { return ChangeEventMessage; }
+		}
 		public string logEventName;
 
 		public ConnectionErrorChangeEventMessage()

@@ -3,9 +3,14 @@ using Belsavel.Currency;
 
 namespace Belsavel.Core.ChangeEvents
 {
-	public class DebugCurrencyChangeEventMessage : ProtobufMessage
+	public class DebugCurrencyChangeEventMessage : ProtobufMessage, IChangeEvent
 	{
 		public ChangeEventMessage ChangeEventMessage;
+
+		ChangeEventMessage IChangeEvent.ChangeEventMessage
+		{
+			get { return ChangeEventMessage; }
+		}
 		public Belsavel.Currency.GameCurrencyAmountGroupMessage currencyAmount;
 		public bool isCost;
 

@@ -2,9 +2,14 @@ using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Core.ChangeEvents
 {
-	public class DebugSetUserLevelChangeEventMessage : ProtobufMessage
+	public class DebugSetUserLevelChangeEventMessage : ProtobufMessage, IChangeEvent
 	{
 		public ChangeEventMessage ChangeEventMessage;
+
+		ChangeEventMessage IChangeEvent.ChangeEventMessage
+		{
+			get { return ChangeEventMessage; }
+		}
 		public int level;
 
 		public DebugSetUserLevelChangeEventMessage()

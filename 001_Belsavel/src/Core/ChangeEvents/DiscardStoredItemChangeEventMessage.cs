@@ -2,9 +2,14 @@ using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Core.ChangeEvents
 {
-	public class DiscardStoredItemChangeEventMessage : ProtobufMessage
+	public class DiscardStoredItemChangeEventMessage : ProtobufMessage, IChangeEvent
 	{
 		public ChangeEventMessage ChangeEventMessage;
+
+		ChangeEventMessage IChangeEvent.ChangeEventMessage
+		{
+			get { return ChangeEventMessage; }
+		}
 
 		public DiscardStoredItemChangeEventMessage()
 		{

@@ -2,9 +2,14 @@ using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Core.ChangeEvents
 {
-	public class GrantRewardedVideoAdsRewardChangeEventMessage : ProtobufMessage
+	public class GrantRewardedVideoAdsRewardChangeEventMessage : ProtobufMessage, IChangeEvent
 	{
 		public ChangeEventMessage ChangeEventMessage;
+
+		ChangeEventMessage IChangeEvent.ChangeEventMessage
+		{
+			get { return ChangeEventMessage; }
+		}
 		public int bucketId;
 		public int placementId;
 		public int sequenceId;

@@ -2,9 +2,14 @@ using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Core.ChangeEvents
 {
-	public class LocalNotificationsScheduledChangeEventMessage : ProtobufMessage
+	public class LocalNotificationsScheduledChangeEventMessage : ProtobufMessage, IChangeEvent
 	{
 		public ChangeEventMessage ChangeEventMessage;
+
+		ChangeEventMessage IChangeEvent.ChangeEventMessage
+		{
+			get { return ChangeEventMessage; }
+		}
 		public StringToIntDictionaryMessage notifications;
 
 		public LocalNotificationsScheduledChangeEventMessage()

@@ -3,9 +3,14 @@ using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Core.ChangeEvents
 {
-	public class NotificationSettingsChangeEventMessage : ProtobufMessage
+	public class NotificationSettingsChangeEventMessage : ProtobufMessage, IChangeEvent
 	{
 		public ChangeEventMessage ChangeEventMessage;
+
+		ChangeEventMessage IChangeEvent.ChangeEventMessage
+		{
+			get { return ChangeEventMessage; }
+		}
 		public Belsavel.Core.GameContext.NotificationSettingsMessage notificationSettings;
 
 		public NotificationSettingsChangeEventMessage()

@@ -4,9 +4,14 @@ using Belsavel.Currency;
 
 namespace Belsavel.Core.ChangeEvents
 {
-	public class SendClientCurrencyStateChangeEventMessage : ProtobufMessage
+	public class SendClientCurrencyStateChangeEventMessage : ProtobufMessage, IChangeEvent
 	{
 		public ChangeEventMessage ChangeEventMessage;
+
+		ChangeEventMessage IChangeEvent.ChangeEventMessage
+		{
+			get { return ChangeEventMessage; }
+		}
 		public Belsavel.Currency.GameCurrencyAmountMessage[] currencyAmounts;
 		public IntToIntDictionaryMessage legacyCurrencies;
 

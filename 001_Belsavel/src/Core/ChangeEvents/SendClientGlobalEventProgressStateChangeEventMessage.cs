@@ -3,9 +3,14 @@ using Belsavel.LimitedTimeEvents.GlobalEvents;
 
 namespace Belsavel.Core.ChangeEvents
 {
-	public class SendClientGlobalEventProgressStateChangeEventMessage : ProtobufMessage
+	public class SendClientGlobalEventProgressStateChangeEventMessage : ProtobufMessage, IChangeEvent
 	{
 		public ChangeEventMessage ChangeEventMessage;
+
+		ChangeEventMessage IChangeEvent.ChangeEventMessage
+		{
+			get { return ChangeEventMessage; }
+		}
 		public Belsavel.LimitedTimeEvents.GlobalEvents.GlobalEventProgressMessage globalEventProgress;
 
 		public SendClientGlobalEventProgressStateChangeEventMessage()

@@ -3,9 +3,14 @@ using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Core.ChangeEvents
 {
-	public class SoundSettingsChangeEventMessage : ProtobufMessage
+	public class SoundSettingsChangeEventMessage : ProtobufMessage, IChangeEvent
 	{
 		public ChangeEventMessage ChangeEventMessage;
+
+		ChangeEventMessage IChangeEvent.ChangeEventMessage
+		{
+			get { return ChangeEventMessage; }
+		}
 		public Belsavel.Core.GameContext.SoundSettingsMessage soundSettings;
 
 		public SoundSettingsChangeEventMessage()

@@ -8,7 +8,7 @@ using UnityEngine.SceneManagement;
 using Belsavel.Core.SocialSignOn;
 using Belsavel.Core.GameContext;
 using Belsavel.PerformanceTracking;
-using Belsavel.PerformanceTracking.LoadTimeTracker;
+using static Belsavel.PerformanceTracking.LoadTimeTracker;
 
 namespace Belsavel.Core.Initialization
 {

@@ -48,7 +48,7 @@ namespace Belsavel.Game.BingoEvents
                 return;
             }
 
-            for (int i = 0; i < Data.values.Length; ++i)
+            for (int i = 0; i < data.values.Length; ++i)
             {
                 ILimitedTimeEvent bingoEvent = new BingoEvent(data.values[i]);
                 // Add throws on a duplicate EventId, so the message must not contain two events

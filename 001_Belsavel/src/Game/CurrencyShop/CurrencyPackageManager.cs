@@ -27,7 +27,7 @@ namespace Belsavel.Game.CurrencyShop
         /// </summary>
         public void GetCurrencyShopItems(int currencyId, CurrencyPackageManagerSuccess successCallback, CurrencyPackageManagerError errorCallback)
         {
-            if (currencyId == GameContextModel<AppConstants.ISharedConstants, AppConstants.SharedConstants>.Instance.FavorCurrencyId)
+            if (currencyId == GameContextModel<Belsavel.Core.AppConstants.ISharedConstants, Belsavel.Core.AppConstants.SharedConstants>.Instance.FavorCurrencyId)
             {
                 GetFavorCurrencyShopItems(successCallback, errorCallback);
             }

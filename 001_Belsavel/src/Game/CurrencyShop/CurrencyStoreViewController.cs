@@ -56,7 +56,7 @@ namespace Belsavel.Game.CurrencyShop
 
         void ShowView()
         {
-            Snapshotter.MainCanvasSnapshotter.PauseAndDisplay();
+            Belsavel.UI.Snapshotter.MainCanvasSnapshotter.PauseAndDisplay();
 
             ViewManagerRegistry.MainViewManager.ReuseOrCreate<ReusableDialog>("CurrencyStoreDialog", view =>
             {

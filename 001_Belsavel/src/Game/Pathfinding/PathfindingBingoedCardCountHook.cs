@@ -19,7 +19,7 @@ namespace Belsavel.Game.Pathfinding
         {
             int bingoCount = 0;
             
-            for (int i = 0; i < target.CardCount; i++)
+            foreach (int i in target.GetCardIndices())
             {
                 if (PathfindingGameManager.GetProgress(i) >= PathfindingGameManager.GetMaxProgress(i))
                 {

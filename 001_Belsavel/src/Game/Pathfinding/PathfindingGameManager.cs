@@ -194,7 +194,7 @@ namespace Belsavel.Game.Pathfinding
             var pathCandidate = PathfindingHelper.GetShortestPathToClosestTile(cardController, currentCardTile, candidateTargetCoordinates, blacklistedCoords);
             // An empty or zero-length result means no reachable target, or the character is
             // already standing on one.
-            if (pathCandidate.path.IsEmpty() || pathCandidate.Length == 0)
+            if (pathCandidate.path.IsEmpty() || pathCandidate.Length <= 1)
             {
                 return false;
             }

@@ -62,6 +62,7 @@ namespace Belsavel.Game.Pathfinding
             // Game disposal undoes everything added here. The hook lists are replaced outright, so
             // any other hooks in them are dropped as well.
             BingoGame.GameWillBeDisposed += HandleGameWillBeDisposed;
+            BingoGame.GameSetupEnded += PathfindingGameManager.HandleGameSetupEnded;
             return gameCards;
         }
         #endregion
@@ -69,6 +70,7 @@ namespace Belsavel.Game.Pathfinding
         void HandleGameWillBeDisposed(IBingoGame bingoGame)
         {
             BingoGame.GameWillBeDisposed -= HandleGameWillBeDisposed;
+            BingoGame.GameSetupEnded -= PathfindingGameManager.HandleGameSetupEnded;
 
             for (int i = 0; i < _criteriaNotifiers.Count; i++)
             {

@@ -31,7 +31,7 @@ namespace Belsavel.Game.Social
   {
    // Formats the numeric level with the shared short level format, so changing that format string
    // changes every friend level label.
-   get { return string.Format ( global::AppSharedStrings.GeneralLevelShortFormat ,  Level ); }
+   get { return string.Format ( global::Belsavel.Game.AppSharedStrings.GeneralLevelShortFormat ,  Level ); }
   }
   public int Level
   {

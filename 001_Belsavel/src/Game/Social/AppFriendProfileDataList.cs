@@ -89,7 +89,7 @@ namespace Belsavel.Game.Social
 			{
 				AppFriendProfileMessage profileMessage = data.values[i];
 				AppFriendProfileData profileData = new AppFriendProfileData (profileMessage, 
-				                                                             UserRoomCollectionConstants.kInitialUnlockedSuitSlots,
+				                                                             UserRoomCollectionConstants.kMaxCollectibleId,
 				                                                             UserRoomCollectionConstants.kInitialCollectibleIds);
 
 				// Indexer assignment instead of Add, so a repeated fbuid or profile ID overwrites

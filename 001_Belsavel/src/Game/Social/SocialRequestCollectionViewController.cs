@@ -14,7 +14,7 @@ namespace Belsavel.Game.Social
     public class SocialRequestCollectionViewController : ISocialRequestRecipientRowViewDelegate, ICollectionElementCallbackSubscriber, ICollectionViewDataProvider
     {
         const string kElementPrefabName = "ItemRequestRecipientRowView";
-        static readonly UI.Size kCellSize = new UI.Size(315, 80);
+        static readonly Belsavel.UI.Size kCellSize = new Belsavel.UI.Size(315, 80);
 
         private List<IFBUserProfile> _requestableFriends;
         private SocialCollectionView _collectionView;

@@ -3,9 +3,7 @@ using Belsavel.Core.Initialization;
 using Belsavel.Core;
 using TMPro;
 using UnityEngine;
-using Belsavel.Unity;
 using Belsavel.UI;
-using Belsavel.Marketing;
 
 namespace Belsavel.Core
 {

@@ -1,12 +1,8 @@
 using System.Reflection;
-using UniRx;
 using UnityEngine;
 using UnityEngine.UI;
 
-using Belsavel.UI.Dialog;
-using Belsavel.Core.Input;
 using Belsavel.Core.ChangeEvents;
-using UniRx.Diagnostics;
 
 using Belsavel.UI;
 

@@ -1,7 +1,5 @@
 using System;
 using Belsavel.Core.ChangeEvents;
-using Belsavel.Core.Notifications;
-using Belsavel.Core.Persistence;
 
 namespace Belsavel.Core
 {

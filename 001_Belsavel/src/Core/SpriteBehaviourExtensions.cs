@@ -1,9 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
-using Belsavel.LasVegas.Testing;
 using Belsavel.Social;
-using UnityEngine.Networking;
 using System;
 using System.Collections.Generic;
 

@@ -1,6 +1,4 @@
 using Belsavel.Core;
-using Belsavel.Core.Threading;
-using Belsavel.Unity;
 
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using Belsavel.Core;
-using Belsavel.Unity;
 
 using UnityEngine;
 using UnityEngine.EventSystems;

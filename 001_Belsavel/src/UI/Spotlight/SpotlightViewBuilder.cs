@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using Belsavel.Core;
-using Belsavel.Unity;
 using Belsavel.UI.Spotlight;
 
 namespace Belsavel.UI.Spotlight

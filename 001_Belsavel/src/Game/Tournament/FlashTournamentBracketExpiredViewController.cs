@@ -5,6 +5,8 @@ namespace Belsavel.Game.Tournament
 
     using Belsavel.Core;
     using Belsavel.UI;
+    using AppStringsModel = Belsavel.Core.GameContextModel<Belsavel.Core.GameContext.AppStringsMessage, Belsavel.Core.AppStrings>;
+    using AppConstantsModel = Belsavel.Game.AppConstants;
 
     /// <summary>
     /// Controller for the notice shown when the player's bracket has ended. It is both data source

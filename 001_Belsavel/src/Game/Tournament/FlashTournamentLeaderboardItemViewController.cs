@@ -6,6 +6,7 @@ namespace Belsavel.Game.Tournament
 
     using Belsavel.Core;
     using Belsavel.UI;
+    using AppStringsModel = Belsavel.Core.GameContextModel<Belsavel.Core.GameContext.AppStringsMessage, Belsavel.Core.AppStrings>;
 
     /// <summary>
     /// Controller for one pooled row. It holds only an Index and reads its data through the team

@@ -142,8 +142,7 @@ namespace Belsavel.Game.Tournament
 			}
 
 			var request = new GetFlashTournamentLeaderboardMessage();
-			GetFlashTournamentLeaderboardApiRequestHandler.MakeRequest(request, new CallbackWrapper(callback));
-			return true;
+			return GetFlashTournamentLeaderboardApiRequestHandler.MakeRequest(request, new CallbackWrapper(callback));
 		}
 
 		protected override void HandleDataUpdated(FlashTournamentLeaderboardMessage data)

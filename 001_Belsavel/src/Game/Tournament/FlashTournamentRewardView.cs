@@ -196,7 +196,7 @@ namespace Belsavel.Game.Tournament
 			
 			// The sound key is resolved with the voice prefix from the constructor, so each voice
 			// set can map to its own file.
-			Singleton<Audio.AudioController>.Instance.PlaySFX(Bingo.SoundDefinitionListMessage.Instance.MapKeyToFile(kClaimTournamentRewardsSoundFile, _voicePrefix), 1, 0);
+			Singleton<Audio.AudioController>.Instance.PlaySFX(Bingo.SoundDefinitionList.Instance.MapKeyToFile(kClaimTournamentRewardsSoundFile, _voicePrefix), 1, 0);
 
 			// _view is set only when the dialog is created; a collect before then skips hiding.
 			if(_view != null)

@@ -143,7 +143,7 @@ namespace Belsavel.Game.Tournament
       // Grand prize and rank reward are merged so duplicate reward types appear once.
       rewards.AddRangeIfNotNull(_tournamentData.GrandPrizeReward);
       rewards.AddRangeIfNotNull(_tournamentData.RewardForPosition(_userLeaderboardData.Rank));
-      rewards.CombineRewards();
+      rewards = rewards.CombineRewards();
 
       rewardItemViewList.Configure(rewards.CreateItemViewDataSourceList());
     }

@@ -3,7 +3,7 @@ namespace Belsavel.Game.Tournament
     using System.Collections.Generic;
     using Core;
     using Game.Bingo;
-    using Rewards;
+    using Belsavel.Rewards;
 
     /// <summary>
     /// Settings for a single tournament room.

@@ -2,7 +2,7 @@ namespace Belsavel.Game.Tournament
 {
     using System.Collections.Generic;
     using Core;
-    using Rewards;
+    using Belsavel.Rewards;
 
     /// <summary>
     /// Rewards owed to the user for one standard tournament.

@@ -83,10 +83,10 @@ namespace Belsavel.Game.Tournament
     public void HandleSubmitName(string nameEntered, Action<String> failCallback)
     {
       _nameFailedAction = failCallback;
-      // If throttled, no request goes out and no callback ever dismisses the processing dialog
-      // shown next.
-      SetTournamentUserNameApiRequestHandler.MakeRequest(new SetTournamentUserNameMessage(nameEntered), this);
-      ProcessingViewController.Present(new ProcessingViewController("ProcessingViewDialog", null), ViewPresentation.Immediate);
+      // If throttled, no request goes out, and no processing dialog is shown that no callback
+      // would dismiss.
+      if (SetTournamentUserNameApiRequestHandler.MakeRequest(new SetTournamentUserNameMessage(nameEntered), this))
+        ProcessingViewController.Present(new ProcessingViewController("ProcessingViewDialog", null), ViewPresentation.Immediate);
     }
 
     #endregion

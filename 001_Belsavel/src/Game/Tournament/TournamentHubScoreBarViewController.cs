@@ -57,7 +57,6 @@ namespace Belsavel.Game.Tournament
 				} else {
 					rank = UserLeaderboardData.Rank;
 				}
-				rank = UserLeaderboardData.Rank;
 
 				if (rank <= 0) {
 					return AppSharedStrings.TournamentNoRankLabel;

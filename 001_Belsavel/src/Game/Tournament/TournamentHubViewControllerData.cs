@@ -192,7 +192,7 @@ namespace Belsavel.Game.Tournament
 
 		public void PresentRewards()
 		{
-			IRoom room = RoomListMessage.Instance.LoadById(_tournamentData.RoomId);
+			IRoom room = RoomList.Instance.LoadById(_tournamentData.RoomId);
 			// One reward dialog is queued in the background for each reward entry, all using the
 			// room's voice prefix.
 			for (int i = 0; i < _userRewardData.Count; i++)

@@ -31,8 +31,7 @@ namespace Belsavel.Game.Tournament
                 return false;
             }
 
-            GetTournamentLeaderboardsApiRequestHandler.MakeRequest(new GetTournamentLeaderboardsMessage(), new CallbackWrapper(callback));
-            return true;
+            return GetTournamentLeaderboardsApiRequestHandler.MakeRequest(new GetTournamentLeaderboardsMessage(), new CallbackWrapper(callback));
         }
 
         /// <summary>
@@ -306,13 +305,13 @@ namespace Belsavel.Game.Tournament
                     tournamentLeaderboard.Insert(i, playerInfo);
                     inserted = true;
 
-                    // Only the global key is dropped here, even when the friend board is the one
-                    // being updated.
+                    // The list that changed may be the global or the friend one, so both are dropped.
                     string key = GetKeyForTournament(tournamentId, false);
                     if (_cachedData.ContainsKey(key))
                     {
                         _cachedData.Remove(key);
                     }
+                    _cachedData.Remove(GetKeyForTournament(tournamentId, true));
                     
                     // Rank is 1-based. Inserting at index 2 gives rank 3.
                     insertedRank = i + 1;
@@ -326,7 +325,7 @@ namespace Belsavel.Game.Tournament
                 for (int i = insertedRank; i < tournamentLeaderboard.Count; i++)
                 {
                     //Ties take the same ranking, so only increment if they don't have the same scores
-                    if (TotalScore(tournamentLeaderboard[i].scores) != TotalScore(playerInfo.scores))
+                    if (TotalScore(tournamentLeaderboard[i].scores) != score)
                     {
                         tournamentLeaderboard[i].rank++;
                     }
@@ -358,7 +357,9 @@ namespace Belsavel.Game.Tournament
 
             int rankGuess = rankSchedule.GetValueForKey(score);
 
-            return rankGuess;
+            // The score is at or below the last listed entry, so the guess never goes above the
+            // bottom of the list (a missing rank schedule would otherwise guess rank 1).
+            return Math.Max(rankGuess, tournament.globalLeaderboard.Count + 1);
         }
 
         private int TotalScore(int[] scores)
@@ -373,7 +374,7 @@ namespace Belsavel.Game.Tournament
         }
 
         /// <summary>
-        /// Writes the player's new global entry. The scores are copied so later changes to the
+        /// Writes the player's new global entry (and friend entry, if any). The scores are copied so later changes to the
         /// caller's array do not change the leaderboard.
         /// </summary>
         private void UpdatePlayerRankInternal(int tournamentId, int[] scores, int totalCardsPlayed, int globalRank, int friendRanks)
@@ -397,6 +398,14 @@ namespace Belsavel.Game.Tournament
             for (int i = 0; i < scores.Length; i++)
             {
                 tournament.playerGlobalInfo.scores[i] = scores[i];
+            }
+
+            if (tournament.playerFriendInfo != null)
+            {
+                tournament.playerFriendInfo.rank = friendRanks;
+                tournament.playerFriendInfo.level = tournament.playerGlobalInfo.level;
+                tournament.playerFriendInfo.cardsPlayed = totalCardsPlayed;
+                tournament.playerFriendInfo.scores = (int[])tournament.playerGlobalInfo.scores.Clone();
             }
         }
 

@@ -361,12 +361,12 @@ namespace Belsavel.Game.Tournament
             // controller's life.
             if (isFriendsOnly && !_friendsTabSelectedOnce)
             {
-                AudioController.Instance.PlaySFX(SoundDefinitionListMessage.Instance.MapKeyToFile("viewFriendLeaderboard", _voicePrefix), 1f);
+                AudioController.Instance.PlaySFX(SoundDefinitionList.Instance.MapKeyToFile("viewFriendLeaderboard", _voicePrefix), 1f);
                 _friendsTabSelectedOnce = true;
             }
             else if (!isFriendsOnly && !_globalTabSelectedOnce)
             {
-                AudioController.Instance.PlaySFX(SoundDefinitionListMessage.Instance.MapKeyToFile("viewGlobalLeaderboard", _voicePrefix), 1f);
+                AudioController.Instance.PlaySFX(SoundDefinitionList.Instance.MapKeyToFile("viewGlobalLeaderboard", _voicePrefix), 1f);
                 _globalTabSelectedOnce = true;
             }
 

@@ -119,13 +119,13 @@ namespace Belsavel.Game.Tournament
             TournamentMatchUserData matchData;
             // A matchId at or past the stored count adds one new match. The caller is expected to
             // enter matches in order.
-            if (tournamentData.MatchData.Count <= matchId)
+            if (tournamentData.MatchData.Count < matchId)
             {
                 matchData = tournamentData.AddNewMatchData();
             }
             else
             {
-                matchData = tournamentData.MatchData[matchId];
+                matchData = tournamentData.MatchData[matchId - 1];
             }
 
             matchData.IsPaid = true;

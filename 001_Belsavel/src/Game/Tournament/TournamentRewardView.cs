@@ -98,7 +98,7 @@ namespace Belsavel.Game.Tournament
 			var tournamentId = new TournamentId(_tournamentId, null);
 			TournamentManagerFactory.GetManager().CollectTournamentRewards(tournamentId);
 			
-			Singleton<Audio.AudioController>.Instance.PlaySFX(Bingo.SoundDefinitionListMessage.Instance.MapKeyToFile(kClaimTournamentRewardsSoundFile, _voicePrefix), 1, 0);
+			Singleton<Audio.AudioController>.Instance.PlaySFX(Bingo.SoundDefinitionList.Instance.MapKeyToFile(kClaimTournamentRewardsSoundFile, _voicePrefix), 1, 0);
 
 			if(_view != null)
 			{

@@ -8,7 +8,6 @@ using Belsavel.Events;
 using Belsavel.Game.Bingo;
 using Belsavel.Game.Events;
 using Belsavel.Currency;
-using Belsavel.Game.AppConstants;
 using Belsavel.Rewards;
 
 namespace Belsavel.Game.Tournament

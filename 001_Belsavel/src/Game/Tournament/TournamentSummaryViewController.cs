@@ -51,7 +51,7 @@ namespace Belsavel.Game.Tournament
 			_tournamentData = tournamentManager.LoadTournamentDataById(tournamentId);
 			_userTournamentData = tournamentManager.LoadUserTournamentDataByTournamentId(tournamentId);
 
-			_userLeaderboardData = TournamentLeaderboardManagerLocator.GetManager().GetCurrentLeaderboardPlayerData(_tournamentData.TournamentGroupId);
+			_userLeaderboardData = TournamentLeaderboardManagerLocator.GetManager().GetCurrentLeaderboardPlayerData(_tournamentData.TournamentGroupId, false);
 			_leaderboardData = TournamentLeaderboardManagerLocator.GetManager().GetCurrentLeaderboardForTournamentGroup(_tournamentData.TournamentGroupId);
 		}
 

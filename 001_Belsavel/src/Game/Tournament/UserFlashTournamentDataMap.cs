@@ -264,7 +264,7 @@ namespace Belsavel.Game.Tournament
                 {
                     return false;
                 }
-                return WorldManager.Instance.IsUnlocked((int)WorldManager.WorldType.Tournaments, GameContextModel<IUserInfoMessage, UserInfo>.Instance.Level);
+                return WorldManager.Instance.IsUnlocked((int)WorldMap.WorldType.Tournament, GameContextModel<IUserInfoMessage, UserInfo>.Instance.Level);
             }
         }
 

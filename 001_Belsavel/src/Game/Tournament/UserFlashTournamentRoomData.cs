@@ -95,9 +95,12 @@ namespace Belsavel.Game.Tournament
 		{
 			UserTournamentMatchMessage match = new UserTournamentMatchMessage ();
 			TournamentMatchUserData matchUserData = new TournamentMatchUserData (match);
-			// The new match exists only in this list and is not added to matchesPlayed on the
-			// message.
+			// The new match is added to matchesPlayed on the message too, so it outlives the room
+			// data that the map rebuilds from the message on every update.
 			this.MatchData.Add (matchUserData);
+			if (_data.matchesPlayed == null)
+				_data.matchesPlayed = new List<UserTournamentMatchMessage> ();
+			_data.matchesPlayed.Add (match);
 			return matchUserData;
 		}
 	}

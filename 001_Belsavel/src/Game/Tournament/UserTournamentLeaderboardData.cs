@@ -1,6 +1,5 @@
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
-using Belsavel.Game.AppConstants;
 using Belsavel.Social;
 using Belsavel.LorreNo;
 

@@ -1,16 +1,10 @@
 using UnityEngine;
 using Belsavel.Core;
-using Belsavel.Core.Assets;
-using Belsavel.Core.AttributedTextPipeline.Nodes;
-using Belsavel.DataViewer;
 using Belsavel.Game.Events;
-using Belsavel.Game.Rooms;
 using Belsavel.Game.UI;
 using Belsavel.LimitedTimeEvents;
 using Belsavel.Rewards;
 using Belsavel.UI;
-using Belsavel.UI.Coroutines;
-
 namespace Belsavel.Game.Tournament
 {
     public class FlashTournamentExpiredViewConfig

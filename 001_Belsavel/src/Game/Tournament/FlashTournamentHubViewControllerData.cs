@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Belsavel.Core;
-using Belsavel.Game.Areas;
 using Belsavel.UI;
 
 namespace Belsavel.Game.Tournament

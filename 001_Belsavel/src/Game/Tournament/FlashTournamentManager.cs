@@ -1,12 +1,9 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-
-using S8.UI.Tournament;
 using Belsavel.Core;
 using Belsavel.Core.API;
 using Belsavel.Core.ChangeEvents;
-using Belsavel.Core.UI;
 using Belsavel.Currency;
 using Belsavel.Game;
 using Belsavel.Game.WorldMap;

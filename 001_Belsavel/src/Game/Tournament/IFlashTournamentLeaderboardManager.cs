@@ -3,8 +3,6 @@ namespace Belsavel.Game.Tournament
     using System;
     using System.Collections.Generic;
     using Belsavel.Core.API;
-    using ClientDataResponse = AppMessage.ClientData.GetFlashTournamentLeaderboards2Response;
-
     /// <summary>
     /// Bracket and team standings for flash tournaments, all keyed by bracket id.
     /// </summary>

@@ -2,7 +2,6 @@ namespace Belsavel.Game.Tournament
 {
     using Belsavel.Core.API;
     using Belsavel.Game.Bingo;
-    using Belsavel.StormBackend.Logic;
     using Belsavel.UI;
 
     /// <summary>

@@ -1,10 +1,8 @@
 using Belsavel.Core;
 using Belsavel.Currency;
-using Belsavel.Game.States;
 using Belsavel.Rewards;
 using Belsavel.Core.Protobuf;
 using Belsavel.Game.Rewards;
-using S8.Storm8APIAppMessages.Tournament;
 using Belsavel.LorreNo;
 
 namespace Belsavel.Game.Tournament

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 namespace Belsavel.Game.Tournament
 {
-    using AppMessage.ClientData;
     using UnityEngine;
 
     /// <summary>

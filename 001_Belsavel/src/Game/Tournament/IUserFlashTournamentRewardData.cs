@@ -5,8 +5,6 @@ using Belsavel.Rewards;
 
 namespace Belsavel.Game.Tournament
 {
-    using AppMessage.ClientData;
-
     /// <summary>
     /// Rewards owed to the user for one flash tournament bracket.
     /// </summary>

@@ -1,5 +1,3 @@
-using S8;
-using S8.Protobuf;
 using UnityEngine;
 
 namespace Belsavel.Game.Tournament
@@ -7,8 +5,6 @@ namespace Belsavel.Game.Tournament
     using System.Collections.Generic;
     using Belsavel.Game.Tournament;
     using Core;
-    using AppMessage.Game;
-
     /// <summary>
     /// The local user's saved progress in one tournament.
     /// </summary>

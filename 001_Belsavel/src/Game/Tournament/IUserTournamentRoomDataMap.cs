@@ -1,8 +1,6 @@
 namespace Belsavel.Game.Tournament
 {
     using Core;
-    using AppMessage.Game;
-
     /// <summary>
     /// Saved user tournament data together with the user's custom name.
     /// </summary>

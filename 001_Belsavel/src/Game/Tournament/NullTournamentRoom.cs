@@ -1,14 +1,7 @@
 using System.Collections.Generic;
-using S8.Bridges.Facebook;
-using S8.Game.Tournaments;
 using Belsavel.Core;
 using Belsavel.Currency;
-using Belsavel.DataAccess;
-using Belsavel.DataServices;
-using Belsavel.FacebookWrapper;
-using Belsavel.Logging;
 using Belsavel.Rewards;
-using Belsavel.SocialApi;
 using UnityEngine;
 
 namespace Belsavel.Game.Tournament

@@ -1,5 +1,4 @@
 using Belsavel.Core;
-using Belsavel.DataServices;
 using Belsavel.Rewards;
 using System.Collections.Generic;
 

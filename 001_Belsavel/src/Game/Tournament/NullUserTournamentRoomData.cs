@@ -1,5 +1,4 @@
 using Belsavel.Core;
-using Belsavel.DataAccess;
 using System.Collections.Generic;
 
 namespace Belsavel.Game.Tournament

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Belsavel.Game.AssetBundles;
 using Belsavel.Core;
 
 namespace Belsavel.Game.Tournament

@@ -4,8 +4,6 @@ using UnityEngine.UI;
 using System.Collections.Generic;
 
 using Belsavel.Core;
-
-using Belsavel.Game.Bingo.API;
 using Belsavel.Game.Collectibles;
 using Belsavel.Social;
 using Belsavel.UI;

@@ -1,15 +1,8 @@
 using System;
 using UnityEngine;
-
-using S8.Framework.Data;
-
 using Belsavel.Core;
 using Belsavel.Audio;
 using Belsavel.Game.Bingo;
-using Belsavel.Game.Components;
-
-using LevelDefinitionMessage = FrameworkProtobufGameMessages.LevelDefinition;
-
 namespace Belsavel.Game.Tournament
 {
     /// <summary>

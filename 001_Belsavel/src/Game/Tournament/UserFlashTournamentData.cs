@@ -9,7 +9,6 @@ using Belsavel.Social;
 using Belsavel.LorreNo;
 using Belsavel.Game.API;
 using Belsavel.Game.Events;
-using Belsavel.IO;
 using Belsavel.Events;
 
 namespace Belsavel.Game.Tournament

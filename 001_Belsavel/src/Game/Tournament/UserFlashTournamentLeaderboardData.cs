@@ -7,7 +7,6 @@ using Belsavel.Game.Events;
 using Belsavel.Social;
 using Belsavel.Events;
 using Belsavel.Game;
-using Belsavel.IO;
 using System.Collections.Generic;
 
 namespace Belsavel.Game.Tournament

@@ -1,4 +1,3 @@
-using S8;
 using System.Collections.Generic;
 using Belsavel.Core;
 using Belsavel.Rewards;

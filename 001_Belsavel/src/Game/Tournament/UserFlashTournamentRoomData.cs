@@ -12,8 +12,6 @@ using Belsavel.Events;
 using Belsavel.Game.API;
 using Belsavel.Game.Tournament;
 using Belsavel.Core.Protobuf;
-using Belsavel.IO;
-
 namespace Belsavel.Game.Tournament
 {
 	/// <summary>

@@ -11,5 +11,17 @@ namespace Belsavel.Game.API
 		public int tournamentId;
 		public int matchNumber;
 		public GameCurrencyAmountGroupMessage cost;
+
+		public EnterFlashTournamentMessage()
+		{
+		}
+
+		public EnterFlashTournamentMessage(int roomId, int tournamentId, int matchNumber, GameCurrencyAmountGroupMessage cost)
+		{
+			this.roomId = roomId;
+			this.tournamentId = tournamentId;
+			this.matchNumber = matchNumber;
+			this.cost = cost;
+		}
 	}
 }

@@ -3,9 +3,24 @@ using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Game.ChangeEvents
 {
-	public class MarkFlashTournamentWinPatternsSeenChangeEventMessage : ProtobufMessage
+	public class MarkFlashTournamentWinPatternsSeenChangeEventMessage : ProtobufMessage, IChangeEvent
 	{
 		public ChangeEventMessage ChangeEventMessage;
 		public int bracketId;
+
+		ChangeEventMessage IChangeEvent.ChangeEventMessage
+		{
+			get { return ChangeEventMessage; }
+		}
+
+		public MarkFlashTournamentWinPatternsSeenChangeEventMessage()
+		{
+			ChangeEventMessage = new ChangeEventMessage();
+		}
+
+		public MarkFlashTournamentWinPatternsSeenChangeEventMessage(int bracketId) : this()
+		{
+			this.bracketId = bracketId;
+		}
 	}
 }

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's player loop. Not an engine class: the host program (and tests) run
-// frames through it. Each frame: Start for new behaviours, Update, coroutines, LateUpdate, then the
-// destroys that are due.
+// frames through it. Each frame: the work put off to it (async loads), Start for new behaviours,
+// Update, the Animators, coroutines, LateUpdate, then the destroys that are due.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,6 +12,11 @@ namespace UnityEngine
 		static readonly List<GameObject> _gameObjects = new List<GameObject>();
 		static readonly List<MonoBehaviour> _behaviours = new List<MonoBehaviour>();
 		static readonly List<KeyValuePair<float, Object>> _destroyQueue = new List<KeyValuePair<float, Object>>();
+		static readonly List<Action> _nextFrame = new List<Action>();
+		static readonly List<Animator> _animators = new List<Animator>();
+
+		/// <summary>Set by the host: fills the scene of the given name when SceneManager loads it.</summary>
+		public static Action<string> SceneBuilder { get; set; }
 
 		/// <summary>Set by Application.Quit; the host stops running frames.</summary>
 		public static bool QuitRequested { get; internal set; }
@@ -36,6 +41,16 @@ namespace UnityEngine
 			_behaviours.Add(mb);
 		}
 
+		internal static void NextFrame(Action action)
+		{
+			_nextFrame.Add(action);
+		}
+
+		internal static void Track(Animator animator)
+		{
+			_animators.Add(animator);
+		}
+
 		internal static void ScheduleDestroy(Object obj, float delay)
 		{
 			_destroyQueue.Add(new KeyValuePair<float, Object>(Time.time + delay, obj));
@@ -45,6 +60,11 @@ namespace UnityEngine
 		public static void RunFrame(float deltaTime)
 		{
 			Time.BeginFrame(deltaTime);
+			Input.BeginFrame();
+			Action[] due = _nextFrame.ToArray();
+			_nextFrame.Clear();
+			foreach (Action action in due)
+				action();
 			_behaviours.RemoveAll(b => b.destroyed);
 			MonoBehaviour[] behaviours = _behaviours.ToArray();
 			foreach (MonoBehaviour mb in behaviours)
@@ -54,6 +74,10 @@ namespace UnityEngine
 					mb.Call("Start");
 				}
 			Send(behaviours, "Update");
+			_animators.RemoveAll(a => a.destroyed);
+			foreach (Animator animator in _animators.ToArray())
+				if (!animator.destroyed && animator.isActiveAndEnabled)
+					animator.Update(Time.deltaTime);
 			foreach (MonoBehaviour mb in behaviours)
 				foreach (Coroutine c in mb.coroutines.ToArray())
 					if (!c.done && c.steppedFrame != Time.frameCount && mb.isActiveAndEnabled && c.Ready)
@@ -96,6 +120,7 @@ namespace UnityEngine
 			if (all)
 			{
 				_destroyQueue.Clear();
+				_nextFrame.Clear();
 				QuitRequested = false;
 			}
 		}

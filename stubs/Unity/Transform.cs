@@ -257,6 +257,11 @@ namespace UnityEngine
 			return rotation * direction;
 		}
 
+		public Vector3 TransformVector(Vector3 vector)
+		{
+			return rotation * Vector3.Scale(lossyScale, vector);
+		}
+
 		public Vector3 InverseTransformDirection(Vector3 direction)
 		{
 			return Quaternion.Inverse(rotation) * direction;

@@ -13,10 +13,10 @@ namespace UnityEngine
 {
 	public partial class Animator : Behaviour
 	{
-		readonly Dictionary<int, float> _values = new Dictionary<int, float>();
-		readonly HashSet<int> _triggers = new HashSet<int>();
+		[NonSerialized] readonly Dictionary<int, float> _values = new Dictionary<int, float>();
+		[NonSerialized] readonly HashSet<int> _triggers = new HashSet<int>();
 		RuntimeAnimatorController _controller;
-		Layer[] _layers = new Layer[0];
+		[NonSerialized] Layer[] _layers;
 
 		sealed class Layer
 		{
@@ -41,13 +41,25 @@ namespace UnityEngine
 			set
 			{
 				_controller = value;
-				_layers = new Layer[value == null ? 0 : value.layerCount];
+				_layers = null;
+			}
+		}
+
+		/// <summary>The layers' state, made afresh (with this Animator's own behaviours) for each controller.</summary>
+		Layer[] Layers
+		{
+			get
+			{
+				if (_layers != null)
+					return _layers;
+				_layers = new Layer[_controller == null ? 0 : _controller.layerCount];
 				for (int i = 0; i < _layers.Length; i++)
 				{
 					_layers[i] = new Layer();
-					foreach (RuntimeAnimatorController.State s in value.states.Where(s => s.layer == i))
+					foreach (RuntimeAnimatorController.State s in _controller.states.Where(s => s.layer == i))
 						_layers[i].behaviours[s] = s.behaviours.Select(b => (StateMachineBehaviour)b.MemberwiseCopy()).ToArray();
 				}
+				return _layers;
 			}
 		}
 
@@ -58,7 +70,7 @@ namespace UnityEngine
 
 		public int layerCount
 		{
-			get { return _layers.Length; }
+			get { return Layers.Length; }
 		}
 
 		/// <summary>CRC-32 of the name, as the engine hashes state and parameter names.</summary>
@@ -99,7 +111,7 @@ namespace UnityEngine
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{
-			Layer layer = _layers[layerIndex];
+			Layer layer = Layers[layerIndex];
 			return Info(layer.state, layer.time, layerIndex);
 		}
 
@@ -131,7 +143,7 @@ namespace UnityEngine
 
 		public T[] GetBehaviours<T>() where T : StateMachineBehaviour
 		{
-			return _layers.SelectMany(l => l.behaviours.Values.SelectMany(b => b)).OfType<T>().ToArray();
+			return Layers.SelectMany(l => l.behaviours.Values.SelectMany(b => b)).OfType<T>().ToArray();
 		}
 
 		public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity)
@@ -142,7 +154,8 @@ namespace UnityEngine
 		/// <summary>Goes to the state (by short name or full path hash) at the next step.</summary>
 		public void Play(int stateNameHash, int layer = -1, float normalizedTime = float.NegativeInfinity)
 		{
-			for (int i = 0; i < _layers.Length; i++)
+			Layer[] layers = Layers;
+			for (int i = 0; i < layers.Length; i++)
 			{
 				if (layer >= 0 && layer != i)
 					continue;
@@ -150,8 +163,8 @@ namespace UnityEngine
 					(StringToHash(st.name) == stateNameHash || StringToHash(_controller.LayerName(i) + "." + st.name) == stateNameHash));
 				if (s == null)
 					continue;
-				_layers[i].pending = s;
-				_layers[i].pendingTime = float.IsNegativeInfinity(normalizedTime) ? 0f : normalizedTime * s.length;
+				layers[i].pending = s;
+				layers[i].pendingTime = float.IsNegativeInfinity(normalizedTime) ? 0f : normalizedTime * s.length;
 			}
 		}
 
@@ -162,7 +175,7 @@ namespace UnityEngine
 
 		public void Rebind()
 		{
-			runtimeAnimatorController = _controller;
+			_layers = null;
 		}
 
 		/// <summary>Runs one step of the state graph (EngineLoop calls it each frame).</summary>
@@ -170,8 +183,9 @@ namespace UnityEngine
 		{
 			if (_controller == null)
 				return;
-			for (int i = 0; i < _layers.Length && !destroyed; i++)
-				Step(_layers[i], i, deltaTime * speed);
+			Layer[] layers = Layers;
+			for (int i = 0; i < layers.Length && !destroyed && layers == _layers; i++)
+				Step(layers[i], i, deltaTime * speed);
 		}
 
 		void Step(Layer layer, int index, float deltaTime)

@@ -160,6 +160,12 @@ namespace UnityEngine
 			return Instantiate<Object>(original, position, rotation, null);
 		}
 
+		/// <summary>The copy Instantiate makes of an object that is not in a GameObject tree.</summary>
+		internal virtual Object CopyAsset()
+		{
+			return MemberwiseCopy();
+		}
+
 		internal Object MemberwiseCopy()
 		{
 			Object copy = (Object)MemberwiseClone();
@@ -179,7 +185,7 @@ namespace UnityEngine
 			GameObject sourceGo = original as GameObject ?? (original is Component ? ((Component)original).gameObject : null);
 			if (sourceGo == null)
 			{
-				Object copy = original.MemberwiseCopy();
+				Object copy = original.CopyAsset();
 				copy.name = original.name + "(Clone)";
 				return copy;
 			}
@@ -232,16 +238,23 @@ namespace UnityEngine
 				((Behaviour)copy).enabledRaw = ((Behaviour)source).enabledRaw;
 			for (Type t = source.GetType(); t != null && !_engineBases.Contains(t); t = t.BaseType)
 			{
+				// The engine's own components keep all their state (but what is [NonSerialized]).
+				bool engineType = t.Assembly == typeof(Object).Assembly;
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (f.IsNotSerialized || !(f.IsPublic || f.IsDefined(typeof(SerializeField), true)))
+					if (f.IsNotSerialized || !(engineType || f.IsPublic || f.IsDefined(typeof(SerializeField), true)))
 						continue;
-					f.SetValue(copy, CopyValue(f.GetValue(source), map));
+					f.SetValue(copy, CopyValue(f.GetValue(source), map, 0));
 				}
 			}
 		}
 
-		static object CopyValue(object value, Dictionary<Object, Object> map)
+		/// <summary>
+		/// Copies a serialized value as the engine does: references into the tree are remapped, other
+		/// Object references are kept, arrays, lists and [Serializable] classes are copied (their
+		/// listeners added from code are not part of a UnityEvent's copy).
+		/// </summary>
+		static object CopyValue(object value, Dictionary<Object, Object> map, int depth)
 		{
 			Object o = value as Object;
 			if (!ReferenceEquals(o, null))
@@ -254,7 +267,7 @@ namespace UnityEngine
 			{
 				Array copy = Array.CreateInstance(array.GetType().GetElementType(), array.Length);
 				for (int i = 0; i < array.Length; i++)
-					copy.SetValue(CopyValue(array.GetValue(i), map), i);
+					copy.SetValue(CopyValue(array.GetValue(i), map, depth), i);
 				return copy;
 			}
 			IList list = value as IList;
@@ -262,7 +275,18 @@ namespace UnityEngine
 			{
 				IList copy = (IList)Activator.CreateInstance(value.GetType());
 				foreach (object item in list)
-					copy.Add(CopyValue(item, map));
+					copy.Add(CopyValue(item, map, depth));
+				return copy;
+			}
+			Type type = value == null ? null : value.GetType();
+			if (type != null && type.IsClass && type != typeof(string) && type.IsSerializable && !typeof(Delegate).IsAssignableFrom(type) && depth < 10
+				&& type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
+			{
+				object copy = Activator.CreateInstance(type, true);
+				for (Type t = type; t != null && t != typeof(object); t = t.BaseType)
+					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+						if (!f.IsNotSerialized && (f.IsPublic || f.IsDefined(typeof(SerializeField), true)))
+							f.SetValue(copy, CopyValue(f.GetValue(value), map, depth + 1));
 				return copy;
 			}
 			return value;

@@ -11,6 +11,16 @@ namespace UnityEngine
 		public Vector2 offsetMin { get; set; }
 		public Vector2 offsetMax { get; set; }
 
+		internal void CopyRectFrom(RectTransform other)
+		{
+			anchorMin = other.anchorMin;
+			anchorMax = other.anchorMax;
+			pivot = other.pivot;
+			sizeDelta = other.sizeDelta;
+			offsetMin = other.offsetMin;
+			offsetMax = other.offsetMax;
+		}
+
 		public Vector2 anchoredPosition
 		{
 			get { return localPosition; }

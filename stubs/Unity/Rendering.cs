@@ -102,6 +102,11 @@ namespace UnityEngine
 				_values[pair.Key] = pair.Value;
 		}
 
+		internal override Object CopyAsset()
+		{
+			return new Material(this) { name = name };
+		}
+
 		public Shader shader { get; set; }
 		public int renderQueue { get; set; } = 2000;
 

@@ -40,7 +40,7 @@ namespace UnityEngine.SceneManagement
 
 		public GameObject[] GetRootGameObjects()
 		{
-			return EngineLoop.AllGameObjects().Where(go => go.transform.parent == null).ToArray();
+			return EngineLoop.AllGameObjects().Where(go => go.transform.parent == null && !go.isPrefab).ToArray();
 		}
 
 		public static bool operator ==(Scene a, Scene b) { return a.scenePath == b.scenePath; }

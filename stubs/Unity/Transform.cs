@@ -90,6 +90,9 @@ namespace UnityEngine
 			_localPosition = other._localPosition;
 			_localRotation = other._localRotation;
 			_localScale = other._localScale;
+			RectTransform rect = this as RectTransform;
+			if (rect != null && other is RectTransform)
+				rect.CopyRectFrom((RectTransform)other);
 		}
 
 		/// <summary>Sends the activation messages down the tree when activeInHierarchy changes.</summary>

@@ -88,7 +88,7 @@ namespace UnityEngine.UI
 		[SerializeField] FillMethod m_FillMethod = FillMethod.Radial360;
 		[SerializeField] bool m_FillClockwise = true;
 		[SerializeField] int m_FillOrigin;
-		Sprite _overrideSprite;
+		[System.NonSerialized] Sprite _overrideSprite;
 
 		public enum Type
 		{

@@ -170,7 +170,7 @@ namespace UnityEngine.UI
 	public partial class ToggleGroup : UIBehaviour
 	{
 		[SerializeField] bool m_AllowSwitchOff;
-		readonly List<Toggle> _toggles = new List<Toggle>();
+		[NonSerialized] readonly List<Toggle> _toggles = new List<Toggle>();
 
 		public bool allowSwitchOff
 		{

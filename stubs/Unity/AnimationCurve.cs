@@ -56,23 +56,6 @@ namespace UnityEngine
 			get { return _keys[index]; }
 		}
 
-		public int AddKey(float time, float value)
-		{
-			return AddKey(new Keyframe(time, value));
-		}
-
-		public int AddKey(Keyframe key)
-		{
-			foreach (Keyframe k in _keys)
-				if (k.time == key.time)
-					return -1;
-			Keyframe[] list = new Keyframe[_keys.Length + 1];
-			_keys.CopyTo(list, 0);
-			list[_keys.Length] = key;
-			keys = list;
-			return Array.FindIndex(_keys, k => k.time == key.time);
-		}
-
 		public float Evaluate(float time)
 		{
 			if (_keys.Length == 0)

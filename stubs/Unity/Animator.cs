@@ -33,8 +33,6 @@ namespace UnityEngine
 			EngineLoop.Track(this);
 		}
 
-		public float speed { get; set; } = 1f;
-
 		public RuntimeAnimatorController runtimeAnimatorController
 		{
 			get { return _controller; }
@@ -61,16 +59,6 @@ namespace UnityEngine
 				}
 				return _layers;
 			}
-		}
-
-		public bool isInitialized
-		{
-			get { return _controller != null; }
-		}
-
-		public int layerCount
-		{
-			get { return Layers.Length; }
 		}
 
 		/// <summary>CRC-32 of the name, as the engine hashes state and parameter names.</summary>
@@ -125,20 +113,13 @@ namespace UnityEngine
 				fullPathHash = StringToHash(_controller.LayerName(layerIndex) + "." + state.name),
 				tagHash = StringToHash(state.tag ?? ""),
 				length = state.length,
-				normalizedTime = state.length > 0f ? time / state.length : 0f,
-				speed = speed,
-				loop = state.loop
+				normalizedTime = state.length > 0f ? time / state.length : 0f
 			};
 		}
 
 		public bool IsInTransition(int layerIndex)
 		{
 			return false;
-		}
-
-		public T GetBehaviour<T>() where T : StateMachineBehaviour
-		{
-			return GetBehaviours<T>().FirstOrDefault();
 		}
 
 		public T[] GetBehaviours<T>() where T : StateMachineBehaviour
@@ -173,11 +154,6 @@ namespace UnityEngine
 			Play(stateName, layer, normalizedTimeOffset);
 		}
 
-		public void Rebind()
-		{
-			_layers = null;
-		}
-
 		/// <summary>Runs one step of the state graph (EngineLoop calls it each frame).</summary>
 		public void Update(float deltaTime)
 		{
@@ -185,7 +161,7 @@ namespace UnityEngine
 				return;
 			Layer[] layers = Layers;
 			for (int i = 0; i < layers.Length && !destroyed && layers == _layers; i++)
-				Step(layers[i], i, deltaTime * speed);
+				Step(layers[i], i, deltaTime);
 		}
 
 		void Step(Layer layer, int index, float deltaTime)
@@ -278,8 +254,6 @@ namespace UnityEngine
 		public int tagHash { get; internal set; }
 		public float normalizedTime { get; internal set; }
 		public float length { get; internal set; }
-		public float speed { get; internal set; }
-		public bool loop { get; internal set; }
 
 		public bool IsName(string name)
 		{
@@ -344,7 +318,6 @@ namespace UnityEngine
 			public int layer;
 			/// <summary>Seconds of one pass of the state (its normalizedTime reaches 1 then).</summary>
 			public float length = 1f;
-			public bool loop;
 			public readonly List<StateMachineBehaviour> behaviours = new List<StateMachineBehaviour>();
 		}
 

@@ -53,11 +53,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static AssetBundle[] GetAllLoadedAssetBundles()
-		{
-			return _loaded.ToArray();
-		}
-
 		public Object LoadAsset(string name)
 		{
 			return LoadAsset(name, typeof(Object));
@@ -113,11 +108,6 @@ namespace UnityEngine
 			return request;
 		}
 
-		public string[] GetAllAssetNames()
-		{
-			return _folder.Files().ToArray();
-		}
-
 		public void Unload(bool unloadAllLoadedObjects)
 		{
 			_loaded.Remove(this);
@@ -152,18 +142,13 @@ namespace UnityEngine
 			}
 		}
 
-		public string[] GetAllAssetBundles()
-		{
-			return _hashes.Keys.ToArray();
-		}
-
 		public Hash128 GetAssetBundleHash(string assetBundleName)
 		{
 			Hash128 hash;
 			return _hashes.TryGetValue(assetBundleName, out hash) ? hash : default(Hash128);
 		}
 
-		public string[] GetDirectDependencies(string assetBundleName)
+		string[] GetDirectDependencies(string assetBundleName)
 		{
 			string[] deps;
 			return _dependencies.TryGetValue(assetBundleName, out deps) ? (string[])deps.Clone() : new string[0];

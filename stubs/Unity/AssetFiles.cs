@@ -7,7 +7,7 @@
 //                hidden inactive root, never awake; Object.Instantiate makes the live copy.
 //   .asset       {"type": full type name, "fields": {...}}: a ScriptableObject (or other object).
 //   .controller  an Animator state graph: {"layers": [names after the base layer], "states": [{"name",
-//                "length", "tag", "loop", "layer", "behaviours": [type name or {"type", "fields"}]}],
+//                "length", "tag", "layer", "behaviours": [type name or {"type", "fields"}]}],
 //                "transitions": [{"from" (absent: any state), "to", "layer", "exitTime",
 //                "conditions": [{"parameter", "mode" (If, IfNot, Greater, Less, Equals, NotEqual), "threshold"}]}]}
 //   .mat         {"shader": name}: a Material.
@@ -257,7 +257,6 @@ namespace UnityEngine
 				}
 				RuntimeAnimatorController.State state = controller.AddState((string)s["name"], (float?)s["length"] ?? 1f, (int?)s["layer"] ?? 0, behaviours.ToArray());
 				state.tag = (string)s["tag"];
-				state.loop = (bool?)s["loop"] ?? false;
 			}
 			foreach (JObject t in json["transitions"] ?? new JArray())
 			{

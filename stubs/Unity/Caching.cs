@@ -66,12 +66,5 @@ namespace UnityEngine
 			File.SetLastWriteTimeUtc(file, DateTime.UtcNow);
 			return true;
 		}
-
-		public static bool ClearCache()
-		{
-			foreach (string file in Directory.GetFiles(path))
-				File.Delete(file);
-			return true;
-		}
 	}
 }

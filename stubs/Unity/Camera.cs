@@ -19,26 +19,24 @@ namespace UnityEngine
 		public float orthographicSize { get; set; } = 5f;
 		public float nearClipPlane { get; set; } = 0.3f;
 		public float farClipPlane { get; set; } = 1000f;
-		public float depth { get; set; }
 		public int cullingMask { get; set; } = -1;
 		public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
 		public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
-		public RenderTexture targetTexture { get; set; }
 		public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
 
-		public float aspect
+		float aspect
 		{
 			get { return pixelHeight == 0 ? 1f : (float)pixelWidth / pixelHeight; }
 		}
 
 		public int pixelWidth
 		{
-			get { return targetTexture != null ? targetTexture.width : (int)(Screen.width * rect.width); }
+			get { return (int)(Screen.width * rect.width); }
 		}
 
 		public int pixelHeight
 		{
-			get { return targetTexture != null ? targetTexture.height : (int)(Screen.height * rect.height); }
+			get { return (int)(Screen.height * rect.height); }
 		}
 
 		static IEnumerable<Camera> Live()
@@ -81,7 +79,7 @@ namespace UnityEngine
 			return transform.position + transform.rotation * local;
 		}
 
-		public Vector3 WorldToViewportPoint(Vector3 world)
+		Vector3 WorldToViewportPoint(Vector3 world)
 		{
 			Vector3 local = Quaternion.Inverse(transform.rotation) * (world - transform.position);
 			float halfH = orthographic ? orthographicSize : local.z * Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
@@ -96,7 +94,7 @@ namespace UnityEngine
 			return new Vector3(Div(screen.x - rect.x * Screen.width, pixelWidth), Div(screen.y - rect.y * Screen.height, pixelHeight), screen.z);
 		}
 
-		public Vector3 ViewportToScreenPoint(Vector3 viewport)
+		Vector3 ViewportToScreenPoint(Vector3 viewport)
 		{
 			return new Vector3(viewport.x * pixelWidth + rect.x * Screen.width, viewport.y * pixelHeight + rect.y * Screen.height, viewport.z);
 		}

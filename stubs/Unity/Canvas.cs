@@ -1,47 +1,12 @@
 // Stand-in for UnityEngine.Canvas, CanvasGroup and RectTransformUtility (the Unity engine). A canvas
-// draws nothing; in ScreenSpaceOverlay (or without a camera) rect transforms are in screen pixels.
+// draws nothing; without a camera, rect transforms are in screen pixels.
 namespace UnityEngine
 {
 	public sealed partial class Canvas : Behaviour
 	{
-		public RenderMode renderMode { get; set; }
 		public Camera worldCamera { get; set; }
-		public float scaleFactor { get; set; } = 1f;
 		public int sortingOrder { get; set; }
 		public string sortingLayerName { get; set; } = "Default";
-		public bool overrideSorting { get; set; }
-		public float planeDistance { get; set; } = 100f;
-
-		public bool isRootCanvas
-		{
-			get { return transform.parent == null || transform.parent.GetComponentInParent<Canvas>() == null; }
-		}
-
-		public Canvas rootCanvas
-		{
-			get
-			{
-				Canvas root = this;
-				for (Transform t = transform.parent; t != null; t = t.parent)
-				{
-					Canvas c = t.GetComponent<Canvas>();
-					if (c != null)
-						root = c;
-				}
-				return root;
-			}
-		}
-
-		public static void ForceUpdateCanvases()
-		{
-		}
-	}
-
-	public enum RenderMode
-	{
-		ScreenSpaceOverlay,
-		ScreenSpaceCamera,
-		WorldSpace
 	}
 
 	/// <summary>alpha is clamped to 0..1; interactable and blocksRaycasts are read by the UI.</summary>
@@ -76,12 +41,6 @@ namespace UnityEngine
 		public static bool ScreenPointToLocalPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam, out Vector2 localPoint)
 		{
 			localPoint = rect.InverseTransformPoint(ScreenToWorld(rect, screenPoint, cam));
-			return true;
-		}
-
-		public static bool ScreenPointToWorldPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam, out Vector3 worldPoint)
-		{
-			worldPoint = ScreenToWorld(rect, screenPoint, cam);
 			return true;
 		}
 

@@ -8,26 +8,12 @@ namespace UnityEngine.EventSystems
 
 	public partial class EventSystem : UIBehaviour
 	{
-		public static EventSystem current { get; set; }
-		public GameObject currentSelectedGameObject { get; private set; }
-
-		public void SetSelectedGameObject(GameObject selected)
-		{
-			currentSelectedGameObject = selected;
-		}
 	}
 
 	public partial class BaseEventData
 	{
 		public BaseEventData(EventSystem eventSystem)
 		{
-		}
-
-		public bool used { get; private set; }
-
-		public void Use()
-		{
-			used = true;
 		}
 	}
 
@@ -36,14 +22,7 @@ namespace UnityEngine.EventSystems
 		public PointerEventData(EventSystem eventSystem) : base(eventSystem)
 		{
 		}
-
-		public int pointerId { get; set; }
 		public Vector2 position { get; set; }
-		public Vector2 delta { get; set; }
-		public Vector2 pressPosition { get; set; }
-		public int clickCount { get; set; }
-		public GameObject pointerPress { get; set; }
-		public GameObject pointerDrag { get; set; }
 	}
 
 	/// <summary>The base of the UI components: a MonoBehaviour with the UI's lifecycle hooks.</summary>

@@ -7,7 +7,6 @@ namespace UnityEngine.Events
 	public delegate void UnityAction();
 	public delegate void UnityAction<T0>(T0 arg0);
 	public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
-	public delegate void UnityAction<T0, T1, T2>(T0 arg0, T1 arg1, T2 arg2);
 
 	/// <summary>The listeners added from code; Invoke calls them in order (a listener may remove itself).</summary>
 	[Serializable]
@@ -26,16 +25,6 @@ namespace UnityEngine.Events
 			int i = listeners.LastIndexOf(call);
 			if (i >= 0)
 				listeners.RemoveAt(i);
-		}
-
-		public void RemoveAllListeners()
-		{
-			listeners.Clear();
-		}
-
-		public int GetPersistentEventCount()
-		{
-			return 0;
 		}
 
 		protected Delegate[] Calls()
@@ -80,19 +69,6 @@ namespace UnityEngine.Events
 		{
 			foreach (Delegate d in Calls())
 				((UnityAction<T0, T1>)d)(arg0, arg1);
-		}
-	}
-
-	[Serializable]
-	public abstract partial class UnityEvent<T0, T1, T2> : UnityEventBase
-	{
-		public void AddListener(UnityAction<T0, T1, T2> call) { Add(call); }
-		public void RemoveListener(UnityAction<T0, T1, T2> call) { Remove(call); }
-
-		public void Invoke(T0 arg0, T1 arg1, T2 arg2)
-		{
-			foreach (Delegate d in Calls())
-				((UnityAction<T0, T1, T2>)d)(arg0, arg1, arg2);
 		}
 	}
 }

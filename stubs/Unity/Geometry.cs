@@ -1,7 +1,4 @@
-// Stand-in for the Unity engine's geometry: Bounds, Plane, Ray, RaycastHit and Physics (raycasts
-// against the enabled BoxColliders), Collider and BoxCollider.
-using System.Collections.Generic;
-
+// Stand-in for the Unity engine's geometry: Bounds, Plane, Ray, Collider and BoxCollider.
 namespace UnityEngine
 {
 	public partial struct Bounds
@@ -27,17 +24,6 @@ namespace UnityEngine
 			_center = min + _extents;
 		}
 
-		public void Encapsulate(Vector3 point)
-		{
-			SetMinMax(Vector3.Min(min, point), Vector3.Max(max, point));
-		}
-
-		public void Encapsulate(Bounds bounds)
-		{
-			Encapsulate(bounds.min);
-			Encapsulate(bounds.max);
-		}
-
 		public void Expand(float amount)
 		{
 			_extents += new Vector3(amount, amount, amount) * 0.5f;
@@ -49,46 +35,9 @@ namespace UnityEngine
 			return point.x >= lo.x && point.x <= hi.x && point.y >= lo.y && point.y <= hi.y && point.z >= lo.z && point.z <= hi.z;
 		}
 
-		public bool Intersects(Bounds other)
-		{
-			Vector3 lo = min, hi = max, olo = other.min, ohi = other.max;
-			return lo.x <= ohi.x && hi.x >= olo.x && lo.y <= ohi.y && hi.y >= olo.y && lo.z <= ohi.z && hi.z >= olo.z;
-		}
-
 		public Vector3 ClosestPoint(Vector3 point)
 		{
 			return Vector3.Max(min, Vector3.Min(max, point));
-		}
-
-		/// <summary>Slab test; distance is where the ray enters the box (0 when it starts inside).</summary>
-		public bool IntersectRay(Ray ray, out float distance)
-		{
-			float tMin = float.NegativeInfinity, tMax = float.PositiveInfinity;
-			Vector3 lo = min, hi = max;
-			for (int i = 0; i < 3; i++)
-			{
-				float o = ray.origin[i], d = ray.direction[i];
-				if (Mathf.Abs(d) < 1e-8f)
-				{
-					if (o < lo[i] || o > hi[i])
-					{
-						distance = 0f;
-						return false;
-					}
-					continue;
-				}
-				float t1 = (lo[i] - o) / d, t2 = (hi[i] - o) / d;
-				tMin = Mathf.Max(tMin, Mathf.Min(t1, t2));
-				tMax = Mathf.Min(tMax, Mathf.Max(t1, t2));
-			}
-			distance = Mathf.Max(tMin, 0f);
-			return tMax >= Mathf.Max(tMin, 0f);
-		}
-
-		public bool IntersectRay(Ray ray)
-		{
-			float distance;
-			return IntersectRay(ray, out distance);
 		}
 
 		public static bool operator ==(Bounds a, Bounds b) { return a._center == b._center && a._extents == b._extents; }
@@ -146,21 +95,6 @@ namespace UnityEngine
 		public Vector3 normal { get { return _normal; } set { _normal = value; } }
 		public float distance { get { return _distance; } set { _distance = value; } }
 
-		public float GetDistanceToPoint(Vector3 point)
-		{
-			return Vector3.Dot(_normal, point) + _distance;
-		}
-
-		public bool GetSide(Vector3 point)
-		{
-			return GetDistanceToPoint(point) > 0f;
-		}
-
-		public Vector3 ClosestPointOnPlane(Vector3 point)
-		{
-			return point - _normal * GetDistanceToPoint(point);
-		}
-
 		/// <summary>As the engine: false when parallel or behind the ray (enter is then 0 or negative).</summary>
 		public bool Raycast(Ray ray, out float enter)
 		{
@@ -176,37 +110,13 @@ namespace UnityEngine
 		}
 	}
 
-	public partial struct RaycastHit
-	{
-		public Vector3 point { get; set; }
-		public Vector3 normal { get; set; }
-		public float distance { get; set; }
-		public Collider collider { get; set; }
-
-		public Transform transform
-		{
-			get { return collider != null ? collider.transform : null; }
-		}
-	}
-
 	public partial class Collider : Component
 	{
 		public bool enabled { get; set; } = true;
-		public bool isTrigger { get; set; }
 
 		public virtual Bounds bounds
 		{
 			get { return new Bounds(transform.position, Vector3.zero); }
-		}
-
-		public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
-		{
-			float d;
-			hitInfo = default(RaycastHit);
-			if (!enabled || !gameObject.activeInHierarchy || !bounds.IntersectRay(ray, out d) || d > maxDistance)
-				return false;
-			hitInfo = new RaycastHit { point = ray.GetPoint(d), normal = -ray.direction, distance = d, collider = this };
-			return true;
 		}
 	}
 
@@ -218,38 +128,6 @@ namespace UnityEngine
 		public override Bounds bounds
 		{
 			get { return new Bounds(transform.TransformPoint(center), Vector3.Scale(transform.lossyScale, size)); }
-		}
-	}
-
-	public static partial class Physics
-	{
-		public const int DefaultRaycastLayers = -5;
-
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-		{
-			RaycastHit[] hits = RaycastAll(ray, maxDistance, layerMask);
-			hitInfo = hits.Length > 0 ? hits[0] : default(RaycastHit);
-			return hits.Length > 0;
-		}
-
-		public static bool Raycast(Ray ray, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-		{
-			RaycastHit hit;
-			return Raycast(ray, out hit, maxDistance, layerMask);
-		}
-
-		/// <summary>The hits on the enabled colliders in the layers of layerMask, nearest first.</summary>
-		public static RaycastHit[] RaycastAll(Ray ray, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-		{
-			var hits = new List<RaycastHit>();
-			foreach (Collider c in Object.FindObjectsOfType<Collider>())
-			{
-				RaycastHit hit;
-				if ((layerMask & (1 << c.gameObject.layer)) != 0 && c.Raycast(ray, out hit, maxDistance))
-					hits.Add(hit);
-			}
-			hits.Sort((a, b) => a.distance.CompareTo(b.distance));
-			return hits.ToArray();
 		}
 	}
 }

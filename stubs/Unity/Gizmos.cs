@@ -28,10 +28,5 @@ namespace UnityEngine
 		{
 			return System.Array.IndexOf(_names, layerName);
 		}
-
-		public static string LayerToName(int layer)
-		{
-			return layer >= 0 && layer < _names.Length ? _names[layer] ?? "" : "";
-		}
 	}
 }

@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.Input (the Unity engine). The host and the tests queue key presses,
 // releases and touches; each frame EngineLoop takes what was queued for it, so GetKeyDown is true
-// during the one frame after the press and GetKey until the release.
+// during the one frame after the press.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -62,44 +62,16 @@ namespace UnityEngine
 			return _up.Contains(key);
 		}
 
-		public static bool GetKey(KeyCode key)
-		{
-			return _held.Contains(key);
-		}
-
 		public static int touchCount
 		{
 			get { return _touches.Length; }
-		}
-
-		public static Touch[] touches
-		{
-			get { return (Touch[])_touches.Clone(); }
-		}
-
-		public static Touch GetTouch(int index)
-		{
-			return _touches[index];
 		}
 	}
 
 	public partial struct Touch
 	{
-		public int fingerId { get; set; }
 		public Vector2 position { get; set; }
 		public Vector2 deltaPosition { get; set; }
-		public float deltaTime { get; set; }
-		public int tapCount { get; set; }
-		public TouchPhase phase { get; set; }
-	}
-
-	public enum TouchPhase
-	{
-		Began,
-		Moved,
-		Stationary,
-		Ended,
-		Canceled
 	}
 
 	public enum KeyCode

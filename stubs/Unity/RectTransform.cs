@@ -46,10 +46,34 @@ namespace UnityEngine
 			corners[3] = TransformPoint(new Vector3(r.xMax, r.yMin));
 		}
 
+		/// <summary>Anchors the rect to one parent edge, inset from it, with the given size along that axis.</summary>
+		public void SetInsetAndSizeFromParentEdge(Edge edge, float inset, float size)
+		{
+			int axis = edge == Edge.Top || edge == Edge.Bottom ? 1 : 0;
+			bool end = edge == Edge.Top || edge == Edge.Right;
+			Vector2 min = anchorMin, max = anchorMax, size2 = sizeDelta, pos = anchoredPosition;
+			min[axis] = end ? 1f : 0f;
+			max[axis] = min[axis];
+			size2[axis] = size;
+			pos[axis] = end ? -inset - size * (1f - pivot[axis]) : inset + size * pivot[axis];
+			anchorMin = min;
+			anchorMax = max;
+			sizeDelta = size2;
+			anchoredPosition = pos;
+		}
+
 		public enum Axis
 		{
 			Horizontal,
 			Vertical
+		}
+
+		public enum Edge
+		{
+			Left,
+			Right,
+			Top,
+			Bottom
 		}
 	}
 }

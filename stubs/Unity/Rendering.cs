@@ -12,7 +12,6 @@ namespace UnityEngine
 		public bool enabled { get; set; } = true;
 		public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
 		public int sortingOrder { get; set; }
-		public int sortingLayerID { get; set; }
 		public string sortingLayerName { get; set; } = "Default";
 		public Bounds bounds { get; set; }
 
@@ -62,17 +61,12 @@ namespace UnityEngine
 	public partial class SkinnedMeshRenderer : Renderer
 	{
 		public Mesh sharedMesh { get; set; }
-		public Transform[] bones { get; set; } = new Transform[0];
-		public Transform rootBone { get; set; }
-		public Bounds localBounds { get; set; }
 	}
 
 	public partial class SpriteRenderer : Renderer
 	{
 		public Sprite sprite { get; set; }
 		public Color color { get; set; } = Color.white;
-		public bool flipX { get; set; }
-		public bool flipY { get; set; }
 	}
 
 	public partial class TrailRenderer : Renderer
@@ -108,7 +102,6 @@ namespace UnityEngine
 		}
 
 		public Shader shader { get; set; }
-		public int renderQueue { get; set; } = 2000;
 
 		public Color color
 		{
@@ -133,16 +126,11 @@ namespace UnityEngine
 			object v;
 			return _values.TryGetValue(property, out v) && v is T ? (T)v : fallback;
 		}
-
-		public bool HasProperty(string propertyName) { return _values.ContainsKey(propertyName); }
 		public Color GetColor(string propertyName) { return Get(propertyName, Color.white); }
 		public void SetColor(string propertyName, Color value) { _values[propertyName] = value; }
-		public float GetFloat(string propertyName) { return Get(propertyName, 0f); }
 		public void SetFloat(string propertyName, float value) { _values[propertyName] = value; }
 		public int GetInt(string propertyName) { return Get(propertyName, 0); }
 		public void SetInt(string propertyName, int value) { _values[propertyName] = value; }
-		public Vector4 GetVector(string propertyName) { return Get(propertyName, default(Vector4)); }
-		public void SetVector(string propertyName, Vector4 value) { _values[propertyName] = value; }
 		public Texture GetTexture(string propertyName) { return Get<Texture>(propertyName, null); }
 		public void SetTexture(string propertyName, Texture value) { _values[propertyName] = value; }
 		public Vector2 GetTextureOffset(string propertyName) { return Get(propertyName + "_ST.offset", Vector2.zero); }
@@ -160,11 +148,6 @@ namespace UnityEngine
 				_shaders[name] = shader = new Shader { name = name };
 			return shader;
 		}
-
-		public static int PropertyToID(string name)
-		{
-			return Animator.StringToHash(name);
-		}
 	}
 
 	public sealed partial class Mesh : Object
@@ -176,19 +159,6 @@ namespace UnityEngine
 		public int vertexCount
 		{
 			get { return vertices.Length; }
-		}
-
-		public void RecalculateBounds()
-		{
-			if (vertices.Length == 0)
-			{
-				bounds = new Bounds();
-				return;
-			}
-			var b = new Bounds(vertices[0], Vector3.zero);
-			foreach (Vector3 v in vertices)
-				b.Encapsulate(v);
-			bounds = b;
 		}
 	}
 
@@ -207,8 +177,6 @@ namespace UnityEngine
 	{
 		public virtual int width { get; set; }
 		public virtual int height { get; set; }
-		public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-		public TextureWrapMode wrapMode { get; set; }
 	}
 
 	public sealed partial class Texture2D : Texture
@@ -217,11 +185,6 @@ namespace UnityEngine
 		{
 			this.width = width;
 			this.height = height;
-		}
-
-		public bool LoadImage(byte[] data)
-		{
-			return data != null && data.Length > 0;
 		}
 
 		public void Apply()
@@ -235,10 +198,7 @@ namespace UnityEngine
 		{
 			this.width = width;
 			this.height = height;
-			this.format = format;
 		}
-
-		public RenderTextureFormat format { get; set; }
 
 		public bool Create()
 		{
@@ -257,34 +217,21 @@ namespace UnityEngine
 		Default = 7
 	}
 
-	public enum FilterMode
-	{
-		Point,
-		Bilinear,
-		Trilinear
-	}
-
-	public enum TextureWrapMode
-	{
-		Repeat,
-		Clamp
-	}
 
 	public sealed partial class Sprite : Object
 	{
 		public Texture2D texture { get; private set; }
 		public Rect rect { get; private set; }
 		public Vector2 pivot { get; private set; }
-		public float pixelsPerUnit { get; private set; } = 100f;
 
 		public Bounds bounds
 		{
-			get { return new Bounds(Vector3.zero, new Vector3(rect.width / pixelsPerUnit, rect.height / pixelsPerUnit, 0f)); }
+			get { return new Bounds(Vector3.zero, new Vector3(rect.width / 100f, rect.height / 100f, 0f)); }
 		}
 
-		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit = 100f)
+		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
 		{
-			return new Sprite { texture = texture, rect = rect, pivot = pivot, pixelsPerUnit = pixelsPerUnit, name = texture != null ? texture.name : "" };
+			return new Sprite { texture = texture, rect = rect, pivot = pivot, name = texture != null ? texture.name : "" };
 		}
 	}
 

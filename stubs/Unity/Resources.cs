@@ -90,11 +90,6 @@ namespace UnityEngine
 			return request;
 		}
 
-		public static T[] FindObjectsOfTypeAll<T>() where T : Object
-		{
-			return FindObjectsOfTypeAll(typeof(T)).OfType<T>().ToArray();
-		}
-
 		/// <summary>Every live object of the type: in the scene (active or not), the loaded prefabs and assets.</summary>
 		public static Object[] FindObjectsOfTypeAll(Type type)
 		{

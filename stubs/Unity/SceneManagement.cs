@@ -23,21 +23,6 @@ namespace UnityEngine.SceneManagement
 			get { return scenePath; }
 		}
 
-		public string path
-		{
-			get { return scenePath; }
-		}
-
-		public bool isLoaded
-		{
-			get { return scenePath != null && SceneManager.loaded.Contains(scenePath); }
-		}
-
-		public bool IsValid()
-		{
-			return scenePath != null;
-		}
-
 		public GameObject[] GetRootGameObjects()
 		{
 			return EngineLoop.AllGameObjects().Where(go => go.transform.parent == null && !go.isPrefab).ToArray();
@@ -54,26 +39,10 @@ namespace UnityEngine.SceneManagement
 		internal static readonly List<string> loaded = new List<string>();
 
 		public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
-		public static event UnityAction<Scene> sceneUnloaded;
-
-		public static int sceneCount
-		{
-			get { return loaded.Count; }
-		}
 
 		public static Scene GetActiveScene()
 		{
 			return new Scene { scenePath = loaded.Count > 0 ? loaded[0] : "" };
-		}
-
-		public static Scene GetSceneAt(int index)
-		{
-			return new Scene { scenePath = loaded[index] };
-		}
-
-		public static Scene GetSceneByName(string name)
-		{
-			return new Scene { scenePath = loaded.Contains(name) ? name : null };
 		}
 
 		public static void LoadScene(string sceneName, LoadSceneMode mode = LoadSceneMode.Single)
@@ -81,12 +50,7 @@ namespace UnityEngine.SceneManagement
 			if (mode == LoadSceneMode.Single)
 			{
 				EngineLoop.UnloadScene(false);
-				foreach (string old in loaded.ToArray())
-				{
-					loaded.Remove(old);
-					if (sceneUnloaded != null)
-						sceneUnloaded(new Scene { scenePath = old });
-				}
+				loaded.Clear();
 			}
 			if (!loaded.Contains(sceneName))
 				loaded.Add(sceneName);
@@ -104,16 +68,6 @@ namespace UnityEngine.SceneManagement
 				LoadScene(sceneName, mode);
 				op.Complete();
 			});
-			return op;
-		}
-
-		public static AsyncOperation UnloadSceneAsync(string sceneName)
-		{
-			loaded.Remove(sceneName);
-			if (sceneUnloaded != null)
-				sceneUnloaded(new Scene { scenePath = sceneName });
-			var op = new AsyncOperation();
-			op.Complete();
 			return op;
 		}
 	}

@@ -16,8 +16,6 @@ namespace UnityEngine
 		{
 			get { return _height; }
 		}
-
-		public static float dpi { get; set; } = 440f;
 		public static bool fullScreen { get; set; } = true;
 		public static ScreenOrientation orientation { get; set; } = ScreenOrientation.Portrait;
 		public static bool autorotateToPortrait { get; set; } = true;
@@ -27,7 +25,7 @@ namespace UnityEngine
 
 		public static Resolution currentResolution
 		{
-			get { return new Resolution { width = _width, height = _height, refreshRate = 60 }; }
+			get { return new Resolution { width = _width, height = _height }; }
 		}
 
 		public static void SetResolution(int width, int height, bool fullscreen)
@@ -42,11 +40,10 @@ namespace UnityEngine
 	{
 		public int width { get; set; }
 		public int height { get; set; }
-		public int refreshRate { get; set; }
 
 		public override string ToString()
 		{
-			return width + " x " + height + " @ " + refreshRate + "Hz";
+			return width + " x " + height;
 		}
 	}
 

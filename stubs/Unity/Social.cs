@@ -13,7 +13,6 @@ namespace UnityEngine.SocialPlatforms
 	public partial interface ILocalUser : IUserProfile
 	{
 		bool authenticated { get; }
-		void Authenticate(Action<bool> callback);
 	}
 
 	public partial interface ISocialPlatform
@@ -55,12 +54,6 @@ namespace UnityEngine.SocialPlatforms
 			public string userName { get { return ""; } }
 			public string id { get { return ""; } }
 			public bool authenticated { get { return false; } }
-
-			public void Authenticate(Action<bool> callback)
-			{
-				if (callback != null)
-					callback(false);
-			}
 		}
 	}
 }

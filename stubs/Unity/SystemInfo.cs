@@ -7,7 +7,6 @@ namespace UnityEngine
 	public static partial class SystemInfo
 	{
 		public static string deviceModel { get { return "Stand-in device"; } }
-		public static string deviceUniqueIdentifier { get { return Environment.MachineName; } }
 		public static string processorType { get { return Environment.GetEnvironmentVariable("PROCESSOR_IDENTIFIER") ?? "unknown"; } }
 		public static int processorCount { get { return Environment.ProcessorCount; } }
 		public static int processorFrequency { get { return 0; } }

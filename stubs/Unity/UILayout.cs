@@ -6,15 +6,12 @@ namespace UnityEngine.UI
 {
 	public partial class LayoutElement : UIBehaviour
 	{
-		[SerializeField] bool m_IgnoreLayout;
 		[SerializeField] float m_MinWidth = -1f;
 		[SerializeField] float m_MinHeight = -1f;
 		[SerializeField] float m_PreferredWidth = -1f;
 		[SerializeField] float m_PreferredHeight = -1f;
 		[SerializeField] float m_FlexibleWidth = -1f;
 		[SerializeField] float m_FlexibleHeight = -1f;
-
-		public bool ignoreLayout { get { return m_IgnoreLayout; } set { m_IgnoreLayout = value; } }
 		public float minWidth { get { return m_MinWidth; } set { m_MinWidth = value; } }
 		public float minHeight { get { return m_MinHeight; } set { m_MinHeight = value; } }
 		public float preferredWidth { get { return m_PreferredWidth; } set { m_PreferredWidth = value; } }

@@ -21,12 +21,6 @@ namespace UnityEngine.UI
 			set { m_Interactable = value; }
 		}
 
-		public Graphic targetGraphic
-		{
-			get { return m_TargetGraphic; }
-			set { m_TargetGraphic = value; }
-		}
-
 		public Image image
 		{
 			get { return m_TargetGraphic as Image; }
@@ -57,18 +51,11 @@ namespace UnityEngine.UI
 			}
 			return true;
 		}
-
-		public virtual void Select()
-		{
-			if (EventSystem.current != null)
-				EventSystem.current.SetSelectedGameObject(gameObject);
-		}
 	}
 
 	[Serializable]
 	public partial struct SpriteState
 	{
-		public Sprite highlightedSprite { get; set; }
 		public Sprite pressedSprite { get; set; }
 		public Sprite disabledSprite { get; set; }
 	}
@@ -105,25 +92,7 @@ namespace UnityEngine.UI
 
 		[SerializeField] bool m_IsOn;
 		[SerializeField] ToggleGroup m_Group;
-		public Graphic graphic;
 		public ToggleEvent onValueChanged = new ToggleEvent();
-
-		public ToggleGroup group
-		{
-			get { return m_Group; }
-			set
-			{
-				if (m_Group != null)
-					m_Group.UnregisterToggle(this);
-				m_Group = value;
-				if (value != null)
-				{
-					value.RegisterToggle(this);
-					if (m_IsOn)
-						value.NotifyToggleOn(this);
-				}
-			}
-		}
 
 		/// <summary>Setting it raises onValueChanged when it changes; a toggle of a group turns the others off.</summary>
 		public bool isOn
@@ -136,13 +105,11 @@ namespace UnityEngine.UI
 		{
 			if (m_IsOn == value)
 				return;
-			if (!value && m_Group != null && !m_Group.allowSwitchOff && m_Group.ActiveToggles().All(t => t == this))
+			if (!value && m_Group != null && !m_Group.SwitchOffAllowed(this))
 				return;
 			m_IsOn = value;
 			if (value && m_Group != null)
 				m_Group.NotifyToggleOn(this);
-			if (graphic != null)
-				graphic.enabled = value;
 			if (sendCallback)
 				onValueChanged.Invoke(value);
 		}
@@ -172,12 +139,6 @@ namespace UnityEngine.UI
 		[SerializeField] bool m_AllowSwitchOff;
 		[NonSerialized] readonly List<Toggle> _toggles = new List<Toggle>();
 
-		public bool allowSwitchOff
-		{
-			get { return m_AllowSwitchOff; }
-			set { m_AllowSwitchOff = value; }
-		}
-
 		internal void RegisterToggle(Toggle toggle)
 		{
 			if (!_toggles.Contains(toggle))
@@ -189,6 +150,12 @@ namespace UnityEngine.UI
 			_toggles.Remove(toggle);
 		}
 
+		/// <summary>Whether the toggle may go off: the group allows it, or another toggle is on.</summary>
+		internal bool SwitchOffAllowed(Toggle toggle)
+		{
+			return m_AllowSwitchOff || _toggles.Any(t => t != toggle && t.isOn);
+		}
+
 		internal void NotifyToggleOn(Toggle toggle)
 		{
 			bool allow = m_AllowSwitchOff;
@@ -196,25 +163,6 @@ namespace UnityEngine.UI
 			foreach (Toggle other in _toggles.ToArray())
 				if (other != toggle)
 					other.isOn = false;
-			m_AllowSwitchOff = allow;
-		}
-
-		public bool AnyTogglesOn()
-		{
-			return _toggles.Any(t => t.isOn);
-		}
-
-		public IEnumerable<Toggle> ActiveToggles()
-		{
-			return _toggles.Where(t => t.isOn).ToArray();
-		}
-
-		public void SetAllTogglesOff()
-		{
-			bool allow = m_AllowSwitchOff;
-			m_AllowSwitchOff = true;
-			foreach (Toggle t in _toggles.ToArray())
-				t.isOn = false;
 			m_AllowSwitchOff = allow;
 		}
 	}
@@ -238,35 +186,11 @@ namespace UnityEngine.UI
 			set { m_OnValueChanged = value; }
 		}
 
-		public float minValue
-		{
-			get { return m_MinValue; }
-			set { m_MinValue = value; Set(m_Value); }
-		}
-
-		public float maxValue
-		{
-			get { return m_MaxValue; }
-			set { m_MaxValue = value; Set(m_Value); }
-		}
-
-		public bool wholeNumbers
-		{
-			get { return m_WholeNumbers; }
-			set { m_WholeNumbers = value; Set(m_Value); }
-		}
-
 		/// <summary>Clamped to minValue..maxValue (rounded with wholeNumbers); onValueChanged runs when it changes.</summary>
 		public virtual float value
 		{
 			get { return m_WholeNumbers ? Mathf.Round(m_Value) : m_Value; }
 			set { Set(value); }
-		}
-
-		public float normalizedValue
-		{
-			get { return Mathf.Approximately(m_MinValue, m_MaxValue) ? 0f : Mathf.InverseLerp(m_MinValue, m_MaxValue, value); }
-			set { this.value = Mathf.Lerp(m_MinValue, m_MaxValue, value); }
 		}
 
 		void Set(float input)
@@ -290,32 +214,12 @@ namespace UnityEngine.UI
 
 		[SerializeField] RectTransform m_Content;
 		[SerializeField] RectTransform m_Viewport;
-		[SerializeField] bool m_Horizontal = true;
-		[SerializeField] bool m_Vertical = true;
 		[SerializeField] ScrollRectEvent m_OnValueChanged = new ScrollRectEvent();
 
 		public RectTransform content
 		{
 			get { return m_Content; }
 			set { m_Content = value; }
-		}
-
-		public RectTransform viewport
-		{
-			get { return m_Viewport; }
-			set { m_Viewport = value; }
-		}
-
-		public bool horizontal
-		{
-			get { return m_Horizontal; }
-			set { m_Horizontal = value; }
-		}
-
-		public bool vertical
-		{
-			get { return m_Vertical; }
-			set { m_Vertical = value; }
 		}
 
 		public Vector2 velocity { get; set; }
@@ -334,24 +238,12 @@ namespace UnityEngine.UI
 		/// <summary>0..1 on each axis: where the content stands in the room it has to move (0 = left/bottom).</summary>
 		public Vector2 normalizedPosition
 		{
-			get { return new Vector2(horizontalNormalizedPosition, verticalNormalizedPosition); }
+			get { return new Vector2(GetNormalized(0), GetNormalized(1)); }
 			set
 			{
 				SetNormalized(value.x, 0);
 				SetNormalized(value.y, 1);
 			}
-		}
-
-		public float horizontalNormalizedPosition
-		{
-			get { return GetNormalized(0); }
-			set { SetNormalized(value, 0); }
-		}
-
-		public float verticalNormalizedPosition
-		{
-			get { return GetNormalized(1); }
-			set { SetNormalized(value, 1); }
 		}
 
 		float Room(int axis, out float contentMin)
@@ -401,29 +293,22 @@ namespace UnityEngine.UI
 	public partial class InputField : Selectable
 	{
 		[Serializable]
-		public partial class SubmitEvent : UnityEvent<string>
-		{
-		}
-
-		[Serializable]
 		public partial class OnChangeEvent : UnityEvent<string>
 		{
 		}
 
+		public delegate char OnValidateInput(string text, int charIndex, char addedChar);
+
 		[SerializeField] string m_Text = "";
-		[SerializeField] int m_CharacterLimit;
-		[SerializeField] SubmitEvent m_OnEndEdit = new SubmitEvent();
 		[SerializeField] OnChangeEvent m_OnValueChanged = new OnChangeEvent();
 
-		/// <summary>Setting it (cut to characterLimit when there is one) raises onValueChanged when it changes.</summary>
+		/// <summary>Setting it raises onValueChanged when it changes.</summary>
 		public string text
 		{
 			get { return m_Text; }
 			set
 			{
 				string v = value ?? "";
-				if (m_CharacterLimit > 0 && v.Length > m_CharacterLimit)
-					v = v.Substring(0, m_CharacterLimit);
 				if (v == m_Text)
 					return;
 				m_Text = v;
@@ -431,17 +316,8 @@ namespace UnityEngine.UI
 			}
 		}
 
-		public int characterLimit
-		{
-			get { return m_CharacterLimit; }
-			set { m_CharacterLimit = value; }
-		}
-
-		public SubmitEvent onEndEdit
-		{
-			get { return m_OnEndEdit; }
-			set { m_OnEndEdit = value; }
-		}
+		/// <summary>Called for each character typed (not for text set from code); '\0' refuses it.</summary>
+		public OnValidateInput onValidateInput { get; set; }
 
 		public OnChangeEvent onValueChanged
 		{
@@ -449,10 +325,15 @@ namespace UnityEngine.UI
 			set { m_OnValueChanged = value; }
 		}
 
-		/// <summary>Ends an edit (not an engine member): raises onEndEdit with the text.</summary>
-		public void EndEdit()
+		/// <summary>Types characters (not an engine member): each goes through onValidateInput, then into text.</summary>
+		public void TypeText(string typed)
 		{
-			m_OnEndEdit.Invoke(m_Text);
+			foreach (char ch in typed ?? "")
+			{
+				char accepted = onValidateInput != null ? onValidateInput(m_Text, m_Text.Length, ch) : ch;
+				if (accepted != '\0')
+					text = m_Text + accepted;
+			}
 		}
 	}
 }

@@ -117,7 +117,6 @@ namespace UnityEngine
 				if (bytes == null)
 					return null;
 				var texture = new Texture2D(2, 2) { name = Caching.Key(url) };
-				texture.LoadImage(_bytes);
 				return texture;
 			}
 		}

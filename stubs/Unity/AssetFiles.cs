@@ -28,7 +28,6 @@ using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
 using Newtonsoft.Json.Linq;
-using UnityEngine.Events;
 
 namespace UnityEngine
 {

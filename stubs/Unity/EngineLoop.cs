@@ -111,7 +111,10 @@ namespace UnityEngine
 					mb.Call(message, argument);
 		}
 
-		/// <summary>Destroys every object but those kept across scene loads (all of them when all is true).</summary>
+		/// <summary>
+		/// Destroys every object but those kept across scene loads (all of them when all is true, which
+		/// also forgets the queued input, the loaded scenes and the work put off to the next frame).
+		/// </summary>
 		public static void UnloadScene(bool all)
 		{
 			foreach (GameObject go in _gameObjects.ToArray())
@@ -121,6 +124,8 @@ namespace UnityEngine
 			{
 				_destroyQueue.Clear();
 				_nextFrame.Clear();
+				Input.Reset();
+				SceneManagement.SceneManager.loaded.Clear();
 				QuitRequested = false;
 			}
 		}

@@ -32,6 +32,15 @@ namespace UnityEngine
 			_touchQueue.Enqueue(touches);
 		}
 
+		internal static void Reset()
+		{
+			_held.Clear();
+			_keyQueue.Clear();
+			_touchQueue.Clear();
+			BeginFrame();
+			mousePosition = Vector3.zero;
+		}
+
 		internal static void BeginFrame()
 		{
 			_down.Clear();

@@ -126,6 +126,7 @@ namespace UnityEngine
 			object v;
 			return _values.TryGetValue(property, out v) && v is T ? (T)v : fallback;
 		}
+
 		public Color GetColor(string propertyName) { return Get(propertyName, Color.white); }
 		public void SetColor(string propertyName, Color value) { _values[propertyName] = value; }
 		public void SetFloat(string propertyName, float value) { _values[propertyName] = value; }
@@ -216,7 +217,6 @@ namespace UnityEngine
 		Depth = 1,
 		Default = 7
 	}
-
 
 	public sealed partial class Sprite : Object
 	{

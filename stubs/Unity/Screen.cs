@@ -16,6 +16,7 @@ namespace UnityEngine
 		{
 			get { return _height; }
 		}
+
 		public static bool fullScreen { get; set; } = true;
 		public static ScreenOrientation orientation { get; set; } = ScreenOrientation.Portrait;
 		public static bool autorotateToPortrait { get; set; } = true;

@@ -79,6 +79,11 @@ namespace UnityEngine
 			return LoadAsync(path, typeof(Object));
 		}
 
+		public static ResourceRequest LoadAsync<T>(string path) where T : Object
+		{
+			return LoadAsync(path, typeof(T));
+		}
+
 		public static ResourceRequest LoadAsync(string path, Type type)
 		{
 			var request = new ResourceRequest();

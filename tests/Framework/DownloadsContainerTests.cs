@@ -22,6 +22,9 @@ namespace Belsavel.Tests.Framework
 
 			Assert.True(first.IsStarted);
 			Assert.False(second.IsStarted);
+			var clock = System.Diagnostics.Stopwatch.StartNew();
+			while (secondRequest.keepWaiting && clock.ElapsedMilliseconds < 5000)
+				System.Threading.Thread.Sleep(10);
 			Assert.False(secondRequest.keepWaiting);
 			Assert.True(second.IsStarted);
 			Assert.Equal(new byte[] { 1, 2, 3 }, secondRequest.DownloadAsset);

@@ -23,5 +23,10 @@ namespace Belsavel.Core
 		{
 			get { return Application.persistentDataPath; }
 		}
+
+		public static bool IsGamePortraitOrientation()
+		{
+			return Screen.height > Screen.width;
+		}
 	}
 }

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-namespace Belsavel.Core
+namespace Belsavel
 {
 	/// <summary>
 	/// One behaviour of type T for the whole app: Instance finds the one in the scene, or makes a

@@ -10,7 +10,8 @@ namespace Belsavel.Core.GameContext
 	/// The game-context store. Models register the key their data comes under; a game context
 	/// (from the server, the offline cache or the bootstrap file) hands each model its message,
 	/// then the key observers and the update events hear of it. User data and the change-event
-	/// version are cached on request, server system data when it arrives.
+	/// version are cached on request, server system data when it arrives. The offline cache counts
+	/// as complete only when it holds every key a non-optional model registered.
 	/// </summary>
 	public class GameContextController : MonoBehaviour, IGameContextController, IGameContextCacheHolder
 	{
@@ -24,6 +25,7 @@ namespace Belsavel.Core.GameContext
 
 		readonly Dictionary<string, List<Action<object>>> _setters = new Dictionary<string, List<Action<object>>>();
 		readonly Dictionary<string, CacheDataType> _cacheDataTypes = new Dictionary<string, CacheDataType>();
+		readonly HashSet<string> _requiredKeys = new HashSet<string>();
 		readonly Dictionary<string, SelfDescribingProtobufMessage> _data = new Dictionary<string, SelfDescribingProtobufMessage>();
 		readonly List<GameContextObserver> _observers = new List<GameContextObserver>();
 		readonly List<GameContextCacheComponent> _caches = new List<GameContextCacheComponent>();
@@ -55,13 +57,22 @@ namespace Belsavel.Core.GameContext
 			_caches.Add(cacheLoader);
 		}
 
-		public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData)
+		public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData, bool optional)
 		{
 			List<Action<object>> setters;
 			if (!_setters.TryGetValue(key, out setters))
 				_setters[key] = setters = new List<Action<object>>();
 			setters.Add(setData);
 			_cacheDataTypes[key] = cacheDataType;
+			if (!optional)
+				_requiredKeys.Add(key);
+		}
+
+		public void UnregisterModel(string key, Action<object> setData)
+		{
+			List<Action<object>> setters;
+			if (_setters.TryGetValue(key, out setters))
+				setters.Remove(setData);
 		}
 
 		internal void AddObserver(GameContextObserver observer)
@@ -101,6 +112,8 @@ namespace Belsavel.Core.GameContext
 			}
 
 			bool loaded = hasUser && hasSystem;
+			foreach (string key in _requiredKeys)
+				loaded &= keys.Contains(key);
 			if (keys.Count == 0 && loadFromBootstrap)
 			{
 				string path = Path.Combine(Application.streamingAssetsPath, kBootstrapFileName);

@@ -4,7 +4,7 @@ using Belsavel.Core.Initialization;
 
 namespace Belsavel.Core
 {
-    public class DownloadManager : MonoBehaviour
+    public partial class DownloadManager : MonoBehaviour
     {
         const int kDefaultMaxActiveServerDownloads = 2;
         const int kDefaultMaxActiveStreamingAssetDownloads = 50;
@@ -68,13 +68,14 @@ namespace Belsavel.Core
                 Destroy(this);
                 return; // instance is checked before accessing members, so this is ok
             }
+            _instance = this;
             _downloads = new Belsavel.Core.AssetManagement.DownloadsContainer(MaxActiveServerDownloads);
             _streamingAssetsDownloads = new Belsavel.Core.AssetManagement.DownloadsContainer(MaxActiveStreamingAssetDownloads);
         }
 
         protected void OnDestroy() {
-            _downloads.Cleanup();
-            _streamingAssetsDownloads.Cleanup();
+            _downloads?.Cleanup();
+            _streamingAssetsDownloads?.Cleanup();
         }
 
         public static DownloadManager Instance

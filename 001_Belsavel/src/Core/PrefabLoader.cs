@@ -18,7 +18,7 @@ namespace Belsavel.Core
         private const string kPrefabPoolDefaultPrefix = "";
         private const int kPrefabPoolDefaultLimit = 1;
         private static PrefabGCManager _gcManager;
-        private static WorkerQueue<PrefabLoaderWorker, PrefabLoaderItem> _workerQueue;
+        private static WorkerQueue.WorkerQueue<PrefabLoaderWorker, PrefabLoaderItem> _workerQueue;
         /// <summary>
         /// Default config has an empty prefix and pool key, so pool names equal the bare prefab
         /// name and a limit of 1 applies.
@@ -40,13 +40,13 @@ namespace Belsavel.Core
             }
         }
 
-        private static WorkerQueue<PrefabLoaderWorker, PrefabLoaderItem> WorkerQueue
+        private static WorkerQueue.WorkerQueue<PrefabLoaderWorker, PrefabLoaderItem> WorkerQueue
         {
             get
             {
                 if (_workerQueue == null)
                 {
-                    _workerQueue = new WorkerQueue<PrefabLoaderWorker, PrefabLoaderItem>(100);
+                    _workerQueue = new WorkerQueue.WorkerQueue<PrefabLoaderWorker, PrefabLoaderItem>(100);
                 }
                 return _workerQueue;
             }

@@ -1,9 +1,5 @@
 namespace Belsavel.DisplayNotice {
-	using S8;
-	using S8.Core;
-	using S8.UI;
 	using Belsavel.UI;
-	using S8.Audio;
 	using UnityEngine;
 	using UI;
 	using Belsavel.Core;

@@ -1,5 +1,4 @@
 namespace Belsavel.ErrorHandling {
-	using Belsavel.Server;
 
     /// <summary>
     /// Exposes the code of the last error tracked.

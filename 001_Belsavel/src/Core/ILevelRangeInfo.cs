@@ -1,0 +1,9 @@
+namespace Belsavel.Core
+{
+	/// <summary>
+	/// Something available within a range of player levels (packages, cell-board items).
+	/// </summary>
+	public interface ILevelRangeInfo
+	{
+	}
+}

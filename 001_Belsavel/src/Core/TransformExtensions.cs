@@ -1,0 +1,39 @@
+using UnityEngine;
+
+namespace Belsavel.Core
+{
+	public static class TransformExtensions
+	{
+		/// <summary>
+		/// Back to the parent's origin: no local offset or rotation, unit scale.
+		/// </summary>
+		public static void Reset(this Transform transform)
+		{
+			transform.localPosition = Vector3.zero;
+			transform.localRotation = Quaternion.identity;
+			transform.localScale = Vector3.one;
+		}
+
+		/// <summary>
+		/// The first descendant (depth first) with the name, or null.
+		/// </summary>
+		public static Transform FindRecursively(this Transform transform, string name)
+		{
+			for (int i = 0; i < transform.childCount; ++i)
+			{
+				Transform child = transform.GetChild(i);
+				if (child.name == name)
+				{
+					return child;
+				}
+
+				Transform found = child.FindRecursively(name);
+				if (found != null)
+				{
+					return found;
+				}
+			}
+			return null;
+		}
+	}
+}

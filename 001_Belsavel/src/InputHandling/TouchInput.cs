@@ -79,7 +79,7 @@ namespace Belsavel.InputHandling
 			_touchUp = !touching && _isTouching;
 			if (touching)
 			{
-				_touchPosition = Input.GetTouch(0).position;
+				_touchPosition = Input.mousePosition;
 			}
 
 			if (_touchDown)

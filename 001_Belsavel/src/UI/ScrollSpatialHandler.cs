@@ -24,15 +24,7 @@ namespace Belsavel.UI
 			}
 
 			Vector2 elementPosition = content.GetChild(index).localPosition;
-			Vector2 target = content.anchoredPosition;
-			if (scrollRect.horizontal)
-			{
-				target.x = -elementPosition.x + horizontalPadding;
-			}
-			if (scrollRect.vertical)
-			{
-				target.y = -elementPosition.y - verticalPadding;
-			}
+			var target = new Vector2(-elementPosition.x + horizontalPadding, -elementPosition.y - verticalPadding);
 
 			if (_animation != null)
 			{

@@ -284,6 +284,7 @@ namespace Belsavel.Game
         #region Attach/Detach from implementation flows
         void AttachListeners()
         {
+            RemoveListeners();
             _cardController.CardBingoed += HandleCardBingoCalled;
             _cardController.CardLocked += HandleCardLocked;
             _cardController.CardUnlocked += HandleCardUnlocked;

@@ -19,7 +19,7 @@ namespace Belsavel.Game
     {
         #region Static Methods
 
-        public static void Present(CollectiblesViewController collectiblesVC, ViewPresentation type)
+        public static void Present(CollectiblesViewController collectiblesVC, ViewPresentation type = ViewPresentation.Immediate)
         {
             ViewPresentationManager.Instance.Push(collectiblesVC.ShowView, type);
         }

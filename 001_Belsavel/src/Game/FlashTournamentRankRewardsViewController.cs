@@ -178,17 +178,18 @@ namespace Belsavel.Game
     }
 
     /// <summary>
-    /// Chooses the first tier whose starting key is at least the given rank and whose reward list
-    /// is not empty. When no tier matches, it falls back to the second-to-last index, or 0 when
-    /// there are fewer than two keys.
+    /// Chooses the last tier whose starting key is at most the given rank, before any tier with an
+    /// empty reward list. When no tier matches, it falls back to the second-to-last index, or 0
+    /// when there are fewer than two keys.
     /// </summary>
     private int GetRewardIndexForRank(int rank)
     {
+      // The tier holding the rank is the one before the first tier that starts above it.
       int index = RewardSchedule.Keys.IndexWhere(startingRank =>
       {
-        return (rank <= startingRank) && !RewardSchedule.GetCurrentValue(startingRank).IsEmpty();
-      });
-      if (index == -1)
+        return (rank < startingRank) || RewardSchedule.GetCurrentValue(startingRank).IsEmpty();
+      }) - 1;
+      if (index < 0)
       {
         return Mathf.Max(0, RewardSchedule.Keys.Count - 2);
       }

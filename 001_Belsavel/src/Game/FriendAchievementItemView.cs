@@ -12,7 +12,7 @@ namespace Belsavel.Game
  {
   #region Fields
   [UnityEngine.SerializeField]
-  UI.Image _achievementImage;
+  UnityEngine.UI.Image _achievementImage;
   #endregion
   #region UI
   public void Configure ( Belsavel.Game.FriendAchievementItemViewConfig config )

@@ -31,12 +31,12 @@ namespace Belsavel.Game
         [SerializeField] FontController _level;
         [SerializeField] FontController _tournamentsCompleted;
         [SerializeField] FontController _highestTournamentRank;
-        [SerializeField] UI.Slider _experienceSlider;
-        [SerializeField] UI.Image _avatarImage;
+        [SerializeField] UnityEngine.UI.Slider _experienceSlider;
+        [SerializeField] UnityEngine.UI.Image _avatarImage;
         [SerializeField] string _defaultAvatarImageName;
         [SerializeField] FriendAchievementCollectionView _achievementCollectionView;
         [SerializeField] FriendCollectionListView _collectionListView;
-        [SerializeField] UI.Button _giftButton;
+        [SerializeField] UnityEngine.UI.Button _giftButton;
         #endregion
 
         #region Delegates

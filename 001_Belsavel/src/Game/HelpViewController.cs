@@ -20,7 +20,7 @@ namespace Belsavel.Game
     
     public string HelpURL
     {
-      get { return GameContextModel<AppConstants.ISharedConstants, AppConstants.SharedConstants>.Instance.HelpUrl; }
+      get { return GameContextModel<Core.AppConstants.ISharedConstants, Core.AppConstants.SharedConstants>.Instance.HelpUrl; }
     }
 
     public string PrivacyURL

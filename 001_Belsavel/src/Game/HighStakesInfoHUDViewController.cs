@@ -115,7 +115,6 @@ namespace Belsavel.Game
 			if(_reusableView != null)
 			{
 				_reusableView.Hide();
-				_reusableView = null;
 			}
 		}
 		

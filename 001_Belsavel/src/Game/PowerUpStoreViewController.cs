@@ -187,7 +187,7 @@ namespace Belsavel.Game
         // MARK: Static Utility Methods
         //
 
-        public static void Present(PowerUpStoreViewController controller, ViewPresentation type)
+        public static void Present(PowerUpStoreViewController controller, ViewPresentation type = ViewPresentation.Immediate)
         {
             ViewPresentationManager.Instance.Push(controller.ShowView, type);
         }

@@ -9,7 +9,7 @@ using Belsavel.UI;
 namespace Belsavel.Game
 {
     [System.Serializable]
-    public class RoomList : GameContextModel<RoomListMessage,RoomList>,IRoomList
+    public class RoomList : GameContextModel<RoomListMessage,RoomList>,IRoomList,IEnumerable<IRoom>
     {
         private Dictionary<int,IRoom> _map = new Dictionary<int, IRoom>();
 
@@ -68,7 +68,7 @@ namespace Belsavel.Game
         {
             // Picks the matching room with the highest MinLevel; with level 5 and rooms at 1, 3
             // and 7, the room at 3 is returned.
-            IRoom result = S8Linq.IEnumerableExtensions.Max(this.GetWhereEnumerable(room => (worldId < 1 || room.WorldId == worldId) && room.MinLevel <= level), room => room.MinLevel);
+            IRoom result = IEnumerableExtensions.Max(this.GetWhereEnumerable(room => (worldId < 1 || room.WorldId == worldId) && room.MinLevel <= level), room => room.MinLevel);
             return result ?? new NullRoom();
         }
 
@@ -107,7 +107,7 @@ namespace Belsavel.Game
         /// </summary>
         public IRoom GetFurthestUnlockedRoomInWorld(int worldId)
         {
-            KeyValuePair<int, IRoom> result = S8Linq.IEnumerableExtensions.Max(_map.GetWhereEnumerable(kvp =>
+            KeyValuePair<int, IRoom> result = IEnumerableExtensions.Max(_map.GetWhereEnumerable(kvp =>
                                                                                       {
                                                                                           IRoom room = kvp.Value;
                                                                                           return room.WorldId == worldId && room.IsUnlocked;
@@ -221,7 +221,7 @@ namespace Belsavel.Game
         /// Checks run in order: level, then download, then inactive tournament. Only one dialog is
         /// shown, and none if the room can be entered.
         /// </summary>
-        public static void ShowEnterRoomErrorMessage(IRoom room)
+        public static void ShowEnterRoomErrorMessage(this IRoom room)
         {
             if (!room.IsUnlocked)
             {

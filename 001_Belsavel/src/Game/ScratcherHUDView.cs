@@ -38,7 +38,7 @@ namespace Belsavel.Game {
 			if (_dataSource.TimeRemaining > 0) {
 				// Refresh runs again when the countdown ends, so the label switches once the free
 				// play is ready.
-				_countdownLabel.SetupCountdown(_dataSource.TimeRemaining, null, Refresh);
+				_countdownLabel.SetupCountdown(_dataSource.TimeRemaining, null, null, Refresh);
 			} else {
 				_countdownLabel.StopCountdown();
 			}

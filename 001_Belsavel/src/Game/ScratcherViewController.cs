@@ -207,7 +207,7 @@ namespace Belsavel.Game
       }
       else
       {
-        CurrencyStoreViewController controller = CurrencyStoreViewController.ReuseOrMakeViewController(GameContextModel<AppConstants.ISharedConstants, AppConstants.SharedConstants>.Instance.FavorCurrencyId);
+        CurrencyStoreViewController controller = CurrencyStoreViewController.ReuseOrMakeViewController(GameContextModel<Core.AppConstants.ISharedConstants, Core.AppConstants.SharedConstants>.Instance.FavorCurrencyId);
         CurrencyStoreViewController.Present(controller, ViewPresentation.Immediate);
       }
     }

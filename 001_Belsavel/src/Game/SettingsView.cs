@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Belsavel.UI;
 using Belsavel.Social;
-using Belsavel.Game.AppConstants;
+using Belsavel.Core.AppConstants;
 using UnityEngine.EventSystems;
 using Belsavel.Core.Service;
 

@@ -216,7 +216,7 @@ namespace Belsavel.Game
             // without playing.
             if (!CurrencyManagerFactory.GetCurrencyManager().CheckIfUserCanAffordAll(MysteryBoxManager.PlayCost))
             {
-                CurrencyStoreViewController viewController = CurrencyStoreViewController.ReuseOrMakeViewController(GameContextModel<AppConstants.ISharedConstants, AppConstants.SharedConstants>.Instance.FavorCurrencyId);
+                CurrencyStoreViewController viewController = CurrencyStoreViewController.ReuseOrMakeViewController(GameContextModel<Core.AppConstants.ISharedConstants, Core.AppConstants.SharedConstants>.Instance.FavorCurrencyId);
                 CurrencyStoreViewController.Present(viewController, ViewPresentation.Immediate);
                 return false;
             }

@@ -31,7 +31,7 @@ namespace Belsavel.Game
 	{
 		private IList<IList<RewardItemViewDataSource>> _placePayoutRewardData;
 
-		public TournamentPayoutViewController(Schedule<int, List<Rewards.IReward>> rewardSchedule)
+		public TournamentPayoutViewController(Schedule<int, List<Belsavel.Rewards.IReward>> rewardSchedule)
 		{
 			_placePayoutRewardData = new List<IList<RewardItemViewDataSource>>(3);
 			for(int placeNumber = 1; placeNumber <= 3; ++placeNumber)
@@ -39,7 +39,7 @@ namespace Belsavel.Game
 				var rewards = rewardSchedule.GetCurrentValue(placeNumber, null);
 				// A place with no scheduled rewards gets an empty list rather than null, so its
 				// slot shows nothing instead of failing.
-				if(rewards == null) rewards = new List<Rewards.IReward>();
+				if(rewards == null) rewards = new List<Belsavel.Rewards.IReward>();
 				var dataSource = Tournament.TournamentRewardListExtensions.CreateItemViewDataSourceList(rewards);
 				_placePayoutRewardData.Add(dataSource);
 			}

@@ -209,7 +209,7 @@ namespace Belsavel.Game
 
                     AttachListeners();
                     Refresh();
-                }, null, objectPoolingConfig: new PrefabObjectPoolingConfig(string.Empty, _prefabName));
+                }, null, null, poolConfig: new PrefabObjectPoolingConfig(string.Empty, _prefabName));
         }
 
         private void HandleTileCorrectlyDaubed(IBingoCardController cardController,
@@ -246,7 +246,7 @@ namespace Belsavel.Game
         /// </summary>
         private void HandleBingoCalled(float percentage)
         {
-            if(AppConstantsMessage.Instance.BingoHintsMaxLevel < GameContextModel<Belsavel.Core.GameContext.IUserInfoMessage, Belsavel.Core.UserInfo>.Instance.Level)
+            if(GameContextModel<AppConstantsMessage, AppConstants>.Instance.BingoHintsMaxLevel < GameContextModel<Belsavel.Core.GameContext.IUserInfoMessage, Belsavel.Core.UserInfo>.Instance.Level)
             {
                 return;
             }
@@ -263,7 +263,7 @@ namespace Belsavel.Game
 
             // The percentage is a 0-1 fraction. For example, 0.2 becomes 20 and shows hints only
             // when the start threshold is above 20.
-            if(AppConstantsMessage.Instance.BingoHintsStartAtRemainingPercentage <= percentage * 100)
+            if(GameContextModel<AppConstantsMessage, AppConstants>.Instance.BingoHintsStartAtRemainingPercentage <= percentage * 100)
             {
                 return;   
             }

@@ -1,0 +1,9 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Game
+{
+	public class GroupedWinPatternsMessage : ProtobufMessage
+	{
+		public int[] patternIds;
+	}
+}

@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Game
+{
+	public class WorldListMessage : ProtobufList<WorldMessage>
+	{
+	}
+}

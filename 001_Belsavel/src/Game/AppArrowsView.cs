@@ -1,6 +1,5 @@
 using Belsavel.Core;
 using Belsavel.UI;
-using Belsavel.UnityWrapper;
 using UnityEngine;
 
 namespace Belsavel.Game

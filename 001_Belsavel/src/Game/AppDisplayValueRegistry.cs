@@ -1,12 +1,8 @@
 using System;
 using UnityEngine;
 using Belsavel.Core;
-using Belsavel.Core.InternationalText;
-using Belsavel.Core.StaticData;
 using Belsavel.Core.GameContext;
-using Belsavel.Game.StaticData.Values;
 using Belsavel.Game;
-using Belsavel.Game.GameContext;
 using Belsavel.Game.PowerUps;
 
 namespace Belsavel.Game

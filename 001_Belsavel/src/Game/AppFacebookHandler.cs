@@ -1,6 +1,5 @@
 using Belsavel.Core;
 using Belsavel.Social;
-using Belsavel.TopLines;
 
 namespace Belsavel.Game
 {

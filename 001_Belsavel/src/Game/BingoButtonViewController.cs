@@ -4,7 +4,6 @@ using Belsavel.Core;
 using Belsavel.Audio;
 using Belsavel.Game.Bingo;
 using Belsavel.Events;
-using Belsavel.Framework;
 
 namespace Belsavel.Game
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Belsavel.Core;
 using Belsavel.UI;
-using Belsavel.ThirdParty;
 using Belsavel.Game;
 using Belsavel.Game.Bingo;
 

@@ -1,7 +1,6 @@
 using System;
 
 using Belsavel.Core;
-using Belsavel.Debug;
 using Belsavel.Game.UI;
 using Belsavel.UI;
 using UnityEngine;

@@ -1,9 +1,6 @@
 using Belsavel.Core;
-using Belsavel.Core.Localizables;
-using Belsavel.Debug;
 using Belsavel.UI;
 using UnityEngine;
-using Belsavel.Game.UI.Localizables;
 using UnityEngine.UI;
 
 namespace Belsavel.Game

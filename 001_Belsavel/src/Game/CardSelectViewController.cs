@@ -1,7 +1,6 @@
 using System;
 using Belsavel.Core;
 using Belsavel.Currency;
-using Belsavel.Debug;
 using Belsavel.Events;
 using Belsavel.Game.CurrencyShop;
 using Belsavel.UI;

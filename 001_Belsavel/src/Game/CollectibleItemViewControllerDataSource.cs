@@ -1,9 +1,4 @@
 namespace Belsavel.Game {
-    using S8.UI;
-    using S8;
-    using S8.Core;
-    using S8.Service;
-    using Belsavel.Crosspromo.Service;
     using Belsavel.Game.Collectibles;
     using UnityEngine;
 	using Belsavel.Game.Tournament;

@@ -3,7 +3,6 @@ using UnityEngine;
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
 using Belsavel.UI;
-using Belsavel.UI.ViewAnimations;
 using Belsavel.UI.Snapshotter;
 using Belsavel.Game.Bingo;
 using System.Collections.Generic;

@@ -1,15 +1,9 @@
 namespace Belsavel.Game {
-    using S8.Core;
-    using S8.Service;
-    using S8.UI;
-    using S8.Logging;
     using Belsavel.DisplayNotice;
     using Belsavel.Game;
     using Belsavel.Game.Bingo;
-    using Belsavel.TimeSeSameTime;
     using Belsavel.UI;
     using UnityEngine;
-    using UTopPlatform;
     using Belsavel.Core;
 
     /// <summary>

@@ -1,5 +1,4 @@
 using Belsavel.Core;
-using Belsavel.Core.Environment;
 using Belsavel.Core.GameContext;
 using Belsavel.Events;
 using Belsavel.Game.Events;

@@ -3,7 +3,6 @@ using Belsavel.Core;
 using Belsavel.Social;
 using Belsavel.UI;
 using Belsavel.UI.Snapshotter;
-using Belsavel.Game.Rooms;
 using UnityEngine;
 using Belsavel.Game.Social;
 

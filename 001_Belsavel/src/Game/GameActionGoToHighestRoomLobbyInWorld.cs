@@ -1,7 +1,5 @@
 using Belsavel.Core;
-using Belsavel.Core.Debugs;
 using Belsavel.Game;
-using Belsavel.Game.GameContext;
 using Belsavel.Actions;
 
 namespace Belsavel.Game

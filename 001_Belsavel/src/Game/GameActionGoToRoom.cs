@@ -1,5 +1,4 @@
 using Belsavel.Core;
-using Belsavel.Core.Debugs;
 using Belsavel.Actions;
 
 namespace Belsavel.Game

@@ -1,6 +1,4 @@
 namespace Belsavel.Game {
-    using S8.Core;
-    using S8.Service;
     using UnityEngine;
     using UnityEngine.Assertions;
 

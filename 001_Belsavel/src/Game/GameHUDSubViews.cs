@@ -1,10 +1,4 @@
 namespace Belsavel.Game {
-    using S8.Audio;
-    using S8.Core;
-    using S8.Logging;
-    using S8.Service;
-    using S8.UI;
-    using Belsavel.Banners;
     using UnityEngine;
     using UnityEngine.Assertions;
     using Belsavel.Core;

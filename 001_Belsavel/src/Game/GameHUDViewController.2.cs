@@ -1,8 +1,4 @@
 namespace Belsavel.Game {
-	using S8.Core;
-    using S8.Service;
-    using S8.UI;
-	using Belsavel.Banners;
 	using Belsavel.Game.Bingo;
 	using Belsavel.Game.Collectibles;
 

@@ -1,6 +1,5 @@
 using Belsavel.Core;
 using Belsavel.Game.Bingo;
-using Belsavel.Service;
 using Belsavel.Tutorials;
 
 

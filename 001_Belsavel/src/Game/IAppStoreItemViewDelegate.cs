@@ -1,7 +1,4 @@
 namespace Belsavel.Game {
-    using S8;
-    using S8.Core;
-    using S8.UI;
     using Belsavel.Shop;
     using UnityEngine;
 

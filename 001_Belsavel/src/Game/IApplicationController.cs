@@ -1,23 +1,13 @@
 namespace Belsavel.Game {
-    using S8;
-    using S8.Audio;
-    using S8.Core;
-    using S8.Logging;
-    using S8.Notification;
-    using S8.Service;
-    using S8.UI;
-    using S8.Unity;
-    using Belsavel.Crosspromo.Service;
     using Belsavel.Game.Bingo;
     using Belsavel.Game.Collectibles;
     using Belsavel.Game.Lobby;
     using Belsavel.Game.Tournament;
-    using Belsavel.Game.WinPattern;
     using Belsavel.Game.WorldMap;
     using Belsavel.Quests;
     using UnityEngine;
     using Belsavel.Core;
-    using Belsavel.Server; using System.Collections;
+    using System.Collections;
 
     /// <summary>
     /// Central navigation point that moves between the world map, the lobby and bingo rooms.

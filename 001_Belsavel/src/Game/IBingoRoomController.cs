@@ -1,9 +1,4 @@
 namespace Belsavel.Game {
-using S8.Core;
-    using S8.Service;
-    using S8.UI;
-    using Belsavel.Crosspromo.Service;
-    using Belsavel.Crosspromo.Data;
     using Belsavel.DisplayNotice;
     using Belsavel.Game.Bingo;
     using UnityEngine;
@@ -12,7 +7,6 @@ using S8.Core;
 	using Belsavel.Game.Tournament;
 	using Belsavel.Quests;
 	using Belsavel.Core;
-    using Belsavel.Server;
 
     /// <summary>
     /// Controls one bingo room: set the room and tournament, build the background, then handle game

@@ -1,5 +1,4 @@
 namespace Belsavel.Game {
-    using S8.UI;
     using Belsavel.Currency;
     using UnityEngine;
 

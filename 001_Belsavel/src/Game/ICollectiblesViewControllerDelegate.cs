@@ -1,7 +1,5 @@
 namespace Belsavel.Game {
 	using Belsavel.Core;
-    using S8.UI;
-    using S8.Audio;
 	using Belsavel.Shop;
 	using Belsavel.UI;
 

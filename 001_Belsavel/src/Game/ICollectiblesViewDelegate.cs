@@ -1,7 +1,6 @@
 namespace Belsavel.Game {
 	using Belsavel.Core;
     using Belsavel.Shop;
-	using S8.UI;
 
 
 	/// <summary>

@@ -1,5 +1,4 @@
 namespace Belsavel.Game {
-    using S8.UI;
     using Belsavel.Game.Bingo;
     using Belsavel.Game.Tournament;
     using UnityEngine;

@@ -1,6 +1,4 @@
 namespace Belsavel.Game {
-    using S8;
-    using S8.Core;
     using Belsavel.CurrencyShop;
     using Belsavel.Game.Bingo;
     using UnityEngine;

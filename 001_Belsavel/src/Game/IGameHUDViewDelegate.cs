@@ -1,6 +1,4 @@
 namespace Belsavel.Game {
-    using S8.UI;
-    using Belsavel.Banners;
 	using Belsavel.Game.Bingo;
 	using Belsavel.Game.Collectibles;
     using UnityEngine;

@@ -1,5 +1,4 @@
 namespace Belsavel.Game {
-    using S8.UI;
 
     /// <summary>
     /// Image and reward text for one post-game reward.

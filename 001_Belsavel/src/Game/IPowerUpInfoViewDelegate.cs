@@ -1,6 +1,4 @@
 namespace Belsavel.Game {
-    using S8.UI;
-	using S8.Core;
     using UnityEngine;
 
     /// <summary>

@@ -1,8 +1,6 @@
 namespace Belsavel.Game {
     using System.Collections.Generic;
-	using S8.Core;
 	using Belsavel.Shop;
-	using S8.UI;
     using UnityEngine;
 
     /// <summary>

@@ -1,5 +1,4 @@
 namespace Belsavel.Game {
-	using Unity;
 
     /// <summary>
     /// Quest complete content; the icon field may hold either an image name or a URL.

@@ -1,7 +1,6 @@
 namespace Belsavel.Game {
     using System;
 	using System.Collections.Generic;
-	using S8.Core;
 	using Belsavel.Core;
 	using Belsavel.Quests;
     using UnityEngine;

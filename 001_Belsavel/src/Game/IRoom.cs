@@ -1,9 +1,5 @@
 namespace Belsavel.Game {
-	using S8.UI;
-	using S8.Unity;
-	using Belsavel.Banners;
 	using Belsavel.Game.Collectibles;
-	using Belsavel.Game.WinPattern;
 	using Belsavel.Shop;
 	using UnityEngine;
 	using Belsavel.Core;

@@ -1,5 +1,4 @@
 namespace Belsavel.Game{
-	using S8.CrossPlatformUtils;
 	using Belsavel.Core;
 	using Belsavel.Game;
 

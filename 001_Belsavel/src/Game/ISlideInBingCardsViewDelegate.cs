@@ -1,6 +1,4 @@
 namespace Belsavel.Game {
-    using S8.Service;
-    using S8.UI;
     using Belsavel.Game.Bingo;
     using UnityEngine;
 

@@ -1,6 +1,5 @@
 namespace Belsavel.Game {
     using System.Collections.Generic;
-    using S8.Core;
     using UnityEngine;
 	using Belsavel.Game.Slots;
 

@@ -5,7 +5,6 @@ using Quest;
 using Belsavel.Quests;
 using Belsavel.Core;
 using Belsavel.LorreNo;
-using Belsavel.Core.ResolutionIndependentScreenExtension;
 using Belsavel.UI;
 
 namespace Belsavel.Game

@@ -6,7 +6,6 @@ using Belsavel.UI;
 using Belsavel.Social;
 using Belsavel.Core.AppConstants;
 using UnityEngine.EventSystems;
-using Belsavel.Core.Service;
 
 namespace Belsavel.Game
 {	

@@ -2040,12 +2040,25 @@ namespace Belsavel.Core.Protobuf
 		}
 
 		/// <summary>
-		/// WorldMessage: no fields (the code reads none); writes nothing, and reading skips every field.
+		/// WorldMessage: the fields WorldManager reads (1 worldId, 2 minLevel, 3 isTournament,
+		/// 4 isSpecial, 5 isEnabled, 6 collectionDisplayOrder); scalars are always written.
 		/// </summary>
 		private static void Write(global::Belsavel.Game.WorldMessage message, ProtoWriter writer)
 		{
 			if (message.GetType() != typeof(global::Belsavel.Game.WorldMessage))
 				TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.WorldMessage), message.GetType());
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+			ProtoWriter.WriteInt32(message.worldId, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+			ProtoWriter.WriteInt32(message.minLevel, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+			ProtoWriter.WriteBoolean(message.isTournament, writer);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+			ProtoWriter.WriteBoolean(message.isSpecial, writer);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+			ProtoWriter.WriteBoolean(message.isEnabled, writer);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
+			ProtoWriter.WriteInt32(message.collectionDisplayOrder, writer);
 		}
 
 		private static global::Belsavel.Game.WorldMessage Read(global::Belsavel.Game.WorldMessage message, ProtoReader reader)
@@ -2058,7 +2071,16 @@ namespace Belsavel.Core.Protobuf
 					message = new global::Belsavel.Game.WorldMessage();
 					ProtoReader.NoteObject(message, reader);
 				}
-				reader.SkipField();
+				switch (num)
+				{
+					case 1: message.worldId = reader.ReadInt32(); break;
+					case 2: message.minLevel = reader.ReadInt32(); break;
+					case 3: message.isTournament = reader.ReadBoolean(); break;
+					case 4: message.isSpecial = reader.ReadBoolean(); break;
+					case 5: message.isEnabled = reader.ReadBoolean(); break;
+					case 6: message.collectionDisplayOrder = reader.ReadInt32(); break;
+					default: reader.SkipField(); break;
+				}
 			}
 			if (message == null)
 			{

@@ -1,4 +1,5 @@
 using Belsavel.Core;
+using GameContext = Belsavel.Core.GameContext;
 
 namespace Belsavel.Game
 {

@@ -28,14 +28,15 @@ namespace Belsavel.Game
 
 		/// <summary>
 		/// Plays the slots intro tutorial first; the slots popup opens from the completion handler
-		/// once that tutorial is complete.
+		/// once that tutorial is complete, or at once when the tutorial does not play because it
+		/// is complete already.
 		/// </summary>
 		public override void OnStateEnter (Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
 		{
 			TutorialManager.TutorialComplete += HandleTutorialComplete;
-			if (ShouldShowSlotsPopup)
+			if (ShouldShowSlotsPopup && !TutorialManager.Instance.PlayTutorial(GameContextModel<AppConstantsMessage, AppConstants>.Instance.SlotsIntroTutorialId))
 			{
-				TutorialManager.Instance.PlayTutorial(GameContextModel<AppConstantsMessage, AppConstants>.Instance.SlotsIntroTutorialId);
+				TryPresentFreeSpinSlots();
 			}
 		}
 

@@ -9,7 +9,8 @@ namespace Belsavel.Game
 	/// </summary>
 	public abstract class AppStateMachineBehaviour : StateMachineBehaviour
 	{
-		private readonly AnimatorWrapper _animatorWrapper = new AnimatorWrapper();
+		private AnimatorWrapper _animatorWrapper = new AnimatorWrapper();
+		private Animator _boundAnimator;
 		private bool _inState;
 
 		protected AnimatorWrapper AnimatorWrapper
@@ -17,16 +18,29 @@ namespace Belsavel.Game
 			get { return _animatorWrapper; }
 		}
 
+		/// <summary>
+		/// Each animator gets a wrapper of its own, also when the behaviour was copied from another.
+		/// </summary>
+		private void Bind(Animator animator)
+		{
+			if (_boundAnimator != animator)
+			{
+				_boundAnimator = animator;
+				_animatorWrapper = new AnimatorWrapper();
+				_animatorWrapper.SetAnimator(animator);
+			}
+		}
+
 		public override void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
 		{
-			_animatorWrapper.SetAnimator(animator);
+			Bind(animator);
 			_inState = true;
 			HandleStateEntered();
 		}
 
 		public override void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
 		{
-			_animatorWrapper.SetAnimator(animator);
+			Bind(animator);
 			HandleStateExit();
 			if (_inState)
 			{
@@ -37,7 +51,7 @@ namespace Belsavel.Game
 
 		public override void OnStateMachineEnter(Animator animator, int stateMachinePathHash)
 		{
-			_animatorWrapper.SetAnimator(animator);
+			Bind(animator);
 			HandleStateMachineEntered();
 		}
 

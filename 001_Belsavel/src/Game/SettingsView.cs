@@ -4,9 +4,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Belsavel.UI;
 using Belsavel.Social;
-using Belsavel.Game.AppConstants;
+using Belsavel.Core.AppConstants;
 using UnityEngine.EventSystems;
-using Belsavel.Core.Service;
 
 namespace Belsavel.Game
 {	

@@ -4,7 +4,6 @@ using Belsavel.Core;
 using Belsavel.Audio;
 using Belsavel.Game.Bingo;
 using Belsavel.Events;
-using Belsavel.Framework;
 
 namespace Belsavel.Game
 {
@@ -284,6 +283,7 @@ namespace Belsavel.Game
         #region Attach/Detach from implementation flows
         void AttachListeners()
         {
+            RemoveListeners();
             _cardController.CardBingoed += HandleCardBingoCalled;
             _cardController.CardLocked += HandleCardLocked;
             _cardController.CardUnlocked += HandleCardUnlocked;

@@ -2,7 +2,6 @@ namespace Belsavel.Actions
 {
     using Belsavel.CameraTools;
     using Belsavel.Core;
-    using Belsavel.Logging;
     using UnityEngine;
     using System;
 

@@ -175,13 +175,13 @@ namespace Belsavel.CameraTools
         }
 
         /// <summary>
-        /// The argument is ignored; the live CameraHeight is used. Example: min 10, max 30, height
+        /// Example: min 10, max 30, height
         /// 20 with a linear curve gives 0.5, so 40..80 maps to 60 degrees.
         /// </summary>
         private float CameraAngle(float cameraHeight)
         {
             var normalizedCameraHeight = angleTranslationCurve.Evaluate(
-                (boundaryChecker.CameraHeight - _zoomMin) / (_zoomMax - _zoomMin));
+                (cameraHeight - _zoomMin) / (_zoomMax - _zoomMin));
             return angleZoomMin + ((angleZoomMax - angleZoomMin) * normalizedCameraHeight);
         }
     }

@@ -58,7 +58,7 @@ namespace Belsavel.CameraTools
 
                     // Calculate a modifier to drag the scroll against the edge
                     float modifier = 1.0f - (1.0f/(Mathf.Pow(edgeSlowdownModifier, -closestPointDirection.magnitude)));
-                    modifier = Mathf.Max(0.999f, modifier);
+                    modifier = Mathf.Min(0.999f, modifier);
 
                     // Reduce the distance from the closest point linearly
                     Vector3 correctedTargetPosition = _cameraTargetPosition - (closestPointDirection*modifier);

@@ -281,7 +281,7 @@ namespace Belsavel.OrderBoard
             // Time left can be negative after the cooldown ends, and it is cast to int before
             // prorating.
             long timeLeft = order.BaseOrder.assignedTime + order.BaseOrder.cooldownDurationSeconds - time.Value;
-            return CurrencyConverterFactory.GetFactory().ProratedFertilizeCost(order.BaseOrder.cooldownDurationSeconds, GetBaseFertilizeCostToSpeedUpCooldown(), (int)timeLeft, (int)CurrencyType.Fertilize);
+            return CurrencyConverterFactory.GetFactory().ProratedFertilizeCost(order.BaseOrder.cooldownDurationSeconds, GetBaseFertilizeCostToSpeedUpCooldown(), (int)timeLeft);
         }
 
         protected abstract int GetPartialCompleteFavorCost(TOrder order);

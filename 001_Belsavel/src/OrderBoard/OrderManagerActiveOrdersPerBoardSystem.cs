@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Belsavel.CellBoard;
 using Belsavel.OrderEntityComponentSystem;
-using Belsavel.Orders.OrderTemplate;
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
 using Belsavel.Items;

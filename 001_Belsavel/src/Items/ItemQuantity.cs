@@ -1,0 +1,17 @@
+namespace Belsavel.Items
+{
+	/// <summary>
+	/// A number of one item.
+	/// </summary>
+	public class ItemQuantity
+	{
+		public int ItemId { get; private set; }
+		public int Quantity { get; private set; }
+
+		public ItemQuantity(ItemQuantityMessage message)
+		{
+			ItemId = message.itemId;
+			Quantity = message.quantity;
+		}
+	}
+}

@@ -1,0 +1,12 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.OrderBoard
+{
+	/// <summary>
+	/// Not in the precompiled type model, so it is never sent or cached.
+	/// </summary>
+	public class OrderDeliveryComponentMessage : ProtobufMessage
+	{
+		public long orderDeliveryStartedTime;
+	}
+}

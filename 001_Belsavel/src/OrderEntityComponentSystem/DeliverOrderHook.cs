@@ -1,0 +1,4 @@
+namespace Belsavel.OrderEntityComponentSystem
+{
+	public delegate void DeliverOrderHook(IOrder order, long time);
+}

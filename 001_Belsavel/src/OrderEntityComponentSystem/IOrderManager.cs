@@ -1,0 +1,6 @@
+namespace Belsavel.OrderEntityComponentSystem
+{
+	public interface IOrderManager
+	{
+	}
+}

@@ -3,7 +3,6 @@ namespace Belsavel.Actions
 	using UnityEngine;
 	using Belsavel.InputHandling;
 	using Belsavel.Actions;
-	using Belsavel.Audio;
 	using Belsavel.UI;
 	using Belsavel.Core;
 	

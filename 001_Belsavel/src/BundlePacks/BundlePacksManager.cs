@@ -4,7 +4,6 @@ using Belsavel.BundlePacks.UI;
 using Belsavel.Core;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
-using Belsavel.Core.Logging;
 using Belsavel.CurrencyShop;
 
 namespace Belsavel.BundlePacks

@@ -1,8 +1,6 @@
 namespace Belsavel.CurrencyShop {
 	using System.Collections;
 	using System.Collections.Generic;
-	using S8;
-	using S8.Storage;
 	using Belsavel.Quests;
 
     /// <summary>

@@ -1,23 +1,16 @@
 namespace Belsavel.CurrencyShop {
 	using System;
-	using S8;
-	using S8.Core;
-	using Belsavel.Crosspromo.Service;
-	using Belsavel.Crosspromo.Data;
 	using Belsavel.CurrencyShop;
 	using Belsavel.Currency;
 	using Belsavel.Game.Collectibles;
-	using Belsavel.Game.WinPattern;
 	using Belsavel.Game;
 	using Belsavel.Quests;
 	using Belsavel.Shop;
 	using Belsavel.DisplayNotice;
 	using Belsavel.DisplayNotice.UI;
-	using Belsavel.Banners;
 	using UnityEngine;
 	using UnityEngine.Assertions;
 	using Belsavel.UI;
-	using Belsavel.Caching;
 
     /// <summary>
     /// One entry in the currency shop, pairing a price with a currency reward of a given type and

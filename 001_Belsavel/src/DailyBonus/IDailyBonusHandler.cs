@@ -1,5 +1,4 @@
 namespace Belsavel.DailyBonus {
-	using Belsavel.Achievements;
 	using Belsavel.DisplayNotice;
 	using Belsavel.DisplayNotice.UI;
 

@@ -1,5 +1,4 @@
 namespace Belsavel.DecorationNodes {
-    using S8.CellBoard;
 
     /// <summary>
     /// Provides node message objects to cell board.

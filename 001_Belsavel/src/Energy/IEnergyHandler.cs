@@ -1,10 +1,5 @@
 namespace Belsavel.Energy {
-	using S8;
-	using S8.Core;
-	using S8.Storage;
 	using Belsavel.Core;
-	using Belsavel.TimeSeSameTime;
-	using Belsavel.Tutorial;
 	using UnityEngine;
 
     /// <summary>

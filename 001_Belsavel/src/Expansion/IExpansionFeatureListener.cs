@@ -1,6 +1,4 @@
 namespace Belsavel.Expansion {
-    using S8.CellBoard;
-    using S8.UI;
 
     /// <summary>
     /// Listens for events in different expansion feature states. 

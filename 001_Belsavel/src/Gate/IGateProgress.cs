@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using S8;
-using AppMessage.Gates;
 
 namespace Belsavel.Gate
 {

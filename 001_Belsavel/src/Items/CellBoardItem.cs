@@ -1,17 +1,12 @@
-using Belsavel.Item;
-using S8.Protobuf;
 
 namespace Belsavel.Items
 {
     using UnityEngine;
-    using AppMessage;
     using Belsavel.CellBoard;
     using Belsavel.Core;
     using Belsavel.Core.Protobuf;
     using Belsavel.Currency;
     using Belsavel.Game;
-    using Belsavel.Game.Objects;
-    using Belsavel.Game.PrefabData;
     using Belsavel.Rewards;
 
     /// <summary>

@@ -1,4 +1,3 @@
-using Belsavel.Core.IAP;
 
 namespace Belsavel.Shop
 {

@@ -4,7 +4,6 @@ using UnityEngine;
 
 using Belsavel.Core;
 using Belsavel.Core.API;
-using Belsavel.Core.Data;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 

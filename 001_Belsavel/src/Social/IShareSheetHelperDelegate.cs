@@ -1,5 +1,4 @@
 using Belsavel.Core.API;
-using Belsavel.Core.Data;
 
 namespace Belsavel.Social
 {

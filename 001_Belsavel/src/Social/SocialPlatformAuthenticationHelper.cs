@@ -1,11 +1,9 @@
 using UnityEngine;
 
-using Belsavel.IAP;
 using Belsavel.Core;
 using Belsavel.Core.SocialSignOn;
 using Belsavel.Core.API;
 using Belsavel.UI;
-using Belsavel.Init;
 
 namespace Belsavel.Social
 {

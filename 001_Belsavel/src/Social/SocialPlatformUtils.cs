@@ -2,12 +2,10 @@ using System;
 
 using UnityEngine;
 
-using Belsavel.IAP;
 using Belsavel.Core;
 using Belsavel.Core.SocialSignOn;
 using Belsavel.Core.API;
 using Belsavel.UI;
-using Belsavel.Init;
 
 namespace Belsavel.Social
 {

@@ -12,7 +12,6 @@ using GooglePlayGames.BasicApi.SavedGame;
 using Belsavel.Core;
 using Belsavel.Core.SocialSignOn;
 using Belsavel.Core.API;
-using Belsavel.Init;
 using Belsavel.UI;
 
 namespace Belsavel.Social

@@ -1,7 +1,5 @@
 using Belsavel.Core;
-using Belsavel.Core.Threading;
 using Belsavel.UI.Spotlight;
-using Belsavel.Unity;
 
 
 using UnityEngine;

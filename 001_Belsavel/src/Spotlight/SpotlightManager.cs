@@ -6,7 +6,6 @@ using UnityEngine.Serialization;
 
 using Belsavel.Core;
 using Belsavel.LorreNo;
-using Belsavel.LorreNo.TypeExtensions;
 using Belsavel.UI;
 using Belsavel.UI.Spotlight;
 

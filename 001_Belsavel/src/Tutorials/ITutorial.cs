@@ -1,6 +1,5 @@
 using System;
 
-using Belsavel.Unity;
 
 namespace Belsavel.Tutorials
 {

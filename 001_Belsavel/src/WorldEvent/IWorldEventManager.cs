@@ -1,12 +1,9 @@
 using System;
 
-using MessageSchema;
 
 using Belsavel.Core;
 using Belsavel.Core.API;
-using Belsavel.Core.Data;
 using Belsavel.Core.GameContext;
-using Belsavel.Unity;
 
 namespace Belsavel.WorldEvent
 {

@@ -1,5 +1,4 @@
 using Belsavel.Core;
-using Belsavel.Unity;
 
 namespace Belsavel.WorldEvent
 {

@@ -1,8 +1,6 @@
 using System;
 using Belsavel.Core;
 using Belsavel.CurrencyShop;
-using Belsavel.CurrencyShop.UI;
-using Belsavel.IAPHelper;
 using Belsavel.S8Log;
 using Belsavel.UI;
 using UnityEngine;

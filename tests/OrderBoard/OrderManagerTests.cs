@@ -43,7 +43,8 @@ namespace Belsavel.Tests.OrderBoard
 		class Store : IGameContextController
 		{
 			public readonly Dictionary<string, Action<object>> Setters = new Dictionary<string, Action<object>>();
-			public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData) { Setters[key] = setData; }
+			public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData, bool optional) { Setters[key] = setData; }
+			public void UnregisterModel(string key, Action<object> setData) { Setters.Remove(key); }
 		}
 
 		class Converter : ICurrencyConverter

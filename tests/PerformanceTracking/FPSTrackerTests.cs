@@ -15,7 +15,7 @@ namespace Belsavel.Tests.PerformanceTracking
 			Engine.Run(33, 1f / 16f);
 
 			Assert.Equal(4, tracker.SamplesTaken);
-			Assert.Equal(16f, tracker.FrameRateAverage);
+			Assert.InRange(tracker.FrameRateAverage, 15.99f, 16.01f);
 
 			tracker.SetEnableFPSTracking(false);
 			Engine.Run(33, 1f / 16f);

@@ -22,7 +22,7 @@ namespace Belsavel.OrderEntityComponentSystem
 
 		public void InitGameContextModel(IGameContextController gcController)
 		{
-			gcController.RegisterModel(PropertyName, CacheType, data => Load((UserActiveOrdersPerBoardDictionaryMessage)data));
+			gcController.RegisterModel(PropertyName, CacheType, data => Load((UserActiveOrdersPerBoardDictionaryMessage)data), false);
 		}
 
 		private void Load(UserActiveOrdersPerBoardDictionaryMessage message)

@@ -542,15 +542,18 @@ namespace Belsavel.Core.Protobuf
 		private static void Write(ErrorMessage.ErrorType expectedValue, ProtoBuf.ProtoWriter writer)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-			// The mapping is Generic 0, Unauthorized 1, MaintenanceMode 2. Any other value throws
-			// on both write and read.
+			// The mapping is Generic 0, Unauthorized 1, MaintenanceMode 2, UnknownFieldsError 3 (the
+			// change-event sync error). Any other value throws on both write and read.
 			if (expectedValue != ErrorMessage.ErrorType.Generic)
 			{
 				if (expectedValue != ErrorMessage.ErrorType.Unauthorized)
 				{
 					if (expectedValue != ErrorMessage.ErrorType.MaintenanceMode)
 					{
-						ProtoBuf.ProtoWriter.ThrowEnumException(writer, expectedValue);
+						if (expectedValue != ErrorMessage.ErrorType.UnknownFieldsError)
+							ProtoBuf.ProtoWriter.ThrowEnumException(writer, expectedValue);
+						else
+							ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 					}
 					else
 					{
@@ -579,6 +582,8 @@ namespace Belsavel.Core.Protobuf
 				return ErrorMessage.ErrorType.Unauthorized;
 			case 2:
 				return ErrorMessage.ErrorType.MaintenanceMode;
+			case 3:
+				return ErrorMessage.ErrorType.UnknownFieldsError;
 			default:
 				reader.ThrowEnumException(typeof(ErrorMessage.ErrorType), num);
 				break;

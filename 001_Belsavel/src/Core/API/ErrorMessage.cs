@@ -8,8 +8,8 @@ namespace Belsavel.Core.API
 	public class ErrorMessage : ProtobufMessage
 	{
 		/// <summary>
-		/// Generic to MaintenanceMode are the kinds on the wire (0 to 2). UnknownFieldsError is the
-		/// kind the change-event sync tests for.
+		/// The kinds on the wire (0 to 3). UnknownFieldsError is the server's change-event sync
+		/// error.
 		/// </summary>
 		public enum ErrorType
 		{

@@ -30,7 +30,7 @@ namespace Belsavel.Core.API
 			public Task<ResponseMessage> task;
 		}
 
-		static readonly HttpClient _http = new HttpClient();
+		static readonly HttpClient _http = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
 
 		readonly Queue<PendingRequest> _queue = new Queue<PendingRequest>();
 		PendingRequest _inFlight;
@@ -40,9 +40,13 @@ namespace Belsavel.Core.API
 			get { return _inFlight != null; }
 		}
 
+		/// <summary>
+		/// Starts with no request queued or in flight.
+		/// </summary>
 		public void Init()
 		{
-			_http.Timeout = TimeSpan.FromSeconds(30);
+			_queue.Clear();
+			_inFlight = null;
 		}
 
 		public void PerformRequest<T>() where T : IAPIRequest, new()

@@ -1,14 +1,22 @@
+using System;
 using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace Belsavel.Core
 {
 	/// <summary>
 	/// A coroutine that plain objects can start, pause, resume and stop; it runs on a behaviour
-	/// that lives for the app's whole life.
+	/// that lives for the app's whole life, or on a given behaviour. Yielding it from another
+	/// coroutine waits until it ends. The finished callback hears whether it was stopped by hand.
 	/// </summary>
-	public class CoroutineHelper : ICoroutineHelper, IAsyncRequest
+	public class CoroutineHelper : CustomYieldInstruction, ICoroutineHelper, IAsyncRequest
 	{
+		public static readonly WaitForEndOfFrame WaitForEndOfFrame = new WaitForEndOfFrame();
+		public static readonly WaitForFixedUpdate WaitForFixedUpdate = new WaitForFixedUpdate();
+
+		static readonly List<WeakReference> _tracked = new List<WeakReference>();
+
 		/// <summary>
 		/// The behaviour that runs every CoroutineHelper.
 		/// </summary>
@@ -32,21 +40,80 @@ namespace Belsavel.Core
 		}
 
 		readonly IEnumerator _routine;
+		readonly MonoBehaviour _behaviour;
+		readonly Action<bool> _onFinished;
 		Coroutine _coroutine;
 		bool _running;
 		bool _finished;
 		bool _paused;
 
-		CoroutineHelper(IEnumerator routine)
+		CoroutineHelper(IEnumerator routine, MonoBehaviour behaviour, Action<bool> onFinished)
 		{
 			_routine = routine;
+			_behaviour = behaviour;
+			_onFinished = onFinished;
+		}
+
+		MonoBehaviour Runner
+		{
+			get { return _behaviour != null ? (MonoBehaviour)_behaviour : CoroutineManager.Instance; }
 		}
 
 		public static CoroutineHelper StartCoroutine(IEnumerator routine)
 		{
-			var helper = new CoroutineHelper(routine);
+			return StartCoroutineWithBehaviour(routine, null, null, true);
+		}
+
+		/// <summary>
+		/// Runs the routine on the behaviour, so it ends with it. A tracked coroutine is listed by
+		/// GetTrackedCoroutines while it lives.
+		/// </summary>
+		public static CoroutineHelper StartCoroutineWithBehaviour(IEnumerator routine, MonoBehaviour behaviour, Action<bool> onFinished = null, bool track = true)
+		{
+			var helper = new CoroutineHelper(routine, behaviour, onFinished);
+			if (track)
+			{
+				_tracked.RemoveAll(reference => !reference.IsAlive);
+				_tracked.Add(new WeakReference(helper));
+			}
 			helper.Start();
 			return helper;
+		}
+
+		/// <summary>
+		/// Calls onFinished after delay seconds of game time, or with true when stopped first.
+		/// </summary>
+		public static CoroutineHelper DoAfterDelay(float delay, Action<bool> onFinished)
+		{
+			return StartCoroutineWithBehaviour(Delay(new WaitForSeconds(delay)), null, onFinished, true);
+		}
+
+		/// <summary>
+		/// Calls action on the next frame, unless stopped first.
+		/// </summary>
+		public static CoroutineHelper WaitOneFrame(Action action)
+		{
+			return StartCoroutineWithBehaviour(Delay(null), null, manualStop =>
+			{
+				if (!manualStop)
+					action();
+			}, true);
+		}
+
+		public static IEnumerable<WeakReference> GetTrackedCoroutines()
+		{
+			_tracked.RemoveAll(reference => !reference.IsAlive || !((CoroutineHelper)reference.Target).IsRunning());
+			return _tracked.ToArray();
+		}
+
+		static IEnumerator Delay(object wait)
+		{
+			yield return wait;
+		}
+
+		public override bool keepWaiting
+		{
+			get { return _running; }
 		}
 
 		public void Start()
@@ -54,7 +121,7 @@ namespace Belsavel.Core
 			if (_running)
 				return;
 			_running = true;
-			_coroutine = CoroutineManager.Instance.StartCoroutine(Run());
+			_coroutine = Runner.StartCoroutine(Run());
 		}
 
 		public void Stop()
@@ -62,8 +129,10 @@ namespace Belsavel.Core
 			if (!_running)
 				return;
 			_running = false;
-			if (_coroutine != null)
-				CoroutineManager.Instance.StopCoroutine(_coroutine);
+			if (_coroutine != null && Runner != null)
+				Runner.StopCoroutine(_coroutine);
+			if (_onFinished != null)
+				_onFinished(true);
 		}
 
 		public void Pause()
@@ -116,6 +185,8 @@ namespace Belsavel.Core
 			}
 			_running = false;
 			_finished = true;
+			if (_onFinished != null)
+				_onFinished(false);
 		}
 	}
 }

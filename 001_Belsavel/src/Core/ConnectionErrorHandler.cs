@@ -49,6 +49,7 @@ public class ConnectionErrorHandler : MonoBehaviour
 
     public static void ShowConnectionError(string reason, int code)
     {
+        OnConnectionError.Invoke();
         lastErrorMessage = new ErrorMessage(reason, code);
         LoadConnectionErrorScene();
     }

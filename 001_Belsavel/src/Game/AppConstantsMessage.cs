@@ -4,9 +4,14 @@ using Belsavel.Game.Bingo;
 
 namespace Belsavel.Game
 {
-	public class AppConstantsMessage : ProtobufMessage
+	public class AppConstantsMessage : ProtobufMessage, ISharedConstants
 	{
 		public SharedConstantsMessage sharedConstants;
+
+		SharedConstantsMessage ISharedConstants.SharedConstants
+		{
+			get { return sharedConstants; }
+		}
 		public long invalidBingoDelay;
 		public int countdownMaxSoundNumber;
 		public int gameInitialDelay;

@@ -5,7 +5,8 @@ namespace Belsavel.Core.AppConstants
 {
 	/// <summary>
 	/// The server's settings for the shared code. The type model reads and writes no field of this
-	/// message, so one that comes from the server keeps every value at its default.
+	/// message, so one that comes from the server keeps every value at its default (empty
+	/// collections and version string, so callers can look things up).
 	/// </summary>
 	public class SharedConstantsMessage : ProtobufMessage
 	{
@@ -17,8 +18,8 @@ namespace Belsavel.Core.AppConstants
 		public float drawCallTrackingInterval;
 		public long loadAssetTrackingTimeout;
 		public bool useAsyncLoading;
-		public Dictionary<string, string> qualityTieredAssets;
-		public List<string> assetBundlesToUnload;
+		public Dictionary<string, string> qualityTieredAssets = new Dictionary<string, string>();
+		public List<string> assetBundlesToUnload = new List<string>();
 		public long scheduledClientCacheResetTimestamp;
 		public long cacheMaximumAvailableDiskSpace;
 		public int cacheExpirationDelay;
@@ -36,11 +37,11 @@ namespace Belsavel.Core.AppConstants
 		public string fbAppInviteAppLinkUrl;
 		public string fbAppInvitePreviewImageUrl;
 		public bool automaticLoginToSocialPlatform;
-		public string socialSignOnApiVersion;
+		public string socialSignOnApiVersion = string.Empty;
 		public long socialPlatformAuthenticateTimeOut;
-		public Dictionary<int, string> boardPositionFinderMap;
-		public Dictionary<int, int> replayEventPromotions;
-		public Dictionary<int, int> replayEventDemotions;
+		public Dictionary<int, string> boardPositionFinderMap = new Dictionary<int, string>();
+		public Dictionary<int, int> replayEventPromotions = new Dictionary<int, int>();
+		public Dictionary<int, int> replayEventDemotions = new Dictionary<int, int>();
 		public long kingOfTheHillMatchmakerPollingTimeout;
 		public long kingOfTheHillLeaderboardMinRefreshInterval;
 		public float kingOfTheHillDethronementPollInterval;

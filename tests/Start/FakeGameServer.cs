@@ -9,14 +9,15 @@ using Belsavel.Core.Protobuf;
 namespace Belsavel.Tests.Start
 {
 	/// <summary>
-	/// A game server on 127.0.0.1 at a free port, set as the AppConfig domain. Login answers with
-	/// an empty response; ApplyChanges with the response the test gives, and keeps the request.
+	/// A game server on 127.0.0.1 at a free port, set as the AppConfig domain. Login and
+	/// ApplyChanges answer with the responses the test gives; the last ApplyChanges is kept.
 	/// </summary>
 	sealed class FakeGameServer : IDisposable
 	{
 		readonly HttpListener _listener = new HttpListener();
 		readonly Thread _thread;
 
+		public ResponseMessage loginResponse = new ResponseMessage();
 		public ResponseMessage applyChangesResponse = new ResponseMessage();
 		public ApplyChangesMessage lastApplyChanges;
 
@@ -44,6 +45,8 @@ namespace Belsavel.Tests.Start
 				var body = new System.IO.MemoryStream();
 				context.Request.InputStream.CopyTo(body);
 				ResponseMessage response = new ResponseMessage();
+				if (context.Request.Url.AbsolutePath == "/Login")
+					response = loginResponse;
 				if (context.Request.Url.AbsolutePath == "/ApplyChanges")
 				{
 					lastApplyChanges = ProtobufMessage.Deserialize<ApplyChangesMessage>(body.ToArray());

@@ -3,9 +3,14 @@ using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Game
 {
-	public class AppUserInfoMessage : ProtobufMessage
+	public class AppUserInfoMessage : ProtobufMessage, IUserInfoMessage
 	{
 		public UserInfoMessage baseUserInfoMessage;
+
+		UserInfoMessage IUserInfoMessage.UserInfo
+		{
+			get { return baseUserInfoMessage; }
+		}
 		public int cardsShownPerPage;
 		public long prevSpecialBonusTime;
 		public bool showFlashingTiles;

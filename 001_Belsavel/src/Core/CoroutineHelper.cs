@@ -102,7 +102,11 @@ namespace Belsavel.Core
 
 		public static IEnumerable<WeakReference> GetTrackedCoroutines()
 		{
-			_tracked.RemoveAll(reference => !reference.IsAlive || !((CoroutineHelper)reference.Target).IsRunning());
+			_tracked.RemoveAll(reference =>
+			{
+				var helper = reference.Target as CoroutineHelper;
+				return helper == null || !helper.IsRunning();
+			});
 			return _tracked.ToArray();
 		}
 

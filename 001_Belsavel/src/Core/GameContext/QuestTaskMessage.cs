@@ -9,5 +9,9 @@ namespace Belsavel.Core.GameContext
 		public string action;
 		public string actionButtonText;
 		public QuestCriterionMessage[] criteria;
+		/// <summary>
+		/// The progress that completes the task (not on the wire in this model).
+		/// </summary>
+		public double target;
 	}
 }

@@ -1,13 +1,7 @@
 using Belsavel.Core;
 using Belsavel.Game.Events;
-using Belsavel.Game.SlotEngine;
 using Belsavel.Game.PowerUps;
-using Belsavel.Game.StaticData.Values;
-using Belsavel.Game.StaticData;
-using Belsavel.Game.Rooms;
-using Photon;
 using UnityEngine;
-using Belsavel.Core.Analytics;
 using Belsavel.Game.Quests;
 
 namespace Belsavel.Game.Events

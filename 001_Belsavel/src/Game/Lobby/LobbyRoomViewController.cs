@@ -12,7 +12,6 @@ using Belsavel.Core.API;
 using Belsavel.Core.ChangeEvents;
 
 using Belsavel.Game.Bingo;
-using Belsavel.Game.Bingo.API;
 
 using Belsavel.Game.Collectibles;
 

@@ -1,6 +1,5 @@
 using System;
 using Belsavel.Core;
-using Belsavel.Core.DataObjectModel;
 using Belsavel.Currency;
 using Belsavel.Game.MysteryBox.Internal;
 using Belsavel.Game.MysteryBox.ChangeEvents;

@@ -8,7 +8,6 @@ using Belsavel.Core;
 using Belsavel.Core.API;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.ChangeEvents;
-using Belsavel.Core.Data;
 
 using Belsavel.Currency;
 

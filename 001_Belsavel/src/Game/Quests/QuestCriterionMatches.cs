@@ -6,7 +6,7 @@ namespace Belsavel.Game.Quests
     /// Matches a called ball by its index. The parameterless Matches always returns false, so a
     /// match needs a target to compare against.
     /// </summary>
-    public class BingoBallCalledMatcher : IBingoBallCalledMatchable
+    public class BingoBallCalledMatcher : IBingoBallCalledMatchable, IRequirementMatcher
     {
         public BingoBallCalledMatcher(int index)
         {
@@ -39,7 +39,7 @@ namespace Belsavel.Game.Quests
     /// <summary>
     /// Matches a power-up by id and, optionally, by level.
     /// </summary>
-    public class PowerUpMatcher : IPowerUpMatchable
+    public class PowerUpMatcher : IPowerUpMatchable, IRequirementMatcher
     {
         public PowerUpMatcher(int powerUpType, int level = 0)
         {
@@ -71,7 +71,7 @@ namespace Belsavel.Game.Quests
         }
     }
     
-    public class RankMatcher : IRankMatchable
+    public class RankMatcher : IRankMatchable, IRequirementMatcher
     {
         public RankMatcher(int rank)
         {
@@ -100,7 +100,7 @@ namespace Belsavel.Game.Quests
         }
     }
 
-    public class RoomMatcher : IRoomIdMatchable
+    public class RoomMatcher : IRoomIdMatchable, IRequirementMatcher
     {
         public RoomMatcher(int roomId)
         {
@@ -129,7 +129,7 @@ namespace Belsavel.Game.Quests
         }
     }
     
-    public class SpecialTileMatcher : ISpecialTileMatchable
+    public class SpecialTileMatcher : ISpecialTileMatchable, IRequirementMatcher
     {
         public SpecialTileMatcher(int tileId)
         {
@@ -153,7 +153,7 @@ namespace Belsavel.Game.Quests
         }
     }
 
-    public class WinPatternIdMatcher : IWinPatternIdMatchable
+    public class WinPatternIdMatcher : IWinPatternIdMatchable, IRequirementMatcher
     {
         public WinPatternIdMatcher(int tileId)
         {

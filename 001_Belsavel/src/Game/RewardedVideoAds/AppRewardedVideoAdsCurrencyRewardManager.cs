@@ -1,6 +1,5 @@
 using Belsavel.RewardedVideoAds;
 using Belsavel.Currency;
-using Belsavel.Core.S8Optional;
 
 namespace Belsavel.Game.RewardedVideoAds
 {

@@ -1,5 +1,4 @@
 using Belsavel.Core.Protobuf;
-using Belsavel.Content;
 using Belsavel.Currency;
 using Belsavel.Game;
 using Belsavel.Game.Slots;

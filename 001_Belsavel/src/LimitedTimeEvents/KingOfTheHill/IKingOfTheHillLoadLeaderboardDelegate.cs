@@ -1,0 +1,7 @@
+namespace Belsavel.LimitedTimeEvents.KingOfTheHill
+{
+	public interface IKingOfTheHillLoadLeaderboardDelegate
+	{
+		void LoadedLeaderboard(bool success, bool newData);
+	}
+}

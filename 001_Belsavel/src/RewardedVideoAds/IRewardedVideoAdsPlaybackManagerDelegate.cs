@@ -1,0 +1,7 @@
+namespace Belsavel.RewardedVideoAds
+{
+	public interface IRewardedVideoAdsPlaybackManagerDelegate
+	{
+		void DidPlayVideo(bool success);
+	}
+}

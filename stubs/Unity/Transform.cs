@@ -90,6 +90,9 @@ namespace UnityEngine
 			_localPosition = other._localPosition;
 			_localRotation = other._localRotation;
 			_localScale = other._localScale;
+			RectTransform rect = this as RectTransform;
+			if (rect != null && other is RectTransform)
+				rect.CopyRectFrom((RectTransform)other);
 		}
 
 		/// <summary>Sends the activation messages down the tree when activeInHierarchy changes.</summary>
@@ -255,6 +258,11 @@ namespace UnityEngine
 		public Vector3 TransformDirection(Vector3 direction)
 		{
 			return rotation * direction;
+		}
+
+		public Vector3 TransformVector(Vector3 vector)
+		{
+			return rotation * Vector3.Scale(lossyScale, vector);
 		}
 
 		public Vector3 InverseTransformDirection(Vector3 direction)

@@ -1,7 +1,6 @@
 namespace Belsavel.Game.Tutorials
 {
 	using Belsavel.Game.Bingo;
-	using S8;
 
 	/// <summary>
 	/// Settings for the intro screen of a game type.

@@ -106,5 +106,10 @@ namespace Belsavel.Game.UI
             int myPriority = Priority;
             return myPriority.CompareTo(other.Priority);
         }
+
+        public bool Equals(IPresentationAction other)
+        {
+            return ReferenceEquals(this, other);
+        }
     }
 }

@@ -17,12 +17,7 @@ namespace Belsavel.RewardedVideoAds
 
 		public int SecondsUntilNextVideo()
 		{
-			List<RewardedVideoAdsLimiterMessage> limiter = RewardedVideoAdsConfigFactory.GetRewardedVideoAdsConfig().Limiter;
-			List<int> windows = new List<int>();
-			for (int i = 0; i < limiter.Count; ++i)
-				windows.Add(limiter[i].seconds);
-			windows.Sort();
-
+			List<int> windows = LimiterWindows();
 			long now = TimeUtils.Now;
 			long wait = 0;
 			for (int i = 0; i < windows.Count && i < _seenVideoTimestamps.Count; ++i)
@@ -40,8 +35,22 @@ namespace Belsavel.RewardedVideoAds
 		{
 			_seenVideoTimestamps.Add(timestamp);
 			_seenVideoTimestamps.Sort();
-			int oldest = timestamp - RewardedVideoAdsConfigFactory.GetRewardedVideoAdsConfig().MaxInterval();
+			List<int> windows = LimiterWindows();
+			int oldest = timestamp - (windows.Count > 0 ? windows[windows.Count - 1] : 0);
 			_seenVideoTimestamps.RemoveAll(t => t < oldest);
+		}
+
+		/// <summary>
+		/// The limiter windows of the current config, in seconds, shortest first.
+		/// </summary>
+		private static List<int> LimiterWindows()
+		{
+			List<RewardedVideoAdsLimiterMessage> limiter = RewardedVideoAdsConfigFactory.GetRewardedVideoAdsConfig().Limiter;
+			List<int> windows = new List<int>();
+			for (int i = 0; i < limiter.Count; ++i)
+				windows.Add(limiter[i].seconds);
+			windows.Sort();
+			return windows;
 		}
 
 		/// <summary>

@@ -8,10 +8,14 @@ namespace Belsavel.Items
 		public int ItemId { get; private set; }
 		public int Quantity { get; private set; }
 
-		public ItemQuantity(ItemQuantityMessage message)
+		public ItemQuantity(int itemId, int quantity)
 		{
-			ItemId = message.itemId;
-			Quantity = message.quantity;
+			ItemId = itemId;
+			Quantity = quantity;
+		}
+
+		public ItemQuantity(ItemQuantityMessage message) : this(message.itemId, message.quantity)
+		{
 		}
 	}
 }

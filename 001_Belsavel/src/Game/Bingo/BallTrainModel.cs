@@ -5,7 +5,7 @@ namespace Belsavel.Game.Bingo
     using System.Runtime.CompilerServices;
 
     using Core;
-    using S8Linq;
+    using LorreNo;
 
     /// <summary>
     /// Holds the fixed ball queue. Two cursors track it: balls called so far, and balls revealed

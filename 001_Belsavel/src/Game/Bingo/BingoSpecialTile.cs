@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Belsavel.Core.Objects.Rewards;
-using Belsavel.Game.Rewards.Messages;
 using Belsavel.Rewards;
 
 

@@ -14,7 +14,6 @@ using Belsavel.Game.ChangeEvents;
 using Belsavel.Game.CurrencyShop;
 using Belsavel.Game.House;
 using Belsavel.Game.Item;
-using Belsavel.Game.Rewards.Messages;
 using Belsavel.Game.S8Log;
 using Belsavel.Rewards;
 using Belsavel.S8Log;

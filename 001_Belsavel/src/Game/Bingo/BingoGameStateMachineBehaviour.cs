@@ -20,7 +20,7 @@ namespace Belsavel.Game.Bingo
         {
             // Recomputed on every state machine entry so a level gained since the last round is
             // taken into account.
-            AnimatorWrapper.SetBool("ExtraBallsMinLevelMet", GameContextModel<GameContext.IUserInfoMessage, UserInfo>.Instance.Level >= GameContextModel<AppConstantsMessage, AppConstants>.Instance.ExtraBallsMinLevel);
+            AnimatorWrapper.SetBool("ExtraBallsMinLevelMet", GameContextModel<Core.GameContext.IUserInfoMessage, UserInfo>.Instance.Level >= GameContextModel<AppConstantsMessage, AppConstants>.Instance.ExtraBallsMinLevel);
 
             // Cards from the previous round are cleared before the new round begins.
             Delegate.RemoveTemporaryCards();

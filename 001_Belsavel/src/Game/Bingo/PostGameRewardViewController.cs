@@ -348,9 +348,9 @@ namespace Belsavel.Game.Bingo
                 string keyLabel;
                 // The key label is singular only for exactly one key; zero uses the plural form.
                 if (keyAmount.Amount == 1) {
-                    keyLabel = GameContextModel<GameContext.AppStringsMessage, AppStrings>.Instance.StringForKey("POST_BINGO_REWARD:SINGULAR_KEY_COST");
+                    keyLabel = GameContextModel<Core.GameContext.AppStringsMessage, AppStrings>.Instance.StringForKey("POST_BINGO_REWARD:SINGULAR_KEY_COST");
                 } else {
-                    keyLabel = GameContextModel<GameContext.AppStringsMessage, AppStrings>.Instance.StringForKey("POST_BINGO_REWARD:PLURAL_KEY_COST");
+                    keyLabel = GameContextModel<Core.GameContext.AppStringsMessage, AppStrings>.Instance.StringForKey("POST_BINGO_REWARD:PLURAL_KEY_COST");
                 }
 
                 return string.Format("{0} {1}", keyAmount.Amount, keyLabel);

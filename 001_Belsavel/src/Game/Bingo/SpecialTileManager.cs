@@ -92,13 +92,13 @@ namespace Belsavel.Game.Bingo
 			this._specialTileList = new SpecialTileList();
 			this._specialTileList.PropertyName = "SpecialTileList";
 			this._specialTileList.Optional = true;
-			this._specialTileList.CacheType = GameContext.CacheDataType.System;
+			this._specialTileList.CacheType = Core.GameContext.CacheDataType.System;
 			this._specialTileList.InitGameContextModel (gcController);
 			
 			this._specialTileOverrideList = new GameDataSpecialTileOverrideList();
 			this._specialTileOverrideList.PropertyName = "BingoGameData";
 			this._specialTileOverrideList.Optional = true;
-			this._specialTileOverrideList.CacheType = GameContext.CacheDataType.System;
+			this._specialTileOverrideList.CacheType = Core.GameContext.CacheDataType.System;
 			this._specialTileOverrideList.InitGameContextModel (gcController);
 		}
 		#endregion

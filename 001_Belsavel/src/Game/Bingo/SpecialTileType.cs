@@ -10,6 +10,7 @@ namespace Belsavel.Game.Bingo {
 		FreeDaub = 8,
 		InstantBingo = 10,
 		WinDaub = 11,
-		ImageForceDaub = 12
+		ImageForceDaub = 12,
+		Tourney
 	}
 }

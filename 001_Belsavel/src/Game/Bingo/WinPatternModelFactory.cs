@@ -35,7 +35,7 @@ namespace Belsavel.Game.Bingo
 		private static List<int> GetWinDaubTileIndices(Dictionary<int, ISpecialBingoTile> specialTiles)
 		{
 			// specialTiles must not be null here.
-			return specialTiles.GetWhereEnumerable(kvp => kvp.Value.SpecialTileId == SpecialTileType.WinDaub).Select(kvp => kvp.Key);
+			return specialTiles.GetWhereEnumerable(kvp => kvp.Value.SpecialTileId == (int)SpecialTileType.WinDaub).Select(kvp => kvp.Key);
 		}
 	}
 }

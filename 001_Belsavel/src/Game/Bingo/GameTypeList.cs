@@ -21,14 +21,14 @@ namespace Belsavel.Game.Bingo
 		protected override void HandleDataUpdated(GameTypeListMessage data)
 		{
 			_gameTypes.Clear();
-			if (data.gameTypes == null)
+			if (data.values == null)
 			{
 				return;
 			}
 
-			for (int i = 0; i < data.gameTypes.Length; i++)
+			for (int i = 0; i < data.values.Length; i++)
 			{
-				_gameTypes[data.gameTypes[i].gameTypeId] = new GameType(data.gameTypes[i]);
+				_gameTypes[data.values[i].gameTypeId] = new GameType(data.values[i]);
 			}
 		}
 	}

@@ -4,5 +4,9 @@ namespace Belsavel.Game.Bingo
 {
 	public class SimulatedPlayersInformationMessage : ProtobufMessage
 	{
+		public int playerCount;
+		public int cardsInPlay;
+		public int bingoCount;
+		public float[] bingoTimes;
 	}
 }

@@ -4,5 +4,7 @@ namespace Belsavel.Game.Bingo
 {
 	public class SpecialTileDistributionMessage : ProtobufMessage
 	{
+		public int tileIndex;
+		public int specialTileId;
 	}
 }

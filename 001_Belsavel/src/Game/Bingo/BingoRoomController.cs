@@ -511,7 +511,7 @@ namespace Belsavel.Game.Bingo
 	        GameCreated();
 
 	        var energyBetPerCard = _animator.GetInteger(kEnergyBetPerCardParameter);
-	        var autoDaubCardCount = _animator.GetInteger(kAutoDaubCardCountParameter);
+	        var autoDaubCardCount = Math.Max(0, _animator.GetInteger(kAutoDaubCardCountParameter));
             _animator.SetInteger(kAutoDaubCardCountParameter, -1);
 
 	        var gameType = _room.GetGameType();

@@ -42,7 +42,7 @@ namespace Belsavel.Game.Bingo
         /// Builds the reward view's room config from the room and game result and presents it
         /// immediately. The returned controller is owned by the caller, who must dismiss it.
         /// </summary>
-        public static PostGameRewardViewController ShowPostGameRewardViewController(BingoGameResult gameResult, IRoom room, Action callback, Action viewShownCallback, bool isTournament = false, [Optional] TournamentId tournamentId)
+        public static PostGameRewardViewController ShowPostGameRewardViewController(BingoGameResult gameResult, IRoom room, Action callback, Action viewShownCallback, bool isTournament = false, TournamentId tournamentId = default(TournamentId))
         {
             var config = new PostGameRewardRoomDataConfig {
                 RoomId = room.RoomId,

@@ -4,6 +4,9 @@ namespace Belsavel.Game.Bingo
 {
     using Audio;
     using Core;
+    using GameTypeListModel = Belsavel.Core.GameContextModel<GameTypeListMessage, GameTypeList>;
+    using AppConstantsModel = Belsavel.Core.GameContextModel<AppConstantsMessage, AppConstants>;
+    using SoundDefinitionListModel = Belsavel.Core.GameContextModel<SoundDefinitionListMessage, SoundDefinitionList>;
 
     /// <summary>
     /// Plays the countdown effect on each bingo lost near the end, and a voice notice once, placed

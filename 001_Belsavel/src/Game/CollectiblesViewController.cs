@@ -3,7 +3,6 @@ using UnityEngine;
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
 using Belsavel.UI;
-using Belsavel.UI.ViewAnimations;
 using Belsavel.UI.Snapshotter;
 using Belsavel.Game.Bingo;
 using System.Collections.Generic;
@@ -19,7 +18,7 @@ namespace Belsavel.Game
     {
         #region Static Methods
 
-        public static void Present(CollectiblesViewController collectiblesVC, ViewPresentation type)
+        public static void Present(CollectiblesViewController collectiblesVC, ViewPresentation type = ViewPresentation.Immediate)
         {
             ViewPresentationManager.Instance.Push(collectiblesVC.ShowView, type);
         }

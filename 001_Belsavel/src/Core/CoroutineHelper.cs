@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using UnityEngine;
 
@@ -36,6 +37,7 @@ namespace Belsavel.Core
 		bool _running;
 		bool _finished;
 		bool _paused;
+		Action<bool> _onDone;
 
 		CoroutineHelper(IEnumerator routine)
 		{
@@ -47,6 +49,42 @@ namespace Belsavel.Core
 			var helper = new CoroutineHelper(routine);
 			helper.Start();
 			return helper;
+		}
+
+		/// <summary>
+		/// Calls onDone(false) after the given seconds, or onDone(true) if stopped first.
+		/// </summary>
+		public static CoroutineHelper DoAfterDelay(float seconds, Action<bool> onDone)
+		{
+			var helper = new CoroutineHelper(Wait(seconds));
+			helper._onDone = onDone;
+			helper.Start();
+			return helper;
+		}
+
+		/// <summary>
+		/// As DoAfterDelay(float, ...), with the delay in milliseconds.
+		/// </summary>
+		public static CoroutineHelper DoAfterDelay(long milliseconds, Action<bool> onDone)
+		{
+			return DoAfterDelay(milliseconds / 1000f, onDone);
+		}
+
+		/// <summary>
+		/// Calls action on the next frame, unless stopped first.
+		/// </summary>
+		public static ICoroutineHelper WaitOneFrame(Action action)
+		{
+			return DoAfterDelay(0f, stopped =>
+			{
+				if (!stopped)
+					action();
+			});
+		}
+
+		static IEnumerator Wait(float seconds)
+		{
+			yield return new WaitForSeconds(seconds);
 		}
 
 		public void Start()
@@ -64,6 +102,8 @@ namespace Belsavel.Core
 			_running = false;
 			if (_coroutine != null)
 				CoroutineManager.Instance.StopCoroutine(_coroutine);
+			if (_onDone != null)
+				_onDone(true);
 		}
 
 		public void Pause()
@@ -116,6 +156,8 @@ namespace Belsavel.Core
 			}
 			_running = false;
 			_finished = true;
+			if (_onDone != null)
+				_onDone(false);
 		}
 	}
 }

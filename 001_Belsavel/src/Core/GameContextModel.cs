@@ -13,7 +13,18 @@ namespace Belsavel.Core
 
 		public void InitGameContextModel(IGameContextController controller, string key, CacheDataType cacheDataType)
 		{
-			controller.RegisterModel(key, cacheDataType, data => Data = (TMessage)data);
+			controller.RegisterModel(key, cacheDataType, data =>
+			{
+				Data = (TMessage)data;
+				HandleDataUpdated(Data);
+			});
+		}
+
+		/// <summary>
+		/// Called after new data has arrived in Data.
+		/// </summary>
+		protected virtual void HandleDataUpdated(TMessage data)
+		{
 		}
 
 		public virtual bool HasData()

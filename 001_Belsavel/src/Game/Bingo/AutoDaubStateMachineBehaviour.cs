@@ -1,13 +1,10 @@
 using System;
 using UnityEngine;
 using Belsavel.Core;
-using Belsavel.Game.Exit;
 using Belsavel.UI;
-using Belsavel.UI.Services;
 using Belsavel.Game.Bingo;
 using Belsavel.Game;
 using Belsavel.Currency;
-using Belsavel.Currency.Database;
 using Belsavel.Game.CurrencyShop;
 
 namespace Belsavel.Game.Bingo

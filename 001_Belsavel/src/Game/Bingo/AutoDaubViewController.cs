@@ -2,11 +2,7 @@ using System.Collections.Generic;
 
 using Belsavel.UI;
 using Belsavel.Core;
-using Belsavel.Debug;
-using Belsavel.DesignPattern;
-using Belsavel.Game.ClaimFlow;
 using Belsavel.Game.UI;
-using Belsavel.Tutorial;
 using UnityEngine;
 using UnityEngine.UI;
 using Belsavel.Currency;

@@ -1,9 +1,7 @@
 using System;
 using UnityEngine;
 using Belsavel.Core;
-using Belsavel.Game.Exit;
 using Belsavel.UI;
-using Belsavel.UI.Services;
 using Belsavel.Game;
 using Belsavel.Game.Bingo;
 

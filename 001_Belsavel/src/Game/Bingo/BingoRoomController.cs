@@ -7,7 +7,6 @@ using Belsavel.Core.GameContext;
 using Belsavel.Currency;
 using Belsavel.Game;
 using Belsavel.Game.CurrencyShop;
-using Belsavel.Game.Scratcher;
 using Belsavel.Game.Bingo;
 using Belsavel.Game.Tournament;
 using Belsavel.Game.PowerUps;

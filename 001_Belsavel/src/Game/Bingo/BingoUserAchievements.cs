@@ -6,7 +6,6 @@ using Belsavel.Core;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Events;
 using Belsavel.Game.Events;
-using Belsavel.Game.UserTrigger;
 using Belsavel.Game.Bingo;
 
 namespace Belsavel.Game.Bingo

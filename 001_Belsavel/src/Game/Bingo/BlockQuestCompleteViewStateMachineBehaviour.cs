@@ -2,7 +2,6 @@ using Belsavel.Core;
 using Belsavel.Game;
 using Belsavel.Game.Bingo;
 using Belsavel.Game.Events;
-using Belsavel.Service;
 using Belsavel.UI;
 
 

@@ -2,8 +2,6 @@ using Belsavel.Core;
 using Belsavel.Game;
 using Belsavel.Game.Bingo;
 using Belsavel.Game.Pathfinding;
-using Belsavel.Game.Sounds;
-using Belsavel.Service;
 using Belsavel.UI;
 
 

@@ -5,17 +5,10 @@ using System.Collections;
 
 using Belsavel.Core;
 using Belsavel.Core.AppConstants;
-using Belsavel.Core.Storage;
-using Belsavel.Core.Messages.ErrorHandling;
 using Belsavel.Currency;
 using Belsavel.Game;
-using Belsavel.Game.Achievement;
-using Belsavel.Game.AppWall;
 using Belsavel.Game.ChangeEvents;
 using Belsavel.Game.CurrencyShop;
-using Belsavel.Game.House;
-using Belsavel.Game.Item;
-using Belsavel.Game.S8Log;
 using Belsavel.Rewards;
 using Belsavel.S8Log;
 using Belsavel.UI;
@@ -23,7 +16,6 @@ using Belsavel.UI;
 using UnityEngine;
 using UnityEngine.UI;
 
-using S8PB.ProtoBuf.Extensions;
 
 
 #endregion

@@ -2,7 +2,6 @@ using UnityEngine;
 using Belsavel.Core;
 using Belsavel.Game;
 using Belsavel.Game.ChangeEvents;
-using Belsavel.Game.Item;
 using Belsavel.Currency;
 using Belsavel.Rewards;
 using Belsavel.Core.ChangeEvents;

@@ -5,9 +5,7 @@ using Belsavel.Game;
 using Belsavel.Game.Events;
 using Belsavel.Game.Pathfinding;
 using Belsavel.Game.Tournament;
-using Belsavel.Service;
 using Belsavel.UI;
-using Belsavel.UI.Clickables;
 using UnityEngine;
 
 

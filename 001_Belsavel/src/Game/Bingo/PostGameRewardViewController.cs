@@ -11,7 +11,6 @@ using Belsavel.Game.BingoEvents;
 using Belsavel.Game.Collectibles;
 using Belsavel.Game.CurrencyShop;
 using Belsavel.Game.Events;
-using Belsavel.Game.GameController;
 using Belsavel.Game.MysteryChest;
 using Belsavel.Game.Tournament;
 using Belsavel.LimitedTimeEvents;

@@ -5,7 +5,6 @@ using Belsavel.Core;
 using Belsavel.Core.API;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Currency;
-using Belsavel.Currency.UI;
 using Belsavel.Game.API;
 using Belsavel.Game.ChangeEvents;
 using Belsavel.Game.CrossPromo;

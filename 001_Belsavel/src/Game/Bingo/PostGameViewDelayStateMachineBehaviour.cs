@@ -1,6 +1,5 @@
 using Belsavel.Core;
 using Belsavel.Game;
-using Belsavel.Service;
 using System;
 using UnityEngine;
 

@@ -1,10 +1,8 @@
 using Belsavel.Core;
 using Belsavel.Events;
 using Belsavel.Game;
-using Belsavel.Game.Design;
 using Belsavel.Game.Events;
 using Belsavel.Game.Pathfinding;
-using Belsavel.Service;
 using Belsavel.UI;
 
 namespace Belsavel.Game.Bingo

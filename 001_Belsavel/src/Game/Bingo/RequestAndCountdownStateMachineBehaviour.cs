@@ -5,7 +5,6 @@ using Belsavel.Currency;
 using Belsavel.Game.API;
 using Belsavel.UI;
 using UnityEngine;
-using Belsavel.Currency.UI;
 using Belsavel.Game.Tournament;
 using Belsavel.Game.CrossPromo;
 using Belsavel.Core.GameContext;

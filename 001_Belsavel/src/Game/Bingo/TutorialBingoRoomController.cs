@@ -4,7 +4,6 @@ using System;
 using Belsavel.Core;
 using Belsavel.Audio;
 using UnityEngine;
-using FyberPlugin;
 
 namespace Belsavel.Game.Bingo
 {

@@ -1,9 +1,6 @@
 using Belsavel.Core;
 using Belsavel.Events;
 using Belsavel.Game;
-using Belsavel.Game.Player;
-using Belsavel.Game.Sounds;
-using Belsavel.Service;
 using Belsavel.UI;
 
 

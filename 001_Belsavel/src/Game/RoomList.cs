@@ -103,7 +103,7 @@ namespace Belsavel.Game
 
         /// <summary>
         /// Returns the unlocked room in the world with the highest MinLevel. If no room matches,
-        /// result is a default pair, so this returns null rather than NullRoom.
+        /// result is a default pair, and NullRoom (room id 0) is returned.
         /// </summary>
         public IRoom GetFurthestUnlockedRoomInWorld(int worldId)
         {
@@ -113,7 +113,7 @@ namespace Belsavel.Game
                                                                                           return room.WorldId == worldId && room.IsUnlocked;
                                                                                       }),
                                                          kvp => kvp.Value.MinLevel);
-            return result.Value;
+            return result.Value ?? NullRoom.Instance;
         }
 
         /// <summary>

@@ -130,6 +130,7 @@ namespace Belsavel.Game
 
         private void AttachListeners()
         {
+            RemoveListeners();
             _cardController.TileCorrectlyDaubed += HandleTileCorrectlyDaubed;
             _cardController.AutoDaubStarted += HandleAutoDaubStarted;
             _cardController.GameStarted += HandleGameStarted;

@@ -228,6 +228,7 @@ namespace Belsavel.Game
         // The helper is kept so Dismiss can cancel the delayed dialog.
         _presentDialogCoroutineHelper = CoroutineHelper.DoAfterDelay(_view.RewardedDelay, (manualStop) =>
         {
+          if (manualStop) return;
           var viewController = new ScratcherWinViewController(_selectedPayout.RewardDisplayImage, _selectedPayout.RewardDisplayAmount, headerText, ScratcherCompleteDialogDismissed);
           ScratcherWinViewController.Present(viewController, ViewPresentation.Immediate);
         });
@@ -236,6 +237,7 @@ namespace Belsavel.Game
       {
         _presentDialogCoroutineHelper = CoroutineHelper.DoAfterDelay(_view.LoserDelay, (manualStop) =>
         {
+          if (manualStop) return;
           var viewController = new ScratcherLoseViewController(ScratcherCompleteDialogDismissed);
           ScratcherLoseViewController.Present(viewController, ViewPresentation.Immediate);
         });

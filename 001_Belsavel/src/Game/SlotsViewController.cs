@@ -79,8 +79,9 @@ namespace Belsavel.Game
             get
             {
                 // Reads the result stored by the last ConfigureSpin, so it is only meaningful
-                // after a spin has been configured.
-                return _mysteryBoxResult.success;
+                // after a spin has been configured. A spin that went through wins only with a
+                // payout that has a reward, as on the scratcher.
+                return _mysteryBoxResult.success && _mysteryBoxResult.selectedPayout.IsValidWinningPayout();
             }
         }
 

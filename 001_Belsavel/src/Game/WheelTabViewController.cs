@@ -158,6 +158,7 @@ namespace Belsavel.Game
 
         private void AttachCardControllerListeners()
         {
+            RemoveCardControllerListeners();
             if (_cardController != null)
             {
                 _cardController.TileCorrectlyDaubed += HandleTileCorrectlyDaubed;

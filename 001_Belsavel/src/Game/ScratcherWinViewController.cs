@@ -111,7 +111,7 @@ namespace Belsavel.Game
     /// </summary>
     public void OnViewDismiss(UnityEngine.GameObject view)
     {
-      ViewPresentationManager.Instance.Remove(ShowView);
+      _presentViewRequest.Remove();
       view.GetComponent<ReusableDialog>().UnsubscribeToViewEvents(this);
       _itemViewController.Dismiss();
       // Runs last, after unsubscribing and dismissing the tile, so the scratcher resets only once

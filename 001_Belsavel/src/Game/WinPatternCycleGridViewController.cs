@@ -71,12 +71,12 @@ namespace Belsavel.Game
 		void DelayCycle(bool v)
 		{
 			// Dismiss nulls the helper, so a callback already queued stops the loop instead of
-			// rescheduling.
-			if (_cycleHelper == null)
+			// rescheduling; a stopped helper's callback stops it too.
+			if (_cycleHelper == null || v)
 				return;
 
-			Refresh();
 			CycleNextWinPattern();
+			Refresh();
 			_cycleHelper = CoroutineHelper.DoAfterDelay(kDelayBetweenCycle, DelayCycle);
 		}
 		#endregion

@@ -26,5 +26,43 @@ namespace Belsavel.Core
 		{
 			return array.Length > 0 ? array[0] : default(T);
 		}
+
+		public static void AddRangeIfNotNull<T>(this List<T> list, IEnumerable<T> items)
+		{
+			if (items != null)
+				list.AddRange(items);
+		}
+
+		/// <summary>
+		/// Removes the element at index and returns it.
+		/// </summary>
+		public static T PopAt<T>(this List<T> list, int index)
+		{
+			T item = list[index];
+			list.RemoveAt(index);
+			return item;
+		}
+
+		/// <summary>
+		/// Puts the elements in a random order, in place.
+		/// </summary>
+		public static void Shuffle<T>(this IList<T> list)
+		{
+			for (int i = list.Count - 1; i > 0; i--)
+			{
+				int j = UnityEngine.Random.Range(0, i + 1);
+				T item = list[i];
+				list[i] = list[j];
+				list[j] = item;
+			}
+		}
+
+		/// <summary>
+		/// A random element; default(T) when there are none.
+		/// </summary>
+		public static T Random<T>(this IList<T> list)
+		{
+			return list.Count > 0 ? list[UnityEngine.Random.Range(0, list.Count)] : default(T);
+		}
 	}
 }

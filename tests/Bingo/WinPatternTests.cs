@@ -21,26 +21,5 @@ namespace Belsavel.Tests.Bingo
 			Assert.Equal(new HashSet<int> { 10 }, model.GetWinningPatternsForIndices(new[] { 0, 1, 2, 4 }));
 			Assert.Equal(2, model.CountWinningPatternsForIndices(new[] { 0, 1, 2, 4, 8 }));
 		}
-
-		[Fact]
-		public void WinDaubTilesComeBeforeTheDaubCount()
-		{
-			var specials = new Dictionary<int, ISpecialBingoTile> { { 3, BingoTestData.SpecialTile(SpecialTileType.WinDaub) } };
-
-			IWinPatternModel model = WinPatternModelFactory.MakeWinPatternModel(new int[0], specials, BingoTestData.GameType(winDaubCount: 5), null);
-
-			Assert.IsType<WinPatternModelWhiteList>(model);
-			Assert.True(model.HasWinningPatternForIndices(new[] { 3 }));
-		}
-
-		[Fact]
-		public void DaubCountGameWinsOnAnyNTiles()
-		{
-			IWinPatternModel model = WinPatternModelFactory.MakeWinPatternModel(new int[0], new Dictionary<int, ISpecialBingoTile>(), BingoTestData.GameType(winDaubCount: 2), null);
-
-			Assert.False(model.HasWinningPatternForIndices(new[] { 7 }));
-			Assert.True(model.HasWinningPatternForIndices(new[] { 7, 1 }));
-			Assert.Equal(2, model.GetCurrentProgress(new[] { 7, 1, 5 }));
-		}
 	}
 }

@@ -27,8 +27,8 @@ namespace Belsavel.Game.Bingo
 
             // More than one card per page gives two columns, otherwise one. The constant names say
             // rows, but this value caps columns.
-            int colMax = AppUserInfoMessage.Instance.CardsShownPerPage > kCardsPerPageRowThreshold ? kRowsMax : kRowsMin;
-            int maxShown = AppUserInfoMessage.Instance.CardsShownPerPage;
+            int colMax = AppUserInfo.Instance.CardsShownPerPage > kCardsPerPageRowThreshold ? kRowsMax : kRowsMin;
+            int maxShown = AppUserInfo.Instance.CardsShownPerPage;
             if (cardCount > 1)
             {
                 // Rows come from the per-page setting split across the columns. For example, 3

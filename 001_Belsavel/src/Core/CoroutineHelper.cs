@@ -89,6 +89,14 @@ namespace Belsavel.Core
 		}
 
 		/// <summary>
+		/// As DoAfterDelay(float, ...), with the delay in milliseconds.
+		/// </summary>
+		public static CoroutineHelper DoAfterDelay(long milliseconds, Action<bool> onFinished)
+		{
+			return DoAfterDelay(milliseconds / 1000f, onFinished);
+		}
+
+		/// <summary>
 		/// Calls action on the next frame, unless stopped first.
 		/// </summary>
 		public static CoroutineHelper WaitOneFrame(Action action)

@@ -1,0 +1,8 @@
+namespace Belsavel.Game.WorldMap
+{
+	public class WorldMapViewConfig
+	{
+		public IWorldMapViewDelegate worldMapViewDelegate;
+		public IWorldMapViewDatasource worldMapViewDatasource;
+	}
+}

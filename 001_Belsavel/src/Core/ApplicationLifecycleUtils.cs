@@ -9,6 +9,7 @@ namespace Belsavel.Core
 	/// </summary>
 	public static class ApplicationLifecycleUtils
 	{
+		static event Action<bool> _onWillPause;
 		static event Action<bool> _onPause;
 		static event Action _onQuit;
 		static LifecycleListener _listener;
@@ -32,6 +33,17 @@ namespace Belsavel.Core
 			_onPause -= handler;
 		}
 
+		/// <summary>Pause and resume, told before the RegisterForApplicationPause handlers.</summary>
+		public static void RegisterForApplicationWillPause(Action<bool> handler)
+		{
+			_onWillPause += handler;
+		}
+
+		public static void UnregisterForApplicationWillPause(Action<bool> handler)
+		{
+			_onWillPause -= handler;
+		}
+
 		public static void RegisterForApplicationQuit(Action handler)
 		{
 			_onQuit += handler;
@@ -46,6 +58,8 @@ namespace Belsavel.Core
 		{
 			void OnApplicationPause(bool pause)
 			{
+				if (_onWillPause != null)
+					_onWillPause(pause);
 				if (_onPause != null)
 					_onPause(pause);
 			}

@@ -47,6 +47,9 @@ namespace Belsavel.Core
 		bool _finished;
 		bool _paused;
 
+		/// <summary>The coroutine ended; true when it was stopped by hand.</summary>
+		public event Action<bool> CoroutineFinished;
+
 		CoroutineHelper(IEnumerator routine, MonoBehaviour behaviour, Action<bool> onFinished)
 		{
 			_routine = routine;
@@ -62,6 +65,11 @@ namespace Belsavel.Core
 		public static CoroutineHelper StartCoroutine(IEnumerator routine)
 		{
 			return StartCoroutineWithBehaviour(routine, null, null, true);
+		}
+
+		public static CoroutineHelper StartCoroutine(IEnumerator routine, Action<bool> onFinished)
+		{
+			return StartCoroutineWithBehaviour(routine, null, onFinished, true);
 		}
 
 		/// <summary>
@@ -137,6 +145,8 @@ namespace Belsavel.Core
 				Runner.StopCoroutine(_coroutine);
 			if (_onFinished != null)
 				_onFinished(true);
+			if (CoroutineFinished != null)
+				CoroutineFinished(true);
 		}
 
 		public void Pause()
@@ -191,6 +201,8 @@ namespace Belsavel.Core
 			_finished = true;
 			if (_onFinished != null)
 				_onFinished(false);
+			if (CoroutineFinished != null)
+				CoroutineFinished(false);
 		}
 	}
 }

@@ -86,7 +86,7 @@ namespace Belsavel.Core
         /// </summary>
         public void HandleGiveAllTheThingsPressed()
         {
-            ICollection<ICurrency> availableCurrencies = CurrencyManagerFactory.GetCurrencyManager().GetAvailableCurrencies();
+            IEnumerable<ICurrency> availableCurrencies = CurrencyManagerFactory.GetCurrencyManager().GetAvailableCurrencies();
 
             foreach (var currency in availableCurrencies)
             {

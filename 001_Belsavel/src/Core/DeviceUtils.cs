@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 
 namespace Belsavel.Core
@@ -7,7 +8,18 @@ namespace Belsavel.Core
 	/// </summary>
 	public class DeviceUtils
 	{
+		public const string kAndroidOsName = "Android";
+		public const string kiOSName = "iOS";
+
 		static DeviceUtils _instance;
+
+		/// <summary>The device is short of memory (the engine's low-memory message, or the debug menu).</summary>
+		public static event Action DidReceiveMemoryWarning;
+
+		static DeviceUtils()
+		{
+			Application.lowMemory += RaiseMemoryWarning;
+		}
 
 		public static DeviceUtils Instance
 		{
@@ -22,6 +34,23 @@ namespace Belsavel.Core
 		public string PersistentDataPath
 		{
 			get { return Application.persistentDataPath; }
+		}
+
+		/// <summary>The platform folder name of the asset bundles (CDN and streaming assets).</summary>
+		public string OSName
+		{
+			get { return Application.platform == RuntimePlatform.IPhonePlayer ? kiOSName : kAndroidOsName; }
+		}
+
+		public void DebugSimulateMemoryWarning()
+		{
+			RaiseMemoryWarning();
+		}
+
+		static void RaiseMemoryWarning()
+		{
+			if (DidReceiveMemoryWarning != null)
+				DidReceiveMemoryWarning();
 		}
 
 		public static bool IsGamePortraitOrientation()

@@ -1,0 +1,48 @@
+using System;
+using System.IO;
+using Belsavel.Core.Initialization;
+using Belsavel.Stubs.Server;
+
+namespace Belsavel.Host
+{
+	/// <summary>
+	/// dotnet run --project host [-- --frames N] [--until STATE] [--server HOST:PORT] [--no-server]
+	/// Starts the server stand-in (unless told not to), then runs the game from its main scene.
+	/// Exits with 0 once the state asked for is reached, else 1.
+	/// </summary>
+	static class Program
+	{
+		static int Main(string[] args)
+		{
+			Settings settings = Settings.Load(Path.Combine(AppContext.BaseDirectory, "settings.json"));
+			for (int i = 0; i + 1 < args.Length || (i < args.Length && args[i] == "--no-server"); i++)
+			{
+				if (args[i] == "--no-server") { settings.startServer = false; continue; }
+				if (args[i] == "--frames") settings.maxFrames = int.Parse(args[++i]);
+				else if (args[i] == "--until") settings.untilState = args[++i];
+				else if (args[i] == "--server") settings.server = args[++i];
+			}
+
+			AppConfig.Instance.Domain = settings.server;
+			GameServer server = null;
+			// The server stand-in reads protobuf through the type model the scene's ProtobufInit installs.
+			if (settings.startServer)
+			{
+				server = new GameServer(settings.SeedPath);
+				server.Start(settings.ServerPort);
+			}
+			try
+			{
+				using (var run = new StartRun(Console.WriteLine))
+				{
+					return run.Run(settings) ? 0 : 1;
+				}
+			}
+			finally
+			{
+				if (server != null)
+					server.Dispose();
+			}
+		}
+	}
+}

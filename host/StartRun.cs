@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using Belsavel.Core.API;
+using Belsavel.Core.GameContext;
+using Belsavel.Core.Protobuf;
+using UnityEngine;
+
+namespace Belsavel.Host
+{
+	/// <summary>
+	/// One run of the game from its main scene: the scene built, then frames until the app quits, a
+	/// frame count is reached or the app's Animator enters the state asked for. It says each step of
+	/// the start as it sees it happen (the app's own events; the server stand-in says the rest).
+	/// </summary>
+	public sealed class StartRun : IDisposable
+	{
+		readonly Action<string> _output;
+		readonly List<string> _states = new List<string>();
+		string _state;
+
+		public StartRun(Action<string> output)
+		{
+			_output = output;
+			LoginController.OnLoginSuccess += HandleLoginSuccess;
+			LoginController.OnLoginError += HandleLoginError;
+			GameContextController.OnGameContextUpdatedFromServer += HandleGameContext;
+			StormAPI.OnAPIRequestSuccess += HandleRequestSuccess;
+		}
+
+		/// <summary>The states asked for that the app entered.</summary>
+		public string[] States
+		{
+			get { return _states.ToArray(); }
+		}
+
+		public int Frames { get; private set; }
+
+		/// <summary>Builds the main scene and runs frames; true when the state asked for was reached.</summary>
+		public bool Run(Settings settings)
+		{
+			MainScene.Build();
+			Say("protobuf type model installed: " + (ProtobufMessage.Model != null ? ProtobufMessage.Model.GetType().Name : "none"));
+			float deltaTime = 1f / settings.frameRate;
+			while (Frames < settings.maxFrames && !EngineLoop.QuitRequested)
+			{
+				EngineLoop.RunFrame(deltaTime);
+				Frames++;
+				WatchAppState(settings.untilState);
+				if (!string.IsNullOrEmpty(settings.untilState) && _state == settings.untilState)
+					return true;
+			}
+			Say(EngineLoop.QuitRequested ? "the app quit" : "stopped after " + Frames + " frames");
+			return false;
+		}
+
+		/// <summary>Notes when the app's Animator enters the state asked for.</summary>
+		void WatchAppState(string stateName)
+		{
+			GameObject app = GameObject.Find(MainScene.AppName);
+			Animator animator = app != null ? app.GetComponent<Animator>() : null;
+			if (animator == null || animator.runtimeAnimatorController == null || string.IsNullOrEmpty(stateName))
+				return;
+			if (animator.GetCurrentAnimatorStateInfo(0).IsName(stateName) && _state != stateName)
+			{
+				_state = stateName;
+				_states.Add(stateName);
+				Say("app state: " + stateName);
+			}
+		}
+
+		void HandleLoginSuccess(IAPIRequest request, ResponseMessage response)
+		{
+			Say("logged in");
+		}
+
+		void HandleLoginError(IAPIRequest request, ResponseMessage response)
+		{
+			Say("login failed: " + (response.ErrorMessage != null ? response.ErrorMessage.message : ""));
+		}
+
+		void HandleGameContext(Dictionary<string, object> updated)
+		{
+			var keys = new List<string>(updated.Keys);
+			keys.Remove(GameContextController.kChangeEventVersionKey);
+			if (keys.Count > 0)
+				Say("game context received: " + string.Join(", ", keys.ToArray()));
+		}
+
+		void HandleRequestSuccess(IAPIRequest request, ResponseMessage response)
+		{
+			if (request.RequestMessage != null && request.RequestMessage.changeEvents != null && request.RequestMessage.changeEvents.Length > 0)
+				Say("change-event batch of " + request.RequestMessage.changeEvents.Length + " acknowledged (" + request.RequestMessage.method + ")");
+		}
+
+		void Say(string line)
+		{
+			_output("[host] " + line);
+		}
+
+		public void Dispose()
+		{
+			LoginController.OnLoginSuccess -= HandleLoginSuccess;
+			LoginController.OnLoginError -= HandleLoginError;
+			GameContextController.OnGameContextUpdatedFromServer -= HandleGameContext;
+			StormAPI.OnAPIRequestSuccess -= HandleRequestSuccess;
+		}
+	}
+}

@@ -1,0 +1,176 @@
+// Stand-in for the game's server (Storm): an HTTP server on 127.0.0.1 that takes the protobuf
+// requests StormAPI posts to /{request name} and answers each with a ResponseMessage. Login
+// answers with the player and the game context read from a seed file; the change events that
+// ride on any request are applied to that player and acknowledged with the new change-event
+// version. It keeps everything in memory and says what it saw on its Output.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Belsavel.Core.API;
+using Belsavel.Core.ChangeEvents;
+using Belsavel.Core.GameContext;
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Stubs.Server
+{
+	public sealed class GameServer : IDisposable
+	{
+		readonly HttpListener _listener = new HttpListener();
+		readonly object _lock = new object();
+		readonly Seed _seed;
+		readonly List<string> _requests = new List<string>();
+		readonly List<string> _changeEvents = new List<string>();
+		Thread _thread;
+
+		/// <summary>Where the server says what it saw, one line at a time (the console when not set).</summary>
+		public Action<string> Output = Console.WriteLine;
+
+		public int Port { get; private set; }
+
+		/// <summary>The last change-event version applied to the player.</summary>
+		public uint ChangeEventVersion { get; private set; }
+
+		public GameServer(string seedPath)
+		{
+			_seed = Seed.Load(seedPath);
+		}
+
+		/// <summary>The request names in the order they came.</summary>
+		public string[] Requests
+		{
+			get { lock (_lock) return _requests.ToArray(); }
+		}
+
+		/// <summary>The change events applied, as "version TypeName", in order.</summary>
+		public string[] ChangeEvents
+		{
+			get { lock (_lock) return _changeEvents.ToArray(); }
+		}
+
+		/// <summary>How many requests came with a batch of change events.</summary>
+		public int ChangeEventBatches { get; private set; }
+
+		/// <summary>Starts listening on 127.0.0.1 at the port (a free one when 0) and returns the port.</summary>
+		public int Start(int port)
+		{
+			if (port == 0)
+			{
+				var probe = new TcpListener(IPAddress.Loopback, 0);
+				probe.Start();
+				port = ((IPEndPoint)probe.LocalEndpoint).Port;
+				probe.Stop();
+			}
+			Port = port;
+			_listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+			_listener.Start();
+			_thread = new Thread(Serve) { IsBackground = true, Name = "GameServer" };
+			_thread.Start();
+			Say("listening on 127.0.0.1:" + port);
+			return port;
+		}
+
+		void Serve()
+		{
+			while (_listener.IsListening)
+			{
+				HttpListenerContext context;
+				try { context = _listener.GetContext(); }
+				catch (HttpListenerException) { return; }
+				catch (ObjectDisposedException) { return; }
+				catch (InvalidOperationException) { return; }
+				try
+				{
+					var body = new MemoryStream();
+					context.Request.InputStream.CopyTo(body);
+					ResponseMessage response = Answer(context.Request.Url.AbsolutePath.Trim('/'), body.ToArray());
+					byte[] bytes = ProtobufMessage.Serialize(response);
+					context.Response.ContentType = "application/x-protobuf";
+					context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+				}
+				catch (Exception e)
+				{
+					Say("error: " + e.Message);
+					context.Response.StatusCode = 500;
+				}
+				context.Response.Close();
+			}
+		}
+
+		/// <summary>Answers one request: its change events applied first, then the request itself.</summary>
+		public ResponseMessage Answer(string method, byte[] body)
+		{
+			lock (_lock)
+			{
+				_requests.Add(method);
+				Type requestType = typeof(IAPIRequest).Assembly.GetType(RequestTypeName(method));
+				RequestMessage request = null;
+				if (requestType != null && typeof(IAPIRequest).IsAssignableFrom(requestType))
+				{
+					var message = (IAPIRequest)ProtobufMessage.Model.Deserialize(new MemoryStream(body), null, requestType);
+					request = message.RequestMessage;
+				}
+				Say("request " + method + (request != null && request.changeEvents != null ? " with " + request.changeEvents.Length + " change events" : ""));
+
+				if (request != null && request.changeEvents != null && request.changeEvents.Length > 0)
+					ApplyChangeEvents(request.changeEvents);
+
+				var response = new ResponseMessage();
+				if (method == "Login")
+				{
+					response.gameContext = ProtobufMessage.Serialize(_seed.GameContext(ChangeEventVersion));
+					Say("login answered: user " + _seed.UserName + ", game context with " + _seed.Keys.Length + " models");
+				}
+				else
+				{
+					response.gameContext = ProtobufMessage.Serialize(_seed.VersionOnly(ChangeEventVersion));
+					Say(method + " acknowledged at change-event version " + ChangeEventVersion);
+				}
+				return response;
+			}
+		}
+
+		static string RequestTypeName(string method)
+		{
+			string[] namespaces = { "Belsavel.Core.API.", "Belsavel.Game.API.", "Belsavel.Game." };
+			foreach (string ns in namespaces)
+				if (typeof(IAPIRequest).Assembly.GetType(ns + method + "Message") != null)
+					return ns + method + "Message";
+			return method + "Message";
+		}
+
+		void ApplyChangeEvents(SelfDescribingProtobufMessage[] batch)
+		{
+			ChangeEventBatches++;
+			foreach (SelfDescribingProtobufMessage wrapped in batch)
+			{
+				var changeEvent = wrapped.GetContainedMessage() as IChangeEvent;
+				if (changeEvent == null || changeEvent.ChangeEventMessage == null)
+					continue;
+				uint version = changeEvent.ChangeEventMessage.version;
+				// A batch resent after a lost answer carries versions already applied: skipped.
+				if (version <= ChangeEventVersion)
+					continue;
+				_seed.Apply(changeEvent);
+				ChangeEventVersion = version;
+				_changeEvents.Add(version + " " + changeEvent.GetType().Name);
+			}
+			Say("change-event batch of " + batch.Length + " applied, player at version " + ChangeEventVersion);
+		}
+
+		void Say(string line)
+		{
+			if (Output != null)
+				Output("[server] " + line);
+		}
+
+		public void Dispose()
+		{
+			if (_listener.IsListening)
+				_listener.Stop();
+			_listener.Close();
+		}
+	}
+}

@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Belsavel.Core.ChangeEvents;
+using Belsavel.Core.GameContext;
+using Belsavel.Core.Protobuf;
+using Newtonsoft.Json.Linq;
+
+namespace Belsavel.Stubs.Server
+{
+	/// <summary>
+	/// The models the server hands out at login, read from a JSON seed file: for each model key the
+	/// message class (its full name) and its field values. The "UserInfo" model is the player, to
+	/// which the change events are applied.
+	/// </summary>
+	public sealed class Seed
+	{
+		readonly List<string> _keys = new List<string>();
+		readonly List<ProtobufMessage> _values = new List<ProtobufMessage>();
+
+		public string[] Keys
+		{
+			get { return _keys.ToArray(); }
+		}
+
+		public string UserName
+		{
+			get
+			{
+				IUserInfoMessage user = Model("UserInfo") as IUserInfoMessage;
+				return user != null && user.UserInfo != null ? user.UserInfo.name : "(none)";
+			}
+		}
+
+		public static Seed Load(string path)
+		{
+			var seed = new Seed();
+			JObject root = JObject.Parse(File.ReadAllText(path));
+			foreach (JObject model in root["models"])
+			{
+				string typeName = (string)model["type"];
+				Type type = typeof(ProtobufMessage).Assembly.GetType(typeName);
+				if (type == null)
+					throw new InvalidDataException("seed: no message class " + typeName);
+				JToken data = model["data"] ?? new JObject();
+				seed._keys.Add((string)model["key"]);
+				seed._values.Add((ProtobufMessage)data.ToObject(type));
+			}
+			return seed;
+		}
+
+		ProtobufMessage Model(string key)
+		{
+			int index = _keys.IndexOf(key);
+			return index < 0 ? null : _values[index];
+		}
+
+		/// <summary>Every model, each under its key, at the player's change-event version.</summary>
+		public GameContextMessage GameContext(uint changeEventVersion)
+		{
+			var context = VersionOnly(changeEventVersion);
+			context.keys = _keys.ToArray();
+			context.values = new SelfDescribingProtobufMessage[_values.Count];
+			for (int i = 0; i < _values.Count; i++)
+				context.values[i] = new SelfDescribingProtobufMessage(_values[i]);
+			return context;
+		}
+
+		/// <summary>No models, only the change-event version (the answer that acknowledges a batch).</summary>
+		public GameContextMessage VersionOnly(uint changeEventVersion)
+		{
+			var context = new GameContextMessage();
+			context.ChangeEventVersion = changeEventVersion;
+			context.keys = new string[0];
+			context.values = new SelfDescribingProtobufMessage[0];
+			return context;
+		}
+
+		/// <summary>What a change event does to the player; events of other kinds leave it as it is.</summary>
+		public void Apply(IChangeEvent changeEvent)
+		{
+			IUserInfoMessage player = Model("UserInfo") as IUserInfoMessage;
+			if (player == null || player.UserInfo == null)
+				return;
+			var setLevel = changeEvent as DebugSetUserLevelChangeEventMessage;
+			if (setLevel != null)
+				player.UserInfo.level = setLevel.level;
+		}
+	}
+}

@@ -15,12 +15,16 @@ namespace Belsavel.Host
 		static int Main(string[] args)
 		{
 			Settings settings = Settings.Load(Path.Combine(AppContext.BaseDirectory, "settings.json"));
-			for (int i = 0; i + 1 < args.Length || (i < args.Length && args[i] == "--no-server"); i++)
+			for (int i = 0; i < args.Length; i++)
 			{
-				if (args[i] == "--no-server") { settings.startServer = false; continue; }
-				if (args[i] == "--frames") settings.maxFrames = int.Parse(args[++i]);
-				else if (args[i] == "--until") settings.untilState = args[++i];
-				else if (args[i] == "--server") settings.server = args[++i];
+				if (args[i] == "--no-server")
+					settings.startServer = false;
+				else if (i + 1 < args.Length && args[i] == "--frames")
+					settings.maxFrames = int.Parse(args[++i]);
+				else if (i + 1 < args.Length && args[i] == "--until")
+					settings.untilState = args[++i];
+				else if (i + 1 < args.Length && args[i] == "--server")
+					settings.server = args[++i];
 			}
 
 			AppConfig.Instance.Domain = settings.server;

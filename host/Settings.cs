@@ -18,6 +18,9 @@ namespace Belsavel.Host
 
 		public int frameRate = 30;
 
+		/// <summary>Frames keep to the frame rate on the wall clock, as on a device (the server's answers take real time).</summary>
+		public bool realTime = true;
+
 		/// <summary>The run stops after this many frames...</summary>
 		public int maxFrames = 3000;
 

@@ -41,8 +41,15 @@ namespace Belsavel.Host
 			MainScene.Build();
 			Say("protobuf type model installed: " + (ProtobufMessage.Model != null ? ProtobufMessage.Model.GetType().Name : "none"));
 			float deltaTime = 1f / settings.frameRate;
+			var clock = System.Diagnostics.Stopwatch.StartNew();
 			while (Frames < settings.maxFrames && !EngineLoop.QuitRequested)
 			{
+				if (settings.realTime)
+				{
+					int wait = (int)(Frames * deltaTime * 1000 - clock.ElapsedMilliseconds);
+					if (wait > 0)
+						System.Threading.Thread.Sleep(wait);
+				}
 				EngineLoop.RunFrame(deltaTime);
 				Frames++;
 				WatchAppState(settings.untilState);

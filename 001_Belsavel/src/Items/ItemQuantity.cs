@@ -13,5 +13,11 @@ namespace Belsavel.Items
 			ItemId = message.itemId;
 			Quantity = message.quantity;
 		}
+
+		public ItemQuantity(int itemId, int quantity)
+		{
+			ItemId = itemId;
+			Quantity = quantity;
+		}
 	}
 }

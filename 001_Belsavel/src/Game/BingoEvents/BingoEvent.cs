@@ -2,7 +2,6 @@ using UnityEngine;
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
 using Belsavel.Currency;
-using Belsavel.Ext;
 using Belsavel.LimitedTimeEvents;
 using System.Collections.Generic;
 

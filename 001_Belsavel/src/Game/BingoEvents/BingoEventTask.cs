@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Belsavel.Core;
-using Belsavel.Ext;
 using Belsavel.LimitedTimeEvents;
 using Belsavel.Currency;
 

@@ -7,7 +7,6 @@ using UnityEngine;
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
 using Belsavel.Currency;
-using Belsavel.Ext;
 using Belsavel.Events;
 using Belsavel.Game.Events;
 using Belsavel.Game.UI;

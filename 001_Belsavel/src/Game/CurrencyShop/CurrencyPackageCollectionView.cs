@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using Belsavel.Core;
 using Belsavel.S8Log;
-using Belsavel.P13N;
 using Belsavel.CurrencyShop;
 using Belsavel.Game.CurrencyShop;
 

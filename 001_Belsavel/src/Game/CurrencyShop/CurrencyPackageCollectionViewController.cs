@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Belsavel.UI;
 using Belsavel.Game.CurrencyShop;
-using Belsavel.P13N;
 using Belsavel.CurrencyShop;
 using Belsavel.LorreNo;
 using Belsavel.Core;

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using Belsavel.UI;
 using Belsavel.Core;
 using Belsavel.Game.CurrencyShop;
-using Belsavel.P13N;
-using Belsavel.Analytics;
 using Belsavel.S8Log;
 using UnityEngine;
 

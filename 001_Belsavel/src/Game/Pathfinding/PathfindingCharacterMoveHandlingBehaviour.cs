@@ -2,7 +2,6 @@ using UnityEngine;
 using Belsavel.UI;
 using Belsavel.Core;
 using Belsavel.Game;
-using Shared.Core.Utils;
 
 namespace Belsavel.Game.Pathfinding
 {

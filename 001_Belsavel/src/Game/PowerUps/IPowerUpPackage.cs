@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using Belsavel.CurrencyShop;
 
-using Belsavel.Purchases;
 
 namespace Belsavel.Game.PowerUps
 {

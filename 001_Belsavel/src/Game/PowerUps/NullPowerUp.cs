@@ -1,5 +1,3 @@
-using Belsavel.Game.Data;
-using Booster = BaseModels.Booster;
 
 namespace Belsavel.Game.PowerUps
 {

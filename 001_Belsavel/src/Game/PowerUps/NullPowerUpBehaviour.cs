@@ -1,6 +1,4 @@
 using System;
-using Belsavel.Game.Data;
-using Booster = BaseModels.Booster;
 
 namespace Belsavel.Game.PowerUps
 {

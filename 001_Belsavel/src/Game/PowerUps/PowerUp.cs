@@ -1,5 +1,4 @@
 using Belsavel.Core;
-using Belsavel.Core.Localization;
 using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Game.PowerUps

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Belsavel.Core;
-using Belsavel.Core.Localization;
 
 namespace Belsavel.Game.PowerUps
 {

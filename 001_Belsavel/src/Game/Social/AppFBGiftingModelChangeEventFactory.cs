@@ -1,6 +1,5 @@
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
-using Belsavel.Core.GameContextModels;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.Protobuf;
 using Belsavel.Social;

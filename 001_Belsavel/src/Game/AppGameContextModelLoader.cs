@@ -405,6 +405,8 @@ namespace Belsavel.Game
 			
 			// The bingo event list also serves as the global limited-time event list.
 			LimitedTimeEventListFactory.SetEventsList(bingoEventList);
+			LimitedTimeEventManager.Instance.Configure(new BingoEventDelegate(ChangeEventController.Instance));
+			BingoEventRecentRewardsRegistry.Init();
 			
 			LimitedTimeEventProgressDictionary.Instance.InitGameContextModel(gameContextController, 
 			                                                                 "EventProgress",
@@ -414,6 +416,8 @@ namespace Belsavel.Game
 			var pathfindinManager = new PathfindingManager(pathfindingRoomDataList);
 			// The pathfinding manager is published before its room list is loaded.
 			PathfindingManagerFactory.SetManager(pathfindinManager);
+			BingoGame.PreGameSetupHooks.AddHook(new PathfindingPreGameSetupHook());
+			BingoRoomController.IntroTutorialIdHooks.AddHook(new PathfindingIntroTutorialIdHook());
 			
 			pathfindingRoomDataList.InitGameContextModel(gameContextController, "PathfindingRoomList", CacheDataType.System);
 
@@ -433,6 +437,7 @@ namespace Belsavel.Game
 			}
 			
 			MysteryBoxManagerFactory.Dispose ();
+			BingoEventRecentRewardsRegistry.CleanUp();
 			
 			// The core loader is cleaned up last, after every app model built on top of it.
 			_coreLoader.CleanUpModels();

@@ -7,7 +7,6 @@ using Belsavel.Core.GameContext;
 using Belsavel.Currency;
 using Belsavel.Game;
 using Belsavel.Game.CurrencyShop;
-using Belsavel.Game.Scratcher;
 using Belsavel.Game.Bingo;
 using Belsavel.Game.Tournament;
 using Belsavel.Game.PowerUps;
@@ -511,7 +510,7 @@ namespace Belsavel.Game.Bingo
 	        GameCreated();
 
 	        var energyBetPerCard = _animator.GetInteger(kEnergyBetPerCardParameter);
-	        var autoDaubCardCount = _animator.GetInteger(kAutoDaubCardCountParameter);
+	        var autoDaubCardCount = Math.Max(0, _animator.GetInteger(kAutoDaubCardCountParameter));
             _animator.SetInteger(kAutoDaubCardCountParameter, -1);
 
 	        var gameType = _room.GetGameType();

@@ -9,9 +9,14 @@ namespace Belsavel.Items
 		public int Quantity { get; private set; }
 
 		public ItemQuantity(ItemQuantityMessage message)
+			: this(message.itemId, message.quantity)
 		{
-			ItemId = message.itemId;
-			Quantity = message.quantity;
+		}
+
+		public ItemQuantity(int itemId, int quantity)
+		{
+			ItemId = itemId;
+			Quantity = quantity;
 		}
 	}
 }

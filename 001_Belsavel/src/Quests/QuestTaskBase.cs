@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
 using Belsavel.Events;
+using Belsavel.Game;
 
 namespace Belsavel.Quests
 {
@@ -96,12 +97,12 @@ namespace Belsavel.Quests
 
 		public void AttachToEvents()
 		{
-			EventManager.AttachListener<TEvent>(this);
+			EventManager.AttachListener(this);
 		}
 
 		public void DetachFromEvents()
 		{
-			EventManager.DetachListener<TEvent>(this);
+			EventManager.DetachListener(this);
 		}
 
 		public void OnEventReceived(TEvent eventReceived)

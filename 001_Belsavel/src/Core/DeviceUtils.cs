@@ -42,6 +42,12 @@ namespace Belsavel.Core
 			get { return Application.platform == RuntimePlatform.IPhonePlayer ? kiOSName : kAndroidOsName; }
 		}
 
+		/// <summary>The ads SDK plays rewarded videos on iOS and Android devices only.</summary>
+		public bool SupportsRewardedVideoAds
+		{
+			get { return Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android; }
+		}
+
 		public void DebugSimulateMemoryWarning()
 		{
 			RaiseMemoryWarning();

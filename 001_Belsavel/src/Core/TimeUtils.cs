@@ -11,5 +11,26 @@ namespace Belsavel.Core
 		{
 			get { return DateTimeOffset.UtcNow.ToUnixTimeSeconds(); }
 		}
+
+		/// <summary>
+		/// The current Unix time in seconds (the same clock as Now).
+		/// </summary>
+		public static long UnixTime
+		{
+			get { return Now; }
+		}
+
+		/// <summary>
+		/// Seconds as hours, minutes and seconds, e.g. 3725 gives "01:02:05"; hours go past 24 and
+		/// a negative time shows as zero.
+		/// </summary>
+		public static string FormatInHMS(long seconds)
+		{
+			if (seconds < 0)
+			{
+				seconds = 0;
+			}
+			return string.Format("{0:00}:{1:00}:{2:00}", seconds / 3600, seconds / 60 % 60, seconds % 60);
+		}
 	}
 }

@@ -53,13 +53,13 @@ namespace Belsavel.Game.Rewards
                 var ev = LimitedTimeEventManager.Instance.EventWithId(appDescriptor.BingoEventPayout.eventId);
                 var task = ev.GetTaskAtIndex(appDescriptor.BingoEventPayout.taskId);
 
-                if (task.TaskType == (int)BingoEventTaskType.NameBingo)
+                if (task.TaskType == (int)EventTaskType.WordsOfTheWeek)
                 {
                     var reward = new WordsOfTheWeekReward(appDescriptor.BingoEventPayout);
                     rewards.Add(reward);
                 }
 
-                else if (task.TaskType == (int)BingoEventTaskType.PuzzleBingo)
+                else if (task.TaskType == (int)EventTaskType.MysteryPuzzle)
                 {
                     var reward = new MysteryPuzzleReward(appDescriptor.BingoEventPayout);
                     rewards.Add(reward);

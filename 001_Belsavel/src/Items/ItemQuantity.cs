@@ -8,15 +8,14 @@ namespace Belsavel.Items
 		public int ItemId { get; private set; }
 		public int Quantity { get; private set; }
 
-		public ItemQuantity(ItemQuantityMessage message)
-			: this(message.itemId, message.quantity)
-		{
-		}
-
 		public ItemQuantity(int itemId, int quantity)
 		{
 			ItemId = itemId;
 			Quantity = quantity;
+		}
+
+		public ItemQuantity(ItemQuantityMessage message) : this(message.itemId, message.quantity)
+		{
 		}
 	}
 }

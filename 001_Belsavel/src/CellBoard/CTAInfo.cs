@@ -12,7 +12,7 @@ namespace Belsavel.CellBoard
 		public string PrefabNameForState(string stateName)
 		{
 			string prefabName = null;
-			data.TryGetValue(stateName, out prefabName);
+			Data.data.TryGetValue(stateName, out prefabName);
 			return prefabName;
 		}
 	}

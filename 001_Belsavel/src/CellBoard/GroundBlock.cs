@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Belsavel.CellBoard
+{
+	/// <summary>
+	/// One ground tile of the board.
+	/// </summary>
+	public class GroundBlock : MonoBehaviour
+	{
+	}
+}

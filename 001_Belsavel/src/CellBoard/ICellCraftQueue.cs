@@ -1,0 +1,9 @@
+namespace Belsavel.CellBoard
+{
+	/// <summary>
+	/// The craft queue a board item runs.
+	/// </summary>
+	public interface ICellCraftQueue
+	{
+	}
+}

@@ -5,5 +5,7 @@ namespace Belsavel.ReplayEvent
 	public class ReplayEventLeaderboardUserMessage : ProtobufMessage
 	{
 		public int userId;
+		public int progress;
+		public int league;
 	}
 }

@@ -4,7 +4,6 @@ using Belsavel.CurrencyShop;
 using Belsavel.S8Log;
 using Belsavel.UI;
 using UnityEngine;
-using Type = Belsavel.S8Log.S8LogPlayer.Type;
 
 namespace Belsavel.BundlePacks.UI
 {

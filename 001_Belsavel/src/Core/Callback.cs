@@ -1,0 +1,4 @@
+namespace Belsavel.Core
+{
+	public delegate void Callback();
+}

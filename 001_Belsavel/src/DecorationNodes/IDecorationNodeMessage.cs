@@ -1,0 +1,9 @@
+namespace Belsavel.DecorationNodes
+{
+	/// <summary>
+	/// A decoration node's data.
+	/// </summary>
+	public interface IDecorationNodeMessage
+	{
+	}
+}

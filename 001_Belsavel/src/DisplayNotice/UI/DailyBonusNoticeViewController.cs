@@ -1,0 +1,9 @@
+namespace Belsavel.DisplayNotice.UI
+{
+	/// <summary>
+	/// The daily bonus notice dialog (the handler is told when it collects).
+	/// </summary>
+	public class DailyBonusNoticeViewController
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Belsavel.Expansion
+{
+	/// <summary>
+	/// A board expansion's data.
+	/// </summary>
+	public interface IExpansionMessage
+	{
+	}
+}

@@ -4,9 +4,15 @@ using Belsavel.Currency;
 
 namespace Belsavel.Game.API
 {
-	public class EnterFlashTournamentMessage : ProtobufMessage
+	public class EnterFlashTournamentMessage : ProtobufMessage, IAPIRequest
 	{
 		public RequestMessage RequestMessage;
+
+		RequestMessage IAPIRequest.RequestMessage
+		{
+			get { return RequestMessage; }
+			set { RequestMessage = value; }
+		}
 		public int roomId;
 		public int tournamentId;
 		public int matchNumber;

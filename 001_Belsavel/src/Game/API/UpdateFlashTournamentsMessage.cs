@@ -3,8 +3,14 @@ using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Game.API
 {
-	public class UpdateFlashTournamentsMessage : ProtobufMessage
+	public class UpdateFlashTournamentsMessage : ProtobufMessage, IAPIRequest
 	{
 		public RequestMessage RequestMessage;
+
+		RequestMessage IAPIRequest.RequestMessage
+		{
+			get { return RequestMessage; }
+			set { RequestMessage = value; }
+		}
 	}
 }

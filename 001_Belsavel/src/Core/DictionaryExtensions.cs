@@ -14,5 +14,10 @@ namespace Belsavel.Core
 			TValue value;
 			return key != null && dictionary.TryGetValue(key, out value) ? value : defaultValue;
 		}
+
+		public static List<TValue> ToValueList<TKey, TValue>(this Dictionary<TKey, TValue> dictionary)
+		{
+			return new List<TValue>(dictionary.Values);
+		}
 	}
 }

@@ -42,6 +42,32 @@ namespace Belsavel.Game
 			}
 		}
 
+		/// <summary>
+		/// Attaches the listener for events of type T only, whatever other listener interfaces it has.
+		/// </summary>
+		public static void AttachListener<T>(IEventListener<T> listener)
+		{
+			List<object> listeners;
+			if (!_listeners.TryGetValue(typeof(T), out listeners))
+			{
+				listeners = new List<object>();
+				_listeners[typeof(T)] = listeners;
+			}
+			if (!listeners.Contains(listener))
+			{
+				listeners.Add(listener);
+			}
+		}
+
+		public static void DetachListener<T>(IEventListener<T> listener)
+		{
+			List<object> listeners;
+			if (_listeners.TryGetValue(typeof(T), out listeners))
+			{
+				listeners.Remove(listener);
+			}
+		}
+
 		public static void Broadcast(object eventToBroadcast)
 		{
 			if (eventToBroadcast == null)

@@ -35,7 +35,7 @@ namespace Belsavel.Game.Tournament
         {
             get
             {
-                return GameContextModel<GameContext.AppStringsMessage, AppStrings>.Instance.StringForKey("FLASH_TOURNAMENT:ALMOST_OVER:HEADER", FlashTournamentManagerFactory.GetManager().BracketNameInnerShadowColor, FlashTournamentManagerFactory.GetManager().BracketName);
+                return GameContextModel<Core.GameContext.AppStringsMessage, AppStrings>.Instance.StringForKey("FLASH_TOURNAMENT:ALMOST_OVER:HEADER", FlashTournamentManagerFactory.GetManager().BracketNameInnerShadowColor, FlashTournamentManagerFactory.GetManager().BracketName);
             }
         }
 
@@ -43,7 +43,7 @@ namespace Belsavel.Game.Tournament
         {
             get
             {
-                return GameContextModel<GameContext.AppStringsMessage, AppStrings>.Instance.StringForKey("FLASH_TOURNAMENT:ALMOST_OVER:BODY", FlashTournamentManagerFactory.GetManager().BracketNameInnerShadowColor, FlashTournamentManagerFactory.GetManager().BracketName);
+                return GameContextModel<Core.GameContext.AppStringsMessage, AppStrings>.Instance.StringForKey("FLASH_TOURNAMENT:ALMOST_OVER:BODY", FlashTournamentManagerFactory.GetManager().BracketNameInnerShadowColor, FlashTournamentManagerFactory.GetManager().BracketName);
             }
         }
 

@@ -31,7 +31,7 @@ namespace Belsavel.Game.Tournament
         {
             get
             {
-                return GameContextModel<GameContext.AppStringsMessage, AppStrings>.Instance.StringForKey("FLASH_TOURNAMENT:EXPIRED:HEADER", FlashTournamentManagerFactory.GetManager().BracketNameInnerShadowColor, FlashTournamentManagerFactory.GetManager().BracketName);
+                return GameContextModel<Core.GameContext.AppStringsMessage, AppStrings>.Instance.StringForKey("FLASH_TOURNAMENT:EXPIRED:HEADER", FlashTournamentManagerFactory.GetManager().BracketNameInnerShadowColor, FlashTournamentManagerFactory.GetManager().BracketName);
             }
         }
 
@@ -45,16 +45,16 @@ namespace Belsavel.Game.Tournament
             {
                 if (!FlashTournamentManagerFactory.GetManager().HasPlayedInEvent)
                 {
-                    return GameContextModel<GameContext.AppStringsMessage, AppStrings>.Instance.StringForKey("FLASH_TOURNAMENT:EXPIRED_EVENT:BODY:NEVER_PLAYED", FlashTournamentManagerFactory.GetManager().BracketNameInnerShadowColor, FlashTournamentManagerFactory.GetManager().BracketName);
+                    return GameContextModel<Core.GameContext.AppStringsMessage, AppStrings>.Instance.StringForKey("FLASH_TOURNAMENT:EXPIRED_EVENT:BODY:NEVER_PLAYED", FlashTournamentManagerFactory.GetManager().BracketNameInnerShadowColor, FlashTournamentManagerFactory.GetManager().BracketName);
                 }
 
                 // Played in the final bracket wins over the general played message.
                 if (FlashTournamentManagerFactory.GetManager().HasPlayedInFinalBracket)
                 {
-                    return GameContextModel<GameContext.AppStringsMessage, AppStrings>.Instance.StringForKey("FLASH_TOURNAMENT:EXPIRED_EVENT:BODY:PLAYED_LAST", FlashTournamentManagerFactory.GetManager().BracketNameInnerShadowColor, FlashTournamentManagerFactory.GetManager().BracketName);
+                    return GameContextModel<Core.GameContext.AppStringsMessage, AppStrings>.Instance.StringForKey("FLASH_TOURNAMENT:EXPIRED_EVENT:BODY:PLAYED_LAST", FlashTournamentManagerFactory.GetManager().BracketNameInnerShadowColor, FlashTournamentManagerFactory.GetManager().BracketName);
                 }
 
-                return GameContextModel<GameContext.AppStringsMessage, AppStrings>.Instance.StringForKey("FLASH_TOURNAMENT:EXPIRED_EVENT:BODY:PLAYED_ANY", FlashTournamentManagerFactory.GetManager().BracketNameInnerShadowColor, FlashTournamentManagerFactory.GetManager().BracketName);
+                return GameContextModel<Core.GameContext.AppStringsMessage, AppStrings>.Instance.StringForKey("FLASH_TOURNAMENT:EXPIRED_EVENT:BODY:PLAYED_ANY", FlashTournamentManagerFactory.GetManager().BracketNameInnerShadowColor, FlashTournamentManagerFactory.GetManager().BracketName);
             }
         }
 

@@ -9,7 +9,6 @@ using Belsavel.Game.Events;
 using Belsavel.LorreNo;
 using Belsavel.Social;
 using Belsavel.UI;
-using Belsavel.UI.SpatialGridBuilder;
 
 namespace Belsavel.Game.Tournament
 {

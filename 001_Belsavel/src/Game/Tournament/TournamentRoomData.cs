@@ -42,7 +42,7 @@ namespace Belsavel.Game.Tournament
 
             // A missing display block falls back to the shared null object so callers never get a
             // null DisplayInfo.
-            DisplayInfo = (_groupMessage.tournamentGameTypDisplayInfo != null) ? new GameTypeDisplayInfo(_groupMessage.tournamentGameTypDisplayInfo) : NullGameTypeDisplayInfo.Instance;
+            DisplayInfo = (_groupMessage.tournamentGameTypDisplayInfo != null) ? (IGameTypeDisplayInfo)new GameTypeDisplayInfo(_groupMessage.tournamentGameTypDisplayInfo) : NullGameTypeDisplayInfo.Instance;
 
             // cost schedule
             CostSchedule = new Schedule<int, Belsavel.Currency.ICurrencyCost>();

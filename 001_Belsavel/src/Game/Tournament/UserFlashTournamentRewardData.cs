@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Belsavel.Core;
+using Belsavel.Core.ChangeEvents;
 using Belsavel.Rewards;
 using Belsavel.Game.PowerUps;
 

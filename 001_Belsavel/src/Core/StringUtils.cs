@@ -36,7 +36,7 @@ namespace Belsavel.Core
 		}
 
 		/// <summary>1 -> "1st", 2 -> "2nd", 3 -> "3rd", 11 -> "11th", 22 -> "22nd".</summary>
-		public static string GetOrdinalNumber(int number)
+		public static string GetOrdinalNumber(this int number)
 		{
 			int lastTwo = Math.Abs(number) % 100;
 			string suffix = "th";

@@ -4,7 +4,7 @@ namespace Belsavel.UI
 	/// The sizes a LayoutElement slot takes (see LayoutElementExtensions.Configure).
 	/// Unset values stay -1, which the layout system reads as "not set".
 	/// </summary>
-	public struct LayoutElementConfig
+	public class LayoutElementConfig
 	{
 		public float minWidth;
 		public float minHeight;

@@ -5,6 +5,7 @@ using Belsavel.Core;
 using Belsavel.Core.API;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Currency;
+using Belsavel.Game.ChangeEvents;
 using Belsavel.Game;
 using Belsavel.Game.WorldMap;
 using Belsavel.Rewards;

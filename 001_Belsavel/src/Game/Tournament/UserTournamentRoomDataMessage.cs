@@ -11,5 +11,16 @@ namespace Belsavel.Game.Tournament
 		public bool winPatternsShown;
 		public List<UserTournamentMatchMessage> matchesPlayed;
 		public UserTournamentLeaderboardMessage highScoreMatch;
+
+		public UserTournamentRoomDataMessage()
+		{
+		}
+
+		public UserTournamentRoomDataMessage(int tournamentId, int tournamentGroupId)
+		{
+			this.tournamentId = tournamentId;
+			this.tournamentGroupId = tournamentGroupId;
+			matchesPlayed = new List<UserTournamentMatchMessage>();
+		}
 	}
 }

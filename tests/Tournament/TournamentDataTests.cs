@@ -154,5 +154,42 @@ namespace Belsavel.Tests.Tournament
 			Assert.Equal(90, manager.GetUserLeaderboardData(3).Score);
 			manager.Dispose();
 		}
+
+		static UserTournamentRewardMessage Reward(int tournamentId, int groupId, int coins)
+		{
+			var reward = new Belsavel.Game.Rewards.AppRewardMessage { currencyReward = new Belsavel.Currency.GameCurrencyAmountGroupMessage(3, coins) };
+			return new UserTournamentRewardMessage { tournamentId = tournamentId, tournamentGroupId = groupId, rank = 2, rewards = reward };
+		}
+
+		[Fact]
+		public void PendingRewardsFromTheServerAreCountedPerGroupAndACollectedOneIsRemoved()
+		{
+			GameContextController store = MakeStore();
+			var map = new UserTournamentRewardMap();
+			map.InitGameContextModel(store, "UserTournamentRewardData", CacheDataType.User);
+			Push(store, "UserTournamentRewardData", new UserTournamentRewardListMessage { values = new List<UserTournamentRewardMessage> { Reward(5, 1, 40), Reward(6, 1, 10), Reward(8, 2, 0) } });
+
+			IUserTournamentRewardData reward = map.LoadRewardDataByTournamentId(5);
+			Assert.Equal(2, map.GetNumberOfTournamentRewardsForGroupId(1));
+			Assert.Equal("40", Assert.IsType<Belsavel.Rewards.CurrencyReward>(Assert.Single(reward.GetRewardsForDisplay())).Amount.ToString());
+			map.RemoveTournamentReward(reward);
+
+			Assert.Equal(2, map.GetNumberOfTournamentRewards());
+			Assert.Equal(new[] { 6, 8 }, map.Data.values.ConvertAll(r => r.tournamentId).ToArray());
+			Assert.Empty(map.LoadRewardDataByTournamentId(8).GetRewardsForDisplay());
+		}
+
+		[Fact]
+		public void ARewardIsNotCollectedWhileNoPowerUpCanBeGenerated()
+		{
+			GameContextController store = MakeStore();
+			Belsavel.Game.PowerUps.RandomPowerUpGenerator.DefaultPowerUpHandler = null;
+			var map = new UserTournamentRewardMap();
+			map.InitGameContextModel(store, "UserTournamentRewardData", CacheDataType.User);
+			Push(store, "UserTournamentRewardData", new UserTournamentRewardListMessage { values = new List<UserTournamentRewardMessage> { Reward(5, 1, 40) } });
+
+			Assert.False(map.LoadRewardDataByTournamentId(5).CollectRewards());
+			Assert.Equal(1, map.GetNumberOfTournamentRewards());
+		}
 	}
 }

@@ -12,6 +12,12 @@ namespace Belsavel.Game
 			get { return Data != null ? Data.cardsShownPerPage : 0; }
 		}
 
+		/// <summary>The player's base user info (id, level...) inside the app's message.</summary>
+		public Belsavel.Core.GameContext.UserInfoMessage UserInfo
+		{
+			get { return Data != null ? Data.baseUserInfoMessage : null; }
+		}
+
 		public bool ShowFlashingTiles
 		{
 			get { return Data != null && Data.showFlashingTiles; }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 
 namespace Belsavel.Core
@@ -40,6 +42,25 @@ namespace Belsavel.Core
 		public string OSName
 		{
 			get { return Application.platform == RuntimePlatform.IPhonePlayer ? kiOSName : kAndroidOsName; }
+		}
+
+		/// <summary>
+		/// Free and total bytes ("freeSpace", "totalSpace") of the drive holding the persistent data;
+		/// empty when the drive cannot be read.
+		/// </summary>
+		public Dictionary<string, string> GetDiskInfo()
+		{
+			Dictionary<string, string> diskInfo = new Dictionary<string, string>();
+			try
+			{
+				DriveInfo drive = new DriveInfo(Path.GetPathRoot(Path.GetFullPath(PersistentDataPath)));
+				diskInfo["freeSpace"] = drive.AvailableFreeSpace.ToString();
+				diskInfo["totalSpace"] = drive.TotalSize.ToString();
+			}
+			catch (Exception)
+			{
+			}
+			return diskInfo;
 		}
 
 		public void DebugSimulateMemoryWarning()

@@ -41,6 +41,11 @@ namespace Belsavel.S8Log
 			Register(DiskSpaceS8LogTracker.CAT_DISK_SPACE_DATA, new DiskSpaceS8LogTracker());
 			Register(DownloadClientTracker.CAT_DOWNLOADS, new DownloadClientTracker());
 			Register(DrawCallClientTracker.CAT_DRAW_CALL, new DrawCallClientTracker());
+			Register(FPSClientTracker.CAT_FRAME_RATE, new FPSClientTracker());
+			Register(StallClientTracker.CAT_STALLS, new StallClientTracker());
+			Register(PerformanceDiagnosticsTracker.CAT_PERF_DIAG, new PerformanceDiagnosticsTracker());
+			Register(StartupTimeTracker.CAT_STARTUP_TIME, new StartupTimeTracker());
+			Register(UptimeS8LogTracker.CAT_UPTIME, new UptimeS8LogTracker());
 		}
 
 		void Register(string categoryName, S8LogTracker tracker)

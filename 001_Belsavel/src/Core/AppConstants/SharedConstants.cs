@@ -177,5 +177,18 @@ namespace Belsavel.Core.AppConstants
 		{
 			get { return Data.SharedConstants.kingOfTheHillDethronementPollInterval; }
 		}
+
+		public bool IsPerformanceTrackingEnabled
+		{
+			get { return Data.SharedConstants.isPerformanceTrackingEnabled; }
+		}
+
+		/// <summary>
+		/// Seconds between disk-space records; 0 or less turns them off.
+		/// </summary>
+		public int DiskSpaceTrackingInterval
+		{
+			get { return Data.SharedConstants.diskSpaceTrackingInterval; }
+		}
 	}
 }

@@ -45,5 +45,7 @@ namespace Belsavel.Core.AppConstants
 		public long kingOfTheHillMatchmakerPollingTimeout;
 		public long kingOfTheHillLeaderboardMinRefreshInterval;
 		public float kingOfTheHillDethronementPollInterval;
+		public bool isPerformanceTrackingEnabled;
+		public int diskSpaceTrackingInterval;
 	}
 }

@@ -1,50 +1,29 @@
-using System.Collections;
 using UnityEngine;
 
 namespace Belsavel.Audio
 {
 	/// <summary>
-	/// Plays the app's sounds. A sound effect is the clip of that name under Resources, played once
-	/// at the given volume, after the given delay in seconds; a name with no clip plays nothing.
+	/// The app's sound player. The music master volume scales the background music (an ad mutes
+	/// it and restores it). The engine stand-in has no audio output, so sound effects are only
+	/// logged.
 	/// </summary>
 	public class AudioController : Singleton<AudioController>
 	{
-		private AudioSource _sfxSource;
+		private float _masterVolumeMusic = 1.0f;
 
-		public void PlaySFX(string clipName, float volume = 1f, float delay = 0f)
+		public float MasterVolumeMusic
 		{
-			if (string.IsNullOrEmpty(clipName))
-			{
-				return;
-			}
-			AudioClip clip = Resources.Load<AudioClip>(clipName);
-			if (clip == null)
-			{
-				return;
-			}
-			if (delay > 0f)
-			{
-				StartCoroutine(PlayAfterDelay(clip, volume, delay));
-			}
-			else
-			{
-				Play(clip, volume);
-			}
+			get { return _masterVolumeMusic; }
 		}
 
-		private IEnumerator PlayAfterDelay(AudioClip clip, float volume, float delay)
+		public void SetMasterVolumeMusic(float volume)
 		{
-			yield return new WaitForSeconds(delay);
-			Play(clip, volume);
+			_masterVolumeMusic = Mathf.Clamp01(volume);
 		}
 
-		private void Play(AudioClip clip, float volume)
+		public void PlaySFX(string soundName, float volume, float delay)
 		{
-			if (_sfxSource == null)
-			{
-				_sfxSource = gameObject.AddComponent<AudioSource>();
-			}
-			_sfxSource.PlayOneShot(clip, volume);
+			Debug.Log("SFX " + soundName + " volume " + volume + " delay " + delay);
 		}
 	}
 }

@@ -63,6 +63,12 @@ namespace Belsavel.Core
 			return diskInfo;
 		}
 
+		/// <summary>The ads SDK plays rewarded videos on iOS and Android devices only.</summary>
+		public bool SupportsRewardedVideoAds
+		{
+			get { return Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android; }
+		}
+
 		public void DebugSimulateMemoryWarning()
 		{
 			RaiseMemoryWarning();

@@ -1,23 +1,24 @@
 using System.Collections.Generic;
-using UnityEngine;
 using Belsavel.Core;
+using UnityEngine;
 
 namespace Belsavel.PerformanceTracking
 {
 	/// <summary>
-	/// Named stopwatches: a timer runs from StartTimer to EndTimer, and its elapsed milliseconds go
-	/// to OnTimerComplete. Timers start only while time tracking is enabled.
+	/// Times named spans while tracking is enabled: StartTimer starts a stopwatch for the key and
+	/// EndTimer stops it and reports the elapsed milliseconds through OnTimerComplete. A key that
+	/// is already running does not restart; a stopped key keeps its time until started again.
 	/// </summary>
 	public class TimeTracker : MonoBehaviour
 	{
 		protected Dictionary<string, S8Stopwatch> _timers = new Dictionary<string, S8Stopwatch>();
-		private readonly HashSet<string> _runningKeys = new HashSet<string>();
 
-		public bool IsTimeTrackingEnabled { get; private set; }
+		private readonly HashSet<string> _runningKeys = new HashSet<string>();
+		private bool _isTimeTrackingEnabled;
 
 		public virtual void EnableTimeTracking(bool enabled)
 		{
-			IsTimeTrackingEnabled = enabled;
+			_isTimeTrackingEnabled = enabled;
 			if (!enabled)
 			{
 				_timers.Clear();
@@ -25,26 +26,22 @@ namespace Belsavel.PerformanceTracking
 			}
 		}
 
-		/// <summary>
-		/// Starting a running key starts it again from zero.
-		/// </summary>
 		public bool StartTimer(string key)
 		{
-			if (!IsTimeTrackingEnabled || string.IsNullOrEmpty(key))
+			if (!_isTimeTrackingEnabled || string.IsNullOrEmpty(key) || _runningKeys.Contains(key))
 			{
 				return false;
 			}
-
-			S8Stopwatch stopwatch = new S8Stopwatch();
+			var stopwatch = new S8Stopwatch();
 			_timers[key] = stopwatch;
 			_runningKeys.Add(key);
 			stopwatch.Start();
 			return true;
 		}
 
-		protected bool CanEndTimer(string key)
+		public bool CanEndTimer(string key)
 		{
-			return IsTimeTrackingEnabled && key != null && _runningKeys.Contains(key);
+			return _isTimeTrackingEnabled && key != null && _runningKeys.Contains(key);
 		}
 
 		public bool EndTimer(string key)
@@ -53,7 +50,6 @@ namespace Belsavel.PerformanceTracking
 			{
 				return false;
 			}
-
 			S8Stopwatch stopwatch = _timers[key];
 			stopwatch.Stop();
 			OnTimerComplete(key, stopwatch.ElapsedMilliseconds, false);
@@ -61,7 +57,7 @@ namespace Belsavel.PerformanceTracking
 		}
 
 		/// <summary>
-		/// 0 for a key never started.
+		/// Milliseconds on the key's stopwatch so far (0 for a key never started).
 		/// </summary>
 		public long ElapsedTimeForKey(string key)
 		{

@@ -3,14 +3,6 @@ using System.Collections.Generic;
 
 namespace Belsavel.S8Log
 {
-    public class StartupTimeTrackData : S8LogTrackData {
-        public string Key;
-        public string LoadStep;
-        public long StartupTimeMilliSec;
-        public bool TimedOut;
-        public bool IsFirstLaunch;
-    }
-
     public class StartupTimeTracker : S8LogTracker
     {
         public static string CAT_STARTUP_TIME = "com.belsavel.prod.startup_time";

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Reflection;
 using Belsavel.Core.API;
 using Belsavel.Core.ChangeEvents;
@@ -10,15 +11,18 @@ namespace Belsavel.Host
 {
 	/// <summary>
 	/// The game's main scene as the scene file holds it: the Shared Init object (ProtobufInit, the
-	/// server client, the game-context store, the change-event controller and SharedInit itself)
-	/// and the App object (the app's Animator and its controller), with their serialized settings.
-	/// Like the engine, it wires every object while the scene is inactive and then wakes them all;
-	/// a script the build lacks is left out with the engine's warning.
+	/// server client, the game-context store, the change-event controller and SharedInit itself),
+	/// with their serialized settings; SharedInit advances to the game by loading the post-login
+	/// scene, which holds the App object (the app's Animator and its controller). Like the engine,
+	/// it wires every object of a scene while it is inactive and then wakes them all; a script the
+	/// build lacks is left out with the engine's warning.
 	/// </summary>
 	public static class MainScene
 	{
 		public const string SharedInitName = "SharedInit";
 		public const string AppName = "App";
+		/// <summary>The scene SharedInit loads once it advances to the game.</summary>
+		public const string PostLoginScene = "Game";
 		/// <summary>The app's state graph in the Resources folder.</summary>
 		public const string AppStateGraph = "AppStateMachine";
 
@@ -34,21 +38,38 @@ namespace Belsavel.Host
 			changeEvents.changeEventTimerInterval = 20f;
 			changeEvents.changeEventTimerIntervalWindowWidth = 8f;
 			Script(sharedInit, "Belsavel.Core.Initialization.SharedInit",
-				"postLoginScene", "",
+				"postLoginScene", PostLoginScene,
 				"destroyOnPreLogin", new GameObject[0],
 				"destroyOnPostLogin", new GameObject[0],
 				"skipLoadingFromCache", false);
-
-			var app = new GameObject(AppName);
-			app.SetActive(false);
-			Animator animator = app.AddComponent<Animator>();
-			animator.runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(AppStateGraph);
-			if (animator.runtimeAnimatorController == null)
-				Debug.LogWarning("The App Animator has no state graph: Resources/" + AppStateGraph + ".controller is missing");
-			Script(app, "Belsavel.Game.ApplicationController");
+			EngineLoop.SceneBuilder = name =>
+			{
+				if (name == PostLoginScene)
+					BuildApp();
+			};
 
 			// Loaded, the scene's objects wake together.
 			sharedInit.SetActive(true);
+		}
+
+		/// <summary>The post-login scene: the App object.</summary>
+		static void BuildApp()
+		{
+			var app = new GameObject(AppName);
+			app.SetActive(false);
+			Animator animator = app.AddComponent<Animator>();
+			try
+			{
+				animator.runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(AppStateGraph);
+				if (animator.runtimeAnimatorController == null)
+					Debug.LogWarning("The App Animator has no state graph: Resources/" + AppStateGraph + ".controller is missing");
+			}
+			catch (InvalidDataException e)
+			{
+				// A state behaviour the build lacks (a missing script): the graph is left out.
+				Debug.LogWarning("The App Animator's state graph is left out: " + e.Message);
+			}
+			Script(app, "Belsavel.Game.ApplicationController");
 			app.SetActive(true);
 		}
 

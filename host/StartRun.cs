@@ -17,6 +17,7 @@ namespace Belsavel.Host
 		readonly Action<string> _output;
 		readonly List<string> _states = new List<string>();
 		string _state;
+		bool _modelsLoaded;
 
 		public StartRun(Action<string> output)
 		{
@@ -52,12 +53,24 @@ namespace Belsavel.Host
 				}
 				EngineLoop.RunFrame(deltaTime);
 				Frames++;
+				WatchModels();
 				WatchAppState(settings.untilState);
 				if (!string.IsNullOrEmpty(settings.untilState) && _state == settings.untilState)
 					return true;
 			}
 			Say(EngineLoop.QuitRequested ? "the app quit" : "stopped after " + Frames + " frames");
 			return false;
+		}
+
+		/// <summary>Notes once the game's models have registered with the game-context store.</summary>
+		void WatchModels()
+		{
+			GameObject sharedInit = GameObject.Find(MainScene.SharedInitName);
+			GameContextController store = sharedInit != null ? sharedInit.GetComponent<GameContextController>() : null;
+			if (_modelsLoaded || store == null || store.ModelKeys.Count == 0)
+				return;
+			_modelsLoaded = true;
+			Say("models loaded: " + store.ModelKeys.Count + " game-context keys");
 		}
 
 		/// <summary>Notes when the app's Animator enters the state asked for.</summary>

@@ -32,6 +32,12 @@ namespace Belsavel.Core.GameContext
 
 		public uint ChangeEventVersion { get; private set; }
 
+		/// <summary>The keys the models registered under.</summary>
+		public ICollection<string> ModelKeys
+		{
+			get { return _setters.Keys; }
+		}
+
 		void Awake()
 		{
 			_current = this;

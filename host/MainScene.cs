@@ -5,6 +5,7 @@ using Belsavel.Core.API;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Initialization;
+using Belsavel.UI;
 using UnityEngine;
 
 namespace Belsavel.Host
@@ -13,14 +14,15 @@ namespace Belsavel.Host
 	/// The game's main scene as the scene file holds it: the Shared Init object (ProtobufInit, the
 	/// server client, the game-context store, the change-event controller and SharedInit itself),
 	/// with their serialized settings; SharedInit advances to the game by loading the post-login
-	/// scene, which holds the App object (the app's Animator and its controller). Like the engine,
-	/// it wires every object of a scene while it is inactive and then wakes them all; a script the
-	/// build lacks is left out with the engine's warning.
+	/// scene, which holds the main canvas and the App object (the app's Animator and its
+	/// controller). Like the engine, it wires every object of a scene while it is inactive and then
+	/// wakes them all; a script the build lacks is left out with the engine's warning.
 	/// </summary>
 	public static class MainScene
 	{
 		public const string SharedInitName = "SharedInit";
 		public const string AppName = "App";
+		public const string MainCanvasName = "MainCanvas";
 		/// <summary>The scene SharedInit loads once it advances to the game.</summary>
 		public const string PostLoginScene = "Game";
 		/// <summary>The app's state graph in the Resources folder.</summary>
@@ -52,9 +54,14 @@ namespace Belsavel.Host
 			sharedInit.SetActive(true);
 		}
 
-		/// <summary>The post-login scene: the App object.</summary>
+		/// <summary>The post-login scene: the main canvas, whose view manager shows the app's views, and the App object.</summary>
 		static void BuildApp()
 		{
+			var canvas = new GameObject(MainCanvasName);
+			canvas.SetActive(false);
+			canvas.AddComponent<ViewManager>().isMainViewManager = true;
+			canvas.SetActive(true);
+
 			var app = new GameObject(AppName);
 			app.SetActive(false);
 			Animator animator = app.AddComponent<Animator>();

@@ -14,6 +14,8 @@ namespace Belsavel.PerformanceTracking
 
 		public static readonly TrackingKey kLoginTrackingKey = new TrackingKey("login", KeyType.LoadTime);
 		public static readonly TrackingKey kLaunchTrackingKey = new TrackingKey("launch", KeyType.LoadTime);
+		/// <summary>The app's loading state, until its features have preloaded.</summary>
+		public static readonly TrackingKey kLoadTrackingKey = new TrackingKey("load", KeyType.LoadTime);
 
 		TrackingKey(string key, KeyType keyType)
 		{

@@ -1,24 +1,30 @@
 using System;
+using System.IO;
 using System.Reflection;
 using Belsavel.Core.API;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Initialization;
+using Belsavel.UI;
 using UnityEngine;
 
 namespace Belsavel.Host
 {
 	/// <summary>
 	/// The game's main scene as the scene file holds it: the Shared Init object (ProtobufInit, the
-	/// server client, the game-context store, the change-event controller and SharedInit itself)
-	/// and the App object (the app's Animator and its controller), with their serialized settings.
-	/// Like the engine, it wires every object while the scene is inactive and then wakes them all;
-	/// a script the build lacks is left out with the engine's warning.
+	/// server client, the game-context store, the change-event controller and SharedInit itself),
+	/// with their serialized settings; SharedInit advances to the game by loading the post-login
+	/// scene, which holds the main canvas and the App object (the app's Animator and its
+	/// controller). Like the engine, it wires every object of a scene while it is inactive and then
+	/// wakes them all; a script the build lacks is left out with the engine's warning.
 	/// </summary>
 	public static class MainScene
 	{
 		public const string SharedInitName = "SharedInit";
 		public const string AppName = "App";
+		public const string MainCanvasName = "MainCanvas";
+		/// <summary>The scene SharedInit loads once it advances to the game.</summary>
+		public const string PostLoginScene = "Game";
 		/// <summary>The app's state graph in the Resources folder.</summary>
 		public const string AppStateGraph = "AppStateMachine";
 
@@ -34,21 +40,43 @@ namespace Belsavel.Host
 			changeEvents.changeEventTimerInterval = 20f;
 			changeEvents.changeEventTimerIntervalWindowWidth = 8f;
 			Script(sharedInit, "Belsavel.Core.Initialization.SharedInit",
-				"postLoginScene", "",
+				"postLoginScene", PostLoginScene,
 				"destroyOnPreLogin", new GameObject[0],
 				"destroyOnPostLogin", new GameObject[0],
 				"skipLoadingFromCache", false);
+			EngineLoop.SceneBuilder = name =>
+			{
+				if (name == PostLoginScene)
+					BuildApp();
+			};
+
+			// Loaded, the scene's objects wake together.
+			sharedInit.SetActive(true);
+		}
+
+		/// <summary>The post-login scene: the main canvas, whose view manager shows the app's views, and the App object.</summary>
+		static void BuildApp()
+		{
+			var canvas = new GameObject(MainCanvasName);
+			canvas.SetActive(false);
+			canvas.AddComponent<ViewManager>().isMainViewManager = true;
+			canvas.SetActive(true);
 
 			var app = new GameObject(AppName);
 			app.SetActive(false);
 			Animator animator = app.AddComponent<Animator>();
-			animator.runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(AppStateGraph);
-			if (animator.runtimeAnimatorController == null)
-				Debug.LogWarning("The App Animator has no state graph: Resources/" + AppStateGraph + ".controller is missing");
+			try
+			{
+				animator.runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(AppStateGraph);
+				if (animator.runtimeAnimatorController == null)
+					Debug.LogWarning("The App Animator has no state graph: Resources/" + AppStateGraph + ".controller is missing");
+			}
+			catch (InvalidDataException e)
+			{
+				// A state behaviour the build lacks (a missing script): the graph is left out.
+				Debug.LogWarning("The App Animator's state graph is left out: " + e.Message);
+			}
 			Script(app, "Belsavel.Game.ApplicationController");
-
-			// Loaded, the scene's objects wake together.
-			sharedInit.SetActive(true);
 			app.SetActive(true);
 		}
 

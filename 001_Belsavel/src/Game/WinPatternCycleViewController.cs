@@ -4,7 +4,7 @@ namespace Belsavel.Game
 
 	using Core;
 
-	using UI;
+	using Belsavel.UI;
 
 	using UnityEngine;
 

@@ -48,6 +48,15 @@ namespace Belsavel.Core
 			}
 		}
 
+		/// <summary>Enables again one camera PauseAllCameras disabled; other cameras are left as they are.</summary>
+		public static void Resume(this Camera camera)
+		{
+			if (_pausedCameras.Remove(camera))
+			{
+				camera.enabled = true;
+			}
+		}
+
 		/// <summary>Renders the camera once into the texture; the camera keeps its own target.</summary>
 		public static void RenderCameraToTexture(Camera camera, RenderTexture texture)
 		{

@@ -39,5 +39,13 @@ namespace Belsavel.Core
 			}
 			return value;
 		}
+
+		/// <summary>The value brought into [min, max) by adding or taking away whole ranges.</summary>
+		public static int Wrap(int value, int min, int max)
+		{
+			int range = max - min;
+			int offset = (value - min) % range;
+			return (offset < 0 ? offset + range : offset) + min;
+		}
 	}
 }

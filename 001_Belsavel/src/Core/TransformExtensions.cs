@@ -35,5 +35,18 @@ namespace Belsavel.Core
 			}
 			return null;
 		}
+
+		/// <summary>The sibling index of <paramref name="child"/> under the transform, or -1 when it is not a child.</summary>
+		public static int FindIndexOfChild(this Transform transform, Transform child)
+		{
+			for (int i = 0; i < transform.childCount; i++)
+			{
+				if (transform.GetChild(i) == child)
+				{
+					return i;
+				}
+			}
+			return -1;
+		}
 	}
 }

@@ -9,6 +9,12 @@ namespace Belsavel.Core
 	{
 		private static readonly Dictionary<string, IObjectPool> _pools = new Dictionary<string, IObjectPool>();
 
+		/// <summary>The shared pool.</summary>
+		public static IObjectPool GetObjectPool()
+		{
+			return GetObjectPool(string.Empty);
+		}
+
 		public static IObjectPool GetObjectPool(string key)
 		{
 			key = key ?? string.Empty;

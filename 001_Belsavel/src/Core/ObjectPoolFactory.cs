@@ -9,7 +9,7 @@ namespace Belsavel.Core
 	{
 		private static readonly Dictionary<string, IObjectPool> _pools = new Dictionary<string, IObjectPool>();
 
-		public static IObjectPool GetObjectPool(string key)
+		public static IObjectPool GetObjectPool(string key = "")
 		{
 			key = key ?? string.Empty;
 			IObjectPool pool;

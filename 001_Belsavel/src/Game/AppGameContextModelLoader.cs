@@ -307,6 +307,10 @@ namespace Belsavel.Game
 			rewardAdViews.InitGameContextModel(gameContextController, "RewardedVideoAdsUserViews", CacheDataType.User, true);
 			RewardedVideoAdsUserViewsFactory.SetRewardedVideoAdsUserViews(rewardAdViews);
 			_disposableModels.Add(rewardAdViews);
+			RewardedVideoAdsRewardsManagerFactory.SetRewardedVideoAdsRewardsManager(RewardedVideoAdsRewardsManagerFactory.CURRENCY_REWARD, new Belsavel.Game.RewardedVideoAds.AppRewardedVideoAdsCurrencyRewardManager());
+			RewardedVideoAdsPlaybackManagerFactory.SetRewardedVideoAdsPlaybackManager(DeviceUtils.Instance.SupportsRewardedVideoAds ? (IRewardedVideoAdsPlaybackManager)new FyberRewardedAdsPlaybackManager(rewardAdConfig) : new EditorRewardedAdsPlaybackManager());
+			_disposableModels.Add(new RewardedVideoAdsBGMMuter(RewardedVideoAdsPlaybackManagerFactory.GetRewardedVideoAdsPlaybackManager()));
+			Belsavel.Rewards.RewardFactoryManager.SetFactory(new Belsavel.Game.Rewards.AppRewardFactory(new Belsavel.Rewards.RewardFactory()));
 			
 			GameContextModel<FacebookFriendPlayingGameDictionaryMessage, FacebookFriendsPlayingGame>.Instance.InitGameContextModel(gameContextController, 
 			                                                                                                                       "FacebookFriendsPlayingGame",

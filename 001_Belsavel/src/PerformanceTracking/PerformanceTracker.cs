@@ -59,6 +59,7 @@ namespace Belsavel.PerformanceTracking
             // toggle tracking; OnDestroy removes the handler again.
             GameContextController.OnGameContextUpdated += HandleOnGameContextUpdated;
 
+            FPSServerTracker = this.GetOrAddComponent<FPSServerTracker>();
             FPSLocalTracker = this.GetOrAddComponent<FPSTracker>();
             IOSDrawCallTracker = this.GetOrAddComponent<IOSDrawCallTracker>();
             StallServerTracker = this.GetOrAddComponent<StallServerTracker>();

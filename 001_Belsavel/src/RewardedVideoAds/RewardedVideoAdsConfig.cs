@@ -61,7 +61,7 @@ namespace Belsavel.RewardedVideoAds
             // A placement is available only if it maps to a sequence and the manager for the next
             // reward's type agrees it can be granted.
             RewardedVideoAdsRewardSequenceEntryMessage entry = NextReward(placement);
-            return RewardedVideoAdsRewardsManagerFactory.GetRewardedVideoAdsRewardsManager(entry).CanGrantReward(entry);
+            return entry != null && RewardedVideoAdsRewardsManagerFactory.GetRewardedVideoAdsRewardsManager(entry).CanGrantReward(entry);
         }
 
         // Rewards

@@ -218,7 +218,7 @@ namespace Belsavel.Game.MysteryBox
 
             var allPayoutsInPool = _payoutPoolManager.GetPayoutsInPool(payoutPoolType);
 
-            return new PlayMysteryBoxResult(payout, allPayoutsInPool, isValid:true);
+            return new PlayMysteryBoxResult(payout, allPayoutsInPool, success:true);
         }
 
         private bool CanPlayMysteryBox()

@@ -132,8 +132,8 @@ namespace Belsavel.LimitedTimeEvents.KingOfTheHill
             List<string> dataArray = new List<string>
             {
                 sourceTrackingData.ChannelName ?? String.Empty,
-                sourceTrackingData.FunnelStep.ToString(),
                 sourceTrackingData.ViewName ?? String.Empty,
+                sourceTrackingData.FunnelStep.ToString(),
                 sourceTrackingData.Action   ?? String.Empty,
                 sourceTrackingData.BucketId.ToString(),
                 sourceTrackingData.Rank.ToString(),

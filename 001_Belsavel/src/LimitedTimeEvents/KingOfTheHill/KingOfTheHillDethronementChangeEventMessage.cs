@@ -3,7 +3,7 @@ using Belsavel.Core.Protobuf;
 
 namespace Belsavel.LimitedTimeEvents.KingOfTheHill
 {
-	public class KingOfTheHillDethronementChangeEventMessage : ProtobufMessage
+	public class KingOfTheHillDethronementChangeEventMessage : ProtobufMessage, IChangeEvent
 	{
 		public ChangeEventMessage ChangeEventMessage { get; set; }
 

@@ -5,7 +5,7 @@ using Belsavel.Game.PowerUps;
 
 namespace Belsavel.Game.MysteryBox.ChangeEvents
 {
-	public class PlayMysteryBoxChangeEventMessage : ProtobufMessage
+	public class PlayMysteryBoxChangeEventMessage : ProtobufMessage, IChangeEvent
 	{
 		public ChangeEventMessage ChangeEventMessage;
 		public int mysteryBoxType;
@@ -15,6 +15,11 @@ namespace Belsavel.Game.MysteryBox.ChangeEvents
 		public GameCurrencyAmountGroupMessage currencyCostGroupMessage;
 		public GameCurrencyAmountGroupMessage currencyRewardGroupMessage;
 		public PowerUpQuantityMessage[] rewardedPowerUps;
+
+		ChangeEventMessage IChangeEvent.ChangeEventMessage
+		{
+			get { return ChangeEventMessage; }
+		}
 
 		public PlayMysteryBoxChangeEventMessage()
 		{

@@ -7,7 +7,7 @@ using Belsavel.Game.Collectibles;
 
 namespace Belsavel.Game.MysteryChest.ChangeEvents
 {
-	public class OpenChestsChangeEventMessage : ProtobufMessage
+	public class OpenChestsChangeEventMessage : ProtobufMessage, IChangeEvent
 	{
 		public ChangeEventMessage ChangeEventMessage;
 		public int chestCount;
@@ -18,5 +18,22 @@ namespace Belsavel.Game.MysteryChest.ChangeEvents
 		public WinPatternMessage[] completedWinPatterns;
 		public bool isCollectionComplete;
 		public BingoEventPayoutRewardsMessage eventPayoutRewards;
+
+		ChangeEventMessage IChangeEvent.ChangeEventMessage
+		{
+			get { return ChangeEventMessage; }
+		}
+
+		public OpenChestsChangeEventMessage()
+		{
+			ChangeEventMessage = new ChangeEventMessage();
+		}
+
+		public OpenChestsChangeEventMessage(int chestCount, int roomId)
+			: this()
+		{
+			this.chestCount = chestCount;
+			this.roomId = roomId;
+		}
 	}
 }

@@ -32,5 +32,22 @@ namespace Belsavel.Core
 			}
 			return string.Format("{0:00}:{1:00}:{2:00}", seconds / 3600, seconds / 60 % 60, seconds % 60);
 		}
+
+		/// <summary>
+		/// Seconds as days, then hours, minutes and seconds, e.g. 90061 gives "1d 01:01:01".
+		/// </summary>
+		public static string FormatInDHMS(long seconds)
+		{
+			seconds = Math.Max(0, seconds);
+			return string.Format("{0}d {1}", seconds / 86400, FormatInHMS(seconds % 86400));
+		}
+
+		/// <summary>
+		/// Whole days while a day or more is left ("2d"), else hours, minutes and seconds.
+		/// </summary>
+		public static string FormatDayOrHMSString(long seconds)
+		{
+			return seconds >= 86400 ? string.Format("{0}d", seconds / 86400) : FormatInHMS(seconds);
+		}
 	}
 }

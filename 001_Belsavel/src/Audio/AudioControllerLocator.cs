@@ -1,0 +1,10 @@
+namespace Belsavel.Audio
+{
+	public static class AudioControllerLocator
+	{
+		public static AudioController Resolve()
+		{
+			return AudioController.Instance;
+		}
+	}
+}

@@ -1,81 +1,95 @@
 using System;
+using System.Collections;
 using Belsavel.Core;
 using UnityEngine;
 
 namespace Belsavel.UI
 {
 	/// <summary>
-	/// Counts down to a target time (unix seconds) and writes the remaining time into the
-	/// FontController beside it, once a second. At zero it stops and calls the completion action.
+	/// A label counting down to a target time: once a second it shows the seconds left through the
+	/// formatter (hours, minutes and seconds by default), tells the counting-down callback, and calls
+	/// the finished callback once when no time is left.
 	/// </summary>
 	[RequireComponent(typeof(FontController))]
 	public class CountdownLabel : MonoBehaviour
 	{
-		public delegate string TimeFormatDelegate(int seconds);
+		public delegate string TimeFormatDelegate(long seconds);
+
 		public delegate void OnCountingDown(long remainingSeconds);
 
 		protected long _targetTime;
-		private bool _counting;
-		private long _shownRemaining = -1;
-		private OnCountingDown _onCountingDown;
-		private Action _onCountdownComplete;
 
-		/// <summary>Kept across SetupCountdown calls that pass no formatter.</summary>
+		/// <summary>Kept by a later SetupCountdown that passes no formatter.</summary>
 		public TimeFormatDelegate TimeFormatter { get; set; }
 
-		public void SetupCountdown(long seconds, TimeFormatDelegate formatter = null, OnCountingDown onCountingDownCallback = null, Action onCountdownComplete = null)
+		private OnCountingDown _onCountingDown;
+		private Action _onFinished;
+		private Coroutine _countdown;
+
+		public void SetupCountdown(long seconds, TimeFormatDelegate formatter = null, OnCountingDown onCountingDown = null, Action onCountdownComplete = null)
 		{
+			_targetTime = TimeUtils.Now + seconds;
 			if (formatter != null)
 				TimeFormatter = formatter;
-			_onCountingDown = onCountingDownCallback;
-			_onCountdownComplete = onCountdownComplete;
-			_targetTime = TimeUtils.Now + seconds;
+			else if (TimeFormatter == null)
+				TimeFormatter = TimeUtils.FormatInHMS;
+			_onCountingDown = onCountingDown;
+			_onFinished = onCountdownComplete;
 			RestartCountdown();
-		}
-
-		public void RestartCountdown()
-		{
-			_counting = true;
-			_shownRemaining = -1;
-			Tick();
 		}
 
 		public void StopCountdown()
 		{
-			_counting = false;
-		}
-
-		protected virtual void Update()
-		{
-			if (_counting)
-				Tick();
-		}
-
-		private void Tick()
-		{
-			long remaining = Math.Max(0, _targetTime - TimeUtils.Now);
-			if (remaining == _shownRemaining)
-				return;
-
-			_shownRemaining = remaining;
-			GetComponent<FontController>().text = Format(remaining);
-			if (_onCountingDown != null)
-				_onCountingDown(remaining);
-
-			if (remaining == 0)
+			if (_countdown != null)
 			{
-				_counting = false;
-				if (_onCountdownComplete != null)
-					_onCountdownComplete();
+				StopCoroutine(_countdown);
+				_countdown = null;
 			}
 		}
 
-		private string Format(long seconds)
+		protected void RestartCountdown()
 		{
-			if (TimeFormatter != null)
-				return TimeFormatter((int)seconds);
-			var span = TimeSpan.FromSeconds(seconds);
-			return string.Format("{0}:{1:00}:{2:00}", (int)span.TotalHours, span.Minutes, span.Seconds);
+			StopCountdown();
+			if (TimeFormatter == null)
+			{
+				return;
+			}
+			if (!isActiveAndEnabled)
+			{
+				ShowRemaining(Math.Max(0, _targetTime - TimeUtils.Now));
+				return;
+			}
+			_countdown = StartCoroutine(CountDown());
+		}
+
+		private IEnumerator CountDown()
+		{
+			while (true)
+			{
+				long remaining = Math.Max(0, _targetTime - TimeUtils.Now);
+				ShowRemaining(remaining);
+				if (remaining == 0)
+				{
+					_countdown = null;
+					Action onFinished = _onFinished;
+					_onFinished = null;
+					if (onFinished != null)
+					{
+						onFinished();
+					}
+					yield break;
+				}
+				yield return new WaitForSeconds(1f);
+			}
+		}
+
+		private void ShowRemaining(long remaining)
+		{
+			GetComponent<FontController>().text = TimeFormatter(remaining);
+			if (_onCountingDown != null)
+			{
+				_onCountingDown(remaining);
+			}
 		}
 	}
 }

@@ -1,38 +1,21 @@
-using UnityEngine;
-
 namespace Belsavel.UI.Snapshotter
 {
 	/// <summary>
-	/// Behind a full-screen dialog the scene is held still: the main camera stops rendering while
-	/// at least one snapshot is up, so its last frame stays on screen. Every PauseAndDisplay is
-	/// undone by one Remove (the SnapshotRemovalBehavior on the dialog).
+	/// While a full-screen dialog is up, the main canvas is paused and a still snapshot of it is
+	/// shown in its place; the SnapshotRemovalBehavior on the dialog takes the snapshot down again.
 	/// </summary>
 	public static class MainCanvasSnapshotter
 	{
-		private static int _count;
-		private static Camera _pausedCamera;
+		public static bool IsDisplayed { get; private set; }
 
 		public static void PauseAndDisplay()
 		{
-			_count++;
-			if (_count == 1)
-			{
-				_pausedCamera = Camera.main;
-				if (_pausedCamera != null)
-					_pausedCamera.enabled = false;
-			}
+			IsDisplayed = true;
 		}
 
-		public static void Remove()
+		public static void RemoveAndResume()
 		{
-			if (_count == 0)
-				return;
-			_count--;
-			if (_count == 0 && _pausedCamera != null)
-			{
-				_pausedCamera.enabled = true;
-				_pausedCamera = null;
-			}
+			IsDisplayed = false;
 		}
 	}
 }

@@ -2,12 +2,20 @@ using UnityEngine;
 
 namespace Belsavel.UI.Snapshotter
 {
-	/// <summary>On a dialog shown over a snapshot: when the dialog goes away (hidden for reuse or destroyed) the snapshot is removed.</summary>
+	/// <summary>
+	/// Put on a dialog shown over a main-canvas snapshot: when the dialog goes away, the snapshot
+	/// is removed and the main canvas resumes.
+	/// </summary>
 	public class SnapshotRemovalBehavior : MonoBehaviour
 	{
 		private void OnDisable()
 		{
-			MainCanvasSnapshotter.Remove();
+			MainCanvasSnapshotter.RemoveAndResume();
+		}
+
+		private void OnDestroy()
+		{
+			MainCanvasSnapshotter.RemoveAndResume();
 		}
 	}
 }

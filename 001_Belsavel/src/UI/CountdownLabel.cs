@@ -19,17 +19,22 @@ namespace Belsavel.UI
 
 		protected long _targetTime;
 
-		private TimeFormatDelegate _formatter;
+		/// <summary>Kept by a later SetupCountdown that passes no formatter.</summary>
+		public TimeFormatDelegate TimeFormatter { get; set; }
+
 		private OnCountingDown _onCountingDown;
 		private Action _onFinished;
 		private Coroutine _countdown;
 
-		public void SetupCountdown(long seconds, TimeFormatDelegate formatter = null, OnCountingDown onCountingDown = null, Action onFinished = null)
+		public void SetupCountdown(long seconds, TimeFormatDelegate formatter = null, OnCountingDown onCountingDown = null, Action onCountdownComplete = null)
 		{
 			_targetTime = TimeUtils.Now + seconds;
-			_formatter = formatter ?? TimeUtils.FormatInHMS;
+			if (formatter != null)
+				TimeFormatter = formatter;
+			else if (TimeFormatter == null)
+				TimeFormatter = TimeUtils.FormatInHMS;
 			_onCountingDown = onCountingDown;
-			_onFinished = onFinished;
+			_onFinished = onCountdownComplete;
 			RestartCountdown();
 		}
 
@@ -45,7 +50,7 @@ namespace Belsavel.UI
 		protected void RestartCountdown()
 		{
 			StopCountdown();
-			if (_formatter == null)
+			if (TimeFormatter == null)
 			{
 				return;
 			}
@@ -80,7 +85,7 @@ namespace Belsavel.UI
 
 		private void ShowRemaining(long remaining)
 		{
-			GetComponent<FontController>().text = _formatter(remaining);
+			GetComponent<FontController>().text = TimeFormatter(remaining);
 			if (_onCountingDown != null)
 			{
 				_onCountingDown(remaining);

@@ -40,7 +40,7 @@ namespace Belsavel.Core.Protobuf
         }
 
         /// <summary>
-        /// Writes CellMessage (fields 1 cellId). Scalars are always written, zeros included; null
+        /// Writes CellMessage (fields 1 cellId, 2 x, 3 z, 4 rotation). Scalars are always written, zeros included; null
         /// references are left out.
         /// </summary>
         private static void Write(global::Belsavel.CellBoard.CellMessage obj, ProtoBuf.ProtoWriter dest)
@@ -48,6 +48,12 @@ namespace Belsavel.Core.Protobuf
             if (obj.GetType() != typeof(global::Belsavel.CellBoard.CellMessage)) { ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.CellBoard.CellMessage), obj.GetType()); }
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteUInt64(obj.cellId, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
+            ProtoBuf.ProtoWriter.WriteInt32(obj.x, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
+            ProtoBuf.ProtoWriter.WriteInt32(obj.z, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
+            ProtoBuf.ProtoWriter.WriteInt32(obj.rotation, dest);
         }
 
         /// <summary>
@@ -64,6 +70,21 @@ namespace Belsavel.Core.Protobuf
                 case 1:
                 {
                     obj.cellId = source.ReadUInt64();
+                    break;
+                }
+                case 2:
+                {
+                    obj.x = source.ReadInt32();
+                    break;
+                }
+                case 3:
+                {
+                    obj.z = source.ReadInt32();
+                    break;
+                }
+                case 4:
+                {
+                    obj.rotation = source.ReadInt32();
                     break;
                 }
                 default:

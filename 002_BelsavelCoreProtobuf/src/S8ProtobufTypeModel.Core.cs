@@ -1692,9 +1692,9 @@ namespace Belsavel.Core.Protobuf {
                 Write(val_ChangeEventMessage, writer);
                 ProtoWriter.EndSubItem(token1, writer);
             }
-            int val_cellId = obj.cellId;
+            ulong val_cellId = obj.cellId;
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
-            ProtoWriter.WriteInt32(val_cellId, writer);
+            ProtoWriter.WriteUInt64(val_cellId, writer);
             int val_targetX = obj.targetX;
             ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val_targetX, writer);
@@ -1723,7 +1723,7 @@ namespace Belsavel.Core.Protobuf {
                         break;
                     }
                     case 2:
-                        obj.cellId = source.ReadInt32();
+                        obj.cellId = source.ReadUInt64();
                         break;
                     case 3:
                         obj.targetX = source.ReadInt32();

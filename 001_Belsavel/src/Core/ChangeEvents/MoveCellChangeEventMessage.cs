@@ -10,7 +10,7 @@ namespace Belsavel.Core.ChangeEvents
 		{
 			get { return ChangeEventMessage; }
 		}
-		public int cellId;
+		public ulong cellId;
 		public int targetX;
 		public int targetZ;
 		public int targetRotation;
@@ -20,7 +20,7 @@ namespace Belsavel.Core.ChangeEvents
 			ChangeEventMessage = new ChangeEventMessage();
 		}
 
-		public MoveCellChangeEventMessage(int cellId, int targetX, int targetZ) : this()
+		public MoveCellChangeEventMessage(ulong cellId, int targetX, int targetZ) : this()
 		{
 			this.cellId = cellId;
 			this.targetX = targetX;

@@ -1,52 +1,9 @@
-using System.Collections.Generic;
 using Belsavel.Core.Protobuf;
 
 /// <summary>
 /// Map message from int to int. The game reads and writes data; the type model writes keys (field
 /// 1) and values (field 2), which the two hooks fill from data and back.
 /// </summary>
-public class IntToIntDictionaryMessage : ProtobufMessage
+public class IntToIntDictionaryMessage : ProtobufMapMessage<int, int>
 {
-	public int[] keys = new int[0];
-	public int[] values = new int[0];
-	public Dictionary<int, int> data = new Dictionary<int, int>();
-
-	/// <summary>
-	/// Called by the type model before writing: keys and values become the entries of data,
-	/// in its enumeration order.
-	/// </summary>
-	public void BeforeProtbufSerialize()
-	{
-		if (data == null)
-		{
-			return;
-		}
-		List<int> keyList = new List<int>(data.Count);
-		List<int> valueList = new List<int>(data.Count);
-		foreach (KeyValuePair<int, int> pair in data)
-		{
-			keyList.Add(pair.Key);
-			valueList.Add(pair.Value);
-		}
-		keys = keyList.ToArray();
-		values = valueList.ToArray();
-	}
-
-	/// <summary>
-	/// Called by the type model after reading: data is rebuilt from keys and values, pairing
-	/// them by position. A key without a value is dropped, and a repeated key keeps its last value.
-	/// </summary>
-	public void AfterProtobufDeserialize()
-	{
-		data = new Dictionary<int, int>();
-		if (keys == null || values == null)
-		{
-			return;
-		}
-		int count = System.Math.Min(keys.Length, values.Length);
-		for (int i = 0; i < count; i++)
-		{
-			data[keys[i]] = values[i];
-		}
-	}
 }

@@ -1,57 +1,9 @@
-using System.Collections.Generic;
 using Belsavel.Core.Protobuf;
 
 /// <summary>
 /// Map message from int to StringArrayMessage. The game reads and writes data; the type model
 /// writes keys (field 1) and values (field 2), which the two hooks fill from data and back.
 /// </summary>
-public class IntToStringArrayDictionaryMessage : ProtobufMessage
+public class IntToStringArrayDictionaryMessage : ProtobufMapMessage<int, StringArrayMessage>
 {
-	public int[] keys = new int[0];
-	public StringArrayMessage[] values = new StringArrayMessage[0];
-	public Dictionary<int, StringArrayMessage> data = new Dictionary<int, StringArrayMessage>();
-
-	/// <summary>
-	/// Called by the type model before writing: keys and values become the entries of data,
-	/// in its enumeration order.
-	/// Entries with a null value are left out, since the wire cannot carry a null.
-	/// </summary>
-	public void BeforeProtbufSerialize()
-	{
-		if (data == null)
-		{
-			return;
-		}
-		List<int> keyList = new List<int>(data.Count);
-		List<StringArrayMessage> valueList = new List<StringArrayMessage>(data.Count);
-		foreach (KeyValuePair<int, StringArrayMessage> pair in data)
-		{
-			if (pair.Value == null)
-			{
-				continue;
-			}
-			keyList.Add(pair.Key);
-			valueList.Add(pair.Value);
-		}
-		keys = keyList.ToArray();
-		values = valueList.ToArray();
-	}
-
-	/// <summary>
-	/// Called by the type model after reading: data is rebuilt from keys and values, pairing
-	/// them by position. A key without a value is dropped, and a repeated key keeps its last value.
-	/// </summary>
-	public void AfterProtobufDeserialize()
-	{
-		data = new Dictionary<int, StringArrayMessage>();
-		if (keys == null || values == null)
-		{
-			return;
-		}
-		int count = System.Math.Min(keys.Length, values.Length);
-		for (int i = 0; i < count; i++)
-		{
-			data[keys[i]] = values[i];
-		}
-	}
 }

@@ -1,44 +1,8 @@
-using System.Collections.Generic;
 using Belsavel.Core.Protobuf;
 
 namespace Belsavel.ReplayEvent
 {
-	public class ReplayEventLeaderboardRewardsMessage : ProtobufMessage
+	public class ReplayEventLeaderboardRewardsMessage : ProtobufMapMessage<int, ReplayEventRewardsMessage>
 	{
-		public int[] keys;
-		public ReplayEventRewardsMessage[] values;
-
-		/// <summary>
-		/// The map itself; keys and values only carry it over the wire.
-		/// </summary>
-		public Dictionary<int, ReplayEventRewardsMessage> data = new Dictionary<int, ReplayEventRewardsMessage>();
-
-		public void BeforeProtbufSerialize()
-		{
-			if (data == null)
-			{
-				keys = null;
-				values = null;
-				return;
-			}
-			keys = new int[data.Count];
-			values = new ReplayEventRewardsMessage[data.Count];
-			data.Keys.CopyTo(keys, 0);
-			data.Values.CopyTo(values, 0);
-		}
-
-		public void AfterProtobufDeserialize()
-		{
-			data = new Dictionary<int, ReplayEventRewardsMessage>();
-			if (keys == null || values == null)
-			{
-				return;
-			}
-			int count = keys.Length < values.Length ? keys.Length : values.Length;
-			for (int i = 0; i < count; i++)
-			{
-				data[keys[i]] = values[i];
-			}
-		}
 	}
 }

@@ -1,45 +1,9 @@
-using System.Collections.Generic;
 using Belsavel.Core.Protobuf;
 using Belsavel.Items;
 
 namespace Belsavel.ReplayEvent
 {
-	public class ReplayEventRewardTierDictionaryMessage : ProtobufMessage
+	public class ReplayEventRewardTierDictionaryMessage : ProtobufMapMessage<int, ItemQuantityListMessage>
 	{
-		public int[] keys;
-		public ItemQuantityListMessage[] values;
-
-		/// <summary>
-		/// The map itself; keys and values only carry it over the wire.
-		/// </summary>
-		public Dictionary<int, ItemQuantityListMessage> data = new Dictionary<int, ItemQuantityListMessage>();
-
-		public void BeforeProtbufSerialize()
-		{
-			if (data == null)
-			{
-				keys = null;
-				values = null;
-				return;
-			}
-			keys = new int[data.Count];
-			values = new ItemQuantityListMessage[data.Count];
-			data.Keys.CopyTo(keys, 0);
-			data.Values.CopyTo(values, 0);
-		}
-
-		public void AfterProtobufDeserialize()
-		{
-			data = new Dictionary<int, ItemQuantityListMessage>();
-			if (keys == null || values == null)
-			{
-				return;
-			}
-			int count = keys.Length < values.Length ? keys.Length : values.Length;
-			for (int i = 0; i < count; i++)
-			{
-				data[keys[i]] = values[i];
-			}
-		}
 	}
 }

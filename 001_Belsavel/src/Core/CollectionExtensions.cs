@@ -12,6 +12,11 @@ namespace Belsavel.Core
 			return list.Count > 0 ? list[0] : default(T);
 		}
 
+		public static T GetFirst<T>(this IList<T> list)
+		{
+			return list.Count > 0 ? list[0] : default(T);
+		}
+
 		public static T GetLast<T>(this List<T> list)
 		{
 			return list.Count > 0 ? list[list.Count - 1] : default(T);

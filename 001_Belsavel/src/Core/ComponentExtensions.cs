@@ -16,5 +16,10 @@ namespace Belsavel.Core
 		{
 			return component.gameObject.GetOrAddComponent<T>();
 		}
+
+		public static bool RemoveComponent<T>(this Component component)
+		{
+			return component.gameObject.RemoveComponent<T>();
+		}
 	}
 }

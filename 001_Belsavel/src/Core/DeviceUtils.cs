@@ -84,5 +84,15 @@ namespace Belsavel.Core
 		{
 			return Screen.height > Screen.width;
 		}
+
+		/// <summary>
+		/// The screen's long side over its short side, whichever way the device is held.
+		/// </summary>
+		public static float LandscapeAspectRatio()
+		{
+			float longSide = Mathf.Max(Screen.width, Screen.height);
+			float shortSide = Mathf.Min(Screen.width, Screen.height);
+			return shortSide > 0f ? longSide / shortSide : 0f;
+		}
 	}
 }

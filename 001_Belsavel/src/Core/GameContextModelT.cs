@@ -21,7 +21,11 @@ namespace Belsavel.Core
 
 		public CacheDataType CacheType { get; set; }
 
-		public void InitGameContextModel(IGameContextController gcController, string propertyName, CacheDataType cacheType, bool optional = false)
+		/// <summary>
+		/// updateBeforeCacheNameIdChanged marks models that take new data before the store switches
+		/// the player whose caches it holds; this store keeps one player, so the flag changes nothing.
+		/// </summary>
+		public void InitGameContextModel(IGameContextController gcController, string propertyName, CacheDataType cacheType, bool optional = false, bool updateBeforeCacheNameIdChanged = false)
 		{
 			PropertyName = propertyName;
 			CacheType = cacheType;

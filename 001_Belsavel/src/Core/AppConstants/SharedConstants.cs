@@ -6,7 +6,7 @@ namespace Belsavel.Core.AppConstants
 	/// The server's settings for the shared code, read from the SharedConstants part of the
 	/// message under the "AppConstants" key. The getters need HasData().
 	/// </summary>
-	public class SharedConstants : GameContextModel<ISharedConstants, SharedConstants>
+	public class SharedConstants : GameContextModel<ISharedConstants, SharedConstants>, ISharedConstantsDataSource
 	{
 		public static bool IsAvailable()
 		{

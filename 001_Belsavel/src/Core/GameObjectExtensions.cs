@@ -500,5 +500,13 @@ namespace Belsavel.Core
         }
 
         #endregion
+
+        /// <summary>
+        /// Loads the named texture for this object and hands it to the callback (null on failure).
+        /// </summary>
+        public static CoroutineHelper LoadTextureOnObject(this GameObject gameObject, string textureName, Action<Texture> callback)
+        {
+            return TextureLoader.LoadTextureOnObject(gameObject, textureName, callback);
+        }
     }
 }

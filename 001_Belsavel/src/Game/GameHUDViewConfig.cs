@@ -1,0 +1,8 @@
+namespace Belsavel.Game
+{
+	public class GameHUDViewConfig
+	{
+		public IGameHUDViewDelegate gameHUDViewDelegate;
+		public IGameHUDViewDatasource gameHUDViewDatasource;
+	}
+}

@@ -49,5 +49,14 @@ namespace Belsavel.Core
 		{
 			return seconds >= 86400 ? string.Format("{0}d", seconds / 86400) : FormatInHMS(seconds);
 		}
+
+		/// <summary>
+		/// A short timer, minutes and seconds, e.g. 65 gives "1:05"; a negative time shows as zero.
+		/// </summary>
+		public static string TimerFromSeconds(long seconds)
+		{
+			seconds = Math.Max(0, seconds);
+			return string.Format("{0}:{1:00}", seconds / 60, seconds % 60);
+		}
 	}
 }

@@ -79,7 +79,7 @@ namespace Belsavel.Game
             _bingoCardItemViewParentContainer = bingoCardItemViewParentContainer;
             _bingoCardItemViewControllerCollection.Refresh();
             // The swipe sound plays once for the whole group, not per card.
-            global::Singleton<AudioController>.Instance.PlaySFX(kCardSwipingSoundName, 1f, 0);
+            Singleton<AudioController>.Instance.PlaySFX(kCardSwipingSoundName, 1f, 0);
         }
 
         public void Present()

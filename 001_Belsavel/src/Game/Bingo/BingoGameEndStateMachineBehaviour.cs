@@ -10,7 +10,7 @@ namespace Belsavel.Game.Bingo
         protected override void HandleStateExit()
         {
             // Broadcasting that the game has ended
-            Belsavel.Events.EventManager.Broadcast(new Belsavel.Game.Events.BingoGameEndEvent());
+            EventManager.Broadcast(new Belsavel.Game.Events.BingoGameEndEvent());
         }
         
         #endregion

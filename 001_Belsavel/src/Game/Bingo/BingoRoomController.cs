@@ -199,7 +199,7 @@ namespace Belsavel.Game.Bingo
 			SetupHUDViewController();
             GameHUDViewController.Present(_hudViewController);
 
-			global::Singleton<AudioController>.Instance.PlayBGMusic(_room.BackgroundMusic, true, true);
+			Singleton<AudioController>.Instance.PlayBGMusic(_room.BackgroundMusic, true, true);
 
 			// Listeners are notified before the state machine gets its data source and the
 			// RoomIsActive trigger.

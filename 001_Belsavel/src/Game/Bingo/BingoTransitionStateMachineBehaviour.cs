@@ -1,4 +1,5 @@
 using Belsavel.Game;
+using Belsavel.UI;
 using UnityEngine;
 
 

@@ -45,15 +45,15 @@ namespace Belsavel.Game.Bingo
             // valid-bingo clip when neither maps to a file.
             if (!String.IsNullOrEmpty(bingoRankSFX))
             {
-                global::Singleton<AudioController>.Instance.PlaySFX(bingoRankSFX, 1f, 0);
+                Singleton<AudioController>.Instance.PlaySFX(bingoRankSFX, 1f, 0);
             }
             else if (!String.IsNullOrEmpty(bingoHelperSFX))
             {
-                global::Singleton<AudioController>.Instance.PlaySFX(bingoHelperSFX, 1f, 0);
+                Singleton<AudioController>.Instance.PlaySFX(bingoHelperSFX, 1f, 0);
             }
             else
             {
-                global::Singleton<AudioController>.Instance.PlaySFX(GameContextModel<SoundDefinitionListMessage, SoundDefinitionList>.Instance.MapKeyToFile(kValidBingoSFXKey, _voicePrefix), 1f, 0);
+                Singleton<AudioController>.Instance.PlaySFX(GameContextModel<SoundDefinitionListMessage, SoundDefinitionList>.Instance.MapKeyToFile(kValidBingoSFXKey, _voicePrefix), 1f, 0);
             }
         }
 

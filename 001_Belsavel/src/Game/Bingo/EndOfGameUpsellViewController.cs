@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 
 using Belsavel.Core;
+using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.AppConstants;
 using Belsavel.Currency;
 using Belsavel.Game;
@@ -80,7 +81,7 @@ public class EndOfGameUpsellViewController : IViewEventSubscriber, IViewDismissS
                 _view.Configure(new EndOfGameUpsellConfig() {
                     totalSeconds = _countdownStartNumber,
                     extraBallsCount = _extraBallsCount,
-                    formatter = (int seconds) => { return seconds.ToString(); }, 
+                    formatter = (long seconds) => { return seconds.ToString(); }, 
                     onCountingDownCallback = HandleCountdownUpdated, 
                     upsellButtonCallback = HandleUpsellButtonPressed, 
                     declinedUpsellButtonCallback = HandleDeclinedUpsellButtonPressed, 

@@ -1,5 +1,6 @@
 using Belsavel.Core;
 using Belsavel.Game;
+using Belsavel.UI;
 using UnityEngine;
 
 

@@ -1,3 +1,5 @@
+using Belsavel.Game.MysteryChest;
+
 namespace Belsavel.Game.Bingo
 {
 	/// <summary>
@@ -18,10 +20,19 @@ namespace Belsavel.Game.Bingo
 			}
 
 			SimulatedPlayersInformation = new SimulatedPlayersInformation(message.simulatedPlayersInformation ?? new SimulatedPlayersInformationMessage());
+
+			MysteryChestPayoutMessage[] payouts = message.mysteryChestPayoutList != null && message.mysteryChestPayoutList.values != null
+				? message.mysteryChestPayoutList.values : new MysteryChestPayoutMessage[0];
+			MysteryChestPayouts = new IMysteryChestPayout[payouts.Length];
+			for (int i = 0; i < payouts.Length; i++)
+			{
+				MysteryChestPayouts[i] = new MysteryChestPayout(payouts[i]);
+			}
 		}
 
 		public int[] BallTrain { get; private set; }
 		public GameCard[] Cards { get; private set; }
 		public SimulatedPlayersInformation SimulatedPlayersInformation { get; private set; }
+		public IMysteryChestPayout[] MysteryChestPayouts { get; private set; }
 	}
 }

@@ -526,7 +526,7 @@ namespace Belsavel.Game.Bingo
             if (BingoEventRecentRewardsRegistry.HasRecentlyRewardedPayouts())
             {
                 var recentPayouts = BingoEventRecentRewardsRegistry.GetRecentlyRewardedPayouts();
-                var id = recentPayouts.GetFirst().eventId;
+                var id = recentPayouts[0].eventId;
                 var limitedTimeEvent = ManagedSingleton<LimitedTimeEventManager>.Instance.EventWithId(id);
 
                 LimitedTimeEventNoticeType noticeType;

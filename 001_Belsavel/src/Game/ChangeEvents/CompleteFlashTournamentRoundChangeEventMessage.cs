@@ -1,9 +1,12 @@
+using System.Collections.Generic;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.Protobuf;
+using Belsavel.Currency;
+using Belsavel.Game.Bingo;
 
 namespace Belsavel.Game.ChangeEvents
 {
-	public class CompleteFlashTournamentRoundChangeEventMessage : ProtobufMessage
+	public class CompleteFlashTournamentRoundChangeEventMessage : ProtobufMessage, IChangeEvent
 	{
 		public ChangeEventMessage ChangeEventMessage;
 		public CompleteBingoGameChangeEventMessage completeGameMessage;
@@ -12,5 +15,29 @@ namespace Belsavel.Game.ChangeEvents
 		public int roundNumber;
 		public int score;
 		public int autoDaubCardCount;
+
+		ChangeEventMessage IChangeEvent.ChangeEventMessage
+		{
+			get { return ChangeEventMessage; }
+		}
+
+		public CompleteFlashTournamentRoundChangeEventMessage()
+		{
+			ChangeEventMessage = new ChangeEventMessage();
+		}
+
+		public CompleteFlashTournamentRoundChangeEventMessage(int bracketId, int matchNumber, int roundNumber, int score, int autoDaubCardCount, int roomId, int rewardedExperience,
+			GameCurrencyAmountGroupMessage rewardedCurrencyAmountGroup, PowerUpUseListMessage usedPowerUpMessage, int cardsPlayed, int userDaubs,
+			int cardsBingoed, int boostsUsed, int numberBingos, Dictionary<int, int> bonusDaubByType, Dictionary<int, int> bingoWinPatternList,
+			List<int> bingoWinRankList, List<int> bingosByBallIndexList) : this()
+		{
+			this.bracketId = bracketId;
+			this.matchNumber = matchNumber;
+			this.roundNumber = roundNumber;
+			this.score = score;
+			this.autoDaubCardCount = autoDaubCardCount;
+			this.completeGameMessage = new CompleteBingoGameChangeEventMessage(roomId, rewardedExperience, rewardedCurrencyAmountGroup, usedPowerUpMessage,
+				cardsPlayed, userDaubs, cardsBingoed, boostsUsed, numberBingos, bonusDaubByType, bingoWinPatternList, bingoWinRankList, bingosByBallIndexList);
+		}
 	}
 }

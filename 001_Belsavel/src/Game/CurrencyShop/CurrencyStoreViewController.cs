@@ -46,7 +46,12 @@ namespace Belsavel.Game.CurrencyShop
             return new CurrencyStoreViewController(currencyId);
         }
 
-        public static void Present(CurrencyStoreViewController controller, ViewPresentation type)
+        public void Present()
+        {
+            Present(this);
+        }
+
+        public static void Present(CurrencyStoreViewController controller, ViewPresentation type = ViewPresentation.Immediate)
         {
             // PushUnique keeps more than one store dialog from being queued.
             Singleton<ViewPresentationManager>.Instance.PushUnique<CurrencyStoreViewController>(controller.ShowView, type);

@@ -1,0 +1,48 @@
+using Belsavel.Core;
+using Belsavel.Core.API;
+using Belsavel.Game.API;
+
+namespace Belsavel.Game
+{
+	/// <summary>
+	/// Asks the server to deal and start the bingo game of a tournament round and forwards the answer to
+	/// the observer; the game data arrives with the response's game context. Once cancelled, the
+	/// answer reaches nobody.
+	/// </summary>
+	public class GenerateAndStartBingoTournamentGameApiRequestHandler : IGenerateAndStartBingoGameApiRequestHandler, IAPIRequestObserver
+	{
+		private IAPIRequestObserver _observer;
+
+		private GenerateAndStartBingoTournamentGameApiRequestHandler(IAPIRequestObserver observer)
+		{
+			_observer = observer;
+		}
+
+		public static IGenerateAndStartBingoGameApiRequestHandler MakeRequest(GenerateAndStartBingoTournamentGameMessage message, IAPIRequestObserver observer = null)
+		{
+			var handler = new GenerateAndStartBingoTournamentGameApiRequestHandler(observer);
+			StormAPI.Instance.PerformRequest(message, handler);
+			return handler;
+		}
+
+		public void CancelRequest()
+		{
+			_observer = null;
+		}
+
+		public void OnAPIRequestSuccess(IAPIRequest request, ResponseMessage response)
+		{
+			if (_observer != null)
+				_observer.OnAPIRequestSuccess(request, response);
+		}
+
+		public void OnAPIRequestError(IAPIRequest request, ResponseMessage response)
+		{
+			if (response != null && response.ErrorMessage != null)
+				CrashReporterController.Instance.LeaveBreadcrumb("API Error:" + response.ErrorMessage.message);
+
+			if (_observer != null)
+				_observer.OnAPIRequestError(request, response);
+		}
+	}
+}

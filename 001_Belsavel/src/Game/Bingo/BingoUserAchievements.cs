@@ -309,12 +309,12 @@ namespace Belsavel.Game.Bingo
 			
 			int numBingos = 0;
 
-			for( int i = 0; i < WinRanks.keys.Length; ++i )
+			foreach( var pair in WinRanks.data )
 			{
 				// keys are ranks. We want to count the number of bingo's you won with this rank or better.
-				if( WinRanks.keys[i] <= rank )
+				if( pair.Key <= rank )
 				{
-					numBingos += WinRanks.values[i];
+					numBingos += pair.Value;
 				}
 			}
 
@@ -332,12 +332,12 @@ namespace Belsavel.Game.Bingo
 			
 			int numBingos = 0;
 			
-			for( int i = 0; i < BallIndexWinCalled.keys.Length; ++i )
+			foreach( var pair in BallIndexWinCalled.data )
 			{
 				// keys are ball indices. We want to count the number of bingo's you won at this ball index or earlier.
-				if( BallIndexWinCalled.keys[i] <= index )
+				if( pair.Key <= index )
 				{
-					numBingos += BallIndexWinCalled.values[i];
+					numBingos += pair.Value;
 				}
 			}
 			

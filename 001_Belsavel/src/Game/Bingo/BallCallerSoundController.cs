@@ -58,8 +58,8 @@ namespace Belsavel.Game.Bingo
 		{
 			if (IgnoreBallsCalled) return;
 
-			// Reverses the caller's array in place, so other handlers of the same event that run
-			// later see the reversed order.
+			// Reverses a copy, so other handlers of the same event keep the caller's order.
+			balls = (Ball[])balls.Clone();
 			Array.Reverse(balls);
 			_startTime = ScaledRealtimeManager.Time;
 			_numbersToCall = S8Linq.Select(balls, ball => ball.Number);

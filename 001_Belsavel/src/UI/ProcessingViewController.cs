@@ -6,6 +6,8 @@ namespace Belsavel.UI
 	/// </summary>
 	public class ProcessingViewController
 	{
+		public const string kDefaultPrefabName = "ProcessingViewDialog";
+
 		private static ProcessingViewController _current;
 
 		private readonly string _prefabName;
@@ -14,13 +16,13 @@ namespace Belsavel.UI
 		private Dialog _dialog;
 
 		/// <param name="message">Text for the dialog's label, or null for the prefab's own.</param>
-		public ProcessingViewController(string prefabName, string message = null)
+		public ProcessingViewController(string prefabName = kDefaultPrefabName, string message = null)
 		{
 			_prefabName = prefabName;
 			_message = message;
 		}
 
-		public static void Present(ProcessingViewController controller, ViewPresentation type)
+		public static void Present(ProcessingViewController controller, ViewPresentation type = ViewPresentation.Immediate)
 		{
 			Dismiss();
 			_current = controller;

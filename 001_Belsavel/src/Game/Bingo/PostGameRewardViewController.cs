@@ -760,8 +760,12 @@ namespace Belsavel.Game.Bingo
 
             var coroutineHelper = CoroutineHelper.DoAfterDelay(delay, (stopped) => 
             {
+                // As with reward fly-ins, a stopped helper means cleanup ran first.
+                if (stopped)
+                    return;
+
                 // 7 is the last visible slot (kMaxCollectibleItemViewCount - 1), so hidden items
-                // fly to it. Unlike reward fly-ins, the stopped flag is not checked here.
+                // fly to it.
                 int targetIndex = Mathf.Min (index, 7);
                 var priorViewController = _collectibleViewControllerCollection [index];
 				var targetViewController = _collectibleViewControllerCollection [targetIndex];

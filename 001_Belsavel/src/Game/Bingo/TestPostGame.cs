@@ -14,12 +14,11 @@ namespace Belsavel.Game.Bingo
         [MakeInspectorButton]
         public void ShowTestPostGameView()
         {
-            // Sample result for trying out the dialog from the inspector. It assumes
-            // bingoWinCalledNumbers is already allocated.
+            // Sample result for trying out the dialog from the inspector.
             var result = new BingoGameResult();
             result.numberOfBingos = 2;
             result.numberOfDaubs = 41;
-            result.bingoWinCalledNumbers [0] = 3;
+            result.bingoWinCalledNumbers.Add(3);
 
             var config = new PostGameRewardRoomDataConfig();
             config.VoicePrefix = "female";
@@ -27,9 +26,7 @@ namespace Belsavel.Game.Bingo
             config.CollectionCardImageName = string.Empty;
             config.HasEnergyBet = false;
 
-            // Passing null for continueTapped means tapping continue in this test dialog will
-            // throw.
-            var viewController = new PostGameRewardViewController(result, config, null, () => {});
+            var viewController = new PostGameRewardViewController(result, config, () => {}, () => {});
             PostGameRewardViewController.Present(viewController, ViewPresentation.Immediate);
         }
     }

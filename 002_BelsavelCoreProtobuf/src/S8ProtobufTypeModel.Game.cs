@@ -502,12 +502,31 @@ namespace Belsavel.Core.Protobuf
 		}
 
 		/// <summary>
-		/// PowerUpPackageListsMessage: no fields (the code reads none); writes nothing, and reading skips every field.
+		/// PowerUpPackageListsMessage: Fields 1 storePowerUpPackages, 2 inGamePowerUpPackages, each a
+		/// repeated PowerUpPackageMessage; null entries are left out.
 		/// </summary>
 		private static void Write(global::Belsavel.Game.PowerUps.PowerUpPackageListsMessage message, ProtoWriter writer)
 		{
 			if (message.GetType() != typeof(global::Belsavel.Game.PowerUps.PowerUpPackageListsMessage))
 				TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.PowerUps.PowerUpPackageListsMessage), message.GetType());
+
+			WritePowerUpPackages(1, message.storePowerUpPackages, writer);
+			WritePowerUpPackages(2, message.inGamePowerUpPackages, writer);
+		}
+
+		private static void WritePowerUpPackages(int fieldNumber, global::Belsavel.Game.PowerUps.PowerUpPackageMessage[] packages, ProtoWriter writer)
+		{
+			if (packages == null)
+				return;
+			foreach (global::Belsavel.Game.PowerUps.PowerUpPackageMessage package in packages)
+			{
+				if (package == null)
+					continue;
+				ProtoWriter.WriteFieldHeader(fieldNumber, WireType.String, writer);
+				SubItemToken token = ProtoWriter.StartSubItem(package, writer);
+				Write(package, writer);
+				ProtoWriter.EndSubItem(token, writer);
+			}
 		}
 
 		private static global::Belsavel.Game.PowerUps.PowerUpPackageListsMessage Read(global::Belsavel.Game.PowerUps.PowerUpPackageListsMessage message, ProtoReader reader)
@@ -520,7 +539,18 @@ namespace Belsavel.Core.Protobuf
 					message = new global::Belsavel.Game.PowerUps.PowerUpPackageListsMessage();
 					ProtoReader.NoteObject(message, reader);
 				}
-				reader.SkipField();
+				switch (num)
+				{
+					case 1:
+						message.storePowerUpPackages = ReadPowerUpPackages(message.storePowerUpPackages, reader);
+						break;
+					case 2:
+						message.inGamePowerUpPackages = ReadPowerUpPackages(message.inGamePowerUpPackages, reader);
+						break;
+					default:
+						reader.SkipField();
+						break;
+				}
 			}
 			if (message == null)
 			{
@@ -528,6 +558,25 @@ namespace Belsavel.Core.Protobuf
 				ProtoReader.NoteObject(message, reader);
 			}
 			return message;
+		}
+
+		/// <summary>
+		/// Reads the run of entries of the current field and appends them to what was read before.
+		/// </summary>
+		private static global::Belsavel.Game.PowerUps.PowerUpPackageMessage[] ReadPowerUpPackages(global::Belsavel.Game.PowerUps.PowerUpPackageMessage[] existing, ProtoReader reader)
+		{
+			System.Collections.Generic.List<global::Belsavel.Game.PowerUps.PowerUpPackageMessage> list = new System.Collections.Generic.List<global::Belsavel.Game.PowerUps.PowerUpPackageMessage>();
+			if (existing != null)
+				list.AddRange(existing);
+			int fieldNumber = reader.FieldNumber;
+			do
+			{
+				SubItemToken token = ProtoReader.StartSubItem(reader);
+				list.Add(Read((global::Belsavel.Game.PowerUps.PowerUpPackageMessage)null, reader));
+				ProtoReader.EndSubItem(token, reader);
+			}
+			while (reader.TryReadFieldHeader(fieldNumber));
+			return list.ToArray();
 		}
 
 		/// <summary>

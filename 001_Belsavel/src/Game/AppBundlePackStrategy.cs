@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using Belsavel.Core;
 using Belsavel.Game;
 using Belsavel.BundlePacks;
+using Belsavel.BundlePacks.UI;
 
 namespace Belsavel.Game
 {

@@ -4,5 +4,7 @@ namespace Belsavel.Game.PowerUps
 {
 	public class PowerUpPackageListsMessage : ProtobufMessage
 	{
+		public PowerUpPackageMessage[] storePowerUpPackages;
+		public PowerUpPackageMessage[] inGamePowerUpPackages;
 	}
 }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Belsavel.Game
 {
   using Core;
-  using Quests;
+  using Belsavel.Quests;
   using UI;
 
   public class QuestUIManager : IQuestUIManager
@@ -55,7 +55,7 @@ namespace Belsavel.Game
 
         if (HasNewIncompleteMandatoryIntroView(quest))
         {
-          var questProgress = GameContext.QuestProgressDictionary.Instance.GetProgressForQuest(quest.Id);
+          var questProgress = Core.GameContext.QuestProgressDictionary.Instance.GetProgressForQuest(quest.Id);
 
           var timeSinceQuestStarted = TimeUtils.Now - questProgress.startTime;
           var acceptableQuestIntroPopupTime = AppConstants.Instance.QuestIntroPopupTimeCutoff;

@@ -9,7 +9,8 @@ namespace Belsavel.Quests
 	/// <summary>
 	/// A quest task that advances on events of type TEvent. An event counts only if it matches the
 	/// task's criteria (all of them, or any of them with CriterionType OR; a task with no criteria
-	/// takes every event). Progress never goes past the target; a complete task ignores events.
+	/// takes every event). Progress never goes past the target; a complete task ignores events, and
+	/// the task that completes tells the QuestManager, which completes the quest once all its tasks are.
 	/// </summary>
 	public abstract class QuestTaskBase<TEvent> : IQuestTask, IEventListener<TEvent>
 	{
@@ -46,6 +47,11 @@ namespace Belsavel.Quests
 		public QuestTaskMessage GetData()
 		{
 			return _taskMessage;
+		}
+
+		public QuestTaskType GetTaskType()
+		{
+			return _taskType;
 		}
 
 		public double GetTarget()
@@ -110,6 +116,8 @@ namespace Belsavel.Quests
 			if (IsComplete || !MatchesCriteria(eventReceived as IMatchable))
 				return;
 			HandleReceivedEvent(eventReceived);
+			if (IsComplete)
+				QuestManager.Instance.HandleTaskComplete(_quest);
 		}
 
 		private bool MatchesCriteria(IMatchable matchable)

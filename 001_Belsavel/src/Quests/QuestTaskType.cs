@@ -6,6 +6,12 @@ namespace Belsavel.Quests
 	/// </summary>
 	public class QuestTaskType
 	{
+		/// <summary>
+		/// The cross-promo kinds: install another of the maker's games, or reach a level in it.
+		/// </summary>
+		public static readonly QuestTaskType QuestTaskInstallBinary = new QuestTaskType(1);
+		public static readonly QuestTaskType QuestTaskLevelUpBinary = new QuestTaskType(2);
+
 		private readonly int _value;
 
 		public QuestTaskType(int value)

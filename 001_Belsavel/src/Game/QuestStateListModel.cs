@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Quest;
 using Belsavel.Quests;
 using Belsavel.Core;
 using Belsavel.LorreNo;

@@ -5,7 +5,8 @@ namespace Belsavel.Game
 {
   using Core;
   using Belsavel.Quests;
-  using UI;
+  using Belsavel.Quests.Collections;
+  using Belsavel.UI;
 
   public class QuestUIManager : IQuestUIManager
   {

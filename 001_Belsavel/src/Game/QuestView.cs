@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using Belsavel.Core;
 using Belsavel.UI;
-using Quest;
 using Belsavel.Quests;
 
 namespace Belsavel.Game

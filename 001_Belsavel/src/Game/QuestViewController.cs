@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Belsavel.Core;
 using Belsavel.Quests;
 using Belsavel.UI;
+using Belsavel.UI.Snapshotter;
 
 namespace Belsavel.Game
 {
@@ -25,7 +26,7 @@ namespace Belsavel.Game
 		
 		private void ShowView()
 		{
-			Snapshotter.MainCanvasSnapshotter.PauseAndDisplay();
+			MainCanvasSnapshotter.PauseAndDisplay();
 			
 			// The callback may get a reused dialog, so subscriptions and components are set up
 			// again each time.

@@ -26,12 +26,9 @@ namespace Belsavel.Quests
 			Children = new List<IQuest>();
 			Rewards = new List<IReward>();
 			IsNew = true;
-			if (message.currencyReward != null)
-			{
-				ICurrencyAmount[] amounts = new GameCurrencyReward(message.currencyReward).CurrencyAmounts;
-				for (int i = 0; i < amounts.Length; i++)
-					Rewards.Add(new CurrencyReward(amounts[i]));
-			}
+			ICurrencyAmount[] amounts = message.GetCurrencyReward().CurrencyAmounts;
+			for (int i = 0; i < amounts.Length; i++)
+				Rewards.Add(new CurrencyReward(amounts[i]));
 			if (message.tasks == null)
 				return;
 			for (int i = 0; i < message.tasks.Length; i++)

@@ -1,10 +1,15 @@
 using Belsavel.Core.Protobuf;
+using Belsavel.Items;
 
 namespace Belsavel.Core.ChangeEvents
 {
 	public class SendClientPuzzleInventoryStateChangeEventMessage : ProtobufMessage, IChangeEvent
 	{
 		public ChangeEventMessage ChangeEventMessage;
+		/// <summary>
+		/// The player's puzzle items as the client holds them; not on the wire in this model.
+		/// </summary>
+		public ItemQuantityListMessage inventory;
 
 		ChangeEventMessage IChangeEvent.ChangeEventMessage
 		{
@@ -14,6 +19,12 @@ namespace Belsavel.Core.ChangeEvents
 		public SendClientPuzzleInventoryStateChangeEventMessage()
 		{
 			ChangeEventMessage = new ChangeEventMessage();
+		}
+
+		public SendClientPuzzleInventoryStateChangeEventMessage(ItemQuantityListMessage inventory)
+			: this()
+		{
+			this.inventory = inventory;
 		}
 	}
 }

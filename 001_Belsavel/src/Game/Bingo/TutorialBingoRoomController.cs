@@ -140,7 +140,7 @@ namespace Belsavel.Game.Bingo
 				scratcherHUDViewPresenter = scratcherController,
 				scratcherHUDViewConfigurable = scratcherController
 			});
-			_hudViewController.SetRoom (_room, preparingForPostGamePurposes: false);
+			_hudViewController.SetRoom (_room, inTournament: false);
 
 			GameHUDViewController.Present (_hudViewController);
 

@@ -1,7 +1,6 @@
 using Belsavel.Core.GameContext;
-using Belsavel.Quests;
 
-namespace Quest
+namespace Belsavel.Quests
 {
 	/// <summary>
 	/// The cross-promo task to install another of the maker's games. That happens outside this game, so no game event

@@ -4,8 +4,9 @@ using System.Collections.Generic;
 namespace Belsavel.Game
 {
   using Core;
-  using Quests;
-  using UI;
+  using Belsavel.Quests;
+  using Belsavel.Quests.Collections;
+  using Belsavel.UI;
 
   public class QuestUIManager : IQuestUIManager
   {
@@ -55,7 +56,7 @@ namespace Belsavel.Game
 
         if (HasNewIncompleteMandatoryIntroView(quest))
         {
-          var questProgress = GameContext.QuestProgressDictionary.Instance.GetProgressForQuest(quest.Id);
+          var questProgress = Core.GameContext.QuestProgressDictionary.Instance.GetProgressForQuest(quest.Id);
 
           var timeSinceQuestStarted = TimeUtils.Now - questProgress.startTime;
           var acceptableQuestIntroPopupTime = AppConstants.Instance.QuestIntroPopupTimeCutoff;

@@ -1,8 +1,16 @@
+using Belsavel.Core.API;
 using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Core.SocialSignOn
 {
-	public class SocialSignInMessage : ProtobufMessage
+	public class SocialSignInMessage : ProtobufMessage, IAPIRequest
 	{
+		public RequestMessage RequestMessage;
+
+		RequestMessage IAPIRequest.RequestMessage
+		{
+			get { return RequestMessage; }
+			set { RequestMessage = value; }
+		}
 	}
 }

@@ -4,5 +4,7 @@ namespace Belsavel.Core.GameContext
 {
 	public class FacebookFriendPlayingGameMessage : ProtobufMessage
 	{
+		public string fbuid;
+		public string name;
 	}
 }

@@ -7,5 +7,6 @@ namespace Belsavel.Core.GameContext
 		public string giftId;
 		public int itemId;
 		public string senderFBName;
+		public string senderProfileId;
 	}
 }

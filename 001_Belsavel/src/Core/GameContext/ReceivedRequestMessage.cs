@@ -6,5 +6,6 @@ namespace Belsavel.Core.GameContext
 	{
 		public string requestId;
 		public int itemId;
+		public string senderProfileId;
 	}
 }

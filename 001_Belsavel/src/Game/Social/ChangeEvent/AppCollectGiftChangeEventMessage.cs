@@ -3,10 +3,15 @@ using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Game.Social.ChangeEvent
 {
-	public class AppCollectGiftChangeEventMessage : ProtobufMessage
+	public class AppCollectGiftChangeEventMessage : ProtobufMessage, IChangeEvent
 	{
 		public ChangeEventMessage ChangeEventMessage;
 		public AppGiftCollectionMessage[] giftCollections;
+
+		ChangeEventMessage IChangeEvent.ChangeEventMessage
+		{
+			get { return ChangeEventMessage; }
+		}
 
 		public AppCollectGiftChangeEventMessage()
 		{

@@ -3,7 +3,7 @@ using Belsavel.Currency;
 
 namespace Belsavel.GlobalCraftQueue
 {
-	public class GlobalCraftQueueMessage : ProtobufMessage
+	public class GlobalCraftQueueMessage : ProtobufMessage, IGlobalCraftQueueMessage
 	{
 		public int id;
 		public string name;
@@ -13,5 +13,13 @@ namespace Belsavel.GlobalCraftQueue
 		public int maxQueueSlots;
 		public int[] crafts;
 		public CostMessage queueSlotUnlockCost;
+
+		public GlobalCraftQueueMessage BaseGlobalCraftQueue
+		{
+			get
+			{
+				return this;
+			}
+		}
 	}
 }

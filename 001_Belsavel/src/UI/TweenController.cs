@@ -8,7 +8,7 @@ namespace Belsavel.UI
 	/// Plays the tweens below it over DurationInSeconds: each frame every TweenBase child gets the
 	/// clip time (0 to 1). PlayOneShot plays once and then calls back; Play loops until Stop.
 	/// </summary>
-	public class TweenController : MonoBehaviour
+	public class TweenController : TweenControllerBase
 	{
 		[SerializeField] private float _durationInSeconds = 1f;
 
@@ -44,7 +44,7 @@ namespace Belsavel.UI
 		/// Plays the clip once from the start; onStart runs as it starts, onComplete after
 		/// OnCompleteEvent.
 		/// </summary>
-		public void PlayOneShot(Action onComplete = null, Action onStart = null)
+		public override void PlayOneShot(Action onComplete = null, Action onStart = null)
 		{
 			_loop = false;
 			_onComplete = onComplete;

@@ -64,5 +64,14 @@ namespace Belsavel.Core
 		{
 			return list.Count > 0 ? list[UnityEngine.Random.Range(0, list.Count)] : default(T);
 		}
+
+		/// <summary>
+		/// The element a seed (such as a hash) picks, the same one each time for the same seed and
+		/// count; default(T) when there are none.
+		/// </summary>
+		public static T Random<T>(this IList<T> list, int seed)
+		{
+			return list.Count > 0 ? list[(int)((uint)seed % (uint)list.Count)] : default(T);
+		}
 	}
 }

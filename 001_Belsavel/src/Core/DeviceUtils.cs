@@ -33,6 +33,16 @@ namespace Belsavel.Core
 			}
 		}
 
+		public static int ScreenWidth()
+		{
+			return Screen.width;
+		}
+
+		public static int ScreenHeight()
+		{
+			return Screen.height;
+		}
+
 		public string PersistentDataPath
 		{
 			get { return Application.persistentDataPath; }

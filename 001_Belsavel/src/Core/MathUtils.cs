@@ -27,7 +27,7 @@ namespace Belsavel.Core
 			}
 		}
 
-		public static int Clamp(int value, int min, int max)
+		public static int Clamp(this int value, int min, int max)
 		{
 			if (value < min)
 			{

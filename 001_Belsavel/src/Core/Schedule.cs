@@ -58,6 +58,22 @@ namespace Belsavel.Core
 			return index < 0 ? defaultValue : _steps.Values[index];
 		}
 
+		/// <summary>
+		/// The key of the last step whose value is at or below value, for a schedule whose values
+		/// rise with its keys (levels and the amount each starts at): with 1 giving 100 and 2
+		/// giving 250, 180 gives 1 and 250 gives 2. default(TKey) when value is below every step.
+		/// </summary>
+		public TKey GetCurrentStep(TValue value)
+		{
+			IComparer<TValue> comparer = Comparer<TValue>.Default;
+			TKey step = default(TKey);
+			for (int i = 0; i < _steps.Count && comparer.Compare(_steps.Values[i], value) <= 0; i++)
+			{
+				step = _steps.Keys[i];
+			}
+			return step;
+		}
+
 		public IEnumerator<KeyValuePair<TKey, TValue>> GetEnumerator()
 		{
 			return _steps.GetEnumerator();

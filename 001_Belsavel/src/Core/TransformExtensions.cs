@@ -36,6 +36,28 @@ namespace Belsavel.Core
 			return null;
 		}
 
+		/// <summary>
+		/// The first descendant (depth first) with the tag, or null.
+		/// </summary>
+		public static Transform FindChildWithTag(this Transform transform, string tag)
+		{
+			for (int i = 0; i < transform.childCount; ++i)
+			{
+				Transform child = transform.GetChild(i);
+				if (child.CompareTag(tag))
+				{
+					return child;
+				}
+
+				Transform found = child.FindChildWithTag(tag);
+				if (found != null)
+				{
+					return found;
+				}
+			}
+			return null;
+		}
+
 		/// <summary>The sibling index of <paramref name="child"/> under the transform, or -1 when it is not a child.</summary>
 		public static int FindIndexOfChild(this Transform transform, Transform child)
 		{

@@ -39,6 +39,14 @@ namespace Belsavel.Currency
 			return new GameCurrencyAmount(currencyId, 0);
 		}
 
+		/// <summary>
+		/// False for no reward at all (null or the null reward).
+		/// </summary>
+		public static bool IsValid(this ICurrencyReward reward)
+		{
+			return reward != null && !(reward is NullCurrencyReward);
+		}
+
 		public static bool ContainsCurrency(this ICurrencyReward reward, int currencyId)
 		{
 			ICurrencyAmount[] amounts = reward.CurrencyAmounts;

@@ -31,5 +31,13 @@ namespace Belsavel.Rewards
 			}
 			return combined;
 		}
+
+		public static void Apply(this List<IReward> rewards)
+		{
+			for (int i = 0; i < rewards.Count; i++)
+			{
+				rewards[i].Apply();
+			}
+		}
 	}
 }

@@ -31,5 +31,16 @@ namespace Belsavel.UI
 				}
 			}
 		}
+
+		/// <summary>
+		/// Sets the text unless the string is null, which keeps the text there is.
+		/// </summary>
+		public void SetTextIfStringNotNull(string value)
+		{
+			if (value != null)
+			{
+				text = value;
+			}
+		}
 	}
 }

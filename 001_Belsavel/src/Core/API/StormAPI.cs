@@ -23,6 +23,16 @@ namespace Belsavel.Core.API
 		public static event APIRequestCallback OnAPIRequestSuccess = delegate {};
 		public static event APIRequestCallback OnAPIRequestError = delegate {};
 
+		/// <summary>
+		/// A request whose change events the server could not apply; raised by the change-event
+		/// controller.
+		/// </summary>
+		public static event APIRequestCallback OnSyncError
+		{
+			add { ChangeEventController.OnSyncError += value; }
+			remove { ChangeEventController.OnSyncError -= value; }
+		}
+
 		class PendingRequest
 		{
 			public IAPIRequest request;

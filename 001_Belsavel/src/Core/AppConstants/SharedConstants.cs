@@ -178,6 +178,43 @@ namespace Belsavel.Core.AppConstants
 			get { return Data.SharedConstants.kingOfTheHillDethronementPollInterval; }
 		}
 
+		/// <summary>
+		/// Tied players share a rank and the next score skips past them (1, 1, 3) rather than
+		/// taking the next rank (1, 1, 2).
+		/// </summary>
+		public bool ShouldSkipRanksForTiesInKingOfTheHillLeaderboard
+		{
+			get { return Data.SharedConstants.shouldSkipRanksForTiesInKingOfTheHillLeaderboard; }
+		}
+
+		/// <summary>
+		/// The point totals the leaderboard draws a bar at.
+		/// </summary>
+		public List<int> KingOfTheHillLeaderboardPointDelimiters
+		{
+			get { return Data.SharedConstants.kingOfTheHillLeaderboardPointDelimiters; }
+		}
+
+		public long GlobalEventMatchmakerPollingTimeout
+		{
+			get { return Data.SharedConstants.globalEventMatchmakerPollingTimeout; }
+		}
+
+		public long GlobalEventLeaderboardMinRefreshInterval
+		{
+			get { return Data.SharedConstants.globalEventLeaderboardMinRefreshInterval; }
+		}
+
+		public bool ShouldSkipRanksForTiesInGlobalEventLeaderboard
+		{
+			get { return Data.SharedConstants.shouldSkipRanksForTiesInGlobalEventLeaderboard; }
+		}
+
+		public List<int> GlobalEventLeaderboardUserPointDelimiters
+		{
+			get { return Data.SharedConstants.globalEventLeaderboardUserPointDelimiters; }
+		}
+
 		public bool IsPerformanceTrackingEnabled
 		{
 			get { return Data.SharedConstants.isPerformanceTrackingEnabled; }

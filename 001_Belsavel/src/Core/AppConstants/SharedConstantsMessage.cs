@@ -45,6 +45,12 @@ namespace Belsavel.Core.AppConstants
 		public long kingOfTheHillMatchmakerPollingTimeout;
 		public long kingOfTheHillLeaderboardMinRefreshInterval;
 		public float kingOfTheHillDethronementPollInterval;
+		public bool shouldSkipRanksForTiesInKingOfTheHillLeaderboard;
+		public List<int> kingOfTheHillLeaderboardPointDelimiters = new List<int>();
+		public long globalEventMatchmakerPollingTimeout;
+		public long globalEventLeaderboardMinRefreshInterval;
+		public bool shouldSkipRanksForTiesInGlobalEventLeaderboard;
+		public List<int> globalEventLeaderboardUserPointDelimiters = new List<int>();
 		public bool isPerformanceTrackingEnabled;
 		public int diskSpaceTrackingInterval;
 	}

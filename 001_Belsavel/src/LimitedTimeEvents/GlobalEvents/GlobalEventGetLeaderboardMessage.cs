@@ -1,8 +1,16 @@
+using Belsavel.Core.API;
 using Belsavel.Core.Protobuf;
 
 namespace Belsavel.LimitedTimeEvents.GlobalEvents
 {
-	public class GlobalEventGetLeaderboardMessage : ProtobufMessage
+	public class GlobalEventGetLeaderboardMessage : ProtobufMessage, IAPIRequest
 	{
+		public RequestMessage RequestMessage;
+
+		RequestMessage IAPIRequest.RequestMessage
+		{
+			get { return RequestMessage; }
+			set { RequestMessage = value; }
+		}
 	}
 }

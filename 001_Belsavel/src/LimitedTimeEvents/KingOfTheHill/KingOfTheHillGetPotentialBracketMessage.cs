@@ -1,8 +1,16 @@
+using Belsavel.Core.API;
 using Belsavel.Core.Protobuf;
 
 namespace Belsavel.LimitedTimeEvents.KingOfTheHill
 {
-	public class KingOfTheHillGetPotentialBracketMessage : ProtobufMessage
+	public class KingOfTheHillGetPotentialBracketMessage : ProtobufMessage, IAPIRequest
 	{
+		public RequestMessage RequestMessage;
+
+		RequestMessage IAPIRequest.RequestMessage
+		{
+			get { return RequestMessage; }
+			set { RequestMessage = value; }
+		}
 	}
 }

@@ -6,6 +6,7 @@ using Belsavel.Game.CurrencyShop;
 using Belsavel.Game.MysteryBox;
 using Belsavel.Audio;
 using Belsavel.UI;
+using Belsavel.UI.Snapshotter;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -96,7 +97,7 @@ namespace Belsavel.Game
 
     private void ShowView()
     {
-      Snapshotter.MainCanvasSnapshotter.PauseAndDisplay();
+      MainCanvasSnapshotter.PauseAndDisplay();
 
       // The dialog is reused when present, so Configure must fully reset the view's state.
       _presentViewRequest.ViewLoadRequest = ViewManagerRegistry.MainViewManager.ReuseOrCreate<ReusableDialog>("ScratcherDialog", (reusableDialog) =>

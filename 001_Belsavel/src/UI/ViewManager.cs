@@ -10,7 +10,7 @@ namespace Belsavel.UI
     /// Views are instantiated from prefabs in Resources by name; hidden reusable views are kept,
     /// inactive, under the name they were stored with and handed out again by ReuseOrCreate.
     /// </summary>
-    public class ViewManager : MonoBehaviour
+    public class ViewManager : MonoBehaviour, IViewManager
     {
         /// <summary>
         /// The manager of the main canvas, which ViewManagerRegistry.MainViewManager gives.

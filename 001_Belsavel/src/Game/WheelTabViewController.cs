@@ -137,14 +137,14 @@ namespace Belsavel.Game
 
         public void AttachToEvents()
         {
-            Belsavel.Events.EventManager.AttachListener<BingoCalledEvent>(this);
-            Belsavel.Events.EventManager.AttachListener<PlayerBingoCalledEvent>(this);
+            Belsavel.Game.EventManager.AttachListener<BingoCalledEvent>(this);
+            Belsavel.Game.EventManager.AttachListener<PlayerBingoCalledEvent>(this);
         }
 
         public void DetachFromEvents()
         {
-            Belsavel.Events.EventManager.DetachListener<BingoCalledEvent>(this);
-            Belsavel.Events.EventManager.DetachListener<PlayerBingoCalledEvent>(this);
+            Belsavel.Game.EventManager.DetachListener<BingoCalledEvent>(this);
+            Belsavel.Game.EventManager.DetachListener<PlayerBingoCalledEvent>(this);
         }
 
 

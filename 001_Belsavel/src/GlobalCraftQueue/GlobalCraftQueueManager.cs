@@ -306,7 +306,7 @@ namespace Belsavel.GlobalCraftQueue
 				// any state it changes.
 				HandleGlobalCraftStored(craftQueueId, craftId, product);
 				OnGlobalCraftStored.Invoke(craftQueueId, craftId);
-				Belsavel.Events.EventManager.Broadcast(new Belsavel.Events.HarvestGlobalCraftProductEvent(product.itemId));
+				Belsavel.Game.EventManager.Broadcast(new Belsavel.Events.HarvestGlobalCraftProductEvent(product.itemId));
 			}
 
 			return success;

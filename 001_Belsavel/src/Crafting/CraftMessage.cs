@@ -2,9 +2,17 @@ using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Crafting
 {
-	public class CraftMessage : ProtobufMessage
+	public class CraftMessage : ProtobufMessage, ICraftMessage
 	{
 		public int craftId;
 		public CraftProductMessage product;
+
+		public CraftMessage BaseCraft
+		{
+			get
+			{
+				return this;
+			}
+		}
 	}
 }

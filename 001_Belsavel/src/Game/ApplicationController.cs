@@ -42,12 +42,14 @@ namespace Belsavel.Game
 		public event Action<IProgressNotifier> ProgressCompleteEvent;
 
 		/// <summary>
-		/// Also sets up the app's Facebook handling, which nothing else starts.
+		/// Also sets up the app's Facebook handling and its display values (experience, power-ups,
+		/// currencies), which nothing else starts; the game context is loaded by then.
 		/// </summary>
 		protected virtual void Awake()
 		{
 			Instance = this;
 			AppFacebookHandler.Instance.Initialize();
+			AppDisplayValueRegistry.Initialize();
 			if (_animator == null)
 			{
 				_animator = GetComponent<Animator>();

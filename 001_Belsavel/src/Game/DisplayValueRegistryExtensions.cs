@@ -25,11 +25,16 @@ namespace Belsavel.Game
 		}
 
 		/// <summary>
-		/// Registers each currency the currency manager knows, following the player's amount.
+		/// Registers each currency the currency manager knows, following the player's amount;
+		/// none before the game context loader has set the manager.
 		/// </summary>
 		public static void RegisterDisplayValueForAllAvailableCurrencies()
 		{
 			ICurrencyManager manager = CurrencyManagerFactory.GetCurrencyManager();
+			if (manager == null)
+			{
+				return;
+			}
 			foreach (ICurrency currency in manager.GetAvailableCurrencies())
 			{
 				RegisterCurrency(manager, currency.CurrencyId);

@@ -160,14 +160,14 @@ namespace Belsavel.Game.Bingo
         private bool MakeStartBingoTournamentGameRequest(int cardCount, GameCurrencyAmountGroupMessage costGroupMessage,
                                                          int autoDaubCardCount, ICurrencyCost gameCost)
         {
-            CurrencyManagerFactory.GetCurrencyManager().SpendAllCurrency(gameCost);
-
             var tournamentManager = TournamentManagerFactory.GetManager();
             if (!tournamentManager.IsRoomIdAnActiveTournament(DataSource.Room.RoomId))
             {
                 HandleRequestFailureWithMessage(AppSharedStrings.TournamentHasExpired);
                 return false;
             }
+
+            CurrencyManagerFactory.GetCurrencyManager().SpendAllCurrency(gameCost);
 
             var tournamentData = tournamentManager.LoadTournamentDataById(DataSource.TournamentId);
             TournamentId tournamentId = tournamentData.TournamentId;

@@ -26,9 +26,10 @@ namespace Belsavel.Game.Bingo
 
         protected override void HandleDataUpdated(SoundDefinitionListMessage data)
         {
-            // Data.soundDefinitions is not null-checked here. Keys are unique, and a later
-            // definition with the same key wins.
+            // An empty list arrives as null. Keys are unique, and a later definition with the
+            // same key wins.
             _map.Clear();
+            if (Data.soundDefinitions == null) return;
             for (var i = 0; i < Data.soundDefinitions.Length; ++i)
             {
                 var message = Data.soundDefinitions[i];

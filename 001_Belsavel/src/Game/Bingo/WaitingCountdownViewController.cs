@@ -66,12 +66,13 @@ namespace Belsavel.Game.Bingo
                 _view = view;
                 _waitingCountdownView = _view.GetComponent<WaitingCountdownView>();
                 
-                _waitingCountdownView.SetTipTextLocalizationKey(_waitingTip.LocalizationKey);
                 _waitingCountdownView.SetCharacterImage(_characterImageName);
                 
-                // Rotation starts only when there are states, since the loop takes a modulo of the
-                // length.
-                if (_waitingTip.TipStates.Length > 0)
+                // Without tip data there is no tip to show. Rotation starts only when there are
+                // states, since the loop takes a modulo of the length.
+                if (_waitingTip != null)
+                    _waitingCountdownView.SetTipTextLocalizationKey(_waitingTip.LocalizationKey);
+                if (_waitingTip != null && _waitingTip.TipStates.Length > 0)
                 {
                     _tipImageRotationCoroutineHelper = CoroutineHelper.StartCoroutine(TipStateRotationLoop());
                 }

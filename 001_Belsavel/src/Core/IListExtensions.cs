@@ -34,6 +34,21 @@ namespace Belsavel.Core
 		}
 
 		/// <summary>
+		/// The index of the first item that matches, or -1 when none does.
+		/// </summary>
+		public static int IndexWhere<T>(this IList<T> list, Predicate<T> match)
+		{
+			for (int i = 0; i < list.Count; i++)
+			{
+				if (match(list[i]))
+				{
+					return i;
+				}
+			}
+			return -1;
+		}
+
+		/// <summary>
 		/// Sorts the list in place; items that compare equal keep their order.
 		/// </summary>
 		public static void InsertionSort<T>(this IList<T> list, Comparison<T> comparison)

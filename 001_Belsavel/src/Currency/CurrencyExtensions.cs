@@ -41,7 +41,16 @@ namespace Belsavel.Currency
 
 		public static bool ContainsCurrency(this ICurrencyReward reward, int currencyId)
 		{
-			ICurrencyAmount[] amounts = reward.CurrencyAmounts;
+			return ContainsCurrency(reward.CurrencyAmounts, currencyId);
+		}
+
+		public static bool ContainsCurrency(this ICurrencyCost cost, int currencyId)
+		{
+			return ContainsCurrency(cost.CurrencyAmounts, currencyId);
+		}
+
+		static bool ContainsCurrency(ICurrencyAmount[] amounts, int currencyId)
+		{
 			for (int i = 0; amounts != null && i < amounts.Length; i++)
 			{
 				if (amounts[i].CurrencyId == currencyId)

@@ -141,8 +141,7 @@ namespace Belsavel.Game.Tournament
                                                          null,
                                                          null,
                                                          false,
-                                                         isPersistent: true,
-                                                         viewDataDelegate: null);
+                                                         isPersistent: true);
       // Shown immediately with a single continue button, so the confirmation appears over the
       // leaderboard at once rather than being queued.
       MessageViewController.Present(messageController, ViewPresentation.Immediate);

@@ -27,11 +27,6 @@ namespace Belsavel.Core
 			return list.Count == 0;
 		}
 
-		public static T GetFirst<T>(this IList<T> list)
-		{
-			return list.Count > 0 ? list[0] : default(T);
-		}
-
 		public static T GetFirst<T>(this T[] array)
 		{
 			return array.Length > 0 ? array[0] : default(T);

@@ -551,7 +551,7 @@ namespace Belsavel.Game.Tournament
 				}
 				else
 				{
-					CurrencyStoreViewController cstore = CurrencyStoreViewController.ReuseOrMakeViewController (GameContextModel<Belsavel.Core.AppConstants.ISharedConstants, Belsavel.Core.AppConstants.SharedConstants>.Instance.FavorCurrencyId);
+					CurrencyStoreViewController cstore = _currencyStoreViewController = CurrencyStoreViewController.ReuseOrMakeViewController (GameContextModel<Belsavel.Core.AppConstants.ISharedConstants, Belsavel.Core.AppConstants.SharedConstants>.Instance.FavorCurrencyId);
 					CurrencyStoreViewController.Present (cstore, ViewPresentation.Immediate);
 				}
 

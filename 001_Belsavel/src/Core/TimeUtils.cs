@@ -51,6 +51,32 @@ namespace Belsavel.Core
 		}
 
 		/// <summary>
+		/// A duration in words, its two largest units that are not zero, e.g. 93600 gives
+		/// "1 day 2 hours", 1800 gives "30 minutes", 45 gives "45 seconds".
+		/// </summary>
+		public static string FormatLongTimeString(long seconds)
+		{
+			seconds = Math.Max(0, seconds);
+			long[] sizes = { 86400, 3600, 60, 1 };
+			string[] names = { "day", "hour", "minute", "second" };
+			System.Collections.Generic.List<string> parts = new System.Collections.Generic.List<string>();
+			for (int i = 0; i < sizes.Length && parts.Count < 2; i++)
+			{
+				long count = seconds / sizes[i];
+				seconds %= sizes[i];
+				if (count > 0)
+				{
+					parts.Add(string.Format("{0} {1}{2}", count, names[i], count == 1 ? "" : "s"));
+				}
+				else if (parts.Count > 0)
+				{
+					break;
+				}
+			}
+			return parts.Count == 0 ? "0 seconds" : string.Join(" ", parts.ToArray());
+		}
+
+		/// <summary>
 		/// A short timer, minutes and seconds, e.g. 65 gives "1:05"; a negative time shows as zero.
 		/// </summary>
 		public static string TimerFromSeconds(long seconds)

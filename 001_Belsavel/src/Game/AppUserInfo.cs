@@ -10,6 +10,7 @@ namespace Belsavel.Game
 		public int CardsShownPerPage
 		{
 			get { return Data != null ? Data.cardsShownPerPage : 0; }
+			set { if (Data != null) Data.cardsShownPerPage = value; }
 		}
 
 		/// <summary>The player's base user info (id, level...) inside the app's message.</summary>
@@ -21,6 +22,14 @@ namespace Belsavel.Game
 		public bool ShowFlashingTiles
 		{
 			get { return Data != null && Data.showFlashingTiles; }
+			set { if (Data != null) Data.showFlashingTiles = value; }
+		}
+
+		/// <summary>When the player last claimed the daily bonus (Unix seconds); 0 for never.</summary>
+		public long PrevSpecialBonusTime
+		{
+			get { return Data != null ? Data.prevSpecialBonusTime : 0; }
+			set { if (Data != null) Data.prevSpecialBonusTime = value; }
 		}
 	}
 }

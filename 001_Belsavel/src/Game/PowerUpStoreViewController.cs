@@ -1,5 +1,6 @@
 using UnityEngine;
 using Belsavel.UI;
+using Belsavel.UI.Snapshotter;
 using Belsavel.Core;
 using Belsavel.Social;
 using Belsavel.Game.CurrencyShop;
@@ -199,7 +200,7 @@ namespace Belsavel.Game
         private void ShowView()
         {
             // The snapshot paused here is taken down by the SnapshotRemovalBehavior added below.
-            Snapshotter.MainCanvasSnapshotter.PauseAndDisplay();
+            MainCanvasSnapshotter.PauseAndDisplay();
 
             // The dialog may be reused, so the delegate and subscription are set again each time
             // it is shown.

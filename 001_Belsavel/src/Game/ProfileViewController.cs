@@ -9,6 +9,7 @@ using Belsavel.Game.PowerUps;
 
 using Belsavel.Social;
 using Belsavel.UI;
+using Belsavel.UI.Snapshotter;
 using UnityEngine;
 using Belsavel.Quests;
 using Belsavel.Game.Collectibles;
@@ -44,7 +45,7 @@ namespace Belsavel.Game
         {
             // The canvas is snapshotted before the dialog loads; the SnapshotRemovalBehavior added
             // below is what clears it.
-            Snapshotter.MainCanvasSnapshotter.PauseAndDisplay();
+            MainCanvasSnapshotter.PauseAndDisplay();
 
             _viewLoadRequest = ViewManagerRegistry.MainViewManager.ReuseOrCreate<ReusableDialog>("ProfileDialog",
                 reusableDialog =>

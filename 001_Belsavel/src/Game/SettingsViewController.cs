@@ -4,6 +4,7 @@ using Belsavel.Core.GameContext;
 using Belsavel.Game.ChangeEvents;
 using Belsavel.Social;
 using Belsavel.UI;
+using Belsavel.UI.Snapshotter;
 using UnityEngine;
 
 namespace Belsavel.Game

@@ -47,7 +47,7 @@ namespace Belsavel.UI
 			}
 		}
 
-		protected void RestartCountdown()
+		public void RestartCountdown()
 		{
 			StopCountdown();
 			if (TimeFormatter == null)

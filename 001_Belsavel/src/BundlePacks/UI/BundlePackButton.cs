@@ -93,7 +93,7 @@ namespace Belsavel.BundlePacks.UI
 						_saleCountdown.gameObject.SetActive(true);
                         // When the countdown completes, Refresh re-checks eligibility and hides
                         // the button if the sale has ended.
-                        _saleCountdown.SetupCountdown(bundlePacksManager.TimeLeft, bundlePacksManager.FormatTimeLeftString, onCountdownComplete: Refresh);
+                        _saleCountdown.SetupCountdown(bundlePacksManager.TimeLeft, s => bundlePacksManager.FormatTimeLeftString((int)s), onCountdownComplete: Refresh);
 						
 						if (_noTimerLabel != null)
 						{

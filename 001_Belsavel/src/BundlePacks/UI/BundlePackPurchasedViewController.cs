@@ -1,6 +1,7 @@
 using System;
 using Belsavel.Core;
 using Belsavel.UI;
+using Belsavel.UI.Snapshotter;
 using UnityEngine;
 using Belsavel.S8Log;
 
@@ -22,7 +23,7 @@ namespace Belsavel.BundlePacks.UI
 
         #region Static Interface
 
-        public static void Present(BundlePackPurchasedViewController controller, ViewPresentation type)
+        public static void Present(BundlePackPurchasedViewController controller, ViewPresentation type = ViewPresentation.Immediate)
         {
             ViewPresentationManager.Instance.Push(controller.ShowView, type);
         }
@@ -35,7 +36,7 @@ namespace Belsavel.BundlePacks.UI
         {
             // Pauses and shows a snapshot of the main canvas behind the dialog;
             // SnapshotRemovalBehavior is added to clear it.
-            Snapshotter.MainCanvasSnapshotter.PauseAndDisplay();
+            MainCanvasSnapshotter.PauseAndDisplay();
 
             ViewManagerRegistry.MainViewManager.ReuseOrCreate<ReusableDialog>("BundlePackPurchasedDialog", (dialog) =>
                 {

@@ -86,7 +86,7 @@ namespace Belsavel.BundlePacks.UI
 					_timerLabel.gameObject.SetActive(true);
 					// Set the formatter before starting the countdown so the first text shown is
 					// already formatted.
-					_timerLabel.TimeFormatter = FormatTime;
+					_timerLabel.TimeFormatter = s => FormatTime((int)s);
 					_timerLabel.SetupCountdown(config.TimeLeft);
 				}
 

@@ -3,6 +3,7 @@ using Belsavel.CurrencyShop;
 using Belsavel.DisplayNotice;
 using Belsavel.Core;
 using Belsavel.UI;
+using Belsavel.UI.Snapshotter;
 using Belsavel.S8Log;
 using UnityEngine;
 
@@ -67,7 +68,7 @@ namespace Belsavel.BundlePacks.UI
 
 		private void ShowView()
 		{
-			Snapshotter.MainCanvasSnapshotter.PauseAndDisplay();
+			MainCanvasSnapshotter.PauseAndDisplay();
 
 			// The dialog is reused, so this controller subscribes on every show and unsubscribes
 			// on dismiss.

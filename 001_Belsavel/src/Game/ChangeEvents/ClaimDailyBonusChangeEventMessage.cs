@@ -4,9 +4,25 @@ using Belsavel.Currency;
 
 namespace Belsavel.Game.ChangeEvents
 {
-	public class ClaimDailyBonusChangeEventMessage : ProtobufMessage
+	public class ClaimDailyBonusChangeEventMessage : ProtobufMessage, IChangeEvent
 	{
 		public ChangeEventMessage ChangeEventMessage;
 		public GameCurrencyAmountGroupMessage reward;
+
+		ChangeEventMessage IChangeEvent.ChangeEventMessage
+		{
+			get { return ChangeEventMessage; }
+		}
+
+		public ClaimDailyBonusChangeEventMessage()
+		{
+			ChangeEventMessage = new ChangeEventMessage();
+		}
+
+		public ClaimDailyBonusChangeEventMessage(GameCurrencyAmountGroupMessage reward)
+			: this()
+		{
+			this.reward = reward;
+		}
 	}
 }

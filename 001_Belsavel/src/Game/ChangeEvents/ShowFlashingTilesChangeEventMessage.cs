@@ -3,7 +3,7 @@ using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Game.ChangeEvents
 {
-	public class ShowFlashingTilesChangeEventMessage : ProtobufMessage
+	public class ShowFlashingTilesChangeEventMessage : ProtobufMessage, IChangeEvent
 	{
 		public ChangeEventMessage ChangeEventMessage;
 		public bool showFlashingTiles;
@@ -17,6 +17,11 @@ namespace Belsavel.Game.ChangeEvents
 			: this()
 		{
 			this.showFlashingTiles = showFlashingTiles;
+		}
+
+		ChangeEventMessage IChangeEvent.ChangeEventMessage
+		{
+			get { return ChangeEventMessage; }
 		}
 	}
 }

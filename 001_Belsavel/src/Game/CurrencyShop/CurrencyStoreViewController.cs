@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Belsavel.UI;
+using Belsavel.UI.Snapshotter;
 using Belsavel.Core;
 using Belsavel.Game.CurrencyShop;
 using Belsavel.S8Log;

@@ -1,5 +1,6 @@
 using System;
 using Belsavel.Core;
+using Belsavel.Currency;
 using Belsavel.UI;
 using UnityEngine;
 

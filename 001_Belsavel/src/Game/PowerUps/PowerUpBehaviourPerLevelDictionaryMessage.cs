@@ -1,24 +1,16 @@
+using System.Collections.Generic;
 using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Game.PowerUps
 {
-	public class PowerUpBehaviourPerLevelDictionaryMessage : ProtobufMessage
+	public class PowerUpBehaviourPerLevelDictionaryMessage : ProtobufMapMessage<int, PowerUpBehaviourMessage>
 	{
-		public int[] keys;
-		public PowerUpBehaviourMessage[] values;
-
 		/// <summary>
-		/// Called by the type model before it writes keys and values.
+		/// The charge level to behaviour entries, as PowerUp walks them.
 		/// </summary>
-		public void BeforeProtbufSerialize()
+		public Dictionary<int, PowerUpBehaviourMessage>.Enumerator GetEnumerator()
 		{
-		}
-
-		/// <summary>
-		/// Called by the type model after it reads keys and values.
-		/// </summary>
-		public void AfterProtobufDeserialize()
-		{
+			return data.GetEnumerator();
 		}
 	}
 }

@@ -1,4 +1,6 @@
+using Belsavel.Core;
 using Belsavel.UI;
+using Belsavel.UI.Snapshotter;
 using UnityEngine;
 
 namespace Belsavel.Game.RewardedVideoAds
@@ -32,7 +34,7 @@ namespace Belsavel.Game.RewardedVideoAds
         private void ShowView()
         {
             // The snapshot pause is removed by the SnapshotRemovalBehavior added to the dialog.
-            Snapshotter.MainCanvasSnapshotter.PauseAndDisplay();
+            MainCanvasSnapshotter.PauseAndDisplay();
             string REWARDED_VIDEO_DIALOG = "WatchToEarnDialog";
 
             ViewManagerRegistry.MainViewManager.ReuseOrCreate<ReusableDialog>(REWARDED_VIDEO_DIALOG, (view) => {

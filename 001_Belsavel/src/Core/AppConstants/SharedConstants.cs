@@ -6,7 +6,7 @@ namespace Belsavel.Core.AppConstants
 	/// The server's settings for the shared code, read from the SharedConstants part of the
 	/// message under the "AppConstants" key. The getters need HasData().
 	/// </summary>
-	public class SharedConstants : GameContextModel<ISharedConstants, SharedConstants>
+	public class SharedConstants : GameContextModel<ISharedConstants, SharedConstants>, ISharedConstantsDataSource
 	{
 		public static bool IsAvailable()
 		{
@@ -176,6 +176,43 @@ namespace Belsavel.Core.AppConstants
 		public float KingOfTheHillDethronementPollInterval
 		{
 			get { return Data.SharedConstants.kingOfTheHillDethronementPollInterval; }
+		}
+
+		/// <summary>
+		/// Tied players share a rank and the next score skips past them (1, 1, 3) rather than
+		/// taking the next rank (1, 1, 2).
+		/// </summary>
+		public bool ShouldSkipRanksForTiesInKingOfTheHillLeaderboard
+		{
+			get { return Data.SharedConstants.shouldSkipRanksForTiesInKingOfTheHillLeaderboard; }
+		}
+
+		/// <summary>
+		/// The point totals the leaderboard draws a bar at.
+		/// </summary>
+		public List<int> KingOfTheHillLeaderboardPointDelimiters
+		{
+			get { return Data.SharedConstants.kingOfTheHillLeaderboardPointDelimiters; }
+		}
+
+		public long GlobalEventMatchmakerPollingTimeout
+		{
+			get { return Data.SharedConstants.globalEventMatchmakerPollingTimeout; }
+		}
+
+		public long GlobalEventLeaderboardMinRefreshInterval
+		{
+			get { return Data.SharedConstants.globalEventLeaderboardMinRefreshInterval; }
+		}
+
+		public bool ShouldSkipRanksForTiesInGlobalEventLeaderboard
+		{
+			get { return Data.SharedConstants.shouldSkipRanksForTiesInGlobalEventLeaderboard; }
+		}
+
+		public List<int> GlobalEventLeaderboardUserPointDelimiters
+		{
+			get { return Data.SharedConstants.globalEventLeaderboardUserPointDelimiters; }
 		}
 
 		public bool IsPerformanceTrackingEnabled

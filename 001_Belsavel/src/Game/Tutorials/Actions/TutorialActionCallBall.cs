@@ -30,7 +30,7 @@ namespace Belsavel.Game.Tutorials.Actions
 		public override void OnActionStarted()
 		{
 			// Each start of this action calls exactly one ball.
-			Belsavel.Events.EventManager.Broadcast(new CallBallTutorialEvent(1));
+			EventManager.Broadcast(new CallBallTutorialEvent(1));
 		}
 		
 		public override void OnActionEnded()

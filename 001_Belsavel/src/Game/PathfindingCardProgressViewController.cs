@@ -195,7 +195,7 @@ namespace Belsavel.Game
 			_progressItemControllerCollection.Clear();
 			_progressionItemsContainer = null;
 			RemoveListeners();
-            global::Singleton<ViewPresentationManager>.Instance.Remove(ShowView);
+            Singleton<ViewPresentationManager>.Instance.Remove(ShowView);
             _reusableView.UnsubscribeToViewEvents(this);
             _reusableView = null;
 		}

@@ -27,7 +27,7 @@ namespace Belsavel.Social
         /// </summary>
         public bool CanAuthenticateAutomatically()
         {
-            return AppConstants.SharedConstants.IsAvailable() && GameContextModel<AppConstants.ISharedConstants,AppConstants.SharedConstants>.Instance.AutomaticLoginToSocialPlatform;
+            return Core.AppConstants.SharedConstants.IsAvailable() && GameContextModel<Core.AppConstants.ISharedConstants,Core.AppConstants.SharedConstants>.Instance.AutomaticLoginToSocialPlatform;
         }
     }
 }

@@ -139,7 +139,7 @@ namespace Belsavel.Social
 
             // The sign-out attempt request is only sent under API version "1.5"; with any other
             // version only the flag is set.
-            if ( GameContextModel<AppConstants.ISharedConstants,AppConstants.SharedConstants>.Instance.SocialSignOnApiVersion.Equals( "1.5" ) )
+            if ( GameContextModel<Core.AppConstants.ISharedConstants,Core.AppConstants.SharedConstants>.Instance.SocialSignOnApiVersion.Equals( "1.5" ) )
             {
                 SocialSignOnManager.Instance.SocialSignOutAttemptForNetwork( GetNetworkName(), callback );
             }
@@ -149,7 +149,7 @@ namespace Belsavel.Social
         {
             // An in-game sign-out has already sent its attempt, so it goes straight to signing out
             // of the network.
-            if ( _inGameInitiatedSignOut != true && GameContextModel<AppConstants.ISharedConstants,AppConstants.SharedConstants>.Instance.SocialSignOnApiVersion.Equals( "1.5" ) )
+            if ( _inGameInitiatedSignOut != true && GameContextModel<Core.AppConstants.ISharedConstants,Core.AppConstants.SharedConstants>.Instance.SocialSignOnApiVersion.Equals( "1.5" ) )
             {
                 SocialSignOnManager.Instance.SocialSignOutAttemptForNetwork( network, HandleSignOutAttempt );
             }

@@ -113,7 +113,7 @@ namespace Belsavel.Social
         {
             // The deadline is in whole seconds of game time; for example, Time.time 12.7 with a
             // timeout of 10 ends after second 22.
-            long endTime = ( long ) Time.time + GameContextModel<AppConstants.ISharedConstants,AppConstants.SharedConstants>.Instance.SocialPlatformAuthenticateTimeOut;
+            long endTime = ( long ) Time.time + GameContextModel<Core.AppConstants.ISharedConstants,Core.AppConstants.SharedConstants>.Instance.SocialPlatformAuthenticateTimeOut;
 
             while ( ( long ) Time.time <= endTime )
             {

@@ -33,6 +33,16 @@ namespace Belsavel.Core
 			}
 		}
 
+		public static int ScreenWidth()
+		{
+			return Screen.width;
+		}
+
+		public static int ScreenHeight()
+		{
+			return Screen.height;
+		}
+
 		public string PersistentDataPath
 		{
 			get { return Application.persistentDataPath; }
@@ -83,6 +93,16 @@ namespace Belsavel.Core
 		public static bool IsGamePortraitOrientation()
 		{
 			return Screen.height > Screen.width;
+		}
+
+		/// <summary>
+		/// The screen's long side over its short side, whichever way the device is held.
+		/// </summary>
+		public static float LandscapeAspectRatio()
+		{
+			float longSide = Mathf.Max(Screen.width, Screen.height);
+			float shortSide = Mathf.Min(Screen.width, Screen.height);
+			return shortSide > 0f ? longSide / shortSide : 0f;
 		}
 	}
 }

@@ -67,9 +67,9 @@ namespace Belsavel.Core
 			return StartCoroutineWithBehaviour(routine, null, null, true);
 		}
 
-		public static CoroutineHelper StartCoroutine(IEnumerator routine, Action<bool> onFinished)
+		public static CoroutineHelper StartCoroutine(IEnumerator routine, Action<bool> onFinished, bool track = true)
 		{
-			return StartCoroutineWithBehaviour(routine, null, onFinished, true);
+			return StartCoroutineWithBehaviour(routine, null, onFinished, track);
 		}
 
 		/// <summary>

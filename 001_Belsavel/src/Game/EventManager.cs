@@ -68,6 +68,11 @@ namespace Belsavel.Game
 			}
 		}
 
+		public static void Broadcast<T>(T eventToBroadcast)
+		{
+			Broadcast((object)eventToBroadcast);
+		}
+
 		public static void Broadcast(object eventToBroadcast)
 		{
 			if (eventToBroadcast == null)

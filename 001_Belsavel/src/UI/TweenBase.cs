@@ -8,7 +8,7 @@ namespace Belsavel.UI
 	/// </summary>
 	public abstract class TweenBase : MonoBehaviour
 	{
-		public TweenController ParentController { get; private set; }
+		public TweenController ParentController { get; set; }
 
 		protected virtual void Awake()
 		{

@@ -187,7 +187,7 @@ namespace Belsavel.Game.BingoEvents
             if (_currentEvent.GetCurrentTask().TaskType == (int) EventTaskType.FlashTournament)
             {
                 // Go to tournament room
-                TournamentManager tournamentManager = TournamentManagerFactory.GetManager();
+                ITournamentManager tournamentManager = TournamentManagerFactory.GetManager();
 
                 // Load the room for the event
                 ITournamentRoomData tournamentRoomData = tournamentManager.LoadTournamentRoomByGroupId(AppConstants.Instance.FlashTournamentGroupId);

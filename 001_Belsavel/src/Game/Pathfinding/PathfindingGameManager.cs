@@ -199,8 +199,8 @@ namespace Belsavel.Game.Pathfinding
                 return false;
             }
 
-            IBingoTileData targetTile = cardController.GetTileWithCoordinates(pathCandidate.targetCoords);
-            characterTile.QueuePath(targetTile, pathCandidate.path, pathCandidate.startIndex, pathCandidate.endIndex);
+            IBingoTileData target = cardController.GetTileWithCoordinates(pathCandidate.targetCoords);
+            characterTile.QueuePath(target, pathCandidate.path, pathCandidate.startIndex, pathCandidate.endIndex);
             return true;
         }
 

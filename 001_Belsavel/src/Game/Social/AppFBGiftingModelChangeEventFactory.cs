@@ -67,7 +67,7 @@ namespace Belsavel.Game.Social
             for (int i = 0; i < rewardsGiven.Length; i++)
             {
                 GiftRewardGiven reward = rewardsGiven[i];
-                GameCurrencyAmountGroupMessage gameCurrencyAmountGroupMessage = Currency.CurrencyRewardFactory.MakeCurrencyAmountGroupMessage(reward.currencyRewardsGiven);
+                Currency.GameCurrencyAmountGroupMessage gameCurrencyAmountGroupMessage = Currency.CurrencyRewardFactory.MakeCurrencyAmountGroupMessage(reward.currencyRewardsGiven);
                 collections[i] = new Game.Social.ChangeEvent.AppGiftCollectionMessage(reward.giftMessage.giftId, reward.giftMessage.senderProfileId, reward.giftMessage.itemId, gameCurrencyAmountGroupMessage, reward.powerUpIdsGiven);
             }
             return collections;

@@ -65,7 +65,7 @@ namespace Belsavel.Game.Social
                 // No default sprite is set here, so with an empty Fbuid the previous image stays
                 // on a reused row.
                 StartCoroutine(
-                    FacebookHelper.Instance.DownloadProfileImageForFbuid(
+                    Belsavel.Social.FacebookHelper.Instance.DownloadProfileImageForFbuid(
                         _friendProfileData.Fbuid, "square", _profileImage
                     )
                 );

@@ -68,7 +68,7 @@ namespace Belsavel.Game.Social
             if (!string.IsNullOrEmpty(_viewDataSource.FriendFbuid))
             {
                 StartCoroutine(
-                    FacebookHelper.Instance.DownloadProfileImageForFbuid(
+                    Belsavel.Social.FacebookHelper.Instance.DownloadProfileImageForFbuid(
                         _viewDataSource.FriendFbuid, "square", _profileImage
                     )
                 );

@@ -37,6 +37,7 @@ namespace Belsavel.S8Log
 			Register("com.belsavel.prod.iapv2", new S8LogIAPTracker());
 			Register(S8LogOrientationTracker.CAT_ORIENTATION, new S8LogOrientationTracker());
 			Register(S8LogTutorialTracker.CAT_TUTORIAL, new S8LogTutorialTracker());
+			Register(Belsavel.Core.SocialSignOn.S8LogSocialSignOnTracker.CAT_SOCIAL_SIGN_ON, new Belsavel.Core.SocialSignOn.S8LogSocialSignOnTracker());
 			Register(DialogS8LogTracker.CAT_DIALOG_DATA, new DialogS8LogTracker());
 			Register(DiskSpaceS8LogTracker.CAT_DISK_SPACE_DATA, new DiskSpaceS8LogTracker());
 			Register(DownloadClientTracker.CAT_DOWNLOADS, new DownloadClientTracker());

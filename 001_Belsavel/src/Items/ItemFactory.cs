@@ -39,6 +39,15 @@ namespace Belsavel.Items
 			return _nullObjects.TryGetValue(typeof(T), out nullObject) ? (T)nullObject : default(T);
 		}
 
+		/// <summary>
+		/// Every item of the kind, in the list's order; empty when the kind has no list.
+		/// </summary>
+		public static List<T> LoadAll<T>()
+		{
+			IItemList<T> list = GetList<T>();
+			return list == null ? new List<T>() : new List<T>(list.Items);
+		}
+
 		static IItemList<T> GetList<T>()
 		{
 			object list;

@@ -92,6 +92,30 @@ namespace Belsavel.Social
 		}
 
 		/// <summary>
+		/// Sends the gift item to a friend who plays the game; the callback gets whether it was sent
+		/// (not to a friend who is not giftable).
+		/// </summary>
+		public void SendGift(string fbuid, int itemId, Action<bool> callback)
+		{
+			bool giftable = IsFacebookFriendGiftable(fbuid);
+			if (giftable)
+			{
+				FacebookFriendPlayingGameMessage friend = FriendsPlayingGame[fbuid];
+				if (friend.fbuid == null)
+				{
+					friend.fbuid = fbuid;
+				}
+				var friends = new List<FacebookFriendPlayingGameMessage> { friend };
+				ChangeEventController.Instance.AddChangeEvent(changeEventFactory.MakeSendGiftChangeEventMessage(friends, itemId));
+			}
+
+			if (callback != null)
+			{
+				callback(giftable);
+			}
+		}
+
+		/// <summary>
 		/// Collects the received gifts with these ids (their rewards are given by the change event
 		/// factory). onProgress gets (collected so far, total) after each gift, onSuccess the number
 		/// collected; when none of the ids is a received gift, onFailure runs instead. The message,

@@ -1,0 +1,8 @@
+namespace Belsavel.Game.Social
+{
+	public class SocialGiftChooseItemViewConfig
+	{
+		public ISocialGiftChooseItemViewDataSource dataSource;
+		public ISocialGiftChooseItemViewDelegate viewDelegate;
+	}
+}

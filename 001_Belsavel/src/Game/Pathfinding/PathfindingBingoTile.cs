@@ -92,8 +92,16 @@ namespace Belsavel.Game.Pathfinding
 			return _tile.Undaub();
 		}
 
+		/// <summary>
+		/// An instant bingo tile on a pathfinding card daubs the whole card instead, so that the
+		/// characters walk (PathfindingSpecialBingoTileInstantBingo).
+		/// </summary>
 		public bool SetSpecialTile(ISpecialBingoTile specialTile)
 		{
+			if (specialTile is SpecialBingoTileInstantBingo)
+			{
+				specialTile = new PathfindingSpecialBingoTileInstantBingo(specialTile);
+			}
 			return _tile.SetSpecialTile(specialTile);
 		}
 

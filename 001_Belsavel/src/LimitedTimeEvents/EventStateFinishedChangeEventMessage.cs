@@ -3,7 +3,7 @@ using Belsavel.Core.Protobuf;
 
 namespace Belsavel.LimitedTimeEvents
 {
-	public class EventStateFinishedChangeEventMessage : ProtobufMessage
+	public class EventStateFinishedChangeEventMessage : ProtobufMessage, IChangeEvent
 	{
 		public ChangeEventMessage ChangeEventMessage { get; set; }
 		public int eventId;

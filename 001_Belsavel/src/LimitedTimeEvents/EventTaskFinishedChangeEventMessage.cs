@@ -3,7 +3,7 @@ using Belsavel.Core.Protobuf;
 
 namespace Belsavel.LimitedTimeEvents
 {
-	public class EventTaskFinishedChangeEventMessage : ProtobufMessage
+	public class EventTaskFinishedChangeEventMessage : ProtobufMessage, IChangeEvent
 	{
 		public ChangeEventMessage ChangeEventMessage { get; set; }
 		public int eventId;

@@ -72,11 +72,6 @@ namespace Belsavel.Core
 			return StartCoroutineWithBehaviour(routine, null, onFinished, track);
 		}
 
-		public static CoroutineHelper StartCoroutine(IEnumerator routine, Action<bool> onFinished, bool track)
-		{
-			return StartCoroutineWithBehaviour(routine, null, onFinished, track);
-		}
-
 		/// <summary>
 		/// Runs the routine on the behaviour, so it ends with it. A tracked coroutine is listed by
 		/// GetTrackedCoroutines while it lives.

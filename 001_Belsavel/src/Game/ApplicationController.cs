@@ -231,6 +231,11 @@ namespace Belsavel.Game
 		/// </summary>
 		public void GoToLoadedLobby()
 		{
+			// A lobby left for another lobby was not disposed by a loading state.
+			if (_lobbyController != null)
+			{
+				_lobbyController.Dispose();
+			}
 			_lobbyController = new LobbyController();
 			UpdateApplicationStates();
 			_worldMapController = null;

@@ -1,24 +1,62 @@
 using System;
+using System.Collections.Generic;
+using Belsavel.Core;
+using Belsavel.Game.RoomMastery;
+using Belsavel.Game.Tournament;
 
 namespace Belsavel.Game.Lobby
 {
 	/// <summary>
 	/// The lobby of one world while the app is in the lobby: which world it shows and which room
 	/// it is focused on. The app controller makes one each time a lobby is loaded, and the states
-	/// that leave the lobby dispose it.
+	/// that leave the lobby dispose it. Once the lobby state gives it its world and room it shows
+	/// the lobby HUD, which reads the current room from it and moves between the world's rooms
+	/// through it.
 	/// </summary>
-	public class LobbyController : IDisposable
+	public class LobbyController : IDisposable, ICurrentRoomDataSource, ILobbyHUDViewControllerDelegate
 	{
+		private LobbyHUDViewController _hudViewController;
+
+		public event Action<IRoom> CurrentRoomChanged;
+
 		public int CurrentWorldId { get; private set; }
 
 		public int CurrentRoomId { get; private set; }
 
 		public bool IsDisposed { get; private set; }
 
+		public IRoom CurrentRoom
+		{
+			get { return GameContextModel<RoomListMessage, RoomList>.Instance.LoadById(CurrentRoomId); }
+		}
+
+		public IRoomMasteryManager RoomMasteryManager
+		{
+			get { return RoomMasteryManagerFactory.GetRoomMasteryManager(); }
+		}
+
+		public ITournamentManager TournamentManager
+		{
+			get { return TournamentManagerFactory.GetManager(); }
+		}
+
+		/// <summary>
+		/// The first call shows the lobby HUD, unless the lobby was disposed already.
+		/// </summary>
 		public void SetCurrentWorldAndRoomId(int worldId, int roomId)
 		{
+			bool roomChanged = roomId != CurrentRoomId;
 			CurrentWorldId = worldId;
 			CurrentRoomId = roomId;
+			if (roomChanged && CurrentRoomChanged != null)
+			{
+				CurrentRoomChanged(CurrentRoom);
+			}
+			if (_hudViewController == null && !IsDisposed)
+			{
+				_hudViewController = new LobbyHUDViewController(this, this);
+				LobbyHUDViewController.Present(_hudViewController);
+			}
 		}
 
 		/// <summary>
@@ -29,9 +67,47 @@ namespace Belsavel.Game.Lobby
 			SetCurrentWorldAndRoomId(worldId, 0);
 		}
 
+		/// <summary>
+		/// The next room of the world, in the world's room order; the last room stays.
+		/// </summary>
+		public void OnRightButtonPressed()
+		{
+			MoveRoom(1);
+		}
+
+		public void OnLeftButtonPressed()
+		{
+			MoveRoom(-1);
+		}
+
 		public void Dispose()
 		{
 			IsDisposed = true;
+			if (_hudViewController != null)
+			{
+				_hudViewController.Dispose();
+				_hudViewController = null;
+			}
+		}
+
+		private void MoveRoom(int step)
+		{
+			IList<IRoom> rooms = GameContextModel<RoomListMessage, RoomList>.Instance.GetRoomsInWorld(CurrentWorldId);
+			int index = -1;
+			for (int i = 0; i < rooms.Count; i++)
+			{
+				if (rooms[i].RoomId == CurrentRoomId)
+				{
+					index = i;
+					break;
+				}
+			}
+			int next = index + step;
+			if (index < 0 || next < 0 || next >= rooms.Count)
+			{
+				return;
+			}
+			SetCurrentWorldAndRoomId(CurrentWorldId, rooms[next].RoomId);
 		}
 	}
 }

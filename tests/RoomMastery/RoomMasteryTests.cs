@@ -5,6 +5,7 @@ using Belsavel.Core.GameContext;
 using Belsavel.Events;
 using Belsavel.Game;
 using Belsavel.Game.Events;
+using Belsavel.Game.Quests;
 using Belsavel.Game.RoomMastery;
 using Belsavel.Quests;
 using Xunit;
@@ -22,26 +23,15 @@ namespace Belsavel.Tests.RoomMastery
 			public void UnregisterModel(string key, Action<object> setData) { Setters.Remove(key); }
 		}
 
-		class Task : IQuestTask
+		/// <summary>
+		/// A quest as the quest manager builds it, with one mastery task a target (none: no mastery task).
+		/// </summary>
+		static Quest MasteryQuest(int id, params double[] targets)
 		{
-			readonly QuestTaskMessage _message;
-			public Task(string roomId, double target) { _message = new QuestTaskMessage { criteria = new[] { new QuestCriterionMessage { exactTarget = roomId } }, target = target }; }
-			public QuestTaskMessage GetData() { return _message; }
-			public double GetTarget() { return _message.target; }
-		}
-
-		class Quest : IQuest
-		{
-			readonly List<IQuestTask> _masteryTasks = new List<IQuestTask>();
-			public Quest(int id, bool isRoot, params IQuestTask[] masteryTasks) { Id = id; Root = isRoot; _masteryTasks.AddRange(masteryTasks); Children = new List<IQuest>(); }
-			public int Id { get; private set; }
-			public bool Root;
-			public List<IQuest> Children { get; private set; }
-			public bool IsRoot() { return Root; }
-			public List<IQuestTask> GetTasksWithType(QuestTaskType taskType)
-			{
-				return taskType.GetIntValue() == AppQuestTaskType.QuestTaskBingoRoomMastery.GetIntValue() ? _masteryTasks : new List<IQuestTask>();
-			}
+			var tasks = new QuestTaskMessage[targets.Length];
+			for (int i = 0; i < targets.Length; i++)
+				tasks[i] = new QuestTaskMessage { taskType = AppQuestTaskType.QuestTaskBingoRoomMastery.GetIntValue(), criteria = new[] { new QuestCriterionMessage { exactTarget = "3" } }, target = targets[i] };
+			return new Quest(id, new QuestMessage { id = id, tasks = tasks }, AppQuestTaskFactory.CreateTask);
 		}
 
 		class Quests : IQuestManager
@@ -68,11 +58,11 @@ namespace Belsavel.Tests.RoomMastery
 		/// </summary>
 		static RoomMasteryManager Mastery(int masteryBefore, params IQuest[] extraQuests)
 		{
-			var level1 = new Quest(1, true, new Task("3", 100));
-			var level2 = new Quest(2, false, new Task("3", 250));
-			var level3 = new Quest(3, false, new Task("3", 400));
-			level1.Children.Add(level2);
-			level2.Children.Add(level3);
+			var level1 = MasteryQuest(1, 100);
+			var level2 = MasteryQuest(2, 250);
+			var level3 = MasteryQuest(3, 400);
+			level1.AddChild(level2);
+			level2.AddChild(level3);
 			var quests = new List<IQuest> { level1, level2, level3 };
 			quests.AddRange(extraQuests);
 
@@ -134,9 +124,9 @@ namespace Belsavel.Tests.RoomMastery
 		[Fact]
 		public void AQuestWithoutAMasteryTaskEndsTheChainSoItsChildrenAddNoLevel()
 		{
-			var gap = new Quest(10, true);
-			var after = new Quest(11, false, new Task("3", 600));
-			gap.Children.Add(after);
+			var gap = MasteryQuest(10);
+			var after = MasteryQuest(11, 600);
+			gap.AddChild(after);
 			var mastery = Mastery(700, gap, after);
 			try
 			{

@@ -68,16 +68,16 @@ namespace Belsavel.Game.Lobby
 		}
 
 		/// <summary>
-		/// The next room of the world, in the world's room order; the last room stays.
+		/// The next room of the world, in the world's room order, wrapping round at the end.
 		/// </summary>
 		public void OnRightButtonPressed()
 		{
-			MoveRoom(1);
+			MoveTo(Rooms.GetNextRoom(CurrentRoomId));
 		}
 
 		public void OnLeftButtonPressed()
 		{
-			MoveRoom(-1);
+			MoveTo(Rooms.GetPreviousRoom(CurrentRoomId));
 		}
 
 		public void Dispose()
@@ -90,24 +90,20 @@ namespace Belsavel.Game.Lobby
 			}
 		}
 
-		private void MoveRoom(int step)
+		private IList<IRoom> Rooms
 		{
-			IList<IRoom> rooms = GameContextModel<RoomListMessage, RoomList>.Instance.GetRoomsInWorld(CurrentWorldId);
-			int index = -1;
-			for (int i = 0; i < rooms.Count; i++)
+			get { return GameContextModel<RoomListMessage, RoomList>.Instance.GetRoomsInWorld(CurrentWorldId); }
+		}
+
+		/// <summary>
+		/// A room not in the world (the null room) leaves the lobby where it is.
+		/// </summary>
+		private void MoveTo(IRoom room)
+		{
+			if (room.IsValid())
 			{
-				if (rooms[i].RoomId == CurrentRoomId)
-				{
-					index = i;
-					break;
-				}
+				SetCurrentWorldAndRoomId(CurrentWorldId, room.RoomId);
 			}
-			int next = index + step;
-			if (index < 0 || next < 0 || next >= rooms.Count)
-			{
-				return;
-			}
-			SetCurrentWorldAndRoomId(CurrentWorldId, rooms[next].RoomId);
 		}
 	}
 }

@@ -5,8 +5,8 @@ namespace Belsavel.Game.Tournament
 {
 	public class TournamentLeaderboardMessage : ProtobufMessage
 	{
-		public List<UserTournamentLeaderboardMessage> globalLeaderboard;
-		public List<UserTournamentLeaderboardMessage> friendLeaderboard;
+		public List<UserTournamentLeaderboardMessage> globalLeaderboard = new List<UserTournamentLeaderboardMessage>();
+		public List<UserTournamentLeaderboardMessage> friendLeaderboard = new List<UserTournamentLeaderboardMessage>();
 		public UserTournamentLeaderboardMessage playerGlobalInfo;
 		public UserTournamentLeaderboardMessage playerFriendInfo;
 		public int tournamentId;

@@ -7,6 +7,6 @@ namespace Belsavel.Game.Tournament
 	{
 		public string customUserName;
 		public List<int> playedTournamentGroups;
-		public List<UserTournamentRoomDataMessage> activeTournamentsData;
+		public List<UserTournamentRoomDataMessage> activeTournamentsData = new List<UserTournamentRoomDataMessage>();
 	}
 }

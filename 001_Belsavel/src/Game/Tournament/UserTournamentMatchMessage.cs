@@ -6,7 +6,7 @@ namespace Belsavel.Game.Tournament
 	public class UserTournamentMatchMessage : ProtobufMessage
 	{
 		public bool isPaid;
-		public List<int> scores;
-		public List<int> cardsPlayed;
+		public List<int> scores = new List<int>();
+		public List<int> cardsPlayed = new List<int>();
 	}
 }

@@ -9,7 +9,7 @@ namespace Belsavel.Game.Tournament
 		public int tournamentGroupId;
 		public bool grandPrizeShown;
 		public bool winPatternsShown;
-		public List<UserTournamentMatchMessage> matchesPlayed;
+		public List<UserTournamentMatchMessage> matchesPlayed = new List<UserTournamentMatchMessage>();
 		public UserTournamentLeaderboardMessage highScoreMatch;
 
 		public UserTournamentRoomDataMessage()

@@ -1,0 +1,139 @@
+using System.Collections.Generic;
+using System.Linq;
+using Belsavel.Core;
+using Belsavel.Core.ChangeEvents;
+using Belsavel.Core.GameContext;
+using Belsavel.Core.Protobuf;
+using Belsavel.Currency;
+using Belsavel.Game;
+using Belsavel.Game.ChangeEvents;
+using Belsavel.Game.Tournament;
+using Belsavel.Tests.Start;
+using Xunit;
+
+namespace Belsavel.Tests.Tournament
+{
+	/// <summary>
+	/// Playing a regular tournament through the manager the model loader registers: the entry fee,
+	/// the round results and the seen flags, with the player's coins and the queued change events.
+	/// </summary>
+	public class TournamentPlayTests
+	{
+		const int kCoins = 3;
+		static readonly TournamentId kTournament = new TournamentId(5);
+
+		ChangeEventController _events;
+		CurrencyManager _wallet;
+
+		static void Push(GameContextController store, string key, ProtobufMessage message)
+		{
+			var context = new GameContextMessage();
+			context.keys = new[] { key };
+			context.values = new[] { new SelfDescribingProtobufMessage(message) };
+			store.UpdateFromServer(ProtobufMessage.Serialize(context));
+		}
+
+		/// <summary>
+		/// Tournament 5 in room 7, 30 coins a match, the player holding the given coins and no
+		/// match played yet; the managers joined as AppGameContextModelLoader joins them.
+		/// </summary>
+		ITournamentManager Load(long coins)
+		{
+			_events = StartHelpers.StartControllers(1);
+			GameContextController store = _events.gameContext;
+
+			UserInfo.Instance.InitGameContextModel(store, "UserInfo", CacheDataType.User);
+			Push(store, "UserInfo", new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { id = 10, level = 12 } });
+
+			_wallet = new CurrencyManager();
+			_wallet.InitGameContextModel(store);
+			CurrencyManagerFactory.SetCurrencyManager(_wallet);
+			Push(store, "UserGameCurrencyList", new UserGameCurrencyListMessage { values = new[] { new GameCurrencyAmountMessage(kCoins, coins) } });
+
+			var schedule = new TournamentRoomDataMap();
+			schedule.InitGameContextModel(store, "TournamentData", CacheDataType.System);
+			var users = new UserTournamentRoomMap();
+			users.InitGameContextModel(store, "UserTournamentData", CacheDataType.User);
+			var rewards = new UserTournamentRewardMap();
+			rewards.InitGameContextModel(store, "UserTournamentRewardData", CacheDataType.User);
+			var leaderboards = new TournamentLeaderboardManager();
+			TournamentLeaderboardManagerLocator.SetManager(leaderboards);
+			leaderboards.InitGameContextModel(store, "TournamentLeaderboards", CacheDataType.User);
+			TournamentManagerFactory.Reset();
+			TournamentManagerFactory.SetManager(new TournamentManager(schedule, users, rewards));
+
+			long now = TimeUtils.Now;
+			var cost = new TournamentCostScheduleMessage { keys = new[] { 1 }, values = new[] { new GameCurrencyAmountGroupMessage(kCoins, 30) } };
+			Push(store, "TournamentData", new TournamentDataMessage
+			{
+				tournamentGroupData = new[] { new TournamentGroupDataMessage { tournamentGroupId = 1 } },
+				tournamentRoomData = new[] { new TournamentRoomDataMessage { tournamentId = 5, tournamentGroupId = 1, roomId = 7, startTime = now - 10, endTime = now + 600, tournamentCostSchedule = cost } },
+			});
+			Push(store, "UserTournamentData", new UserTournamentDataMessage { activeTournamentsData = new List<UserTournamentRoomDataMessage>() });
+			Push(store, "TournamentLeaderboards", new TournamentLeaderboardListMessage { values = new[] { new TournamentLeaderboardMessage { tournamentId = 5, globalLeaderboard = new List<UserTournamentLeaderboardMessage> { new UserTournamentLeaderboardMessage { userId = 11, rank = 1, scores = new[] { 300 } } }, friendLeaderboard = new List<UserTournamentLeaderboardMessage>() } } });
+			return TournamentManagerFactory.GetManager();
+		}
+
+		T Queued<T>()
+		{
+			return _events.ChangeEvents.ToArray().OfType<T>().Single();
+		}
+
+		[Fact]
+		public void PayingTheEntryFeeSpendsTheCoinsMarksTheMatchPaidAndTellsTheServer()
+		{
+			ITournamentManager manager = Load(100);
+
+			Assert.True(manager.StartTournament(kTournament, 1));
+
+			Assert.Equal(70, _wallet.GetUserCurrency(kCoins).Amount);
+			Assert.True(Assert.Single(manager.LoadUserTournamentDataByTournamentId(kTournament).MatchData).IsPaid);
+			var entered = Queued<EnterBingoTournamentChangeEventMessage>();
+			Assert.Equal(new[] { 7, 5, 1 }, new[] { entered.roomId, entered.tournamentId, entered.matchNumber });
+			Assert.Equal(30, entered.cost.currencyAmounts[0].amount);
+		}
+
+		[Fact]
+		public void APlayerWhoCannotPayTheEntryFeeIsTurnedAwayAndNothingChanges()
+		{
+			ITournamentManager manager = Load(20);
+
+			Assert.False(manager.StartTournament(kTournament, 1));
+
+			Assert.Equal(20, _wallet.GetUserCurrency(kCoins).Amount);
+			Assert.Empty(manager.LoadUserTournamentDataByTournamentId(kTournament).MatchData);
+			Assert.Empty(_events.ChangeEvents.ToArray().OfType<EnterBingoTournamentChangeEventMessage>());
+		}
+
+		[Fact]
+		public void RoundResultsAreWrittenIntoThePaidMatchAndMoveThePlayerPastARival()
+		{
+			ITournamentManager manager = Load(100);
+			manager.StartTournament(kTournament, 1);
+
+			TournamentMatchUserData match = manager.LoadUserTournamentDataByTournamentId(kTournament).MatchData.GetLast();
+
+			// The game request adds the round it starts (RequestAndCountdownStateMachineBehaviour).
+			match.AddRound();
+			manager.AddRoundResult(kTournament, 200, 4);
+			match.AddRound();
+			manager.AddRoundResult(kTournament, 150, 2);
+
+			Assert.Equal(new[] { 200, 150 }, match.Scores);
+			Assert.Equal(6, match.GetCardsPlayed());
+			ITournamentLeaderboardManager leaderboard = TournamentLeaderboardManagerLocator.GetManager();
+			Assert.Equal(new[] { 1, 2 }, new[] { leaderboard.GetCurrentLeaderboardPlayerData(1, false).Rank, leaderboard.GetPreviousRankForTournament(5) });
+		}
+
+		[Fact]
+		public void SeeingTheGrandPrizeIsRememberedAndTold()
+		{
+			ITournamentManager manager = Load(100);
+
+			manager.MarkTournamentGrandPrizeAsSeen(kTournament);
+
+			Assert.True(manager.LoadUserTournamentDataByTournamentId(kTournament).HasGrandPrizeShown);
+			Assert.Equal(5, Queued<MarkTournamentGrandPrizeSeenChangeEventMessage>().tournamentId);
+		}
+	}
+}

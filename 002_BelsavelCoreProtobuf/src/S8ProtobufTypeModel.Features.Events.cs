@@ -3860,12 +3860,40 @@ namespace Belsavel.Core.Protobuf
 		}
 
 		/// <summary>
-		/// PromotionAdDialogMessage carries no field the client uses; every field read is skipped.
+		/// PromotionAdDialogMessage: Fields 1 appHandler, 2 installUrl, 3 portraitImageUrl, 4 landscapeImageUrl. Null references are left out.
 		/// </summary>
 		private static void Write(global::Belsavel.Ads.PromotionAdDialogMessage message, ProtoWriter writer)
 		{
 			if (message.GetType() != typeof(global::Belsavel.Ads.PromotionAdDialogMessage))
 				TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Ads.PromotionAdDialogMessage), message.GetType());
+
+			string appHandlerValue = message.appHandler;
+			if (appHandlerValue != null)
+			{
+				ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+				ProtoWriter.WriteString(appHandlerValue, writer);
+			}
+
+			string installUrlValue = message.installUrl;
+			if (installUrlValue != null)
+			{
+				ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+				ProtoWriter.WriteString(installUrlValue, writer);
+			}
+
+			string portraitImageUrlValue = message.portraitImageUrl;
+			if (portraitImageUrlValue != null)
+			{
+				ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+				ProtoWriter.WriteString(portraitImageUrlValue, writer);
+			}
+
+			string landscapeImageUrlValue = message.landscapeImageUrl;
+			if (landscapeImageUrlValue != null)
+			{
+				ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
+				ProtoWriter.WriteString(landscapeImageUrlValue, writer);
+			}
 		}
 
 		private static global::Belsavel.Ads.PromotionAdDialogMessage Read(global::Belsavel.Ads.PromotionAdDialogMessage message, ProtoReader reader)
@@ -3880,6 +3908,18 @@ namespace Belsavel.Core.Protobuf
 				}
 				switch (num)
 				{
+					case 1:
+						message.appHandler = reader.ReadString();
+						break;
+					case 2:
+						message.installUrl = reader.ReadString();
+						break;
+					case 3:
+						message.portraitImageUrl = reader.ReadString();
+						break;
+					case 4:
+						message.landscapeImageUrl = reader.ReadString();
+						break;
 					default:
 						reader.SkipField();
 						break;
@@ -3928,12 +3968,28 @@ namespace Belsavel.Core.Protobuf
 		}
 
 		/// <summary>
-		/// PromotionAdIconMessage carries no field the client uses; every field read is skipped.
+		/// PromotionAdIconMessage: Fields 1 imageUrl, 2 dialog. Null references are left out.
 		/// </summary>
 		private static void Write(global::Belsavel.Ads.PromotionAdIconMessage message, ProtoWriter writer)
 		{
 			if (message.GetType() != typeof(global::Belsavel.Ads.PromotionAdIconMessage))
 				TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Ads.PromotionAdIconMessage), message.GetType());
+
+			string imageUrlValue = message.imageUrl;
+			if (imageUrlValue != null)
+			{
+				ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+				ProtoWriter.WriteString(imageUrlValue, writer);
+			}
+
+			global::Belsavel.Ads.PromotionAdDialogMessage dialogValue = message.dialog;
+			if (dialogValue != null)
+			{
+				ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+				SubItemToken token2 = ProtoWriter.StartSubItem(dialogValue, writer);
+				Write(dialogValue, writer);
+				ProtoWriter.EndSubItem(token2, writer);
+			}
 		}
 
 		private static global::Belsavel.Ads.PromotionAdIconMessage Read(global::Belsavel.Ads.PromotionAdIconMessage message, ProtoReader reader)
@@ -3948,6 +4004,18 @@ namespace Belsavel.Core.Protobuf
 				}
 				switch (num)
 				{
+					case 1:
+						message.imageUrl = reader.ReadString();
+						break;
+					case 2:
+						{
+							SubItemToken token = ProtoReader.StartSubItem(reader);
+							global::Belsavel.Ads.PromotionAdDialogMessage value = Read(message.dialog, reader);
+							ProtoReader.EndSubItem(token, reader);
+							if (value != null)
+								message.dialog = value;
+						}
+						break;
 					default:
 						reader.SkipField();
 						break;
@@ -4030,12 +4098,21 @@ namespace Belsavel.Core.Protobuf
 		}
 
 		/// <summary>
-		/// PromotionAdsMessage carries no field the client uses; every field read is skipped.
+		/// PromotionAdsMessage: Fields 1 icon. Null references are left out.
 		/// </summary>
 		private static void Write(global::Belsavel.Ads.PromotionAdsMessage message, ProtoWriter writer)
 		{
 			if (message.GetType() != typeof(global::Belsavel.Ads.PromotionAdsMessage))
 				TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Ads.PromotionAdsMessage), message.GetType());
+
+			global::Belsavel.Ads.PromotionAdIconMessage iconValue = message.icon;
+			if (iconValue != null)
+			{
+				ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+				SubItemToken token1 = ProtoWriter.StartSubItem(iconValue, writer);
+				Write(iconValue, writer);
+				ProtoWriter.EndSubItem(token1, writer);
+			}
 		}
 
 		private static global::Belsavel.Ads.PromotionAdsMessage Read(global::Belsavel.Ads.PromotionAdsMessage message, ProtoReader reader)
@@ -4050,6 +4127,15 @@ namespace Belsavel.Core.Protobuf
 				}
 				switch (num)
 				{
+					case 1:
+						{
+							SubItemToken token = ProtoReader.StartSubItem(reader);
+							global::Belsavel.Ads.PromotionAdIconMessage value = Read(message.icon, reader);
+							ProtoReader.EndSubItem(token, reader);
+							if (value != null)
+								message.icon = value;
+						}
+						break;
 					default:
 						reader.SkipField();
 						break;

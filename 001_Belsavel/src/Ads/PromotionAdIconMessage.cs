@@ -4,5 +4,7 @@ namespace Belsavel.Ads
 {
 	public class PromotionAdIconMessage : ProtobufMessage
 	{
+		public string imageUrl;
+		public PromotionAdDialogMessage dialog;
 	}
 }

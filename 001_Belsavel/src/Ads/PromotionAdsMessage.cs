@@ -4,5 +4,6 @@ namespace Belsavel.Ads
 {
 	public class PromotionAdsMessage : ProtobufMessage
 	{
+		public PromotionAdIconMessage icon;
 	}
 }

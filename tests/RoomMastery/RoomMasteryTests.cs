@@ -28,6 +28,13 @@ namespace Belsavel.Tests.RoomMastery
 			public Task(string roomId, double target) { _message = new QuestTaskMessage { criteria = new[] { new QuestCriterionMessage { exactTarget = roomId } }, target = target }; }
 			public QuestTaskMessage GetData() { return _message; }
 			public double GetTarget() { return _message.target; }
+			public bool IsCrossPromoQuestTask { get { return false; } }
+			public bool IsComplete { get { return false; } }
+			public QuestTaskType GetTaskType() { return AppQuestTaskType.QuestTaskBingoRoomMastery; }
+			public double GetProgress() { return 0; }
+			public bool UpdateProgress() { return false; }
+			public void AttachToEvents() {}
+			public void DetachFromEvents() {}
 		}
 
 		class Quest : IQuest
@@ -38,6 +45,18 @@ namespace Belsavel.Tests.RoomMastery
 			public bool Root;
 			public List<IQuest> Children { get; private set; }
 			public bool IsRoot() { return Root; }
+			public List<IQuestTask> Tasks { get { return _masteryTasks; } }
+			public List<Belsavel.Rewards.IReward> Rewards { get { return new List<Belsavel.Rewards.IReward>(); } }
+			public bool IsCrossPromoQuest { get { return false; } }
+			public bool IsNew { get; set; }
+			public bool SeenComplete { get; set; }
+			public bool IsComplete { get { return false; } }
+			public bool IsTimeDependent { get { return false; } }
+			public bool IsExpired { get { return false; } }
+			public bool HasExpiredView { get { return false; } }
+			public QuestMessage GetData() { return new QuestMessage(); }
+			public long GetTimeRemaining() { return 0; }
+			public bool CanComplete() { return false; }
 			public List<IQuestTask> GetTasksWithType(QuestTaskType taskType)
 			{
 				return taskType.GetIntValue() == AppQuestTaskType.QuestTaskBingoRoomMastery.GetIntValue() ? _masteryTasks : new List<IQuestTask>();

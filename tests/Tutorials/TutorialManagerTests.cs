@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using Belsavel.Core;
+using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
+using Belsavel.Tests.Start;
 using Belsavel.Tutorials;
 using Xunit;
 
@@ -75,6 +77,35 @@ namespace Belsavel.Tests.Tutorials
 				Assert.True(manager.IsTutorialComplete(5));
 				Assert.False(manager.IsUserInTutorial());
 				Assert.False(manager.PlayTutorial(5));
+			}
+			finally
+			{
+				TutorialManager.TutorialComplete -= onComplete;
+			}
+		}
+
+		[Fact]
+		public void SkippingTellsTheServerEndsTheStepAndCountsTheTutorialAsComplete()
+		{
+			ChangeEventController controller = StartHelpers.StartControllers(0);
+			var log = new List<string>();
+			TutorialManager manager = TutorialManager.Instance;
+			manager.AddTutorial(TwoSteps(4, new ScriptedAction("first", log), new ScriptedAction("second", log)));
+			var completed = new List<int>();
+			Action<int> onComplete = completed.Add;
+			TutorialManager.TutorialComplete += onComplete;
+			try
+			{
+				manager.PlayTutorial(4);
+				Engine.Run(2);
+
+				manager.SkipCurrentTutorial();
+
+				var skipped = Assert.IsType<TutorialSkippedChangeEventMessage>(Assert.Single(controller.ChangeEvents.ToArray()));
+				Assert.Equal(4, skipped.tutorialId);
+				Assert.Equal(new[] { "first started", "first ended" }, log);
+				Assert.Equal(new[] { 4 }, completed);
+				Assert.True(manager.IsTutorialComplete(4));
 			}
 			finally
 			{

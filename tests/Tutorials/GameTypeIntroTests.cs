@@ -1,0 +1,42 @@
+using Belsavel.Game.Bingo;
+using Belsavel.Game.Tutorials;
+using Belsavel.UI;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Belsavel.Tests.Tutorials
+{
+	public class GameTypeIntroTests
+	{
+		class Rules : IGameTypeDisplayInfo
+		{
+			public string Title { get { return "Blackout"; } }
+			public string Subtitle { get { return "Cover the card"; } }
+			public string[] Content { get { return new[] { "Daub every tile.", "First full card wins." }; } }
+		}
+
+		[Fact]
+		public void TheIntroShowsTheGameTypesRulesWithoutACharacterAndReportsWhenItIsDismissed()
+		{
+			Engine.Reset();
+			var canvas = new GameObject("MainCanvas").AddComponent<ViewManager>();
+			canvas.isMainViewManager = true;
+			var controller = new GameTypeIntroViewController(new GameTypeIntroViewControllerConfig { displayInfo = new Rules() });
+
+			GameTypeIntroViewController.Present(controller);
+			Engine.Run(3);
+
+			Assert.True(controller.IsViewShown);
+			GameTypeIntroView view = Assert.Single(canvas.GetComponentsInChildren<GameTypeIntroView>());
+			Assert.Equal("Blackout", view.transform.Find("Title").GetComponent<Text>().text);
+			Assert.Equal("Daub every tile.\nFirst full card wins.", view.transform.Find("Content").GetComponent<Text>().text);
+			Assert.False(view.transform.Find("Character").GetComponent<Image>().enabled);
+
+			controller.Dismiss();
+			Engine.Run(3);
+			Assert.True(controller.IsViewDismissed);
+			Assert.False(controller.IsViewShown);
+		}
+	}
+}

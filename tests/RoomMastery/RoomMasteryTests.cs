@@ -22,39 +22,6 @@ namespace Belsavel.Tests.RoomMastery
 			public void UnregisterModel(string key, Action<object> setData) { Setters.Remove(key); }
 		}
 
-		class Task : IQuestTask
-		{
-			readonly QuestTaskMessage _message;
-			public Task(string roomId, double target) { _message = new QuestTaskMessage { criteria = new[] { new QuestCriterionMessage { exactTarget = roomId } }, target = target }; }
-			public QuestTaskMessage GetData() { return _message; }
-			public double GetTarget() { return _message.target; }
-		}
-
-		class Quest : IQuest
-		{
-			readonly List<IQuestTask> _masteryTasks = new List<IQuestTask>();
-			public Quest(int id, bool isRoot, params IQuestTask[] masteryTasks) { Id = id; Root = isRoot; _masteryTasks.AddRange(masteryTasks); Children = new List<IQuest>(); }
-			public int Id { get; private set; }
-			public bool Root;
-			public List<IQuest> Children { get; private set; }
-			public bool IsRoot() { return Root; }
-			public List<IQuestTask> GetTasksWithType(QuestTaskType taskType)
-			{
-				return taskType.GetIntValue() == AppQuestTaskType.QuestTaskBingoRoomMastery.GetIntValue() ? _masteryTasks : new List<IQuestTask>();
-			}
-		}
-
-		class Quests : IQuestManager
-		{
-			public Dictionary<int, IQuest> QuestMap { get; private set; }
-			public event Action QuestMapReset = delegate {};
-			public Quests(params IQuest[] quests)
-			{
-				QuestMap = new Dictionary<int, IQuest>();
-				foreach (var quest in quests) QuestMap[quest.Id] = quest;
-			}
-		}
-
 		class Gains : IEventListener<RoomMasteryGainedEvent>
 		{
 			public readonly List<RoomMasteryGainedEvent> Heard = new List<RoomMasteryGainedEvent>();
@@ -63,24 +30,33 @@ namespace Belsavel.Tests.RoomMastery
 			public void DetachFromEvents() { EventManager.DetachListener<RoomMasteryGainedEvent>(this); }
 		}
 
+		static QuestMessage MasteryQuest(int id, int parentId, string roomId, double target)
+		{
+			var task = new QuestTaskMessage
+			{
+				taskType = AppQuestTaskType.QuestTaskBingoRoomMastery.GetIntValue(),
+				criteria = new[] { new QuestCriterionMessage { exactTarget = roomId } },
+				target = target,
+			};
+			return new QuestMessage { id = id, parentId = parentId, tasks = new[] { task } };
+		}
+
 		/// <summary>
 		/// A chain of three mastery quests for the room: levels start at 100, 250 and 400.
 		/// </summary>
-		static RoomMasteryManager Mastery(int masteryBefore, params IQuest[] extraQuests)
+		static RoomMasteryManager Mastery(int masteryBefore, params QuestMessage[] extraQuests)
 		{
-			var level1 = new Quest(1, true, new Task("3", 100));
-			var level2 = new Quest(2, false, new Task("3", 250));
-			var level3 = new Quest(3, false, new Task("3", 400));
-			level1.Children.Add(level2);
-			level2.Children.Add(level3);
-			var quests = new List<IQuest> { level1, level2, level3 };
+			Engine.Reset();
+			var quests = new List<QuestMessage> { MasteryQuest(1, 0, "3", 100), MasteryQuest(2, 1, "3", 250), MasteryQuest(3, 2, "3", 400) };
 			quests.AddRange(extraQuests);
+			// The mastery tasks only give the schedule its levels here, so an inert task stands in.
+			QuestManager.Instance.ResetQuests(quests, (message, quest) => new LevelUpBinaryQuestTask(message));
 
 			var store = new Store();
 			var map = new UserRoomMasteryMap();
 			map.InitGameContextModel(store, "UserRoomMastery", CacheDataType.User);
 			store.Setters["UserRoomMastery"](new UserRoomMasteryListMessage { values = new[] { new UserRoomMasteryMessage { roomId = kRoom, mastery = masteryBefore } } });
-			return new RoomMasteryManager(new QuestBasedRoomMasterySchedule(new Quests(quests.ToArray())), map);
+			return new RoomMasteryManager(new QuestBasedRoomMasterySchedule(QuestManager.Instance), map);
 		}
 
 		[Fact]
@@ -134,10 +110,8 @@ namespace Belsavel.Tests.RoomMastery
 		[Fact]
 		public void AQuestWithoutAMasteryTaskEndsTheChainSoItsChildrenAddNoLevel()
 		{
-			var gap = new Quest(10, true);
-			var after = new Quest(11, false, new Task("3", 600));
-			gap.Children.Add(after);
-			var mastery = Mastery(700, gap, after);
+			var gap = new QuestMessage { id = 10, tasks = new QuestTaskMessage[0] };
+			var mastery = Mastery(700, gap, MasteryQuest(11, 10, "3", 600));
 			try
 			{
 				Assert.Equal(3, mastery.GetMasteryLevel(kRoom));

@@ -5,6 +5,7 @@ using Belsavel.Core.GameContext;
 using Belsavel.Events;
 using Belsavel.Game;
 using Belsavel.Game.Events;
+using Belsavel.Game.Quests;
 using Belsavel.Game.RoomMastery;
 using Belsavel.Quests;
 using Xunit;
@@ -22,6 +23,28 @@ namespace Belsavel.Tests.RoomMastery
 			public void UnregisterModel(string key, Action<object> setData) { Setters.Remove(key); }
 		}
 
+		/// <summary>
+		/// A quest as the quest manager builds it, with one mastery task a target (none: no mastery task).
+		/// </summary>
+		static Quest MasteryQuest(int id, params double[] targets)
+		{
+			var tasks = new QuestTaskMessage[targets.Length];
+			for (int i = 0; i < targets.Length; i++)
+				tasks[i] = new QuestTaskMessage { taskType = AppQuestTaskType.QuestTaskBingoRoomMastery.GetIntValue(), criteria = new[] { new QuestCriterionMessage { exactTarget = "3" } }, target = targets[i] };
+			return new Quest(id, new QuestMessage { id = id, tasks = tasks }, AppQuestTaskFactory.CreateTask);
+		}
+
+		class Quests : IQuestManager
+		{
+			public Dictionary<int, IQuest> QuestMap { get; private set; }
+			public event Action QuestMapReset = delegate {};
+			public Quests(params IQuest[] quests)
+			{
+				QuestMap = new Dictionary<int, IQuest>();
+				foreach (var quest in quests) QuestMap[quest.Id] = quest;
+			}
+		}
+
 		class Gains : IEventListener<RoomMasteryGainedEvent>
 		{
 			public readonly List<RoomMasteryGainedEvent> Heard = new List<RoomMasteryGainedEvent>();
@@ -30,33 +53,24 @@ namespace Belsavel.Tests.RoomMastery
 			public void DetachFromEvents() { EventManager.DetachListener<RoomMasteryGainedEvent>(this); }
 		}
 
-		static QuestMessage MasteryQuest(int id, int parentId, string roomId, double target)
-		{
-			var task = new QuestTaskMessage
-			{
-				taskType = AppQuestTaskType.QuestTaskBingoRoomMastery.GetIntValue(),
-				criteria = new[] { new QuestCriterionMessage { exactTarget = roomId } },
-				target = target,
-			};
-			return new QuestMessage { id = id, parentId = parentId, tasks = new[] { task } };
-		}
-
 		/// <summary>
 		/// A chain of three mastery quests for the room: levels start at 100, 250 and 400.
 		/// </summary>
-		static RoomMasteryManager Mastery(int masteryBefore, params QuestMessage[] extraQuests)
+		static RoomMasteryManager Mastery(int masteryBefore, params IQuest[] extraQuests)
 		{
-			Engine.Reset();
-			var quests = new List<QuestMessage> { MasteryQuest(1, 0, "3", 100), MasteryQuest(2, 1, "3", 250), MasteryQuest(3, 2, "3", 400) };
+			var level1 = MasteryQuest(1, 100);
+			var level2 = MasteryQuest(2, 250);
+			var level3 = MasteryQuest(3, 400);
+			level1.AddChild(level2);
+			level2.AddChild(level3);
+			var quests = new List<IQuest> { level1, level2, level3 };
 			quests.AddRange(extraQuests);
-			// The mastery tasks only give the schedule its levels here, so an inert task stands in.
-			QuestManager.Instance.ResetQuests(quests, (message, quest) => new LevelUpBinaryQuestTask(message));
 
 			var store = new Store();
 			var map = new UserRoomMasteryMap();
 			map.InitGameContextModel(store, "UserRoomMastery", CacheDataType.User);
 			store.Setters["UserRoomMastery"](new UserRoomMasteryListMessage { values = new[] { new UserRoomMasteryMessage { roomId = kRoom, mastery = masteryBefore } } });
-			return new RoomMasteryManager(new QuestBasedRoomMasterySchedule(QuestManager.Instance), map);
+			return new RoomMasteryManager(new QuestBasedRoomMasterySchedule(new Quests(quests.ToArray())), map);
 		}
 
 		[Fact]
@@ -110,8 +124,10 @@ namespace Belsavel.Tests.RoomMastery
 		[Fact]
 		public void AQuestWithoutAMasteryTaskEndsTheChainSoItsChildrenAddNoLevel()
 		{
-			var gap = new QuestMessage { id = 10, tasks = new QuestTaskMessage[0] };
-			var mastery = Mastery(700, gap, MasteryQuest(11, 10, "3", 600));
+			var gap = MasteryQuest(10);
+			var after = MasteryQuest(11, 600);
+			gap.AddChild(after);
+			var mastery = Mastery(700, gap, after);
 			try
 			{
 				Assert.Equal(3, mastery.GetMasteryLevel(kRoom));

@@ -365,10 +365,11 @@ namespace Belsavel.Game.Bingo
         {
             get
             {
-                // Start time plus delay, minus now. For example, a delay of 5000, a start of 10000
-                // and a now of 12000 leave 3000. The value goes negative once the delay has
-                // passed, and before any lock it is measured from a start of zero.
-                return (this.InvalidBingoDelay + this._invalidDelayStart) - TimeUtils.Now;
+                // In whole seconds, as the lockout label counts: start time plus the delay (given
+                // in milliseconds, rounded up), minus now. For example, a delay of 2500, a start of
+                // 100 and a now of 101 leave 2. The value goes negative once the delay has passed,
+                // and before any lock it is measured from a start of zero.
+                return ((this.InvalidBingoDelay + 999) / 1000 + this._invalidDelayStart) - TimeUtils.Now;
             }
         }
 

@@ -34,7 +34,7 @@ namespace Belsavel.Game.Bingo {
         /// </summary>
         long InvalidBingoDelay //the ms before we can bingo on an invalid bingo
 		{ get; }
-        long InvalidBingoDelayRemaining //the time remaining before our invalid bingo delay could be active
+        long InvalidBingoDelayRemaining //the seconds remaining before our invalid bingo delay could be active
 		{ get; }
         string VoicePrefix
         { get; }

@@ -83,6 +83,8 @@ namespace Belsavel.Tests.Tournament
 				var entered = Assert.Single(events.ChangeEvents.ToArray().OfType<EnterBingoFlashTournamentChangeEventMessage>());
 				Assert.Equal(new[] { 9, 3, 2 }, new[] { entered.roomId, entered.tournamentId, entered.matchNumber });
 				bracket.Dispose();
+				rewards.Dispose();
+				wallet.Dispose();
 			}
 		}
 	}

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Belsavel.Core;
@@ -17,13 +18,19 @@ namespace Belsavel.Tests.Tournament
 	/// Playing a regular tournament through the manager the model loader registers: the entry fee,
 	/// the round results and the seen flags, with the player's coins and the queued change events.
 	/// </summary>
-	public class TournamentPlayTests
+	public class TournamentPlayTests : IDisposable
 	{
 		const int kCoins = 3;
 		static readonly TournamentId kTournament = new TournamentId(5);
 
 		ChangeEventController _events;
 		CurrencyManager _wallet;
+		readonly List<IDisposable> _models = new List<IDisposable>();
+
+		public void Dispose()
+		{
+			_models.ForEach(model => model.Dispose());
+		}
 
 		static void Push(GameContextController store, string key, ProtobufMessage message)
 		{
@@ -59,6 +66,7 @@ namespace Belsavel.Tests.Tournament
 			var leaderboards = new TournamentLeaderboardManager();
 			TournamentLeaderboardManagerLocator.SetManager(leaderboards);
 			leaderboards.InitGameContextModel(store, "TournamentLeaderboards", CacheDataType.User);
+			_models.AddRange(new IDisposable[] { _wallet, schedule, users, rewards, leaderboards });
 			TournamentManagerFactory.Reset();
 			TournamentManagerFactory.SetManager(new TournamentManager(schedule, users, rewards));
 

@@ -12,6 +12,8 @@ using Belsavel.Game.PowerUp.ChangeEvents;
 using Belsavel.Game.PowerUps;
 using Belsavel.Items;
 using Belsavel.Tests.Start;
+using Belsavel.UI;
+using UnityEngine;
 using Xunit;
 
 namespace Belsavel.Tests.Store
@@ -160,6 +162,43 @@ namespace Belsavel.Tests.Store
 			Assert.Equal(0, PowerUpManager.Instance.GetTotalUserPowerUpAmount());
 			Assert.True(PowerUpManager.Instance.ConsumePowerUp(1));
 			Assert.Equal(0, Singleton<AppUserItemManager>.Instance.GetItemCount(101));
+		}
+			/// <summary>
+		/// The store dialog's item views come from the object pool as PrefabLoader hands them out.
+		/// </summary>
+		static void Pool(string prefabName, int count)
+		{
+			for (int i = 0; i < count; i++)
+				ObjectPoolFactory.GetObjectPool().AddObject(UnityEngine.Object.Instantiate(Resources.Load<GameObject>(prefabName)), prefabName, count);
+		}
+
+		[Fact]
+		public void TheStoreDialogShowsTheInventoryAndPackagesAndABuyFillsTheInventoryAndConfirms()
+		{
+			StartStore();
+			_wallet.Balances[kCash] = 100;
+			var canvas = new GameObject("MainCanvas").AddComponent<ViewManager>();
+			canvas.isMainViewManager = true;
+			Pool("PowerUpStoreInventoryView", 2);
+			Pool("PowerUpStorePackageRegular", 1);
+
+			PowerUpStoreViewController.Present(new PowerUpStoreViewController());
+			Engine.Run(5);
+			var store = canvas.GetComponentInChildren<PowerUpStoreView>();
+			Assert.Equal(new[] { "0", "0" }, store.GetComponentsInChildren<PowerUpInventoryItemView>().Select(v => v.GetComponentInChildren<FontController>().text));
+			var slot = Assert.Single(store.GetComponentsInChildren<AppStoreItemView>());
+
+			slot.OnBuyButtonPressed();
+			Engine.Run(30);
+
+			Assert.Equal(3, store.GetComponentsInChildren<PowerUpInventoryItemView>().Sum(v => int.Parse(v.GetComponentInChildren<FontController>().text)));
+			Assert.Equal(70, _wallet.Balances[kCash]);
+
+			// The confirmation waits in the presentation queue behind the store dialog.
+			store.GetComponent<ReusableDialog>().Hide();
+			Engine.Run(10);
+			var confirmation = canvas.GetComponentInChildren<Belsavel.Game.CurrencyShop.PurchaseConfirmationView>();
+			Assert.Contains("3", confirmation.GetComponentsInChildren<FontController>().Select(f => f.text));
 		}
 	}
 }

@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using Belsavel.Core;
+using Belsavel.Core.AppConstants;
 using Belsavel.Core.GameContext;
 using Belsavel.Game;
 using Belsavel.Game.CrossPromo;
@@ -13,11 +16,57 @@ namespace Belsavel.Tests.Quests
 {
 	public class QuestPopupTests
 	{
+		/// <summary>Hands each registered model the data under its key, as the game context does.</summary>
+		class GameContextStore : IGameContextController
+		{
+			public readonly Dictionary<string, Action<object>> models = new Dictionary<string, Action<object>>();
+			public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData, bool optional) { models[key] = setData; }
+			public void UnregisterModel(string key, Action<object> setData) { models.Remove(key); }
+		}
+
+		[Fact]
+		public void ANewCrossPromoQuestWithAMandatoryIntroShowsItsNewGoalDialogAndIsThenNoLongerNew()
+		{
+			Engine.Reset();
+			var canvas = new GameObject("MainCanvas").AddComponent<ViewManager>();
+			canvas.isMainViewManager = true;
+			UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/Initialization/Managers/PreLoginInit/AssetManager"));
+			var store = new GameContextStore();
+			GameContextModel<ISharedConstants, SharedConstants>.Instance.InitGameContextModel(store, "SharedConstants", CacheDataType.System);
+			var constants = new AppConstantsMessage { sharedConstants = new SharedConstantsMessage { cashCurrencyId = 1, favorCurrencyId = 2 } };
+			store.models["SharedConstants"](constants);
+			QuestManager manager = QuestManager.Instance;
+			IDisposable popups = QuestUIManager.Instance.Initialize();
+			// A cross-promo quest's intro waits for the visible quests to be reset.
+			manager.ResetQuests(new[]
+			{
+				new QuestMessage
+				{
+					id = 1,
+					icon = "goal.png",
+					introView = new IntroViewMessage { text = "Try the sister game", mandatory = true },
+					tasks = new[] { new QuestTaskMessage { taskType = AppQuestTaskType.QuestTaskBingoXPromo.GetIntValue(), target = 1, text = "Play one round there" } }
+				}
+			}, AppQuestTaskFactory.CreateTask);
+			try
+			{
+				Engine.Run(5);
+
+				QuestIntroView intro = Assert.Single(canvas.GetComponentsInChildren<QuestIntroView>());
+				Assert.Equal("Try the sister game", intro.transform.Find("GoalMessage").GetComponent<Text>().text);
+				Assert.Equal("Play one round there", intro.transform.Find("GoalInstructions").GetComponent<Text>().text);
+				Assert.False(manager.LoadQuestById(1).IsNew);
+			}
+			finally
+			{
+				popups.Dispose();
+				manager.ResetQuests(new QuestMessage[0], AppQuestTaskFactory.CreateTask);
+			}
+		}
+
 		[Fact]
 		public void AQuestWithoutAMandatoryIntroAnnouncesItsCompletionInABanner()
 		{
-			// The event hub outlives the scene: the quests of an earlier test stop listening first.
-			QuestManager.Instance.ResetQuests(new QuestMessage[0], AppQuestTaskFactory.CreateTask);
 			Engine.Reset();
 			var canvas = new GameObject("MainCanvas").AddComponent<ViewManager>();
 			canvas.isMainViewManager = true;

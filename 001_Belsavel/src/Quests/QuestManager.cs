@@ -146,6 +146,21 @@ namespace Belsavel.Quests
 			}
 		}
 
+		/// <summary>
+		/// A manager taken down (a scene reset) leaves no task of its quests listening.
+		/// </summary>
+		protected override void OnDestroy()
+		{
+			if (QuestMap != null)
+			{
+				foreach (IQuest quest in QuestMap.Values)
+				{
+					DetachTasks(quest);
+				}
+			}
+			base.OnDestroy();
+		}
+
 		private void DetachTasks(IQuest quest)
 		{
 			for (int i = 0; i < quest.Tasks.Count; i++)

@@ -3,6 +3,12 @@ using System.Collections.Generic;
 using Belsavel.Core;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
+using Belsavel.Currency;
+using Belsavel.Game;
+using Belsavel.Game.Items;
+using Belsavel.Game.PowerUps;
+using Belsavel.Game.Social.ChangeEvent;
+using Belsavel.Items;
 using Belsavel.Game.Social;
 using Belsavel.Social;
 using Belsavel.Social.ChangeEvents;
@@ -54,6 +60,41 @@ namespace Belsavel.Tests.Social
 			IFBUserProfile available = Assert.Single(model.AvailableFriendsPlayingGame());
 			Assert.Equal("12", available.Fbuid);
 			Assert.Equal("Bob", available.Fullname);
+		}
+
+		[Fact]
+		public void AcceptingAGiftGivesItsCoinsAndTellsTheServerWhatWasGiven()
+		{
+			FBGiftingModel model;
+			ChangeEventController controller = Start(out model);
+			var store = new Store();
+			var wallet = new CurrencyManager();
+			wallet.InitGameContextModel(store);
+			CurrencyManagerFactory.SetCurrencyManager(wallet);
+			var gifts = new SocialGiftItemList();
+			ItemFactory.RegisterItemList<ISocialGiftAppItem>(gifts);
+			ItemFactory.RegisterNullObject<IAppItem>(NullAppItem.Instance);
+			gifts.InitGameContextModel(store, "SocialGiftItemList", CacheDataType.SDV);
+			store.Setters["SocialGiftItemList"](new AppItemListMessage { values = new[] {
+				new AppItemMessage { baseItem = new ItemMessage { itemId = 8 }, currencyRewardGroup = new GameCurrencyAmountGroupMessage(1, 100) },
+			} });
+			IPowerUpHandler powerUps = RandomPowerUpGenerator.DefaultPowerUpHandler;
+			RandomPowerUpGenerator.DefaultPowerUpHandler = null;
+			model.ReceivedGifts.Add(new GiftMessage { giftId = "g1", itemId = 8, senderProfileId = "p11" });
+			int collected = -1;
+
+			model.AcceptGifts(new[] { "g1" }, null, null, "Accept", null, count => collected = count, null);
+			RandomPowerUpGenerator.DefaultPowerUpHandler = powerUps;
+
+			Assert.Equal(1, collected);
+			Assert.Equal(100, wallet.GetUserCurrency(1).Amount);
+			var collect = Assert.IsType<AppCollectGiftChangeEventMessage>(Assert.Single(controller.ChangeEvents.ToArray()));
+			AppGiftCollectionMessage given = Assert.Single(collect.giftCollections);
+			Assert.Equal("g1", given.giftId);
+			Assert.Equal("p11", given.profileId);
+			Assert.Equal(8, given.giftItemId);
+			Assert.Equal(100, Assert.Single(given.currencyRewarded.currencyAmounts).amount);
+			Assert.Empty(model.ReceivedGifts);
 		}
 
 		[Fact]

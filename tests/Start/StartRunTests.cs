@@ -8,12 +8,7 @@ namespace Belsavel.Tests.Start
 {
 	public class StartRunTests
 	{
-		const string kWaitsOn = "SharedInit and what it starts (h24: AssetManager, PrefabLoader, ConnectionErrorHandler...) are not in the build yet, nor the app's ApplicationController "
-			+ "and state behaviours (branch h25-appflow-pending: they wait on IBingoRoomController's IBingoGame, "
-			+ "GameHUDViewController and PowerUpController, RoomList, WorldMapViewController, AudioController, "
-			+ "PerformanceTracker and TutorialManager)";
-
-		[Fact(Skip = kWaitsOn)]
+		[Fact]
 		public void TheStartLogsInAndReachesTheLobby()
 		{
 			Engine.Reset();

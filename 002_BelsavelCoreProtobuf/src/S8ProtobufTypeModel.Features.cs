@@ -2603,6 +2603,18 @@ namespace Belsavel.Core.Protobuf
 				Write(productValue, writer);
 				ProtoWriter.EndSubItem(token, writer);
 			}
+
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+			ProtoWriter.WriteInt32(message.maturity, writer);
+
+			global::Belsavel.Currency.CostMessage fertilizeCostValue = message.fertilizeCost;
+			if (fertilizeCostValue != null)
+			{
+				ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
+				SubItemToken token = ProtoWriter.StartSubItem(fertilizeCostValue, writer);
+				Write(fertilizeCostValue, writer);
+				ProtoWriter.EndSubItem(token, writer);
+			}
 		}
 
 		private static global::Belsavel.Crafting.CraftMessage Read(global::Belsavel.Crafting.CraftMessage message, ProtoReader reader)
@@ -2627,6 +2639,18 @@ namespace Belsavel.Core.Protobuf
 							ProtoReader.EndSubItem(token, reader);
 							if (value != null)
 								message.product = value;
+						}
+						break;
+					case 3:
+						message.maturity = reader.ReadInt32();
+						break;
+					case 4:
+						{
+							SubItemToken token = ProtoReader.StartSubItem(reader);
+							global::Belsavel.Currency.CostMessage value = Read(message.fertilizeCost, reader);
+							ProtoReader.EndSubItem(token, reader);
+							if (value != null)
+								message.fertilizeCost = value;
 						}
 						break;
 					default:

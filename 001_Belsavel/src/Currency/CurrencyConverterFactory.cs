@@ -2,7 +2,7 @@ namespace Belsavel.Currency
 {
 	/// <summary>
 	/// Holds the currency converter the game uses, as LegacyCurrencyManagerFactory holds the
-	/// legacy currency manager.
+	/// legacy currency manager; the default converter is made on first use.
 	/// </summary>
 	public static class CurrencyConverterFactory
 	{
@@ -10,6 +10,10 @@ namespace Belsavel.Currency
 
 		public static ICurrencyConverter GetFactory()
 		{
+			if (_converter == null)
+			{
+				_converter = new CurrencyConverter();
+			}
 			return _converter;
 		}
 

@@ -8,6 +8,6 @@ namespace Belsavel.GlobalCraftQueue
 		public int craftQueueId;
 		public int unlockedSlots;
 		public long startTime;
-		public List<UserGlobalCraftStateMessage> QueuedCrafts;
+		public List<UserGlobalCraftStateMessage> QueuedCrafts = new List<UserGlobalCraftStateMessage>();
 	}
 }

@@ -80,10 +80,10 @@ public class CraftQueueManager : ICraftQueueManager {
 
 	public ICurrencyCost GetFertilizeCurrencyCost (IUserCraftQueue userCraftQueue, int slotIndex, long now) {
 		CraftMessage craft = CraftAtSlot(userCraftQueue, slotIndex);
-		if (craft == null || craft.fertilizeCost == null || craft.fertilizeCost.currencyAmountGroup == null) {
+		GameCurrencyAmountGroupMessage fullCost = craft != null && craft.fertilizeCost != null ? craft.fertilizeCost.currencyAmountGroup : null;
+		if (fullCost == null || fullCost.currencyAmounts == null) {
 			return NullCurrencyCost.Instance;
 		}
-		GameCurrencyAmountGroupMessage fullCost = craft.fertilizeCost.currencyAmountGroup;
 		GameCurrencyAmountGroupMessage cost = new GameCurrencyAmountGroupMessage();
 		cost.requireAll = fullCost.requireAll;
 		cost.currencyAmounts = new GameCurrencyAmountMessage[fullCost.currencyAmounts.Length];

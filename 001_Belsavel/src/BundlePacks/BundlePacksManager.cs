@@ -88,8 +88,9 @@ namespace Belsavel.BundlePacks
         public void Initialize(IBundlePackStrategy strategy = null)
         {
             Strategy = strategy;
-            // Each call subscribes again, so every refresh and event would run once per Initialize
-            // call.
+            // A repeated call (the models are loaded again) keeps one subscription.
+            GameContextController.OnGameContextUpdated -= HandleOnGameContextUpdated;
+            UserInfo.OnUserInfoChanged -= HandleOnUserInfoChanged;
             GameContextController.OnGameContextUpdated += HandleOnGameContextUpdated;
             UserInfo.OnUserInfoChanged += HandleOnUserInfoChanged;
         }

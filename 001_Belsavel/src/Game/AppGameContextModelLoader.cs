@@ -125,6 +125,8 @@ namespace Belsavel.Game
 			                                                                                        "BundlePacksInfo",
 			                                                                                        CacheDataType.System, 
 			                                                                                        true);
+			GameContextModel<UserBundlePackOfferCountListMessage, UserBundlePackOfferCountManager>.Instance.InitGameContextModel(gameContextController, "UserBundlePackOfferCountList", CacheDataType.User);
+			BundlePacksManager.Instance.Initialize(new AppBundlePackStrategy());
 
 			GameContextModel<VisitedRoomIdListMessage, VisitedRooms>.Instance.InitGameContextModel(gameContextController,
 			                                                                                       "VisitedRoomIdList",

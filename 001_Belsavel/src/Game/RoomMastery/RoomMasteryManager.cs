@@ -240,9 +240,9 @@ namespace Belsavel.Game.RoomMastery {
 		private int GetMaxMasteryLevel(int roomId) {
 			Schedule<int, int> schedule = _roomMasterySchedule.GetRoomMasterySchedule(roomId);
 
-			// The comparer orders by value descending, so this Max picks the entry with the
-			// largest start value, and its key is the top level.
-			return schedule.Max(CompareMasteryLevelDescending).Key;
+			// The comparer orders by value descending, so its Min is the entry with the largest
+			// start value, and its key is the top level.
+			return schedule.Min(CompareMasteryLevelDescending).Key;
 		}
 
 		private static int CompareMasteryLevelDescending(KeyValuePair<int, int> a, KeyValuePair<int, int> b) {

@@ -10,6 +10,8 @@ using Belsavel.Game;
 using Belsavel.Game.ChangeEvents;
 using Belsavel.Game.Tournament;
 using Belsavel.Tests.Start;
+using Belsavel.UI;
+using UnityEngine;
 using Xunit;
 
 namespace Belsavel.Tests.Tournament
@@ -131,6 +133,37 @@ namespace Belsavel.Tests.Tournament
 			Assert.Equal(6, match.GetCardsPlayed());
 			ITournamentLeaderboardManager leaderboard = TournamentLeaderboardManagerLocator.GetManager();
 			Assert.Equal(new[] { 1, 2 }, new[] { leaderboard.GetCurrentLeaderboardPlayerData(1, false).Rank, leaderboard.GetPreviousRankForTournament(5) });
+		}
+
+		[Fact]
+		public void TheHubShowsThreeRoundsAndTheEntryFeeAndItsButtonPaysAndStartsTheGame()
+		{
+			ITournamentManager manager = Load(100);
+			manager.MarkTournamentGrandPrizeAsSeen(kTournament);
+			new GameObject("MainCanvas").AddComponent<ViewManager>().isMainViewManager = true;
+			// The round tiles come from the object pool (under the controller's pool prefix), as preloaded prefabs do.
+			for (int i = 0; i < 3; i++)
+				ObjectPoolFactory.GetObjectPool().AddObject(UnityEngine.Object.Instantiate(Resources.Load<GameObject>("TournamentRoundView")), "TournamentRoundViewTournamentRoundView", 3);
+			int played = 0;
+
+			// As the pregame state of the bingo room presents it on the first entry.
+			IDisposable hub = manager.PresentTournamentHubDialog(kTournament, "Candy Room", () => played++, false);
+			Engine.Run(5);
+			var view = UnityEngine.Object.FindObjectOfType<TournamentHubView>();
+			string[] labels = view.GetComponentsInChildren<FontController>().Select(label => label.text).ToArray();
+			TournamentRoundItemView[] rounds = view.GetComponentsInChildren<TournamentRoundItemView>();
+			view.OnReplayButtonPressed();
+
+			Assert.Equal(3, rounds.Length);
+			Assert.Contains("Candy Room", labels);
+			Assert.Contains("30", labels);
+			Assert.NotNull(view.GetComponentInChildren<TournamentHubHeaderView>());
+			Assert.NotNull(view.GetComponentInChildren<TournamentHubScoreBarView>());
+			Assert.Equal(1, played);
+			Assert.Equal(70, _wallet.GetUserCurrency(kCoins).Amount);
+			hub.Dispose();
+			Engine.Run(5);
+			Assert.Null(UnityEngine.Object.FindObjectOfType<TournamentHubView>());
 		}
 
 		[Fact]

@@ -222,8 +222,8 @@ namespace Belsavel.UI
             if (_eventCallbacks.ContainsKey(callbackId))
             {
                 // Entries nulled by RemoveAllAnimatorStateEventCallbacks, or emptied by removing
-                // every delegate, are still present as keys.
-                _eventCallbacks[callbackId].Invoke();
+                // every delegate, are still present as keys and invoke nothing.
+                _eventCallbacks[callbackId]?.Invoke();
             }
         }
 

@@ -124,9 +124,7 @@ namespace Belsavel.Core
         {
             while (Time.time < endTime)
             {
-                // The curve output is multiplied by growAmount again, so the visible peak during
-                // the animation depends on both the curve's end value and this factor.
-                float scale = growScaleCurve.Evaluate( ( Time.time - startTime ) / ( endTime - startTime ) ) * growAmount;
+                float scale = growScaleCurve.Evaluate( ( Time.time - startTime ) / ( endTime - startTime ) );
                 UpdateTransform( scale );
                 yield return CoroutineHelper.WaitForEndOfFrame;
             }
@@ -140,7 +138,7 @@ namespace Belsavel.Core
         {
             while (Time.time < endTime)
             {
-                float scale = shrinkScaleCurve.Evaluate( ( Time.time - startTime ) / ( endTime - startTime ) ) * growAmount;
+                float scale = shrinkScaleCurve.Evaluate( ( Time.time - startTime ) / ( endTime - startTime ) );
                 UpdateTransform( scale );
                 yield return CoroutineHelper.WaitForEndOfFrame;
             }

@@ -144,6 +144,11 @@ namespace Belsavel.Core
                         height = newInverseResolution;
                     }
                 }
+                else
+                {
+                    width = (int) startResolution.x;
+                    height = (int) startResolution.y;
+                }
             }
             else
             {
@@ -151,8 +156,6 @@ namespace Belsavel.Core
                 height = (int) startResolution.y;
             }
 
-            // When the screen is already at or below the reference, width and height stay 0, so
-            // this branch still calls SetResolution with 0 by 0.
             if ( Screen.width != width || Screen.height != height )
             {
                 // A resize still pending from an earlier call is finished first, so canvases it

@@ -32,6 +32,7 @@ namespace Belsavel.Tests.Tournament
 		public void Dispose()
 		{
 			_models.ForEach(model => model.Dispose());
+			TournamentManagerFactory.Reset();
 		}
 
 		static void Push(GameContextController store, string key, ProtobufMessage message)
@@ -68,9 +69,14 @@ namespace Belsavel.Tests.Tournament
 			var leaderboards = new TournamentLeaderboardManager();
 			TournamentLeaderboardManagerLocator.SetManager(leaderboards);
 			leaderboards.InitGameContextModel(store, "TournamentLeaderboards", CacheDataType.User);
-			_models.AddRange(new IDisposable[] { _wallet, schedule, users, rewards, leaderboards });
+			var bracket = new UserFlashTournamentDataMap();
+			bracket.InitGameContextModel(store, "UserFlashTournamentData", CacheDataType.User);
+			var flashRewards = new UserFlashTournamentRewardMap();
+			flashRewards.InitGameContextModel(store, "UserFlashTournamentRewardData", CacheDataType.User);
+			_models.AddRange(new IDisposable[] { _wallet, schedule, users, rewards, leaderboards, bracket, flashRewards });
 			TournamentManagerFactory.Reset();
 			TournamentManagerFactory.SetManager(new TournamentManager(schedule, users, rewards));
+			TournamentManagerFactory.SetManager(new FlashTournamentManager(bracket, flashRewards, null));
 
 			long now = TimeUtils.Now;
 			var cost = new TournamentCostScheduleMessage { keys = new[] { 1 }, values = new[] { new GameCurrencyAmountGroupMessage(kCoins, 30) } };
@@ -164,6 +170,33 @@ namespace Belsavel.Tests.Tournament
 			hub.Dispose();
 			Engine.Run(5);
 			Assert.Null(UnityEngine.Object.FindObjectOfType<TournamentHubView>());
+		}
+
+		[Fact]
+		public void TheLobbyTileShowsTheTimerThePlayersRankAndThePendingRewardCount()
+		{
+			ITournamentManager manager = Load(100);
+			var reward = new Belsavel.Game.Rewards.AppRewardMessage { currencyReward = new GameCurrencyAmountGroupMessage(kCoins, 40) };
+			Push(_events.gameContext, "UserTournamentRewardData", new UserTournamentRewardListMessage { values = new List<UserTournamentRewardMessage> { new UserTournamentRewardMessage { tournamentId = 4, tournamentGroupId = 1, rank = 2, rewards = reward } } });
+			manager.StartTournament(kTournament, 1);
+			manager.LoadUserTournamentDataByTournamentId(kTournament).MatchData.GetLast().AddRound();
+			manager.AddRoundResult(kTournament, 400, 4);
+			new GameObject("TournamentViewContainer").AddComponent<ViewManager>();
+
+			// As the lobby presents it for a tournament room.
+			IDisposable tile = manager.PresentTournamentLobbyView(7);
+			Engine.Run(5);
+			var view = UnityEngine.Object.FindObjectOfType<TournamentLobbyView>();
+			Func<string, GameObject> child = path => view.transform.Find(path).gameObject;
+
+			Assert.True(child("Timer").activeSelf);
+			Assert.NotEqual("", child("Timer/Label").GetComponent<FontController>().text);
+			Assert.True(child("Rank").activeSelf);
+			Assert.Equal("1st", child("Rank/Label").GetComponent<FontController>().text);
+			Assert.True(child("RewardBadge").activeSelf);
+			Assert.Equal("1", child("RewardBadge/Count").GetComponent<FontController>().text);
+			Assert.Equal(new[] { "1st", "2nd", "3rd" }, view.GetComponentsInChildren<FontController>().Where(label => label.name == "Rank" ).Select(label => label.text));
+			tile.Dispose();
 		}
 
 		[Fact]

@@ -141,21 +141,26 @@ namespace Belsavel.Tests.Tournament
 			Assert.Equal(new[] { 1, 2 }, new[] { leaderboard.GetCurrentLeaderboardPlayerData(1, false).Rank, leaderboard.GetPreviousRankForTournament(5) });
 		}
 
-		[Fact]
-		public void TheHubShowsThreeRoundsAndTheEntryFeeAndItsButtonPaysAndStartsTheGame()
+		/// <summary>The hub as the pregame state of the bingo room presents it on the first entry.</summary>
+		static TournamentHubView ShowHub(ITournamentManager manager, Action play)
 		{
-			ITournamentManager manager = Load(100);
 			manager.MarkTournamentGrandPrizeAsSeen(kTournament);
 			new GameObject("MainCanvas").AddComponent<ViewManager>().isMainViewManager = true;
 			// The round tiles come from the object pool (under the controller's pool prefix), as preloaded prefabs do.
 			for (int i = 0; i < 3; i++)
 				ObjectPoolFactory.GetObjectPool().AddObject(UnityEngine.Object.Instantiate(Resources.Load<GameObject>("TournamentRoundView")), "TournamentRoundViewTournamentRoundView", 3);
+			manager.PresentTournamentHubDialog(kTournament, "Candy Room", play, false);
+			Engine.Run(5);
+			return UnityEngine.Object.FindObjectOfType<TournamentHubView>();
+		}
+
+		[Fact]
+		public void TheHubShowsThreeRoundsAndTheEntryFeeAndItsButtonPaysAndStartsTheGame()
+		{
+			ITournamentManager manager = Load(100);
 			int played = 0;
 
-			// As the pregame state of the bingo room presents it on the first entry.
-			IDisposable hub = manager.PresentTournamentHubDialog(kTournament, "Candy Room", () => played++, false);
-			Engine.Run(5);
-			var view = UnityEngine.Object.FindObjectOfType<TournamentHubView>();
+			TournamentHubView view = ShowHub(manager, () => played++);
 			string[] labels = view.GetComponentsInChildren<FontController>().Select(label => label.text).ToArray();
 			TournamentRoundItemView[] rounds = view.GetComponentsInChildren<TournamentRoundItemView>();
 			view.OnReplayButtonPressed();
@@ -167,8 +172,23 @@ namespace Belsavel.Tests.Tournament
 			Assert.NotNull(view.GetComponentInChildren<TournamentHubScoreBarView>());
 			Assert.Equal(1, played);
 			Assert.Equal(70, _wallet.GetUserCurrency(kCoins).Amount);
-			hub.Dispose();
+		}
+
+		[Fact]
+		public void TheHubClosesWhenItsTournamentEnds()
+		{
+			ITournamentManager manager = Load(100);
+			bool shownBefore = ShowHub(manager, () => { }) != null;
+
+			long now = TimeUtils.Now;
+			Push(_events.gameContext, "TournamentData", new TournamentDataMessage
+			{
+				tournamentGroupData = new[] { new TournamentGroupDataMessage { tournamentGroupId = 1 } },
+				tournamentRoomData = new[] { new TournamentRoomDataMessage { tournamentId = 5, tournamentGroupId = 1, roomId = 7, startTime = now - 600, endTime = now - 1 } },
+			});
 			Engine.Run(5);
+
+			Assert.True(shownBefore);
 			Assert.Null(UnityEngine.Object.FindObjectOfType<TournamentHubView>());
 		}
 

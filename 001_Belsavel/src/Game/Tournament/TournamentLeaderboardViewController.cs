@@ -323,9 +323,8 @@ namespace Belsavel.Game.Tournament
             {
                 return TournamentLeaderboardSocialItemViewController.kViewLayoutConfig;
             }
-            var realIndex = GetRealDataIndex(index);
             ITournamentLeaderboardItemViewControllerDataSource that = this; //Gets around the compiler's stupid error
-            TournamentLeaderboardItemViewController.RowType rowType = that.GetRowType(realIndex);
+            TournamentLeaderboardItemViewController.RowType rowType = that.GetRowType(index);
             return TournamentLeaderboardItemViewController.GetViewLayoutConfig(rowType);
         }
 

@@ -32,6 +32,7 @@ namespace Belsavel.Tests.Tournament
 		public void Dispose()
 		{
 			_models.ForEach(model => model.Dispose());
+			TournamentManagerFactory.Reset();
 		}
 
 		static void Push(GameContextController store, string key, ProtobufMessage message)
@@ -68,9 +69,14 @@ namespace Belsavel.Tests.Tournament
 			var leaderboards = new TournamentLeaderboardManager();
 			TournamentLeaderboardManagerLocator.SetManager(leaderboards);
 			leaderboards.InitGameContextModel(store, "TournamentLeaderboards", CacheDataType.User);
-			_models.AddRange(new IDisposable[] { _wallet, schedule, users, rewards, leaderboards });
+			var bracket = new UserFlashTournamentDataMap();
+			bracket.InitGameContextModel(store, "UserFlashTournamentData", CacheDataType.User);
+			var flashRewards = new UserFlashTournamentRewardMap();
+			flashRewards.InitGameContextModel(store, "UserFlashTournamentRewardData", CacheDataType.User);
+			_models.AddRange(new IDisposable[] { _wallet, schedule, users, rewards, leaderboards, bracket, flashRewards });
 			TournamentManagerFactory.Reset();
 			TournamentManagerFactory.SetManager(new TournamentManager(schedule, users, rewards));
+			TournamentManagerFactory.SetManager(new FlashTournamentManager(bracket, flashRewards, null));
 
 			long now = TimeUtils.Now;
 			var cost = new TournamentCostScheduleMessage { keys = new[] { 1 }, values = new[] { new GameCurrencyAmountGroupMessage(kCoins, 30) } };
@@ -135,21 +141,26 @@ namespace Belsavel.Tests.Tournament
 			Assert.Equal(new[] { 1, 2 }, new[] { leaderboard.GetCurrentLeaderboardPlayerData(1, false).Rank, leaderboard.GetPreviousRankForTournament(5) });
 		}
 
-		[Fact]
-		public void TheHubShowsThreeRoundsAndTheEntryFeeAndItsButtonPaysAndStartsTheGame()
+		/// <summary>The hub as the pregame state of the bingo room presents it on the first entry.</summary>
+		static TournamentHubView ShowHub(ITournamentManager manager, Action play)
 		{
-			ITournamentManager manager = Load(100);
 			manager.MarkTournamentGrandPrizeAsSeen(kTournament);
 			new GameObject("MainCanvas").AddComponent<ViewManager>().isMainViewManager = true;
 			// The round tiles come from the object pool (under the controller's pool prefix), as preloaded prefabs do.
 			for (int i = 0; i < 3; i++)
 				ObjectPoolFactory.GetObjectPool().AddObject(UnityEngine.Object.Instantiate(Resources.Load<GameObject>("TournamentRoundView")), "TournamentRoundViewTournamentRoundView", 3);
+			manager.PresentTournamentHubDialog(kTournament, "Candy Room", play, false);
+			Engine.Run(5);
+			return UnityEngine.Object.FindObjectOfType<TournamentHubView>();
+		}
+
+		[Fact]
+		public void TheHubShowsThreeRoundsAndTheEntryFeeAndItsButtonPaysAndStartsTheGame()
+		{
+			ITournamentManager manager = Load(100);
 			int played = 0;
 
-			// As the pregame state of the bingo room presents it on the first entry.
-			IDisposable hub = manager.PresentTournamentHubDialog(kTournament, "Candy Room", () => played++, false);
-			Engine.Run(5);
-			var view = UnityEngine.Object.FindObjectOfType<TournamentHubView>();
+			TournamentHubView view = ShowHub(manager, () => played++);
 			string[] labels = view.GetComponentsInChildren<FontController>().Select(label => label.text).ToArray();
 			TournamentRoundItemView[] rounds = view.GetComponentsInChildren<TournamentRoundItemView>();
 			view.OnReplayButtonPressed();
@@ -161,9 +172,51 @@ namespace Belsavel.Tests.Tournament
 			Assert.NotNull(view.GetComponentInChildren<TournamentHubScoreBarView>());
 			Assert.Equal(1, played);
 			Assert.Equal(70, _wallet.GetUserCurrency(kCoins).Amount);
-			hub.Dispose();
+		}
+
+		[Fact]
+		public void TheHubClosesWhenItsTournamentEnds()
+		{
+			ITournamentManager manager = Load(100);
+			bool shownBefore = ShowHub(manager, () => { }) != null;
+
+			long now = TimeUtils.Now;
+			Push(_events.gameContext, "TournamentData", new TournamentDataMessage
+			{
+				tournamentGroupData = new[] { new TournamentGroupDataMessage { tournamentGroupId = 1 } },
+				tournamentRoomData = new[] { new TournamentRoomDataMessage { tournamentId = 5, tournamentGroupId = 1, roomId = 7, startTime = now - 600, endTime = now - 1 } },
+			});
 			Engine.Run(5);
+
+			Assert.True(shownBefore);
 			Assert.Null(UnityEngine.Object.FindObjectOfType<TournamentHubView>());
+		}
+
+		[Fact]
+		public void TheLobbyTileShowsTheTimerThePlayersRankAndThePendingRewardCount()
+		{
+			ITournamentManager manager = Load(100);
+			var reward = new Belsavel.Game.Rewards.AppRewardMessage { currencyReward = new GameCurrencyAmountGroupMessage(kCoins, 40) };
+			Push(_events.gameContext, "UserTournamentRewardData", new UserTournamentRewardListMessage { values = new List<UserTournamentRewardMessage> { new UserTournamentRewardMessage { tournamentId = 4, tournamentGroupId = 1, rank = 2, rewards = reward } } });
+			manager.StartTournament(kTournament, 1);
+			manager.LoadUserTournamentDataByTournamentId(kTournament).MatchData.GetLast().AddRound();
+			manager.AddRoundResult(kTournament, 400, 4);
+			new GameObject("TournamentViewContainer").AddComponent<ViewManager>();
+
+			// As the lobby presents it for a tournament room.
+			IDisposable tile = manager.PresentTournamentLobbyView(7);
+			Engine.Run(5);
+			var view = UnityEngine.Object.FindObjectOfType<TournamentLobbyView>();
+			Func<string, GameObject> child = path => view.transform.Find(path).gameObject;
+
+			Assert.True(child("Timer").activeSelf);
+			Assert.NotEqual("", child("Timer/Label").GetComponent<FontController>().text);
+			Assert.True(child("Rank").activeSelf);
+			Assert.Equal("1st", child("Rank/Label").GetComponent<FontController>().text);
+			Assert.True(child("RewardBadge").activeSelf);
+			Assert.Equal("1", child("RewardBadge/Count").GetComponent<FontController>().text);
+			Assert.Equal(new[] { "1st", "2nd", "3rd" }, view.GetComponentsInChildren<FontController>().Where(label => label.name == "Rank" ).Select(label => label.text));
+			tile.Dispose();
 		}
 
 		[Fact]

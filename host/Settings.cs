@@ -27,6 +27,9 @@ namespace Belsavel.Host
 		/// <summary>...or once the app's Animator is in the state of this name (never when empty).</summary>
 		public string untilState = "Lobby";
 
+		/// <summary>...and, when set, once the server has acknowledged a change-event batch.</summary>
+		public bool untilChangeEventBatch = true;
+
 		public static Settings Load(string path)
 		{
 			return File.Exists(path) ? JsonConvert.DeserializeObject<Settings>(File.ReadAllText(path)) : new Settings();

@@ -9,8 +9,9 @@ namespace Belsavel.Host
 {
 	/// <summary>
 	/// One run of the game from its main scene: the scene built, then frames until the app quits, a
-	/// frame count is reached or the app's Animator enters the state asked for. It says each step of
-	/// the start as it sees it happen (the app's own events; the server stand-in says the rest).
+	/// frame count is reached or the app's Animator has entered the state asked for (and, when asked,
+	/// the server has acknowledged a change-event batch). It says each step of the start as it sees
+	/// it happen (the app's own events and log; the server stand-in says the rest).
 	/// </summary>
 	public sealed class StartRun : IDisposable
 	{
@@ -18,6 +19,7 @@ namespace Belsavel.Host
 		readonly List<string> _states = new List<string>();
 		string _state;
 		bool _modelsLoaded;
+		int _changeEventBatches;
 
 		public StartRun(Action<string> output)
 		{
@@ -26,6 +28,7 @@ namespace Belsavel.Host
 			LoginController.OnLoginError += HandleLoginError;
 			GameContextController.OnGameContextUpdatedFromServer += HandleGameContext;
 			StormAPI.OnAPIRequestSuccess += HandleRequestSuccess;
+			Application.logMessageReceived += HandleLog;
 		}
 
 		/// <summary>The states asked for that the app entered.</summary>
@@ -35,6 +38,12 @@ namespace Belsavel.Host
 		}
 
 		public int Frames { get; private set; }
+
+		/// <summary>The change-event batches the server acknowledged.</summary>
+		public int ChangeEventBatches
+		{
+			get { return _changeEventBatches; }
+		}
 
 		/// <summary>Builds the main scene and runs frames; true when the state asked for was reached.</summary>
 		public bool Run(Settings settings)
@@ -55,7 +64,8 @@ namespace Belsavel.Host
 				Frames++;
 				WatchModels();
 				WatchAppState(settings.untilState);
-				if (!string.IsNullOrEmpty(settings.untilState) && _state == settings.untilState)
+				if (!string.IsNullOrEmpty(settings.untilState) && _state == settings.untilState
+					&& (!settings.untilChangeEventBatch || _changeEventBatches > 0))
 					return true;
 			}
 			Say(EngineLoop.QuitRequested ? "the app quit" : "stopped after " + Frames + " frames");
@@ -88,6 +98,12 @@ namespace Belsavel.Host
 			}
 		}
 
+		/// <summary>The loader runs before anything logs in; its models are noted at the first line the app logs after it.</summary>
+		void HandleLog(string condition, string stackTrace, LogType type)
+		{
+			WatchModels();
+		}
+
 		void HandleLoginSuccess(IAPIRequest request, ResponseMessage response)
 		{
 			Say("logged in");
@@ -109,7 +125,10 @@ namespace Belsavel.Host
 		void HandleRequestSuccess(IAPIRequest request, ResponseMessage response)
 		{
 			if (request.RequestMessage != null && request.RequestMessage.changeEvents != null && request.RequestMessage.changeEvents.Length > 0)
+			{
+				_changeEventBatches++;
 				Say("change-event batch of " + request.RequestMessage.changeEvents.Length + " acknowledged (" + request.RequestMessage.method + ")");
+			}
 		}
 
 		void Say(string line)
@@ -123,6 +142,7 @@ namespace Belsavel.Host
 			LoginController.OnLoginError -= HandleLoginError;
 			GameContextController.OnGameContextUpdatedFromServer -= HandleGameContext;
 			StormAPI.OnAPIRequestSuccess -= HandleRequestSuccess;
+			Application.logMessageReceived -= HandleLog;
 		}
 	}
 }

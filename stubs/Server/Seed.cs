@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using Belsavel.BundlePacks;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
@@ -11,7 +12,7 @@ namespace Belsavel.Stubs.Server
 	/// <summary>
 	/// The models the server hands out at login, read from a JSON seed file: for each model key the
 	/// message class (its full name) and its field values. The "UserInfo" model is the player, to
-	/// which the change events are applied.
+	/// which the change events are applied (with its bundle-pack offer, "BundlePacksInfo").
 	/// </summary>
 	public sealed class Seed
 	{
@@ -85,6 +86,15 @@ namespace Belsavel.Stubs.Server
 			var setLevel = changeEvent as DebugSetUserLevelChangeEventMessage;
 			if (setLevel != null)
 				player.UserInfo.level = setLevel.level;
+			// The bundle pack the client offered becomes the player's, for the pack's duration from when it was seen.
+			var shownPack = changeEvent as ShownPackChangeEventMessage;
+			var bundlePacks = Model("BundlePacksInfo") as BundlePacksInfoMessage;
+			if (shownPack != null && bundlePacks != null && bundlePacks.bundlePacks != null && bundlePacks.bundlePacks.data.ContainsKey(shownPack.packId))
+			{
+				bundlePacks.userBundlePack = new UserBundlePackMessage();
+				bundlePacks.userBundlePack.bundleId = shownPack.packId;
+				bundlePacks.userBundlePack.endTime = shownPack.seenTime + bundlePacks.bundlePacks.data[shownPack.packId].duration;
+			}
 		}
 	}
 }

@@ -12,17 +12,29 @@ namespace Belsavel.Tests.Start
 		public void EventWithoutMessageIsReportedAsARowInTheLogFile()
 		{
 			Engine.Reset();
-			string file = Path.Combine(Application.persistentDataPath, "S8Log", ChangeEventControllerS8LogTracker.CAT_CHANGE_EVENTS + ".log");
-			if (File.Exists(file))
-				File.Delete(file);
-			Singleton<S8Logger>.Instance.Initialize();
-			var changeEvent = new TapOnCellChangeEventMessage(3);
-			changeEvent.ChangeEventMessage = null;
+			// The native categories live as long as the process: a logger an earlier test started
+			// (SharedInit starts one) still has its appender there, writing to its own folder. This
+			// logger gets a folder of its own, so its file holds only its rows.
+			string folder = Path.Combine(Application.persistentDataPath, "S8LogTests");
+			if (Directory.Exists(folder))
+				Directory.Delete(folder, true);
+			Directory.CreateDirectory(folder);
+			try
+			{
+				Singleton<S8Logger>.Instance.logServerUrl = "file://" + folder;
+				Singleton<S8Logger>.Instance.Initialize();
+				var changeEvent = new TapOnCellChangeEventMessage(3);
+				changeEvent.ChangeEventMessage = null;
 
-			new ChangeEventQueue(1).AddChangeEvent(changeEvent);
+				new ChangeEventQueue(1).AddChangeEvent(changeEvent);
 
-			string row = Assert.Single(File.ReadAllLines(file));
-			Assert.EndsWith("\t" + typeof(TapOnCellChangeEventMessage).FullName, row);
+				string row = Assert.Single(File.ReadAllLines(Path.Combine(folder, ChangeEventControllerS8LogTracker.CAT_CHANGE_EVENTS + ".log")));
+				Assert.EndsWith("\t" + typeof(TapOnCellChangeEventMessage).FullName, row);
+			}
+			finally
+			{
+				Engine.Reset();
+			}
 		}
 	}
 }

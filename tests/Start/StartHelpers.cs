@@ -1,3 +1,4 @@
+using System.IO;
 using Belsavel.Core.API;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
@@ -29,6 +30,20 @@ namespace Belsavel.Tests.Start
 			if (serverVersion > 0)
 				store.UpdateFromServer(Context(serverVersion));
 			return controller;
+		}
+
+		/// <summary>
+		/// What a fresh install has on disk: no saved game context, no cached change events and no
+		/// player prefs (another test's leftovers would be loaded at start as the player's own).
+		/// </summary>
+		public static void CleanInstall()
+		{
+			PlayerPrefs.DeleteAll();
+			string folder = Application.persistentDataPath;
+			if (!Directory.Exists(folder))
+				return;
+			foreach (string file in Directory.GetFiles(folder, "*.pb"))
+				File.Delete(file);
 		}
 
 		public static byte[] Context(uint changeEventVersion)

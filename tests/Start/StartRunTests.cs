@@ -1,33 +1,47 @@
 using System.Collections.Generic;
+using System.IO;
 using Belsavel.Core.Initialization;
 using Belsavel.Host;
 using Belsavel.Stubs.Server;
+using UnityEngine;
 using Xunit;
 
 namespace Belsavel.Tests.Start
 {
 	public class StartRunTests
 	{
-		const string kWaitsOn = "SharedInit and what it starts (h24: AssetManager, PrefabLoader, ConnectionErrorHandler...) are not in the build yet, nor the app's ApplicationController "
-			+ "and state behaviours (branch h25-appflow-pending: they wait on IBingoRoomController's IBingoGame, "
-			+ "GameHUDViewController and PowerUpController, RoomList, WorldMapViewController, AudioController, "
-			+ "PerformanceTracker and TutorialManager)";
-
-		[Fact(Skip = kWaitsOn)]
-		public void TheStartLogsInAndReachesTheLobby()
+		/// <summary>
+		/// The start command's run in-process, from a clean install against the server stand-in:
+		/// the app reaches the lobby, and the server saw the login and a change-event batch (the
+		/// bundle pack the login's context offered the player, sent on the change-event timer).
+		/// </summary>
+		[Fact]
+		public void TheStartLogsInSendsAChangeEventBatchAndReachesTheLobby()
 		{
 			Engine.Reset();
-			var settings = new Settings { maxFrames = 3000, untilState = "Lobby" };
+			StartHelpers.CleanInstall();
+			var settings = new Settings { realTime = false, maxFrames = 3000, untilState = "Lobby", untilChangeEventBatch = true };
 			var lines = new List<string>();
-			using (var server = new GameServer(settings.SeedPath))
-			using (var run = new StartRun(lines.Add))
+			string domain = AppConfig.Instance.Domain;
+			try
 			{
-				server.Output = lines.Add;
-				AppConfig.Instance.Domain = "127.0.0.1:" + server.Start(0);
+				using (var server = new GameServer(settings.SeedPath))
+				using (var run = new StartRun(lines.Add))
+				{
+					server.Output = lines.Add;
+					AppConfig.Instance.Domain = "127.0.0.1:" + server.Start(0);
 
-				Assert.True(run.Run(settings), string.Join("\n", lines));
-				Assert.Contains("Login", server.Requests);
-				Assert.True(server.ChangeEventBatches > 0);
+					Assert.True(run.Run(settings), string.Join("\n", lines));
+					Assert.Equal(new[] { "Lobby" }, run.States);
+					Assert.Contains("Login", server.Requests);
+					Assert.Contains("1 ShownPackChangeEventMessage", server.ChangeEvents);
+				}
+			}
+			finally
+			{
+				AppConfig.Instance.Domain = domain;
+				Engine.Reset();
+				StartHelpers.CleanInstall();
 			}
 		}
 	}

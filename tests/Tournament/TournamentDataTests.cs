@@ -41,6 +41,9 @@ namespace Belsavel.Tests.Tournament
 		{
 			Engine.Reset();
 			ProtobufInit.Initialize();
+			// The rewards are shown by the plain reward factory, not the app's one a loader run
+			// earlier in the process may have installed.
+			Belsavel.Rewards.RewardFactoryManager.SetFactory(null);
 			var store = new GameObject("store").AddComponent<GameContextController>();
 			store.Init();
 			return store;

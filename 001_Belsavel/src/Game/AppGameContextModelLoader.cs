@@ -24,6 +24,7 @@ using Belsavel.Quests;
 using Belsavel.RewardedVideoAds;
 using Belsavel.LimitedTimeEvents;
 using Belsavel.BundlePacks;
+using Belsavel.Ads;
 using Belsavel.Core.Initialization;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Tutorials;
@@ -125,6 +126,7 @@ namespace Belsavel.Game
 			                                                                                        "BundlePacksInfo",
 			                                                                                        CacheDataType.System, 
 			                                                                                        true);
+			BundlePacksManager.Instance.Initialize(new AppBundlePackStrategy());
 
 			GameContextModel<VisitedRoomIdListMessage, VisitedRooms>.Instance.InitGameContextModel(gameContextController,
 			                                                                                       "VisitedRoomIdList",
@@ -325,6 +327,11 @@ namespace Belsavel.Game
 			                                                                  "News",
 			                                                                  CacheDataType.System,
 			                                                                  true);
+
+			GameContextModel<PromotionAdsMessage, PromotionAds>.Instance.InitGameContextModel(gameContextController,
+			                                                                                  "PromotionAds",
+			                                                                                  CacheDataType.System,
+			                                                                                  true);
 
 			var fbGiftingModelChangeEventFactory = new AppFBGiftingModelChangeEventFactory();
 			// The FB gifting singleton only receives a change event factory here; it is not

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.IO;
 using Belsavel.Core.Initialization;
+using Belsavel.Game;
 using Belsavel.Host;
 using Belsavel.Stubs.Server;
-using UnityEngine;
 using Xunit;
 
 namespace Belsavel.Tests.Start
@@ -39,6 +39,9 @@ namespace Belsavel.Tests.Start
 			}
 			finally
 			{
+				// The lobby's controllers listen to static events until the lobby is left.
+				if (ApplicationController.Instance != null && ApplicationController.Instance.LobbyController != null)
+					ApplicationController.Instance.LobbyController.Dispose();
 				AppConfig.Instance.Domain = domain;
 				Engine.Reset();
 				StartHelpers.CleanInstall();

@@ -12,7 +12,7 @@ namespace Belsavel.Stubs.Server
 	/// <summary>
 	/// The models the server hands out at login, read from a JSON seed file: for each model key the
 	/// message class (its full name) and its field values. The "UserInfo" model is the player, to
-	/// which the change events are applied (with its bundle-pack offer, "BundlePacksInfo").
+	/// which the change events are applied (with its bundle-pack offer, "BundlePacksInfo", and offer counts).
 	/// </summary>
 	public sealed class Seed
 	{
@@ -94,6 +94,11 @@ namespace Belsavel.Stubs.Server
 				bundlePacks.userBundlePack = new UserBundlePackMessage();
 				bundlePacks.userBundlePack.bundleId = shownPack.packId;
 				bundlePacks.userBundlePack.endTime = shownPack.seenTime + bundlePacks.bundlePacks.data[shownPack.packId].duration;
+				var offerCounts = Model("UserBundlePackOfferCountList") as UserBundlePackOfferCountListMessage;
+				if (offerCounts != null && offerCounts.values != null)
+					foreach (UserBundlePackOfferCountMessage count in offerCounts.values)
+						if (count.bundleId == shownPack.packId)
+							count.offerCount++;
 			}
 		}
 	}

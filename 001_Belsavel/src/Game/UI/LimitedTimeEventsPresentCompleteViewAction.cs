@@ -11,7 +11,7 @@ namespace Belsavel.Game.UI
     /// Queues a completion dialog and removes it again if a bingo game starts before the dialog has
     /// begun to show.
     /// </summary>
-    public class LimitedTimeEventsPresentCompleteViewAction<T> : IEventListener<BingoGameBeginEvent>, IPresentationAction
+    public class LimitedTimeEventsPresentCompleteViewAction<T> : IEventListener<BingoGameBeginEvent>, IPresentationAction, IPresentationEventSubscriber
     {
         private DelayedAction _delayedAction;
         private IViewPresentationManager _viewPresentationManager;
@@ -107,9 +107,12 @@ namespace Belsavel.Game.UI
             return myPriority.CompareTo(other.Priority);
         }
 
+        /// <summary>
+        /// Equal to any action for the same ShowView, so the dialog's Remove(ShowView) finds it.
+        /// </summary>
         public bool Equals(IPresentationAction other)
         {
-            return ReferenceEquals(this, other);
+            return other != null && Equals(PresentationAction, other.PresentationAction);
         }
     }
 }

@@ -37,19 +37,22 @@ namespace Belsavel.Game
 		private bool _isInWorldMap;
 		private bool _isInRoom;
 		private float _progress;
+		private IDisposable _questPopups;
 
 		public event Action<IProgressNotifier> ProgressUpdatedEvent;
 		public event Action<IProgressNotifier> ProgressCompleteEvent;
 
 		/// <summary>
-		/// Also sets up the app's Facebook handling and its display values (experience, power-ups,
-		/// currencies), which nothing else starts; the game context is loaded by then.
+		/// Also sets up the app's Facebook handling, its display values (experience, power-ups,
+		/// currencies) and the quest popups, which nothing else starts; the game context is loaded
+		/// by then.
 		/// </summary>
 		protected virtual void Awake()
 		{
 			Instance = this;
 			AppFacebookHandler.Instance.Initialize();
 			AppDisplayValueRegistry.Initialize();
+			QuestUIManager.Instance.PreInitialzeSetup();
 			if (_animator == null)
 			{
 				_animator = GetComponent<Animator>();
@@ -63,10 +66,15 @@ namespace Belsavel.Game
 		protected virtual void Start()
 		{
 			UpdateApplicationStates();
+			_questPopups = QuestUIManager.Instance.Initialize();
 		}
 
 		protected virtual void OnDestroy()
 		{
+			if (_questPopups != null)
+			{
+				_questPopups.Dispose();
+			}
 			if (Instance == this)
 			{
 				Instance = null;

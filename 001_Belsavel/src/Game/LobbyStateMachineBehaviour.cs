@@ -29,6 +29,7 @@ namespace Belsavel.Game
 
 				LobbyController.SetCurrentWorldAndRoomId(worldId, roomId);
 				CameraSwitcherLocator.GetCameraSwitcher().SwitchToCameraWithName("LobbyGameCamera");
+				Tutorials.FTUE.StartIfNecessary();
 			}
 		}
 		#endregion

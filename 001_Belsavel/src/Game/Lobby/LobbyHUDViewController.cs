@@ -63,6 +63,9 @@ namespace Belsavel.Game.Lobby
 				UserInfo.OnUserInfoChanged += HandleUserInfoChanged;
 				PowerUpManager.PowerUpInventoryChanged += HandlePowerUpInventoryChanged;
 				_view.Show();
+				// Shown, the HUD stays on screen but no longer holds the head of the queue, so the
+				// lobby's dialogs can follow.
+				ViewPresentationManager.Instance.Remove(ShowView);
 			});
 		}
 

@@ -2,7 +2,8 @@
 // requests StormAPI posts to /{request name} and answers each with a ResponseMessage. Login
 // answers with the player and the game context read from a seed file; the change events that
 // ride on any request are applied to that player and acknowledged with the new change-event
-// version. It keeps everything in memory and says what it saw on its Output.
+// version. A GenerateAndStartBingoGame request is answered with a game drawn for it
+// (BingoGameGenerator). It keeps everything in memory and says what it saw on its Output.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -13,6 +14,7 @@ using Belsavel.Core.API;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
+using Belsavel.Game.API;
 
 namespace Belsavel.Stubs.Server
 {
@@ -92,6 +94,9 @@ namespace Belsavel.Stubs.Server
 				}
 				catch (Exception e)
 				{
+					// Stopped while answering: the answer is dropped with the listener.
+					if (!_listener.IsListening)
+						return;
 					Say("error: " + e.Message);
 					context.Response.StatusCode = 500;
 				}
@@ -107,9 +112,10 @@ namespace Belsavel.Stubs.Server
 				_requests.Add(method);
 				Type requestType = typeof(IAPIRequest).Assembly.GetType(RequestTypeName(method));
 				RequestMessage request = null;
+				IAPIRequest message = null;
 				if (requestType != null && typeof(IAPIRequest).IsAssignableFrom(requestType))
 				{
-					var message = (IAPIRequest)ProtobufMessage.Model.Deserialize(new MemoryStream(body), null, requestType);
+					message = (IAPIRequest)ProtobufMessage.Model.Deserialize(new MemoryStream(body), null, requestType);
 					request = message.RequestMessage;
 				}
 				Say("request " + method + (request != null && request.changeEvents != null ? " with " + request.changeEvents.Length + " change events" : ""));
@@ -122,6 +128,15 @@ namespace Belsavel.Stubs.Server
 				{
 					response.gameContext = ProtobufMessage.Serialize(_seed.GameContext(ChangeEventVersion));
 					Say("login answered: user " + _seed.UserName + ", game context with " + _seed.Keys.Length + " models");
+				}
+				else if (message is GenerateAndStartBingoGameMessage)
+				{
+					GameContextMessage context = _seed.VersionOnly(ChangeEventVersion);
+					Game.Bingo.GameDataMessage game = BingoGameGenerator.Generate((GenerateAndStartBingoGameMessage)message);
+					context.keys = new[] { "BingoGameData" };
+					context.values = new[] { new SelfDescribingProtobufMessage(game) };
+					response.gameContext = ProtobufMessage.Serialize(context);
+					Say(method + " answered: a game of " + game.cards.Length + " cards");
 				}
 				else
 				{

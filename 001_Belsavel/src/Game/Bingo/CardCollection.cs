@@ -76,6 +76,8 @@ namespace Belsavel.Game.Bingo
 			{
 				_cards[i].StartGame();
 			}
+			// The first page binds the card views to their cards, once the game's ball caller is up.
+			_pagingModel.SetActivePage(0);
 			_viewController.StartGame();
 		}
 

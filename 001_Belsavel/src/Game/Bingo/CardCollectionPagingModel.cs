@@ -27,11 +27,12 @@ namespace Belsavel.Game.Bingo
 		private int PageCount { get { return (_cardCount + CardsPerPage - 1) / CardsPerPage; } }
 
 		/// <summary>
-		/// An id outside the pages is ignored, and so is the page already active.
+		/// An id outside the pages is ignored; the page already active is shown again (the card
+		/// collection shows its first page so).
 		/// </summary>
 		public void SetActivePage(int activePageId)
 		{
-			if (activePageId < 0 || activePageId >= PageCount || activePageId == _activePageId)
+			if (activePageId < 0 || activePageId >= PageCount)
 			{
 				return;
 			}

@@ -1,0 +1,50 @@
+using System;
+using Belsavel.Game;
+using Belsavel.Game.API;
+using Belsavel.Game.Bingo;
+
+namespace Belsavel.Stubs.Server
+{
+	/// <summary>
+	/// The game the server draws for a GenerateAndStartBingoGame request: as many 5x5 cards as asked
+	/// (column by column, each column holding five numbers of its fifteen), the 75 balls in an order
+	/// drawn from the room id, and three rival bingos among ten players.
+	/// </summary>
+	public static class BingoGameGenerator
+	{
+		public static GameDataMessage Generate(GenerateAndStartBingoGameMessage request)
+		{
+			var game = new GameDataMessage();
+			game.cards = new GameCardMessage[Math.Max(0, request.cardCount)];
+			for (int card = 0; card < game.cards.Length; card++)
+			{
+				var numbers = new int[25];
+				for (int column = 0; column < 5; column++)
+					for (int row = 0; row < 5; row++)
+						numbers[column * 5 + row] = column * 15 + 1 + (row + card * 5) % 15;
+				game.cards[card] = new GameCardMessage { numbers = numbers };
+			}
+
+			var random = new Random(request.roomId);
+			game.ballTrain = new int[75];
+			for (int i = 0; i < 75; i++)
+				game.ballTrain[i] = i + 1;
+			for (int i = 74; i > 0; i--)
+			{
+				int j = random.Next(i + 1);
+				int swap = game.ballTrain[i];
+				game.ballTrain[i] = game.ballTrain[j];
+				game.ballTrain[j] = swap;
+			}
+
+			game.simulatedPlayersInformation = new SimulatedPlayersInformationMessage
+			{
+				playerCount = 10,
+				cardsInPlay = 20 + game.cards.Length,
+				bingoCount = 3,
+				bingoTimes = new[] { 40f, 55f, 70f }
+			};
+			return game;
+		}
+	}
+}

@@ -193,6 +193,39 @@ namespace Belsavel.Tests.Tournament
 		}
 
 		[Fact]
+		public void TheHubsLeaderboardButtonAsksTheServerForFreshBoardsThenShowsThemWithThePlayersRowPinned()
+		{
+			using (new FakeGameServer())
+			{
+				ITournamentManager manager = Load(100);
+				GameContextModel<AppConstantsMessage, AppConstants>.Instance.InitGameContextModel(_events.gameContext, "AppConstants", CacheDataType.System);
+				Push(_events.gameContext, "AppConstants", new AppConstantsMessage { tournamentLeaderboardsUpdateBufferTime = 60 });
+				manager.StartTournament(kTournament, 1);
+				manager.LoadUserTournamentDataByTournamentId(kTournament).MatchData.GetLast().AddRound();
+				manager.AddRoundResult(kTournament, 200, 4);
+				ObjectPoolFactory.GetObjectPool().AddObject(UnityEngine.Object.Instantiate(Resources.Load<GameObject>("LeaderboardUserRow")), "LeaderboardUserRow", 1);
+				TournamentHubView hub = ShowHub(manager, () => { });
+
+				hub.OnLeaderboardButtonPressed();
+				Engine.Run(2);
+				var view = UnityEngine.Object.FindObjectOfType<TournamentLeaderboardView>();
+				Func<string, bool> shown = path => view.transform.Find(path).gameObject.activeSelf;
+				bool loadingWhileAsked = shown("Loading") && !shown("Available");
+				for (int i = 0; i < 300 && !shown("Available"); i++)
+				{
+					System.Threading.Thread.Sleep(10);
+					Engine.Run(1);
+				}
+
+				Assert.True(loadingWhileAsked);
+				Assert.False(shown("Loading"));
+				TournamentLeaderboardItemView pinned = view.transform.Find("Available/UserRow").GetComponentInChildren<TournamentLeaderboardItemView>();
+				Assert.Equal("2", pinned.transform.Find("Front/Rank").GetComponent<FontController>().text);
+				Assert.Equal("200", pinned.transform.Find("Back/Round1").GetComponent<FontController>().text);
+			}
+		}
+
+		[Fact]
 		public void TheLobbyTileShowsTheTimerThePlayersRankAndThePendingRewardCount()
 		{
 			ITournamentManager manager = Load(100);

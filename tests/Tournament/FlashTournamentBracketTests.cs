@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using Belsavel.Core;
+using Belsavel.Core.API;
+using Belsavel.Core.ChangeEvents;
+using Belsavel.Core.GameContext;
+using Belsavel.Core.Protobuf;
+using Belsavel.Events;
+using Belsavel.Game;
+using Belsavel.Game.Events;
+using Belsavel.Game.Tournament;
+using Belsavel.Tests.Start;
+using Belsavel.UI;
+using UnityEngine;
+using Xunit;
+
+namespace Belsavel.Tests.Tournament
+{
+	/// <summary>
+	/// The flash tournament bracket as the model loader tracks it: the player (level 12) has the
+	/// tournament world (from level 10) unlocked, the event runs for another 15 minutes.
+	/// </summary>
+	public class FlashTournamentBracketTests : IDisposable
+	{
+		class ExpiryListener : IEventListener<TournamentExpiredEvent>
+		{
+			public readonly List<TournamentId> heard = new List<TournamentId>();
+			public void OnEventReceived(TournamentExpiredEvent expired) { heard.AddRange(expired.ExpiredTournamentIds); }
+			public void AttachToEvents() { EventManager.AttachListener<TournamentExpiredEvent>(this); }
+			public void DetachFromEvents() { EventManager.DetachListener<TournamentExpiredEvent>(this); }
+		}
+
+		readonly List<IDisposable> _models = new List<IDisposable>();
+		GameContextController _store;
+
+		public void Dispose()
+		{
+			_models.ForEach(model => model.Dispose());
+			TournamentManagerFactory.Reset();
+		}
+
+		static void Push(GameContextController store, string key, ProtobufMessage message)
+		{
+			var context = new GameContextMessage();
+			context.keys = new[] { key };
+			context.values = new[] { new SelfDescribingProtobufMessage(message) };
+			store.UpdateFromServer(ProtobufMessage.Serialize(context));
+		}
+
+		void Load()
+		{
+			_store = StartHelpers.StartControllers(1).gameContext;
+			UserInfo.Instance.InitGameContextModel(_store, "UserInfo", CacheDataType.User);
+			Push(_store, "UserInfo", new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { id = 10, level = 12 } });
+			WorldManager.Instance.InitGameContextModel(_store, "WorldList", CacheDataType.System);
+			Push(_store, "WorldList", new WorldListMessage { values = new[] { new WorldMessage { worldId = 2, minLevel = 10, isEnabled = true, isTournament = true } } });
+			GameContextModel<AppConstantsMessage, AppConstants>.Instance.InitGameContextModel(_store, "AppConstants", CacheDataType.System);
+			Push(_store, "AppConstants", new AppConstantsMessage { flashTournamentGroupId = 9 });
+			var bracket = new UserFlashTournamentDataMap();
+			bracket.InitGameContextModel(_store, "UserFlashTournamentData", CacheDataType.User);
+			var rewards = new UserFlashTournamentRewardMap();
+			rewards.InitGameContextModel(_store, "UserFlashTournamentRewardData", CacheDataType.User);
+			var flash = new FlashTournamentManager(bracket, rewards, null);
+			TournamentManagerFactory.Reset();
+			TournamentManagerFactory.SetManager(new TournamentManager(new TournamentRoomDataMap(), new UserTournamentRoomMap(), new UserTournamentRewardMap()));
+			TournamentManagerFactory.SetManager(flash);
+			FlashTournamentManagerFactory.SetManager(flash);
+			_models.AddRange(new IDisposable[] { bracket, rewards });
+		}
+
+		static UserFlashTournamentDataMessage Bracket(int bracketId, string name, int roomId, long bracketEnd)
+		{
+			long now = TimeUtils.Now;
+			return new UserFlashTournamentDataMessage
+			{
+				eventId = 2, bracketId = bracketId, bracketName = name, roomId = roomId, tournamentGroupId = 9, minLevel = 5,
+				endTime = now + 900, bracketEndTimes = new List<int> { (int)bracketEnd },
+			};
+		}
+
+		[Fact]
+		public void WhenTheBracketEndsItIsToldExpiredAndTheServerIsAskedForTheNextOne()
+		{
+			using (new FakeGameServer())
+			{
+				Load();
+				var listener = new ExpiryListener();
+				var asked = new List<string>();
+				StormAPI.APIRequestCallback answered = (request, response) => asked.Add(request.RequestMessage.method);
+				listener.AttachToEvents();
+				StormAPI.OnAPIRequestSuccess += answered;
+				try
+				{
+					Push(_store, "UserFlashTournamentData", Bracket(3, "Bronze", 9, TimeUtils.Now - 1));
+					Engine.Run(2);
+					for (int i = 0; i < 300 && UpdateFlashTournamentsApiRequestHandler.IsPerformingRequest; i++)
+					{
+						System.Threading.Thread.Sleep(10);
+						Engine.Run(1);
+					}
+
+					Assert.Equal(3, Assert.Single(listener.heard).FlashBracketId);
+					Assert.Equal(new[] { "UpdateFlashTournaments" }, asked);
+				}
+				finally
+				{
+					StormAPI.OnAPIRequestSuccess -= answered;
+					listener.DetachFromEvents();
+				}
+			}
+		}
+
+		[Fact]
+		public void ANewBracketShowsTheNoticeNamingTheOldAndTheNewBracket()
+		{
+			Load();
+			new GameObject("MainCanvas").AddComponent<ViewManager>().isMainViewManager = true;
+			GameContextModel<AppStringsMessage, AppStrings>.Instance.InitGameContextModel(_store, "AppStrings", CacheDataType.System, true);
+			var strings = new AppStringsMessage();
+			strings.data["FLASH_TOURNAMENT:EXPIRED_BRACKET:BODY:NEVER_PLAYED"] = "{1} is over, {3} begins";
+			Push(_store, "AppStrings", strings);
+			var notices = new FlashTournamentBracketExpiredController();
+			try
+			{
+				Push(_store, "UserFlashTournamentData", Bracket(3, "Bronze", 9, TimeUtils.Now + 300));
+				Engine.Run(2);
+				bool shownForTheFirstBracket = UnityEngine.Object.FindObjectOfType<FlashTournamentBracketExpiredView>() != null;
+				Push(_store, "UserFlashTournamentData", Bracket(4, "Silver", 11, TimeUtils.Now + 600));
+				Engine.Run(5);
+
+				Assert.False(shownForTheFirstBracket);
+				var notice = UnityEngine.Object.FindObjectOfType<FlashTournamentBracketExpiredView>();
+				Assert.Equal("Bronze is over, Silver begins", notice.GetComponentInChildren<FontController>().text);
+			}
+			finally
+			{
+				notices.Dispose();
+			}
+		}
+	}
+}

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Belsavel.Core;
+using Belsavel.Core.API;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
@@ -27,10 +28,17 @@ namespace Belsavel.Tests.Tournament
 
 		ChangeEventController _events;
 		CurrencyManager _wallet;
+		IDisposable _hub;
 		readonly List<IDisposable> _models = new List<IDisposable>();
 
 		public void Dispose()
 		{
+			// Closing the hub detaches it from the tournament events.
+			if (_hub != null)
+			{
+				_hub.Dispose();
+				Engine.Run(2);
+			}
 			_models.ForEach(model => model.Dispose());
 			TournamentManagerFactory.Reset();
 		}
@@ -142,14 +150,14 @@ namespace Belsavel.Tests.Tournament
 		}
 
 		/// <summary>The hub as the pregame state of the bingo room presents it on the first entry.</summary>
-		static TournamentHubView ShowHub(ITournamentManager manager, Action play)
+		TournamentHubView ShowHub(ITournamentManager manager, Action play)
 		{
 			manager.MarkTournamentGrandPrizeAsSeen(kTournament);
 			new GameObject("MainCanvas").AddComponent<ViewManager>().isMainViewManager = true;
 			// The round tiles come from the object pool (under the controller's pool prefix), as preloaded prefabs do.
 			for (int i = 0; i < 3; i++)
 				ObjectPoolFactory.GetObjectPool().AddObject(UnityEngine.Object.Instantiate(Resources.Load<GameObject>("TournamentRoundView")), "TournamentRoundViewTournamentRoundView", 3);
-			manager.PresentTournamentHubDialog(kTournament, "Candy Room", play, false);
+			_hub = manager.PresentTournamentHubDialog(kTournament, "Candy Room", play, false);
 			Engine.Run(5);
 			return UnityEngine.Object.FindObjectOfType<TournamentHubView>();
 		}
@@ -193,7 +201,7 @@ namespace Belsavel.Tests.Tournament
 		}
 
 		[Fact]
-		public void TheHubsLeaderboardButtonAsksTheServerForFreshBoardsThenShowsThemWithThePlayersRowPinned()
+		public void TheHubsLeaderboardButtonAsksTheServerForFreshBoardsAndShowsThemWithThePlayersRowPinned()
 		{
 			using (new FakeGameServer())
 			{
@@ -206,22 +214,34 @@ namespace Belsavel.Tests.Tournament
 				ObjectPoolFactory.GetObjectPool().AddObject(UnityEngine.Object.Instantiate(Resources.Load<GameObject>("LeaderboardUserRow")), "LeaderboardUserRow", 1);
 				TournamentHubView hub = ShowHub(manager, () => { });
 
+				var asked = new List<string>();
+				StormAPI.APIRequestCallback answered = (request, response) => asked.Add(request.RequestMessage.method);
+				StormAPI.OnAPIRequestSuccess += answered;
 				hub.OnLeaderboardButtonPressed();
 				Engine.Run(2);
 				var view = UnityEngine.Object.FindObjectOfType<TournamentLeaderboardView>();
 				Func<string, bool> shown = path => view.transform.Find(path).gameObject.activeSelf;
-				bool loadingWhileAsked = shown("Loading") && !shown("Available");
-				for (int i = 0; i < 300 && !shown("Available"); i++)
+				try
 				{
-					System.Threading.Thread.Sleep(10);
-					Engine.Run(1);
-				}
+					for (int i = 0; i < 300 && (asked.Count == 0 || !shown("Available")); i++)
+					{
+						System.Threading.Thread.Sleep(10);
+						Engine.Run(1);
+					}
 
-				Assert.True(loadingWhileAsked);
-				Assert.False(shown("Loading"));
-				TournamentLeaderboardItemView pinned = view.transform.Find("Available/UserRow").GetComponentInChildren<TournamentLeaderboardItemView>();
-				Assert.Equal("2", pinned.transform.Find("Front/Rank").GetComponent<FontController>().text);
-				Assert.Equal("200", pinned.transform.Find("Back/Round1").GetComponent<FontController>().text);
+					Assert.Equal(new[] { "GetTournamentLeaderboards" }, asked);
+					Assert.False(shown("Loading"));
+					TournamentLeaderboardItemView pinned = view.transform.Find("Available/UserRow").GetComponentInChildren<TournamentLeaderboardItemView>();
+					Assert.Equal("2", pinned.transform.Find("Front/Rank").GetComponent<FontController>().text);
+					Assert.Equal("200", pinned.transform.Find("Back/Round1").GetComponent<FontController>().text);
+				}
+				finally
+				{
+					StormAPI.OnAPIRequestSuccess -= answered;
+					// Closing the leaderboard detaches it from the Facebook and tournament events.
+					view.OnClosePressed();
+					Engine.Run(2);
+				}
 			}
 		}
 

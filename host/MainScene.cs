@@ -27,6 +27,8 @@ namespace Belsavel.Host
 		public const string PostLoginScene = "Game";
 		/// <summary>The app's state graph in the Resources folder.</summary>
 		public const string AppStateGraph = "AppStateMachine";
+		/// <summary>The bingo room's state graph in the Resources folder.</summary>
+		public const string RoomStateGraph = "BingoRoomStateMachine";
 
 		public static void Build()
 		{
@@ -76,6 +78,11 @@ namespace Belsavel.Host
 				// A state behaviour the build lacks (a missing script): the graph is left out.
 				Debug.LogWarning("The App Animator's state graph is left out: " + e.Message);
 			}
+			// The bingo room hangs beneath the App object, with its own Animator and state graph.
+			var room = new GameObject("BingoRoom");
+			room.transform.SetParent(app.transform);
+			room.AddComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(RoomStateGraph);
+			Script(room, "Belsavel.Game.Bingo.BingoRoomController");
 			Script(app, "Belsavel.Game.ApplicationController");
 			app.SetActive(true);
 		}

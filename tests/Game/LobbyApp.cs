@@ -12,7 +12,7 @@ namespace Belsavel.Tests.Game
 {
 	/// <summary>
 	/// The app as the post-login scene joins it (main canvas, App with the app's state graph and
-	/// ApplicationController), with the store and change-event controller of Shared Init, on the app's models, for a level-1 player in a one-room world; Stop
+	/// ApplicationController), with the store and change-event controller of Shared Init, on the app's models, for a level-1 player in world 1 (one room unless given); Stop
 	/// leaves the lobby and puts back what the app's loader changed.
 	/// </summary>
 	class LobbyApp
@@ -21,7 +21,7 @@ namespace Belsavel.Tests.Game
 		AppGameContextModelLoader _loader;
 		IRewardFactory _rewards;
 
-		public LobbyApp(AppConstantsMessage constants, AppUserInfoMessage player)
+		public LobbyApp(AppConstantsMessage constants, AppUserInfoMessage player, params RoomMessage[] roomsInWorld)
 		{
 			Engine.Reset();
 			ProtobufInit.Initialize();
@@ -47,7 +47,7 @@ namespace Belsavel.Tests.Game
 			var worlds = new WorldListMessage();
 			worlds.values = new[] { new WorldMessage { worldId = 1, minLevel = 1, isEnabled = true } };
 			var rooms = new RoomListMessage();
-			rooms.values = new[] { new RoomMessage { roomId = 101, worldId = 1, minLevel = 1 } };
+			rooms.values = roomsInWorld.Length > 0 ? roomsInWorld : new[] { new RoomMessage { roomId = 101, worldId = 1, minLevel = 1 } };
 			var context = new GameContextMessage();
 			context.keys = new[] { "AppConstants", "UserInfo", "WorldList", "RoomList" };
 			context.values = new[]

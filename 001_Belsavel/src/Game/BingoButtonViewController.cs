@@ -191,8 +191,8 @@ namespace Belsavel.Game
                 _reusableView = reusableView;
                 RefreshView();
 
-                // Card listeners are added here as well as in Configure, so a card configured
-                // before presentation has each handler subscribed twice.
+                // Card listeners are added here as well as in Configure; AttachListeners removes
+                // them first, so each handler is subscribed once.
                 AttachListeners();
                 AttachToEvents();
 

@@ -78,6 +78,8 @@ namespace Belsavel.Tests.Game
 			Engine.Reset();
 			_loader.CleanUpModels();
 			RewardFactoryManager.SetFactory(_rewards);
+			// Change events queued in the lobby were cached for the next session.
+			System.IO.File.Delete(System.IO.Path.Combine(Application.persistentDataPath, "changeEvents.pb"));
 		}
 	}
 }

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using System.IO;
 using Belsavel.Core.Initialization;
+using Belsavel.Game;
 using Belsavel.Host;
 using Belsavel.Stubs.Server;
 using Xunit;
@@ -8,21 +10,41 @@ namespace Belsavel.Tests.Start
 {
 	public class StartRunTests
 	{
+		/// <summary>
+		/// The start command's run in-process, from a clean install against the server stand-in:
+		/// the app reaches the lobby, and the server saw the login and a change-event batch (the
+		/// bundle pack the login's context offered the player, sent on the change-event timer).
+		/// </summary>
 		[Fact]
-		public void TheStartLogsInAndReachesTheLobby()
+		public void TheStartLogsInSendsAChangeEventBatchAndReachesTheLobby()
 		{
 			Engine.Reset();
-			var settings = new Settings { maxFrames = 3000, untilState = "Lobby" };
+			StartHelpers.CleanInstall();
+			var settings = new Settings { realTime = false, maxFrames = 3000, untilState = "Lobby", untilChangeEventBatch = true };
 			var lines = new List<string>();
-			using (var server = new GameServer(settings.SeedPath))
-			using (var run = new StartRun(lines.Add))
+			string domain = AppConfig.Instance.Domain;
+			try
 			{
-				server.Output = lines.Add;
-				AppConfig.Instance.Domain = "127.0.0.1:" + server.Start(0);
+				using (var server = new GameServer(settings.SeedPath))
+				using (var run = new StartRun(lines.Add))
+				{
+					server.Output = lines.Add;
+					AppConfig.Instance.Domain = "127.0.0.1:" + server.Start(0);
 
-				Assert.True(run.Run(settings), string.Join("\n", lines));
-				Assert.Contains("Login", server.Requests);
-				Assert.True(server.ChangeEventBatches > 0);
+					Assert.True(run.Run(settings), string.Join("\n", lines));
+					Assert.Equal(new[] { "Lobby" }, run.States);
+					Assert.Contains("Login", server.Requests);
+					Assert.Contains("1 ShownPackChangeEventMessage", server.ChangeEvents);
+				}
+			}
+			finally
+			{
+				// The lobby's controllers listen to static events until the lobby is left.
+				if (ApplicationController.Instance != null && ApplicationController.Instance.LobbyController != null)
+					ApplicationController.Instance.LobbyController.Dispose();
+				AppConfig.Instance.Domain = domain;
+				Engine.Reset();
+				StartHelpers.CleanInstall();
 			}
 		}
 	}

@@ -273,6 +273,25 @@ namespace Belsavel.Tests.Tournament
 		}
 
 		[Fact]
+		public void TheWorldMapTimerCountsDownTheRunningTournament()
+		{
+			ITournamentManager manager = Load(100);
+			new GameObject("TournamentTimer").AddComponent<ViewManager>();
+
+			// As the world map presents it under its named view manager.
+			IDisposable timer = manager.PresentTournamentWorldMapTimerView("TournamentTimer");
+			Engine.Run(5);
+			var view = UnityEngine.Object.FindObjectOfType<Belsavel.Game.WorldMap.TournamentWorldMapTimerView>();
+			Func<string, GameObject> child = path => view.transform.Find(path).gameObject;
+
+			Assert.StartsWith("TournamentTimerCanvas", view.name);
+			Assert.False(child("Loading").activeSelf);
+			Assert.True(child("Timer").activeSelf);
+			Assert.NotEqual("", child("Timer").GetComponent<FontController>().text);
+			timer.Dispose();
+		}
+
+		[Fact]
 		public void SeeingTheGrandPrizeIsRememberedAndTold()
 		{
 			ITournamentManager manager = Load(100);

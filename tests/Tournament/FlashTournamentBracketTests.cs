@@ -7,8 +7,10 @@ using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
 using Belsavel.Events;
 using Belsavel.Game;
+using Belsavel.Game.BingoEvents;
 using Belsavel.Game.Events;
 using Belsavel.Game.Tournament;
+using Belsavel.LimitedTimeEvents;
 using Belsavel.Tests.Start;
 using Belsavel.UI;
 using UnityEngine;
@@ -136,6 +138,36 @@ namespace Belsavel.Tests.Tournament
 			{
 				notices.Dispose();
 			}
+		}
+
+		[Fact]
+		public void TheEventIntroNamesTheBracketAndCountsDownTheEvent()
+		{
+			Load();
+			new GameObject("MainCanvas").AddComponent<ViewManager>().isMainViewManager = true;
+			GameContextModel<AppStringsMessage, AppStrings>.Instance.InitGameContextModel(_store, "AppStrings", CacheDataType.System, true);
+			var strings = new AppStringsMessage();
+			strings.data["FLASH_TOURNAMENT:HEADER_NAME"] = "{1}";
+			strings.data["FLASH_TOURNAMENT:INTRO:BODY"] = "{1} has begun";
+			Push(_store, "AppStrings", strings);
+			Push(_store, "UserFlashTournamentData", Bracket(3, "Bronze", 9, TimeUtils.Now + 300));
+			var flashEvent = new BingoEvent(new BingoEventMessage
+			{
+				eventMessage = new LimitedTimeEventMessage { eventId = 2, endTime = (int)TimeUtils.Now + 900 },
+				tasks = new[] { new BingoEventTaskMessage { taskMessage = new LimitedTimeEventTaskMessage { taskType = (int)EventTaskType.FlashTournament } } },
+			});
+
+			// As the limited-time event state presents the intro notice.
+			BingoEventDelegate.PresentDialogForEvent(flashEvent, LimitedTimeEventNoticeType.EventNoticeTypeIntro, ViewPresentation.Immediate);
+			Engine.Run(2);
+			var intro = UnityEngine.Object.FindObjectOfType<FlashTournamentIntroView>();
+			Func<string, string> label = path => intro.transform.Find(path).GetComponent<FontController>().text;
+
+			Assert.Equal("Bronze", label("Header"));
+			Assert.Equal("Bronze has begun", label("Body"));
+			Assert.StartsWith("0d 00:1", label("Timer"));
+			intro.GetComponent<ReusableDialog>().Hide();
+			Engine.Run(2);
 		}
 	}
 }

@@ -140,25 +140,34 @@ namespace Belsavel.Tests.Tournament
 			}
 		}
 
-		[Fact]
-		public void TheEventIntroNamesTheBracketAndCountsDownTheEvent()
+		static BingoEvent FlashEvent()
 		{
-			Load();
-			new GameObject("MainCanvas").AddComponent<ViewManager>().isMainViewManager = true;
-			GameContextModel<AppStringsMessage, AppStrings>.Instance.InitGameContextModel(_store, "AppStrings", CacheDataType.System, true);
-			var strings = new AppStringsMessage();
-			strings.data["FLASH_TOURNAMENT:HEADER_NAME"] = "{1}";
-			strings.data["FLASH_TOURNAMENT:INTRO:BODY"] = "{1} has begun";
-			Push(_store, "AppStrings", strings);
-			Push(_store, "UserFlashTournamentData", Bracket(3, "Bronze", 9, TimeUtils.Now + 300));
-			var flashEvent = new BingoEvent(new BingoEventMessage
+			return new BingoEvent(new BingoEventMessage
 			{
 				eventMessage = new LimitedTimeEventMessage { eventId = 2, endTime = (int)TimeUtils.Now + 900 },
 				tasks = new[] { new BingoEventTaskMessage { taskMessage = new LimitedTimeEventTaskMessage { taskType = (int)EventTaskType.FlashTournament } } },
 			});
+		}
+
+		void LoadStrings(string key, string text)
+		{
+			new GameObject("MainCanvas").AddComponent<ViewManager>().isMainViewManager = true;
+			GameContextModel<AppStringsMessage, AppStrings>.Instance.InitGameContextModel(_store, "AppStrings", CacheDataType.System, true);
+			var strings = new AppStringsMessage();
+			strings.data["FLASH_TOURNAMENT:HEADER_NAME"] = "{1}";
+			strings.data[key] = text;
+			Push(_store, "AppStrings", strings);
+		}
+
+		[Fact]
+		public void TheEventIntroNamesTheBracketAndCountsDownTheEvent()
+		{
+			Load();
+			LoadStrings("FLASH_TOURNAMENT:INTRO:BODY", "{1} has begun");
+			Push(_store, "UserFlashTournamentData", Bracket(3, "Bronze", 9, TimeUtils.Now + 300));
 
 			// As the limited-time event state presents the intro notice.
-			BingoEventDelegate.PresentDialogForEvent(flashEvent, LimitedTimeEventNoticeType.EventNoticeTypeIntro, ViewPresentation.Immediate);
+			BingoEventDelegate.PresentDialogForEvent(FlashEvent(), LimitedTimeEventNoticeType.EventNoticeTypeIntro, ViewPresentation.Immediate);
 			Engine.Run(2);
 			var intro = UnityEngine.Object.FindObjectOfType<FlashTournamentIntroView>();
 			Func<string, string> label = path => intro.transform.Find(path).GetComponent<FontController>().text;
@@ -167,6 +176,25 @@ namespace Belsavel.Tests.Tournament
 			Assert.Equal("Bronze has begun", label("Body"));
 			Assert.StartsWith("0d 00:1", label("Timer"));
 			intro.GetComponent<ReusableDialog>().Hide();
+			Engine.Run(2);
+		}
+
+		[Fact]
+		public void TheEventOverDialogForAPlayerWhoNeverPlayedShowsTheNeverPlayedText()
+		{
+			Load();
+			LoadStrings("FLASH_TOURNAMENT:EXPIRED_EVENT:BODY:NEVER_PLAYED", "You missed {1}");
+			Push(_store, "UserFlashTournamentData", Bracket(3, "Bronze", 9, TimeUtils.Now + 300));
+
+			// As the limited-time event state presents the event-over notice.
+			BingoEventDelegate.PresentDialogForEvent(FlashEvent(), LimitedTimeEventNoticeType.EventNoticeTypeExpired, ViewPresentation.Immediate);
+			Engine.Run(2);
+			var over = UnityEngine.Object.FindObjectOfType<FlashTournamentExpiredView>();
+
+			Assert.Equal("You missed Bronze", over.transform.Find("Body").GetComponent<FontController>().text);
+			Assert.True(over.transform.Find("NeverPlayed").gameObject.activeSelf);
+			Assert.False(over.transform.Find("Played").gameObject.activeSelf);
+			over.GetComponent<ReusableDialog>().Hide();
 			Engine.Run(2);
 		}
 	}

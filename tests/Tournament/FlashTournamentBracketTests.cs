@@ -197,5 +197,41 @@ namespace Belsavel.Tests.Tournament
 			over.GetComponent<ReusableDialog>().Hide();
 			Engine.Run(2);
 		}
+
+		[Fact]
+		public void TheAlmostOverDialogShowsThePlayersTeamScoreFirst()
+		{
+			Load();
+			LoadStrings("FLASH_TOURNAMENT:ALMOST_OVER:BODY", "{1} ends soon");
+			Push(_store, "UserFlashTournamentData", Bracket(3, "Bronze", 9, TimeUtils.Now + 300));
+			var leaderboard = new FlashTournamentLeaderboardManager();
+			FlashTournamentLeaderboardManagerLocator.SetManager(leaderboard);
+			leaderboard.InitGameContextModel(_store, "UserFlashTournamentLeaderboardData", CacheDataType.User);
+			Func<int, int, int, UserFlashTournamentLeaderboardMessage> row = (user, team, score) => new UserFlashTournamentLeaderboardMessage { userId = user, bracketId = 3, teamId = team, scores = new[] { score } };
+			Push(_store, "UserFlashTournamentLeaderboardData", new FlashTournamentLeaderboardMessage
+			{
+				leaderboardInfo = new List<UserFlashTournamentLeaderboardMessage> { row(11, 1, 50), row(13, 2, 70) },
+				userLeaderboardInfo = row(10, 2, 20),
+			});
+			try
+			{
+				// As the limited-time event state presents the almost-over notice.
+				BingoEventDelegate.PresentDialogForEvent(FlashEvent(), LimitedTimeEventNoticeType.EventNoticeTypeAlmostExpired, ViewPresentation.Immediate);
+				Engine.Run(2);
+				var almostOver = UnityEngine.Object.FindObjectOfType<FlashTournamentAlmostExpiredView>();
+				Func<string, string> label = path => almostOver.transform.Find(path).GetComponent<FontController>().text;
+
+				Assert.Equal("Bronze ends soon", label("Body"));
+				Assert.Equal("90", label("TeamOneScore"));
+				Assert.Equal("50", label("TeamTwoScore"));
+				almostOver.GetComponent<ReusableDialog>().Hide();
+				Engine.Run(2);
+			}
+			finally
+			{
+				leaderboard.Dispose();
+				FlashTournamentLeaderboardManagerLocator.SetManager(null);
+			}
+		}
 	}
 }

@@ -90,8 +90,8 @@ namespace Belsavel.Tests.Bingo
 			return new List<IDisposable> { wallet, collectionRewards, dailyCollectionRewards, collectibles, collectibleManager, tournaments, userTournaments, tournamentRewards, specialTiles };
 		}
 
-		[Fact]
-		public void ARoundFromEnteringTheRoomToTheResults()
+		/// <summary>Builds the app with its room as the program joins them, runs the body, and tears it all down.</summary>
+		static void InApp(Action<ChangeEventController, ApplicationController, BingoRoomController> body)
 		{
 			ChangeEventController events = StartHelpers.StartControllers(1);
 			var models = new List<IDisposable>();
@@ -127,6 +127,28 @@ namespace Belsavel.Tests.Bingo
 				BingoRoomController room = roomObject.AddComponent<BingoRoomController>();
 				ApplicationController appController = app.AddComponent<ApplicationController>();
 				app.SetActive(true);
+				body(events, appController, room);
+			}
+			finally
+			{
+				server.Dispose();
+				models.ForEach(model => model.Dispose());
+				BingoCardFactory.TileSlotPrefab = null;
+				BingoCardOverlayFactory.OverlayBingoedPrefab = null;
+				BingoCardOverlayFactory.OverlayLockedPrefab = null;
+				BingoCardOverlayFactory.OverlayAutoDaubPrefab = null;
+				TournamentManagerFactory.Reset();
+				Engine.Reset();
+			}
+		}
+
+		[Fact]
+		public void ARoundFromEnteringTheRoomToTheResults()
+		{
+			InApp((events, appController, room) =>
+			{
+				GameObject roomObject = room.gameObject;
+				Animator roomAnimator = room.GetComponent<Animator>();
 				Func<string, bool> roomIn = state => roomAnimator.GetCurrentAnimatorStateInfo(0).IsName(state);
 
 				appController.GoToBingoRoom(kRoom);
@@ -169,18 +191,24 @@ namespace Belsavel.Tests.Bingo
 				Assert.Equal(kRoom, result.roomId);
 				Assert.Equal(new[] { 1, 1, 1 }, new[] { result.cardsPlayed, result.cardsBingoed, result.numberBingos });
 				Assert.Equal(taps, result.userDaubs);
-			}
-			finally
+			});
+		}
+
+		[Fact]
+		public void EnteringARoomRecordsTheFirstVisitOnly()
+		{
+			InApp((events, appController, room) =>
 			{
-				server.Dispose();
-				models.ForEach(model => model.Dispose());
-				BingoCardFactory.TileSlotPrefab = null;
-				BingoCardOverlayFactory.OverlayBingoedPrefab = null;
-				BingoCardOverlayFactory.OverlayLockedPrefab = null;
-				BingoCardOverlayFactory.OverlayAutoDaubPrefab = null;
-				TournamentManagerFactory.Reset();
-				Engine.Reset();
-			}
+				// As AppGameContextModelLoader registers it.
+				VisitedRooms.Instance.InitGameContextModel(events.gameContext, "VisitedRoomIdList", CacheDataType.User);
+				appController.GoToBingoRoom(kRoom);
+				Engine.Run(10);
+				room.Reset();
+				room.SetCurrentRoomId(kRoom);
+
+				Assert.True(VisitedRooms.Instance.HasRoomBeenVisited(kRoom));
+				Assert.Equal(kRoom, Assert.Single(events.ChangeEvents.ToArray().OfType<VisitRoomChangeEventMessage>()).roomId);
+			});
 		}
 	}
 }

@@ -14,6 +14,7 @@ using Belsavel.Game;
 using Belsavel.Game.Bingo;
 using Belsavel.Game.ChangeEvents;
 using Belsavel.Game.Collectibles;
+using Belsavel.Game.PowerUps;
 using Belsavel.Game.Tournament;
 using Belsavel.Stubs.Server;
 using Belsavel.Tests.Start;
@@ -142,46 +143,61 @@ namespace Belsavel.Tests.Bingo
 			}
 		}
 
+		/// <summary>Enters the room, picks one card and waits until the balls roll.</summary>
+		static void StartOneCardGame(ApplicationController appController, BingoRoomController room)
+		{
+			Animator roomAnimator = room.GetComponent<Animator>();
+			Func<string, bool> roomIn = state => roomAnimator.GetCurrentAnimatorStateInfo(0).IsName(state);
+			appController.GoToBingoRoom(kRoom);
+			Engine.Run(10);
+			Assert.True(roomIn("CardSelect"));
+
+			// One card picked on the card select screen (its view is not built here).
+			var cardSelect = (CardSelectViewController)typeof(GameHUDViewController).GetField("_cardSelectViewPresenter", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(room.BingoGameHUD);
+			cardSelect.HandleCardTapped(1);
+			for (int i = 0; i < 300 && !roomIn("RaceForBingo"); i++)
+			{
+				System.Threading.Thread.Sleep(5);
+				Engine.Run(1, 0.1f);
+			}
+			Assert.True(roomIn("RaceForBingo"));
+		}
+
+		/// <summary>The player's taps on each called, undaubed number of the one card; the number of taps.</summary>
+		static int TapCalledNumbers(BingoRoomController room)
+		{
+			IBingoCardController card = room.BingoGame.CardCollection.GetCardForIndex(0);
+			int taps = 0;
+			foreach (BingoTileView tile in room.GetComponentInChildren<BingoCardView>().GetComponentsInChildren<BingoTileView>())
+			{
+				int number = int.Parse(tile.transform.Find("NumberBefore").GetComponent<WorldSpaceFontController>().text);
+				if (card.IsNumberCalled(number) && !card.IsTileDaubed(number))
+				{
+					tile.HandleClick();
+					taps++;
+				}
+			}
+			return taps;
+		}
+
 		[Fact]
 		public void ARoundFromEnteringTheRoomToTheResults()
 		{
 			InApp((events, appController, room) =>
 			{
-				GameObject roomObject = room.gameObject;
 				Animator roomAnimator = room.GetComponent<Animator>();
 				Func<string, bool> roomIn = state => roomAnimator.GetCurrentAnimatorStateInfo(0).IsName(state);
 
-				appController.GoToBingoRoom(kRoom);
-				Engine.Run(10);
-				Assert.True(roomIn("CardSelect"));
-
-				// One card picked on the card select screen (its view is not built here).
-				var cardSelect = (CardSelectViewController)typeof(GameHUDViewController).GetField("_cardSelectViewPresenter", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(room.BingoGameHUD);
-				cardSelect.HandleCardTapped(1);
-				for (int i = 0; i < 300 && !roomIn("RaceForBingo"); i++)
-				{
-					System.Threading.Thread.Sleep(5);
-					Engine.Run(1, 0.1f);
-				}
-				Assert.True(roomIn("RaceForBingo"));
+				StartOneCardGame(appController, room);
 				Assert.Equal(90, CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(kCoins).Amount);
 
 				// The player taps each called number on the card, then calls bingo once a line is full.
 				IBingoCardController card = room.BingoGame.CardCollection.GetCardForIndex(0);
-				BingoTileView[] tiles = roomObject.GetComponentInChildren<BingoCardView>().GetComponentsInChildren<BingoTileView>();
 				int taps = 0;
 				for (int i = 0; i < 900 && !card.CanBingo(); i++)
 				{
 					Engine.Run(1, 0.1f);
-					foreach (BingoTileView tile in tiles)
-					{
-						int number = int.Parse(tile.transform.Find("NumberBefore").GetComponent<WorldSpaceFontController>().text);
-						if (card.IsNumberCalled(number) && !card.IsTileDaubed(number))
-						{
-							tile.HandleClick();
-							taps++;
-						}
-					}
+					taps += TapCalledNumbers(room);
 				}
 				card.Bingo();
 				Engine.Run(30, 0.1f);
@@ -191,6 +207,36 @@ namespace Belsavel.Tests.Bingo
 				Assert.Equal(kRoom, result.roomId);
 				Assert.Equal(new[] { 1, 1, 1 }, new[] { result.cardsPlayed, result.cardsBingoed, result.numberBingos });
 				Assert.Equal(taps, result.userDaubs);
+			});
+		}
+
+		[Fact]
+		public void DaubsChargeTheMeterAndThePowerUpFiresOnce()
+		{
+			InApp((events, appController, room) =>
+			{
+				// As AppGameContextModelLoader registers them: the player holds two crystal balls.
+				Singleton<AppUserItemManager>.Instance.InitGameContextModel(events.gameContext);
+				Singleton<PowerUpManager>.Instance.InitGameContextModel(events.gameContext);
+				var steps = new PowerUpBehaviourPerLevelDictionaryMessage();
+				steps.data[1] = new PowerUpBehaviourMessage { behaviour = "CrystalBall", amount = 3 };
+				Push(events.gameContext, new[] { "PowerUps", "AppUserItemList" },
+					new PowerUpListMessage { values = new[] { new PowerUpMessage { powerUpId = 4, itemId = 40, powerUpBehavioursPerLevel = steps } } },
+					new AppUserItemListMessage { values = new[] { new AppUserItemAmountMessage { metaItemId = 40, count = 2 } } });
+				StartOneCardGame(appController, room);
+				PowerUpController powerUps = room.PowerUpController;
+				for (int i = 0; i < 900 && powerUps.PowerUpChargeLevel == 0; i++)
+				{
+					Engine.Run(1, 0.1f);
+					TapCalledNumbers(room);
+				}
+
+				powerUps.HandlePowerUpButtonPressed();
+				powerUps.HandlePowerUpButtonPressed();
+
+				Assert.Equal(1, Singleton<AppUserItemManager>.Instance.GetItemCount(40));
+				Assert.True(powerUps.IsPowerUpOnCooldown);
+				Assert.Equal(0, powerUps.PowerUpChargeLevel);
 			});
 		}
 

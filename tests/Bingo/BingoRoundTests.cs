@@ -83,9 +83,10 @@ namespace Belsavel.Tests.Bingo
 				new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { id = 10, level = 5, settings = new UserSettingsMessage { soundSettings = new SoundSettingsMessage() } }, cardsShownPerPage = 4 },
 				new UserGameCurrencyListMessage { values = new[] { new GameCurrencyAmountMessage(kCoins, 100) } },
 				new WorldListMessage { values = new[] { new WorldMessage { worldId = 1, isEnabled = true } } },
-				new GameTypeListMessage { values = new[] { new GameTypeMessage { gameTypeId = 1, name = "Classic", ballCount = 75, ballsPerRelease = 1, secondsPerRelease = 1, ballImageNames = new[] { "b", "i", "n", "g", "o" }, cardWidth = 5, cardHeight = 5 } } },
+				new GameTypeListMessage { values = new[] { new GameTypeMessage { gameTypeId = 1, name = "Classic", ballCount = 75, ballsPerRelease = 1, secondsPerRelease = 1, ballImageNames = new[] { "b", "i", "n", "g", "o" }, cardWidth = 5, cardHeight = 5, instantPowerUpPurchaseEnabled = true } } },
 				new WinPatternListMessage { bingoStandardWinPatterns = lines.ToArray() },
 				new RoomListMessage { values = new[] { new RoomMessage { roomId = kRoom, worldId = 1, gameTypeId = 1, displayName = "Seven", winPatternIds = new[] { 1, 2, 3, 4, 5 },
+					instantBoostStartingCurrencyCostGroup = new GameCurrencyAmountGroupMessage(kCoins, 5), instantBoostFavorCostIncrement = 3,
 					cardCostMessages = new[] { new CardCostMessage { cardCount = 1, currencyCostGroup = new GameCurrencyAmountGroupMessage(kCoins, 10) } } } } },
 				new BingoUserAchievementsMessage());
 			return new List<IDisposable> { wallet, collectionRewards, dailyCollectionRewards, collectibles, collectibleManager, tournaments, userTournaments, tournamentRewards, specialTiles };
@@ -210,19 +211,44 @@ namespace Belsavel.Tests.Bingo
 			});
 		}
 
+		/// <summary>The power-up models registered as AppGameContextModelLoader registers them; the player holds two crystal balls (item 40).</summary>
+		static void HoldTwoCrystalBalls(GameContextController store)
+		{
+			Singleton<AppUserItemManager>.Instance.InitGameContextModel(store);
+			Singleton<PowerUpManager>.Instance.InitGameContextModel(store);
+			var steps = new PowerUpBehaviourPerLevelDictionaryMessage();
+			steps.data[1] = new PowerUpBehaviourMessage { behaviour = "CrystalBall", amount = 3 };
+			Push(store, new[] { "PowerUps", "AppUserItemList" },
+				new PowerUpListMessage { values = new[] { new PowerUpMessage { powerUpId = 4, itemId = 40, powerUpBehavioursPerLevel = steps } } },
+				new AppUserItemListMessage { values = new[] { new AppUserItemAmountMessage { metaItemId = 40, count = 2 } } });
+		}
+
+		[Fact]
+		public void AnInstantBuyPaysFiresThePowerUpAndRaisesTheNextPrice()
+		{
+			InApp((events, appController, room) =>
+			{
+				HoldTwoCrystalBalls(events.gameContext);
+				StartOneCardGame(appController, room);
+				var instant = (InstantPowerUpPurchaseViewController)typeof(PowerUpController).GetField("_instantPowerUpPurchaseViewController", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(room.PowerUpController);
+
+				instant.HandleInstantPowerUpButtonPressed();
+
+				var buy = Assert.Single(events.ChangeEvents.ToArray().OfType<BuyInstantPowerUpChangeEventMessage>());
+				Assert.Equal(new[] { 4, 0, kRoom }, new[] { buy.powerUpId, buy.instantPowerUpUsedCount, buy.roomId });
+				Assert.Equal(85, CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(kCoins).Amount);
+				Assert.Equal(1, Singleton<AppUserItemManager>.Instance.GetItemCount(40));
+				Assert.True(room.PowerUpController.IsPowerUpOnCooldown);
+				Assert.Equal(8, room.PowerUpController.InstantPowerUpCost.CurrencyAmounts[0].Amount);
+			});
+		}
+
 		[Fact]
 		public void DaubsChargeTheMeterAndThePowerUpFiresOnce()
 		{
 			InApp((events, appController, room) =>
 			{
-				// As AppGameContextModelLoader registers them: the player holds two crystal balls.
-				Singleton<AppUserItemManager>.Instance.InitGameContextModel(events.gameContext);
-				Singleton<PowerUpManager>.Instance.InitGameContextModel(events.gameContext);
-				var steps = new PowerUpBehaviourPerLevelDictionaryMessage();
-				steps.data[1] = new PowerUpBehaviourMessage { behaviour = "CrystalBall", amount = 3 };
-				Push(events.gameContext, new[] { "PowerUps", "AppUserItemList" },
-					new PowerUpListMessage { values = new[] { new PowerUpMessage { powerUpId = 4, itemId = 40, powerUpBehavioursPerLevel = steps } } },
-					new AppUserItemListMessage { values = new[] { new AppUserItemAmountMessage { metaItemId = 40, count = 2 } } });
+				HoldTwoCrystalBalls(events.gameContext);
 				StartOneCardGame(appController, room);
 				PowerUpController powerUps = room.PowerUpController;
 				for (int i = 0; i < 900 && powerUps.PowerUpChargeLevel == 0; i++)

@@ -14,6 +14,7 @@ using Belsavel.Game;
 using Belsavel.Game.Bingo;
 using Belsavel.Game.ChangeEvents;
 using Belsavel.Game.Collectibles;
+using Belsavel.Game.PowerUps;
 using Belsavel.Game.Tournament;
 using Belsavel.Stubs.Server;
 using Belsavel.Tests.Start;
@@ -82,16 +83,17 @@ namespace Belsavel.Tests.Bingo
 				new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { id = 10, level = 5, settings = new UserSettingsMessage { soundSettings = new SoundSettingsMessage() } }, cardsShownPerPage = 4 },
 				new UserGameCurrencyListMessage { values = new[] { new GameCurrencyAmountMessage(kCoins, 100) } },
 				new WorldListMessage { values = new[] { new WorldMessage { worldId = 1, isEnabled = true } } },
-				new GameTypeListMessage { values = new[] { new GameTypeMessage { gameTypeId = 1, name = "Classic", ballCount = 75, ballsPerRelease = 1, secondsPerRelease = 1, ballImageNames = new[] { "b", "i", "n", "g", "o" }, cardWidth = 5, cardHeight = 5 } } },
+				new GameTypeListMessage { values = new[] { new GameTypeMessage { gameTypeId = 1, name = "Classic", ballCount = 75, ballsPerRelease = 1, secondsPerRelease = 1, ballImageNames = new[] { "b", "i", "n", "g", "o" }, cardWidth = 5, cardHeight = 5, instantPowerUpPurchaseEnabled = true } } },
 				new WinPatternListMessage { bingoStandardWinPatterns = lines.ToArray() },
 				new RoomListMessage { values = new[] { new RoomMessage { roomId = kRoom, worldId = 1, gameTypeId = 1, displayName = "Seven", winPatternIds = new[] { 1, 2, 3, 4, 5 },
+					instantBoostStartingCurrencyCostGroup = new GameCurrencyAmountGroupMessage(kCoins, 5), instantBoostFavorCostIncrement = 3,
 					cardCostMessages = new[] { new CardCostMessage { cardCount = 1, currencyCostGroup = new GameCurrencyAmountGroupMessage(kCoins, 10) } } } } },
 				new BingoUserAchievementsMessage());
 			return new List<IDisposable> { wallet, collectionRewards, dailyCollectionRewards, collectibles, collectibleManager, tournaments, userTournaments, tournamentRewards, specialTiles };
 		}
 
-		[Fact]
-		public void ARoundFromEnteringTheRoomToTheResults()
+		/// <summary>Builds the app with its room as the program joins them, runs the body, and tears it all down.</summary>
+		static void InApp(Action<ChangeEventController, ApplicationController, BingoRoomController> body)
 		{
 			ChangeEventController events = StartHelpers.StartControllers(1);
 			var models = new List<IDisposable>();
@@ -127,48 +129,7 @@ namespace Belsavel.Tests.Bingo
 				BingoRoomController room = roomObject.AddComponent<BingoRoomController>();
 				ApplicationController appController = app.AddComponent<ApplicationController>();
 				app.SetActive(true);
-				Func<string, bool> roomIn = state => roomAnimator.GetCurrentAnimatorStateInfo(0).IsName(state);
-
-				appController.GoToBingoRoom(kRoom);
-				Engine.Run(10);
-				Assert.True(roomIn("CardSelect"));
-
-				// One card picked on the card select screen (its view is not built here).
-				var cardSelect = (CardSelectViewController)typeof(GameHUDViewController).GetField("_cardSelectViewPresenter", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(room.BingoGameHUD);
-				cardSelect.HandleCardTapped(1);
-				for (int i = 0; i < 300 && !roomIn("RaceForBingo"); i++)
-				{
-					System.Threading.Thread.Sleep(5);
-					Engine.Run(1, 0.1f);
-				}
-				Assert.True(roomIn("RaceForBingo"));
-				Assert.Equal(90, CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(kCoins).Amount);
-
-				// The player taps each called number on the card, then calls bingo once a line is full.
-				IBingoCardController card = room.BingoGame.CardCollection.GetCardForIndex(0);
-				BingoTileView[] tiles = roomObject.GetComponentInChildren<BingoCardView>().GetComponentsInChildren<BingoTileView>();
-				int taps = 0;
-				for (int i = 0; i < 900 && !card.CanBingo(); i++)
-				{
-					Engine.Run(1, 0.1f);
-					foreach (BingoTileView tile in tiles)
-					{
-						int number = int.Parse(tile.transform.Find("NumberBefore").GetComponent<WorldSpaceFontController>().text);
-						if (card.IsNumberCalled(number) && !card.IsTileDaubed(number))
-						{
-							tile.HandleClick();
-							taps++;
-						}
-					}
-				}
-				card.Bingo();
-				Engine.Run(30, 0.1f);
-
-				Assert.True(roomIn("PostGame"));
-				var result = Assert.Single(events.ChangeEvents.ToArray().OfType<CompleteBingoGameChangeEventMessage>());
-				Assert.Equal(kRoom, result.roomId);
-				Assert.Equal(new[] { 1, 1, 1 }, new[] { result.cardsPlayed, result.cardsBingoed, result.numberBingos });
-				Assert.Equal(taps, result.userDaubs);
+				body(events, appController, room);
 			}
 			finally
 			{
@@ -181,6 +142,145 @@ namespace Belsavel.Tests.Bingo
 				TournamentManagerFactory.Reset();
 				Engine.Reset();
 			}
+		}
+
+		/// <summary>Enters the room, picks one card and waits until the balls roll.</summary>
+		static void StartOneCardGame(ApplicationController appController, BingoRoomController room)
+		{
+			Animator roomAnimator = room.GetComponent<Animator>();
+			Func<string, bool> roomIn = state => roomAnimator.GetCurrentAnimatorStateInfo(0).IsName(state);
+			appController.GoToBingoRoom(kRoom);
+			Engine.Run(10);
+			Assert.True(roomIn("CardSelect"));
+
+			// One card picked on the card select screen (its view is not built here).
+			var cardSelect = (CardSelectViewController)typeof(GameHUDViewController).GetField("_cardSelectViewPresenter", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(room.BingoGameHUD);
+			cardSelect.HandleCardTapped(1);
+			for (int i = 0; i < 300 && !roomIn("RaceForBingo"); i++)
+			{
+				System.Threading.Thread.Sleep(5);
+				Engine.Run(1, 0.1f);
+			}
+			Assert.True(roomIn("RaceForBingo"));
+		}
+
+		/// <summary>The player's taps on each called, undaubed number of the one card; the number of taps.</summary>
+		static int TapCalledNumbers(BingoRoomController room)
+		{
+			IBingoCardController card = room.BingoGame.CardCollection.GetCardForIndex(0);
+			int taps = 0;
+			foreach (BingoTileView tile in room.GetComponentInChildren<BingoCardView>().GetComponentsInChildren<BingoTileView>())
+			{
+				int number = int.Parse(tile.transform.Find("NumberBefore").GetComponent<WorldSpaceFontController>().text);
+				if (card.IsNumberCalled(number) && !card.IsTileDaubed(number))
+				{
+					tile.HandleClick();
+					taps++;
+				}
+			}
+			return taps;
+		}
+
+		[Fact]
+		public void ARoundFromEnteringTheRoomToTheResults()
+		{
+			InApp((events, appController, room) =>
+			{
+				Animator roomAnimator = room.GetComponent<Animator>();
+				Func<string, bool> roomIn = state => roomAnimator.GetCurrentAnimatorStateInfo(0).IsName(state);
+
+				StartOneCardGame(appController, room);
+				Assert.Equal(90, CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(kCoins).Amount);
+
+				// The player taps each called number on the card, then calls bingo once a line is full.
+				IBingoCardController card = room.BingoGame.CardCollection.GetCardForIndex(0);
+				int taps = 0;
+				for (int i = 0; i < 900 && !card.CanBingo(); i++)
+				{
+					Engine.Run(1, 0.1f);
+					taps += TapCalledNumbers(room);
+				}
+				card.Bingo();
+				Engine.Run(30, 0.1f);
+
+				Assert.True(roomIn("PostGame"));
+				var result = Assert.Single(events.ChangeEvents.ToArray().OfType<CompleteBingoGameChangeEventMessage>());
+				Assert.Equal(kRoom, result.roomId);
+				Assert.Equal(new[] { 1, 1, 1 }, new[] { result.cardsPlayed, result.cardsBingoed, result.numberBingos });
+				Assert.Equal(taps, result.userDaubs);
+			});
+		}
+
+		/// <summary>The power-up models registered as AppGameContextModelLoader registers them; the player holds two crystal balls (item 40).</summary>
+		static void HoldTwoCrystalBalls(GameContextController store)
+		{
+			Singleton<AppUserItemManager>.Instance.InitGameContextModel(store);
+			Singleton<PowerUpManager>.Instance.InitGameContextModel(store);
+			var steps = new PowerUpBehaviourPerLevelDictionaryMessage();
+			steps.data[1] = new PowerUpBehaviourMessage { behaviour = "CrystalBall", amount = 3 };
+			Push(store, new[] { "PowerUps", "AppUserItemList" },
+				new PowerUpListMessage { values = new[] { new PowerUpMessage { powerUpId = 4, itemId = 40, powerUpBehavioursPerLevel = steps } } },
+				new AppUserItemListMessage { values = new[] { new AppUserItemAmountMessage { metaItemId = 40, count = 2 } } });
+		}
+
+		[Fact]
+		public void AnInstantBuyPaysFiresThePowerUpAndRaisesTheNextPrice()
+		{
+			InApp((events, appController, room) =>
+			{
+				HoldTwoCrystalBalls(events.gameContext);
+				StartOneCardGame(appController, room);
+				var instant = (InstantPowerUpPurchaseViewController)typeof(PowerUpController).GetField("_instantPowerUpPurchaseViewController", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(room.PowerUpController);
+
+				instant.HandleInstantPowerUpButtonPressed();
+
+				var buy = Assert.Single(events.ChangeEvents.ToArray().OfType<BuyInstantPowerUpChangeEventMessage>());
+				Assert.Equal(new[] { 4, 0, kRoom }, new[] { buy.powerUpId, buy.instantPowerUpUsedCount, buy.roomId });
+				Assert.Equal(85, CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(kCoins).Amount);
+				Assert.Equal(1, Singleton<AppUserItemManager>.Instance.GetItemCount(40));
+				Assert.True(room.PowerUpController.IsPowerUpOnCooldown);
+				Assert.Equal(8, room.PowerUpController.InstantPowerUpCost.CurrencyAmounts[0].Amount);
+			});
+		}
+
+		[Fact]
+		public void DaubsChargeTheMeterAndThePowerUpFiresOnce()
+		{
+			InApp((events, appController, room) =>
+			{
+				HoldTwoCrystalBalls(events.gameContext);
+				StartOneCardGame(appController, room);
+				PowerUpController powerUps = room.PowerUpController;
+				for (int i = 0; i < 900 && powerUps.PowerUpChargeLevel == 0; i++)
+				{
+					Engine.Run(1, 0.1f);
+					TapCalledNumbers(room);
+				}
+
+				powerUps.HandlePowerUpButtonPressed();
+				powerUps.HandlePowerUpButtonPressed();
+
+				Assert.Equal(1, Singleton<AppUserItemManager>.Instance.GetItemCount(40));
+				Assert.True(powerUps.IsPowerUpOnCooldown);
+				Assert.Equal(0, powerUps.PowerUpChargeLevel);
+			});
+		}
+
+		[Fact]
+		public void EnteringARoomRecordsTheFirstVisitOnly()
+		{
+			InApp((events, appController, room) =>
+			{
+				// As AppGameContextModelLoader registers it.
+				VisitedRooms.Instance.InitGameContextModel(events.gameContext, "VisitedRoomIdList", CacheDataType.User);
+				appController.GoToBingoRoom(kRoom);
+				Engine.Run(10);
+				room.Reset();
+				room.SetCurrentRoomId(kRoom);
+
+				Assert.True(VisitedRooms.Instance.HasRoomBeenVisited(kRoom));
+				Assert.Equal(kRoom, Assert.Single(events.ChangeEvents.ToArray().OfType<VisitRoomChangeEventMessage>()).roomId);
+			});
 		}
 	}
 }

@@ -1,11 +1,12 @@
 using System.Linq;
 using Belsavel.Core;
 using Belsavel.Core.ChangeEvents;
-using Belsavel.Core.Protobuf;
 using Belsavel.Core.GameContext;
+using Belsavel.Core.Protobuf;
 using Belsavel.Game;
 using Belsavel.Game.ChangeEvents;
 using Belsavel.Game.Lobby;
+using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
@@ -13,25 +14,36 @@ namespace Belsavel.Tests.Game
 {
 	public class SettingsTests
 	{
+		/// <summary>The lobby with today's bonus already claimed, so no bonus dialog stands in front.</summary>
+		static LobbyApp ClaimedLobby(AppConstantsMessage constants)
+		{
+			constants.dailyBonusInterval = 1000;
+			var app = new LobbyApp(constants, new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage(), cardsShownPerPage = 1, prevSpecialBonusTime = TimeUtils.Now });
+			var schedule = new GameContextMessage();
+			schedule.keys = new[] { "DailyBonusSchedule" };
+			schedule.values = new[] { new SelfDescribingProtobufMessage(new DailyBonusScheduleMessage { keys = new[] { 1 }, values = new[] { 100 } }) };
+			Object.FindObjectOfType<GameContextController>().UpdateFromServer(ProtobufMessage.Serialize(schedule));
+			return app;
+		}
+
+		static SettingsView OpenSettings(LobbyApp app)
+		{
+			app.Start();
+			Assert.Single(app.canvas.GetComponentsInChildren<LobbyHUDView>()).OnSettingPressed();
+			Engine.Run(2);
+			return Assert.Single(app.canvas.GetComponentsInChildren<SettingsView>());
+		}
+
 		[Fact]
 		public void TheLobbySettingsButtonOpensSettingsAndClosingSendsTheChangedCardAndTileSettings()
 		{
 			var constants = new AppConstantsMessage();
-			constants.dailyBonusInterval = 1000;
 			constants.shouldShowFlashingTilesToggle = true;
 			constants.cardsShownPerPageSettingsMessage = new CardsShownPerPageSettingsMessage { shouldShowCardsPerPageSetting = true, cardsShownPerPageMin = 1, cardsShownPerPageMax = 4 };
-			var app = new LobbyApp(constants, new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage(), cardsShownPerPage = 1, prevSpecialBonusTime = TimeUtils.Now });
-			// Today's bonus is claimed, so no bonus dialog stands in front; the HUD shows the next one.
-			var schedule = new GameContextMessage();
-			schedule.keys = new[] { "DailyBonusSchedule" };
-			schedule.values = new[] { new SelfDescribingProtobufMessage(new DailyBonusScheduleMessage { keys = new[] { 1 }, values = new[] { 100 } }) };
-			UnityEngine.Object.FindObjectOfType<GameContextController>().UpdateFromServer(ProtobufMessage.Serialize(schedule));
+			var app = ClaimedLobby(constants);
 			try
 			{
-				app.Start();
-				Assert.Single(app.canvas.GetComponentsInChildren<LobbyHUDView>()).OnSettingPressed();
-				Engine.Run(2);
-				SettingsView dialog = Assert.Single(app.canvas.GetComponentsInChildren<SettingsView>());
+				SettingsView dialog = OpenSettings(app);
 
 				dialog.transform.Find("MaxCards/Toggle").GetComponent<Toggle>().isOn = true;
 				dialog.OnMaxCardsPerPagePressed();

@@ -42,7 +42,8 @@ namespace Belsavel.Stubs.Server
 				playerCount = 10,
 				cardsInPlay = 20 + game.cards.Length,
 				bingoCount = 3,
-				bingoTimes = new[] { 40f, 55f, 70f }
+				// The client checks the last time first, so the times go latest first.
+				bingoTimes = new[] { 70f, 55f, 40f }
 			};
 			return game;
 		}

@@ -1384,13 +1384,30 @@ namespace Belsavel.Core.Protobuf
 		}
 
 		/// <summary>
-		/// SimulatedPlayersInformationMessage: No fields yet: writes nothing, and reading skips every
-		/// field.
+		/// SimulatedPlayersInformationMessage: Fields 1 playerCount, 2 cardsInPlay, 3 bingoCount,
+		/// 4 bingoTimes (numbers are a guess: the model had none). Scalars are always written.
 		/// </summary>
 		private static void Write(global::Belsavel.Game.Bingo.SimulatedPlayersInformationMessage message, ProtoWriter writer)
 		{
 			if (message.GetType() != typeof(global::Belsavel.Game.Bingo.SimulatedPlayersInformationMessage))
 				TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.Bingo.SimulatedPlayersInformationMessage), message.GetType());
+
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+			ProtoWriter.WriteInt32(message.playerCount, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+			ProtoWriter.WriteInt32(message.cardsInPlay, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+			ProtoWriter.WriteInt32(message.bingoCount, writer);
+
+			float[] bingoTimesValue = message.bingoTimes;
+			if (bingoTimesValue != null)
+			{
+				foreach (float item in bingoTimesValue)
+				{
+					ProtoWriter.WriteFieldHeader(4, WireType.Fixed32, writer);
+					ProtoWriter.WriteSingle(item, writer);
+				}
+			}
 		}
 
 		private static global::Belsavel.Game.Bingo.SimulatedPlayersInformationMessage Read(global::Belsavel.Game.Bingo.SimulatedPlayersInformationMessage message, ProtoReader reader)
@@ -1403,7 +1420,32 @@ namespace Belsavel.Core.Protobuf
 					message = new global::Belsavel.Game.Bingo.SimulatedPlayersInformationMessage();
 					ProtoReader.NoteObject(message, reader);
 				}
-				reader.SkipField();
+				switch (num)
+				{
+					case 1:
+						message.playerCount = reader.ReadInt32();
+						break;
+					case 2:
+						message.cardsInPlay = reader.ReadInt32();
+						break;
+					case 3:
+						message.bingoCount = reader.ReadInt32();
+						break;
+					case 4:
+						{
+							System.Collections.Generic.List<float> list = new System.Collections.Generic.List<float>();
+							int fieldNumber = reader.FieldNumber;
+							do
+							{
+								list.Add(reader.ReadSingle());
+							} while (reader.TryReadFieldHeader(fieldNumber));
+							message.bingoTimes = list.ToArray();
+							break;
+						}
+					default:
+						reader.SkipField();
+						break;
+				}
 			}
 			if (message == null)
 			{

@@ -282,5 +282,22 @@ namespace Belsavel.Tests.Bingo
 				Assert.Equal(kRoom, Assert.Single(events.ChangeEvents.ToArray().OfType<VisitRoomChangeEventMessage>()).roomId);
 			});
 		}
+
+		[Fact]
+		public void WhenTheRivalsTakeTheLastBingoTheRoundEndsWithTheNoMoreBingosTransition()
+		{
+			InApp((events, appController, room) =>
+			{
+				Animator roomAnimator = room.GetComponent<Animator>();
+				Func<string, bool> roomIn = state => roomAnimator.GetCurrentAnimatorStateInfo(0).IsName(state);
+
+				// The server's game has three rival bingos, the last at 70 s; the player never daubs.
+				StartOneCardGame(appController, room);
+				Engine.Run(600, 0.1f);
+				Assert.True(roomIn("RaceForBingo"));
+				Engine.Run(300, 0.1f);
+				Assert.True(roomIn("BingoTransition"));
+			});
+		}
 	}
 }

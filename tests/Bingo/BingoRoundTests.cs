@@ -297,6 +297,21 @@ namespace Belsavel.Tests.Bingo
 				Assert.True(roomIn("RaceForBingo"));
 				Engine.Run(300, 0.1f);
 				Assert.True(roomIn("BingoTransition"));
+
+				// The "no more bingos" dialog shows; once it hides (nothing in the code present hides
+				// it or the game's opening message, their prefabs' animations did) the round goes on
+				// to the results.
+				Engine.Run(2, 0.1f);
+				BingoGameMessageView opening = UnityEngine.Object.FindObjectOfType<BingoGameMessageView>();
+				opening.GetComponent<ReusableView>().Hide();
+				Engine.Run(2, 0.1f);
+				BingoGameMessageView message = UnityEngine.Object.FindObjectOfType<BingoGameMessageView>();
+				Assert.Equal(AppSharedStrings.NoMoreBingoMessageString, message.GetComponentInChildren<FontController>().text);
+				message.GetComponent<ReusableDialog>().Hide();
+				Engine.Run(1, 0.1f);
+				Assert.True(roomIn("PostGameViewDelay"));
+				Engine.Run(30, 0.1f);
+				Assert.True(roomIn("PostGame"));
 			});
 		}
 	}

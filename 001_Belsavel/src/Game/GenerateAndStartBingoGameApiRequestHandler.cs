@@ -20,6 +20,14 @@ namespace Belsavel.Game
 
 		public static IGenerateAndStartBingoGameApiRequestHandler MakeRequest(GenerateAndStartBingoGameMessage message, IAPIRequestObserver observer = null)
 		{
+			return Perform(message, observer);
+		}
+
+		/// <summary>
+		/// Sends any of the game-start requests (regular, tournament or flash tournament round).
+		/// </summary>
+		internal static IGenerateAndStartBingoGameApiRequestHandler Perform(IAPIRequest message, IAPIRequestObserver observer)
+		{
 			var handler = new GenerateAndStartBingoGameApiRequestHandler(observer);
 			StormAPI.Instance.PerformRequest(message, handler);
 			return handler;

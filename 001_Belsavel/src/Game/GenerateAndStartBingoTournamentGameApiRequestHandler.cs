@@ -1,48 +1,17 @@
-using Belsavel.Core;
 using Belsavel.Core.API;
 using Belsavel.Game.API;
 
 namespace Belsavel.Game
 {
 	/// <summary>
-	/// Asks the server to deal and start the bingo game of a tournament round and forwards the answer to
-	/// the observer; the game data arrives with the response's game context. Once cancelled, the
-	/// answer reaches nobody.
+	/// Asks the server to deal and start the bingo game of a tournament round; the answer is handled as for a
+	/// regular game (GenerateAndStartBingoGameApiRequestHandler).
 	/// </summary>
-	public class GenerateAndStartBingoTournamentGameApiRequestHandler : IGenerateAndStartBingoGameApiRequestHandler, IAPIRequestObserver
+	public static class GenerateAndStartBingoTournamentGameApiRequestHandler
 	{
-		private IAPIRequestObserver _observer;
-
-		private GenerateAndStartBingoTournamentGameApiRequestHandler(IAPIRequestObserver observer)
-		{
-			_observer = observer;
-		}
-
 		public static IGenerateAndStartBingoGameApiRequestHandler MakeRequest(GenerateAndStartBingoTournamentGameMessage message, IAPIRequestObserver observer = null)
 		{
-			var handler = new GenerateAndStartBingoTournamentGameApiRequestHandler(observer);
-			StormAPI.Instance.PerformRequest(message, handler);
-			return handler;
-		}
-
-		public void CancelRequest()
-		{
-			_observer = null;
-		}
-
-		public void OnAPIRequestSuccess(IAPIRequest request, ResponseMessage response)
-		{
-			if (_observer != null)
-				_observer.OnAPIRequestSuccess(request, response);
-		}
-
-		public void OnAPIRequestError(IAPIRequest request, ResponseMessage response)
-		{
-			if (response != null && response.ErrorMessage != null)
-				CrashReporterController.Instance.LeaveBreadcrumb("API Error:" + response.ErrorMessage.message);
-
-			if (_observer != null)
-				_observer.OnAPIRequestError(request, response);
+			return GenerateAndStartBingoGameApiRequestHandler.Perform(message, observer);
 		}
 	}
 }

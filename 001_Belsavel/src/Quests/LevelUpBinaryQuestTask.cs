@@ -3,53 +3,17 @@ using Belsavel.Core.GameContext;
 namespace Belsavel.Quests
 {
 	/// <summary>
-	/// The cross-promo task to reach a level in another of the maker's games. That happens outside this game, so no game event
-	/// advances it, and its progress (kept by the server) is not in this model: it stays at none.
+	/// The cross-promo task to reach a level in another of the maker's games.
 	/// </summary>
-	public class LevelUpBinaryQuestTask : IQuestTask
+	public class LevelUpBinaryQuestTask : CrossPromoQuestTask
 	{
-		private readonly QuestTaskMessage _message;
-
-		public LevelUpBinaryQuestTask(QuestTaskMessage message)
+		public LevelUpBinaryQuestTask(QuestTaskMessage message) : base(message)
 		{
-			_message = message;
 		}
 
-		public bool IsCrossPromoQuestTask { get { return true; } }
-
-		public bool IsComplete { get { return false; } }
-
-		public QuestTaskMessage GetData()
-		{
-			return _message;
-		}
-
-		public QuestTaskType GetTaskType()
+		public override QuestTaskType GetTaskType()
 		{
 			return QuestTaskType.QuestTaskLevelUpBinary;
-		}
-
-		public double GetProgress()
-		{
-			return 0;
-		}
-
-		public double GetTarget()
-		{
-			return _message.target;
-		}
-
-		public bool UpdateProgress()
-		{
-			return false;
-		}
-
-		public void AttachToEvents()
-		{
-		}
-
-		public void DetachFromEvents()
-		{
 		}
 	}
 }

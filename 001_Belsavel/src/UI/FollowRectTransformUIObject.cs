@@ -3,41 +3,14 @@ using UnityEngine;
 namespace Belsavel.UI
 {
 	/// <summary>
-	/// Keeps this UI object on its target's position each frame, moved by Offset (local units of
-	/// the parent) and WorldSpaceOffset. With DestroyIfTargetLost, it goes when its target does.
+	/// Follows a target in the UI's own space: its position, moved by WorldSpaceOffset.
 	/// </summary>
-	public class FollowRectTransformUIObject : MonoBehaviour, IFollowUIObject
+	public class FollowRectTransformUIObject : FollowUIObjectBase
 	{
-		private Transform _targetTransform;
-		private bool _hadTarget;
-
-		public Transform TargetTransform
+		protected override bool TryGetFollowedPosition(out Vector3 position)
 		{
-			get { return _targetTransform; }
-			set
-			{
-				_targetTransform = value;
-				_hadTarget = value != null;
-			}
-		}
-
-		public Vector3 Offset { get; set; }
-		public Vector3 WorldSpaceOffset { get; set; }
-		public bool DestroyIfTargetLost { get; set; }
-
-		void LateUpdate()
-		{
-			if (TargetTransform == null)
-			{
-				if (DestroyIfTargetLost && _hadTarget)
-				{
-					Destroy(gameObject);
-				}
-				return;
-			}
-
-			transform.position = TargetTransform.position + WorldSpaceOffset;
-			transform.localPosition += Offset;
+			position = TargetTransform.position + WorldSpaceOffset;
+			return true;
 		}
 	}
 }

@@ -3,48 +3,22 @@ using UnityEngine;
 namespace Belsavel.UI
 {
 	/// <summary>
-	/// Keeps this UI object over a scene (non-UI) target: each frame the target's position is
-	/// projected through the main camera onto the screen, which is the UI's space, then moved by
-	/// WorldSpaceOffset and Offset. With DestroyIfTargetLost, it goes when its target does.
+	/// Follows a scene (non-UI) target: its position, moved by WorldSpaceOffset, is projected
+	/// through the main camera onto the screen, which is the UI's space. No main camera, no move.
 	/// </summary>
-	public class FollowTransformUIObject : MonoBehaviour, IFollowUIObject
+	public class FollowTransformUIObject : FollowUIObjectBase
 	{
-		private Transform _targetTransform;
-		private bool _hadTarget;
-
-		public Transform TargetTransform
+		protected override bool TryGetFollowedPosition(out Vector3 position)
 		{
-			get { return _targetTransform; }
-			set
-			{
-				_targetTransform = value;
-				_hadTarget = value != null;
-			}
-		}
-
-		public Vector3 Offset { get; set; }
-		public Vector3 WorldSpaceOffset { get; set; }
-		public bool DestroyIfTargetLost { get; set; }
-
-		void LateUpdate()
-		{
-			if (TargetTransform == null)
-			{
-				if (DestroyIfTargetLost && _hadTarget)
-				{
-					Destroy(gameObject);
-				}
-				return;
-			}
-
+			position = Vector3.zero;
 			Camera camera = Camera.main;
 			if (camera == null)
 			{
-				return;
+				return false;
 			}
 			Vector3 screen = camera.WorldToScreenPoint(TargetTransform.position + WorldSpaceOffset);
-			transform.position = new Vector3(screen.x, screen.y, transform.position.z);
-			transform.localPosition += Offset;
+			position = new Vector3(screen.x, screen.y, transform.position.z);
+			return true;
 		}
 	}
 }

@@ -7,11 +7,6 @@ namespace Belsavel.Core
 	/// </summary>
 	public static class CollectionExtensions
 	{
-		public static T GetFirst<T>(this List<T> list)
-		{
-			return list.Count > 0 ? list[0] : default(T);
-		}
-
 		public static T GetFirst<T>(this IList<T> list)
 		{
 			return list.Count > 0 ? list[0] : default(T);
@@ -20,11 +15,6 @@ namespace Belsavel.Core
 		public static T GetLast<T>(this List<T> list)
 		{
 			return list.Count > 0 ? list[list.Count - 1] : default(T);
-		}
-
-		public static bool IsEmpty<T>(this List<T> list)
-		{
-			return list.Count == 0;
 		}
 
 		public static T GetFirst<T>(this T[] array)

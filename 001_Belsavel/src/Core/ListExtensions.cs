@@ -9,7 +9,7 @@ namespace Belsavel.Core
 	{
 		public static bool ContainsIndex<T>(IList<T> list, int index)
 		{
-			return list != null && index >= 0 && index < list.Count;
+			return list.ContainsIndex(index);
 		}
 	}
 }

@@ -16,6 +16,9 @@ namespace Belsavel.Host
 		/// <summary>The seed file of the server stand-in (beside the program when empty).</summary>
 		public string seed = "";
 
+		/// <summary>The device's push token, which the notifications plugin hands the app after login.</summary>
+		public string deviceToken = "host-device";
+
 		public int frameRate = 30;
 
 		/// <summary>Frames keep to the frame rate on the wall clock, as on a device (the server's answers take real time).</summary>

@@ -48,6 +48,7 @@ namespace Belsavel.Host
 		/// <summary>Builds the main scene and runs frames; true when the state asked for was reached.</summary>
 		public bool Run(Settings settings)
 		{
+			NotificationsPlugin.AndroidNotifications.token = settings.deviceToken;
 			MainScene.Build();
 			Say("protobuf type model installed: " + (ProtobufMessage.Model != null ? ProtobufMessage.Model.GetType().Name : "none"));
 			float deltaTime = 1f / settings.frameRate;

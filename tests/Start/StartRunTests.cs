@@ -13,14 +13,15 @@ namespace Belsavel.Tests.Start
 		/// <summary>
 		/// The start command's run in-process, from a clean install against the server stand-in:
 		/// the app reaches the lobby, and the server saw the login and a change-event batch (the
-		/// bundle pack the login's context offered the player, sent on the change-event timer).
+		/// bundle pack the login's context offered the player, riding on the device token sent after
+		/// login), before the app entered the lobby.
 		/// </summary>
 		[Fact]
 		public void TheStartLogsInSendsAChangeEventBatchAndReachesTheLobby()
 		{
 			Engine.Reset();
 			StartHelpers.CleanInstall();
-			var settings = new Settings { realTime = false, maxFrames = 3000, untilState = "Lobby", untilChangeEventBatch = true };
+			var settings = new Settings { realTime = true, maxFrames = 3000, untilState = "Lobby", untilChangeEventBatch = true };
 			var lines = new List<string>();
 			string domain = AppConfig.Instance.Domain;
 			try
@@ -35,6 +36,8 @@ namespace Belsavel.Tests.Start
 					Assert.Equal(new[] { "Lobby" }, run.States);
 					Assert.Contains("Login", server.Requests);
 					Assert.Contains("1 ShownPackChangeEventMessage", server.ChangeEvents);
+					int batch = lines.FindIndex(l => l.StartsWith("[server] change-event batch"));
+					Assert.True(batch >= 0 && batch < lines.IndexOf("[host] app state: Lobby"), string.Join("\n", lines));
 				}
 			}
 			finally
@@ -43,6 +46,7 @@ namespace Belsavel.Tests.Start
 				if (ApplicationController.Instance != null && ApplicationController.Instance.LobbyController != null)
 					ApplicationController.Instance.LobbyController.Dispose();
 				AppConfig.Instance.Domain = domain;
+				NotificationsPlugin.AndroidNotifications.token = "";
 				Engine.Reset();
 				StartHelpers.CleanInstall();
 			}

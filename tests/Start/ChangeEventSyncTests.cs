@@ -7,9 +7,11 @@ namespace Belsavel.Tests.Start
 	public class ChangeEventSyncTests
 	{
 		/// <summary>Logs in, queues one event at version 5 and flushes it to the server at once.</summary>
-		static ChangeEventController LogInAndFlush(FakeGameServer server)
+		static ChangeEventController LogInAndFlush(FakeGameServer server, StormAPI.APIRequestCallback onSyncError = null)
 		{
 			ChangeEventController controller = StartHelpers.StartControllers(4);
+			if (onSyncError != null)
+				ChangeEventController.OnSyncError += onSyncError;
 			LoginController.Instance.Login(true);
 			controller.AddChangeEvent(new TapOnCellChangeEventMessage(7));
 			controller.FlushChangeEvents(true, false);
@@ -54,8 +56,7 @@ namespace Belsavel.Tests.Start
 				server.applyChangesResponse.gameContext = StartHelpers.Context(9);
 				ResponseMessage syncError = null;
 				StormAPI.APIRequestCallback onSyncError = (request, response) => syncError = response;
-				ChangeEventController.OnSyncError += onSyncError;
-				ChangeEventController controller = LogInAndFlush(server);
+				ChangeEventController controller = LogInAndFlush(server, onSyncError);
 				ChangeEventController.OnSyncError -= onSyncError;
 
 				Assert.NotNull(syncError);

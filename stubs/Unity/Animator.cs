@@ -3,7 +3,9 @@
 // step a frame (EngineLoop calls Update while it is enabled): a layer enters its default state, its
 // state's time goes on, and the first transition whose conditions hold (and exit time, if it has one,
 // is reached) switches state at once, consuming the triggers it tested. The state's behaviours get
-// OnStateEnter, OnStateUpdate and OnStateExit. Nothing is animated.
+// OnStateEnter, OnStateUpdate and OnStateExit. A transition to a sub-state machine enters its first
+// state and sends the machine's behaviours OnStateMachineEnter first. Parameters start at their
+// controller defaults. Nothing is animated.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -26,6 +28,7 @@ namespace UnityEngine
 			public float time;
 			public bool entered;
 			public readonly Dictionary<RuntimeAnimatorController.State, StateMachineBehaviour[]> behaviours = new Dictionary<RuntimeAnimatorController.State, StateMachineBehaviour[]>();
+			public readonly Dictionary<RuntimeAnimatorController.StateMachine, StateMachineBehaviour[]> machineBehaviours = new Dictionary<RuntimeAnimatorController.StateMachine, StateMachineBehaviour[]>();
 		}
 
 		public Animator()
@@ -40,6 +43,9 @@ namespace UnityEngine
 			{
 				_controller = value;
 				_layers = null;
+				if (value != null)
+					foreach (KeyValuePair<string, float> parameter in value.defaults)
+						_values[StringToHash(parameter.Key)] = parameter.Value;
 			}
 		}
 
@@ -56,6 +62,8 @@ namespace UnityEngine
 					_layers[i] = new Layer();
 					foreach (RuntimeAnimatorController.State s in _controller.states.Where(s => s.layer == i))
 						_layers[i].behaviours[s] = s.behaviours.Select(b => (StateMachineBehaviour)b.MemberwiseCopy()).ToArray();
+					foreach (RuntimeAnimatorController.StateMachine m in _controller.stateMachines.Where(m => m.layer == i))
+						_layers[i].machineBehaviours[m] = m.behaviours.Select(b => (StateMachineBehaviour)b.MemberwiseCopy()).ToArray();
 				}
 				return _layers;
 			}
@@ -124,7 +132,7 @@ namespace UnityEngine
 
 		public T[] GetBehaviours<T>() where T : StateMachineBehaviour
 		{
-			return Layers.SelectMany(l => l.behaviours.Values.SelectMany(b => b)).OfType<T>().ToArray();
+			return Layers.SelectMany(l => l.behaviours.Values.Concat(l.machineBehaviours.Values).SelectMany(b => b)).OfType<T>().ToArray();
 		}
 
 		public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity)
@@ -196,7 +204,7 @@ namespace UnityEngine
 					continue;
 				foreach (RuntimeAnimatorController.Condition c in t.conditions)
 					_triggers.Remove(StringToHash(c.parameter));
-				Switch(layer, index, t.to, 0f);
+				Switch(layer, index, t.to, 0f, t.toMachine);
 				return;
 			}
 		}
@@ -216,13 +224,25 @@ namespace UnityEngine
 			}
 		}
 
-		void Switch(Layer layer, int index, RuntimeAnimatorController.State target, float time)
+		void Switch(Layer layer, int index, RuntimeAnimatorController.State target, float time, RuntimeAnimatorController.StateMachine machine = null)
 		{
 			if (layer.entered)
 				Send(layer, index, (b, info) => b.OnStateExit(this, info, index));
 			layer.state = target;
 			layer.time = time;
 			layer.entered = true;
+			if (machine != null && !destroyed)
+				foreach (StateMachineBehaviour b in layer.machineBehaviours[machine])
+				{
+					try
+					{
+						b.OnStateMachineEnter(this, StringToHash(_controller.LayerName(index) + "." + machine.name));
+					}
+					catch (Exception e)
+					{
+						Debug.LogException(e);
+					}
+				}
 			if (!destroyed)
 				Send(layer, index, (b, info) => b.OnStateEnter(this, info, index));
 		}
@@ -309,6 +329,8 @@ namespace UnityEngine
 	{
 		internal readonly List<State> states = new List<State>();
 		internal readonly List<Transition> transitions = new List<Transition>();
+		internal readonly List<StateMachine> stateMachines = new List<StateMachine>();
+		internal readonly Dictionary<string, float> defaults = new Dictionary<string, float>();
 		readonly List<string> _layerNames = new List<string> { "Base Layer" };
 
 		public sealed class State
@@ -318,6 +340,15 @@ namespace UnityEngine
 			public int layer;
 			/// <summary>Seconds of one pass of the state (its normalizedTime reaches 1 then).</summary>
 			public float length = 1f;
+			public readonly List<StateMachineBehaviour> behaviours = new List<StateMachineBehaviour>();
+		}
+
+		/// <summary>A sub-state machine: states of a layer and its own behaviours; its first state is its entry.</summary>
+		public sealed class StateMachine
+		{
+			public string name;
+			public int layer;
+			public readonly List<State> states = new List<State>();
 			public readonly List<StateMachineBehaviour> behaviours = new List<StateMachineBehaviour>();
 		}
 
@@ -333,6 +364,8 @@ namespace UnityEngine
 			/// <summary>Null for a transition from any state.</summary>
 			public State from;
 			public State to;
+			/// <summary>Set when the transition goes to a sub-state machine (entering its first state).</summary>
+			public StateMachine toMachine;
 			public int layer;
 			public bool hasExitTime;
 			public float exitTime;
@@ -375,13 +408,36 @@ namespace UnityEngine
 			return states.FirstOrDefault(s => s.name == name && s.layer == layer);
 		}
 
-		/// <summary>A transition between states of a layer; from null (or "Any State") means from any state.</summary>
+		/// <summary>The parameter's value before anything sets it (else 0, false).</summary>
+		public void SetParameterDefault(string name, float value)
+		{
+			defaults[name] = value;
+		}
+
+		/// <summary>Groups states of a layer (already added) into a sub-state machine with its behaviours.</summary>
+		public StateMachine AddStateMachine(string name, IEnumerable<string> stateNames, int layer = 0, params StateMachineBehaviour[] behaviours)
+		{
+			var machine = new StateMachine { name = name, layer = layer };
+			machine.states.AddRange(stateNames.Select(n => FindState(n, layer)));
+			machine.behaviours.AddRange(behaviours);
+			if (machine.states.Count == 0 || machine.states.Contains(null))
+				throw new ArgumentException("No states for state machine " + name);
+			stateMachines.Add(machine);
+			return machine;
+		}
+
+		/// <summary>
+		/// A transition between states of a layer; from null (or "Any State") means from any state; to
+		/// a sub-state machine's name enters that machine.
+		/// </summary>
 		public Transition AddTransition(string from, string to, int layer = 0, float exitTime = -1f)
 		{
+			StateMachine machine = stateMachines.FirstOrDefault(m => m.name == to && m.layer == layer);
 			var t = new Transition
 			{
 				from = from == null || from == "Any State" ? null : FindState(from, layer),
-				to = FindState(to, layer),
+				to = machine != null ? machine.states[0] : FindState(to, layer),
+				toMachine = machine,
 				layer = layer,
 				hasExitTime = exitTime >= 0f,
 				exitTime = exitTime

@@ -9,7 +9,10 @@
 //   .controller  an Animator state graph: {"layers": [names after the base layer], "states": [{"name",
 //                "length", "tag", "layer", "behaviours": [type name or {"type", "fields"}]}],
 //                "transitions": [{"from" (absent: any state), "to", "layer", "exitTime",
-//                "conditions": [{"parameter", "mode" (If, IfNot, Greater, Less, Equals, NotEqual), "threshold"}]}]}
+//                "conditions": [{"parameter", "mode" (If, IfNot, Greater, Less, Equals, NotEqual), "threshold"}]}],
+//                "stateMachines": [{"name", "layer", "states": [state names], "behaviours": [as for states]}]
+//                (a transition "to" a machine's name enters its first state), "parameters": [{"name",
+//                "default"}] (numbers; a bool as 0/1)}
 //   .mat         {"shader": name}: a Material.
 //   images       (.png .jpg .jpeg .tga .psd .gif .bmp) a blank Texture2D, or Sprite when a Sprite is asked.
 //   sounds       (.wav .mp3 .ogg .aif .aiff) an AudioClip that plays nothing.
@@ -243,10 +246,10 @@ namespace UnityEngine
 			var reader = new PrefabBuilder(this);
 			foreach (JToken layer in json["layers"] ?? new JArray())
 				controller.AddLayer((string)layer);
-			foreach (JObject s in json["states"] ?? new JArray())
+			Func<JToken, StateMachineBehaviour[]> readBehaviours = list =>
 			{
 				var behaviours = new List<StateMachineBehaviour>();
-				foreach (JToken b in s["behaviours"] ?? new JArray())
+				foreach (JToken b in list ?? new JArray())
 				{
 					JObject bo = b as JObject;
 					var behaviour = (StateMachineBehaviour)ScriptableObject.CreateInstance(FindType(bo != null ? (string)bo["type"] : (string)b));
@@ -254,9 +257,17 @@ namespace UnityEngine
 						reader.SetFields(behaviour, bo["fields"] as JObject);
 					behaviours.Add(behaviour);
 				}
-				RuntimeAnimatorController.State state = controller.AddState((string)s["name"], (float?)s["length"] ?? 1f, (int?)s["layer"] ?? 0, behaviours.ToArray());
+				return behaviours.ToArray();
+			};
+			foreach (JObject s in json["states"] ?? new JArray())
+			{
+				RuntimeAnimatorController.State state = controller.AddState((string)s["name"], (float?)s["length"] ?? 1f, (int?)s["layer"] ?? 0, readBehaviours(s["behaviours"]));
 				state.tag = (string)s["tag"];
 			}
+			foreach (JObject m in json["stateMachines"] ?? new JArray())
+				controller.AddStateMachine((string)m["name"], m["states"].Select(n => (string)n), (int?)m["layer"] ?? 0, readBehaviours(m["behaviours"]));
+			foreach (JObject p in json["parameters"] ?? new JArray())
+				controller.SetParameterDefault((string)p["name"], (float?)p["default"] ?? 0f);
 			foreach (JObject t in json["transitions"] ?? new JArray())
 			{
 				RuntimeAnimatorController.Transition transition = controller.AddTransition((string)t["from"], (string)t["to"], (int?)t["layer"] ?? 0, (float?)t["exitTime"] ?? -1f);

@@ -1,11 +1,9 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using Belsavel.Core;
 using Belsavel.Core.AppConstants;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
-using Belsavel.Core.Protobuf;
 using Belsavel.Currency;
 using Belsavel.Game;
 using Belsavel.Game.Bingo;
@@ -22,33 +20,18 @@ namespace Belsavel.Tests.Bingo
 	/// </summary>
 	public class ExtraBallsTests
 	{
-		const int kCoins = 3;
-		const int kRoom = 7;
-
-		static void InApp(Action<ChangeEventController, ApplicationController, BingoRoomController> body)
-		{
-			typeof(BingoRoundTests).GetMethod("InApp", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { body });
-		}
-
-		static void StartOneCardGame(ApplicationController appController, BingoRoomController room)
-		{
-			typeof(BingoRoundTests).GetMethod("StartOneCardGame", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { appController, room });
-		}
+		const int kCoins = RoomRound.kCoins;
+		const int kRoom = RoomRound.kRoom;
 
 		/// <summary>Level 5 meets the extra-balls level; three extra balls cost 20 coins, 5 more each later offer.</summary>
 		static void OfferExtraBalls(GameContextController store)
 		{
-			var context = new GameContextMessage();
-			context.keys = new[] { "AppConstants", "RoomList", "GameCurrencyList" };
-			context.values = new[]
-			{
-				new SelfDescribingProtobufMessage(new AppConstantsMessage { sharedConstants = new SharedConstantsMessage(), minimumCountdownTime = 7, maximumCountdownTime = 7, gameInitialDelay = 1, postGameViewDelay = 1, extraBallsMinLevel = 5, extraBallsCount = 3, extraBallsCountDown = 10, autoDaubFeatureMinLevel = 99, defaultWorldId = 1, invalidBingoDelay = 1, powerUpChargeRequiredPerLevel = new[] { 10, 20, 30 } }),
-				new SelfDescribingProtobufMessage(new RoomListMessage { values = new[] { new RoomMessage { roomId = kRoom, worldId = 1, gameTypeId = 1, displayName = "Seven", winPatternIds = new[] { 1, 2, 3, 4, 5 },
+			RoomRound.Push(store, new[] { "AppConstants", "RoomList", "GameCurrencyList" },
+				new AppConstantsMessage { sharedConstants = new SharedConstantsMessage(), minimumCountdownTime = 7, maximumCountdownTime = 7, gameInitialDelay = 1, postGameViewDelay = 1, extraBallsMinLevel = 5, extraBallsCount = 3, extraBallsCountDown = 10, autoDaubFeatureMinLevel = 99, defaultWorldId = 1, invalidBingoDelay = 1, powerUpChargeRequiredPerLevel = new[] { 10, 20, 30 } },
+				new RoomListMessage { values = new[] { new RoomMessage { roomId = kRoom, worldId = 1, gameTypeId = 1, displayName = "Seven", winPatternIds = new[] { 1, 2, 3, 4, 5 },
 					roomReward = new RoomRewardMessage(), buyMoreBallsCurrencyCostGroup = new GameCurrencyAmountGroupMessage(kCoins, 20), buyMoreBallsFavorCostIncrement = 5,
-					cardCostMessages = new[] { new CardCostMessage { cardCount = 1, currencyCostGroup = new GameCurrencyAmountGroupMessage(kCoins, 10) } } } } }),
-				new SelfDescribingProtobufMessage(new GameCurrencyListMessage { values = Enumerable.Range(0, 4).Select(id => new GameCurrencyMessage { displayImage = "currency" + id }).ToArray() })
-			};
-			store.UpdateFromServer(ProtobufMessage.Serialize(context));
+					cardCostMessages = new[] { new CardCostMessage { cardCount = 1, currencyCostGroup = new GameCurrencyAmountGroupMessage(kCoins, 10) } } } } },
+				new GameCurrencyListMessage { values = Enumerable.Range(0, 4).Select(id => new GameCurrencyMessage { displayImage = "currency" + id }).ToArray() });
 		}
 
 		static bool RunUntil(Func<bool> done, int frames = 1200)
@@ -61,12 +44,12 @@ namespace Belsavel.Tests.Bingo
 		[Fact]
 		public void BoughtBallsAreCalledThenTheOfferComesBackDearerAndADeclineEndsTheRound()
 		{
-			InApp((events, appController, room) =>
+			RoomRound.InApp((events, appController, room) =>
 			{
 				Animator roomAnimator = room.GetComponent<Animator>();
 				Func<string, bool> roomIn = state => roomAnimator.GetCurrentAnimatorStateInfo(0).IsName(state);
 				OfferExtraBalls(events.gameContext);
-				StartOneCardGame(appController, room);
+				RoomRound.StartOneCardGame(appController, room);
 				IBingoCardController card = room.BingoGame.CardCollection.GetCardForIndex(0);
 				Func<int> called = () => Enumerable.Range(1, 75).Count(card.IsNumberCalled);
 				// The game's opening message goes (its prefab's animation hid it), so later views can show.

@@ -1,6 +1,10 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
+using Belsavel.Currency;
 using Belsavel.Events;
 using Belsavel.Game;
 using Belsavel.Game.Bingo;
@@ -14,11 +18,57 @@ using Xunit;
 namespace Belsavel.Tests.Bingo
 {
 	/// <summary>
-	/// A tournament ending while the player sits in its room, with the app's own state graph
-	/// (Resources/AppStateMachine.controller) and a bingo room beneath the App.
+	/// Leaving a bingo room: the app leaving it mid-game, and a tournament ending while the player
+	/// sits in its room.
 	/// </summary>
-	public class TournamentExpiryTests
+	public class LeaveRoomTests
 	{
+		[Fact]
+		public void LeavingMidGameStopsTheBallsSendsTheRoomInactiveAndTheRoomCanBeEnteredAgain()
+		{
+			RoomRound.InApp((events, appController, room) =>
+			{
+				Animator roomAnimator = room.GetComponent<Animator>();
+				Func<string, bool> roomIn = state => roomAnimator.GetCurrentAnimatorStateInfo(0).IsName(state);
+				var exited = new List<IRoom>();
+				Action<IRoom> onExit = exited.Add;
+				BingoRoomController.RoomExit += onExit;
+				try
+				{
+					RoomRound.StartOneCardGame(appController, room);
+					Engine.Run(50, 0.1f);
+					int ballsCalled = 0;
+					((IBingoCardControllerDataSource)room.BingoGame).BallCaller.BallsCalled += balls => ballsCalled += balls.Length;
+
+					// The app leaves the room (its BingoRoom state's exit resets the room).
+					room.Reset();
+					Engine.Run(100, 0.1f);
+
+					Assert.Equal(0, ballsCalled);
+					Assert.True(roomIn("RoomInactive"));
+					Assert.Equal(RoomRound.kRoom, Assert.Single(exited).RoomId);
+					Assert.Null(room.PowerUpController);
+
+					room.SetCurrentRoomId(RoomRound.kRoom);
+					Engine.Run(10);
+					Assert.True(roomIn("CardSelect"));
+					var cardSelect = (CardSelectViewController)typeof(GameHUDViewController).GetField("_cardSelectViewPresenter", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(room.BingoGameHUD);
+					cardSelect.HandleCardTapped(1);
+					for (int i = 0; i < 300 && !roomIn("RaceForBingo"); i++)
+					{
+						System.Threading.Thread.Sleep(5);
+						Engine.Run(1, 0.1f);
+					}
+					Assert.True(roomIn("RaceForBingo"));
+					Assert.Equal(80, CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(RoomRound.kCoins).Amount);
+				}
+				finally
+				{
+					BingoRoomController.RoomExit -= onExit;
+				}
+			});
+		}
+
 		[Fact]
 		public void AFlashTournamentRoomGoesBackToTheLobbyWhenAFlashTournamentExpires()
 		{
@@ -29,7 +79,7 @@ namespace Belsavel.Tests.Bingo
 				var context = new GameContextMessage();
 				context.keys = new[] { "GameTypeList" };
 				context.values = new[] { new SelfDescribingProtobufMessage(new GameTypeListMessage { values = new[] { new GameTypeMessage { gameTypeId = 1, name = "Classic", ballCount = 75, cardWidth = 5, cardHeight = 5 } } }) };
-				Object.FindObjectOfType<GameContextController>().UpdateFromServer(ProtobufMessage.Serialize(context));
+				UnityEngine.Object.FindObjectOfType<GameContextController>().UpdateFromServer(ProtobufMessage.Serialize(context));
 				app.Start();
 				foreach (DailyBonusView bonus in app.canvas.GetComponentsInChildren<DailyBonusView>())
 					bonus.GetComponent<ReusableDialog>().Hide();

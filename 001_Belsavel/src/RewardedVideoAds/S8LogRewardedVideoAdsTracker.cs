@@ -86,7 +86,7 @@ namespace Belsavel.RewardedVideoAds
 
         public static void LogRewardedVideoAds(int funnelStep, string action, string channelName, string viewName, bool watchAgain)
         {
-            LogRewardedVideoAds(channelName, funnelStep, action, null, 0, 0, 0, watchAgain);
+            LogRewardedVideoAds(channelName, funnelStep, action, null, 0, 0, 0, watchAgain, viewName);
         }
 
         public static void LogRewardedVideoAds(int funnelStep, string action, string incentiveType, int incentiveItemId, int incentiveAmount, int incentiveLootId)
@@ -94,7 +94,7 @@ namespace Belsavel.RewardedVideoAds
             LogRewardedVideoAds(null, funnelStep, action, incentiveType, incentiveItemId, incentiveAmount, incentiveLootId, false);
         }
 
-        public static void LogRewardedVideoAds(string channelName, int funnelStep, string action, string incentiveType, int incentiveItemId, int incentiveAmount, int incentiveLootId, bool watchAgain)
+        public static void LogRewardedVideoAds(string channelName, int funnelStep, string action, string incentiveType, int incentiveItemId, int incentiveAmount, int incentiveLootId, bool watchAgain, string viewName = null)
         {
             var trkData = S8Logger.Instance.GetTrackDataWithCategory<S8LogRewardedVideoAdsTrackData>(kCatRewardedVideoAds);
             // If the logger has no track data for this category, the event is dropped without
@@ -106,6 +106,7 @@ namespace Belsavel.RewardedVideoAds
 
             trkData.ChannelName = channelName;
             trkData.FunnelStep = funnelStep;
+            trkData.ViewName = viewName;
             trkData.Action = action;
             trkData.IncentiveType = incentiveType;
             trkData.IncentiveItemId = incentiveItemId;

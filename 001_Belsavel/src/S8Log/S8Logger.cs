@@ -47,6 +47,7 @@ namespace Belsavel.S8Log
 			Register(PerformanceDiagnosticsTracker.CAT_PERF_DIAG, new PerformanceDiagnosticsTracker());
 			Register(StartupTimeTracker.CAT_STARTUP_TIME, new StartupTimeTracker());
 			Register(UptimeS8LogTracker.CAT_UPTIME, new UptimeS8LogTracker());
+			Register(Belsavel.RewardedVideoAds.S8LogRewardedVideoAdsTracker.kCatRewardedVideoAds, new Belsavel.RewardedVideoAds.S8LogRewardedVideoAdsTracker());
 		}
 
 		void Register(string categoryName, S8LogTracker tracker)

@@ -1,7 +1,14 @@
+using System.Collections.Generic;
 using System.IO;
+using Belsavel.Core.GameContext;
+using Belsavel.Core.Protobuf;
+using Belsavel.Currency;
+using Belsavel.Game;
 using Belsavel.Game.RewardedVideoAds;
 using Belsavel.RewardedVideoAds;
 using Belsavel.S8Log;
+using Belsavel.Tests.Game;
+using Belsavel.UI;
 using UnityEngine;
 using Xunit;
 
@@ -44,6 +51,51 @@ namespace Belsavel.Tests.RewardedVideoAds
 				RewardedVideoAdsConfigFactory.SetRewardedVideoAdsConfig(config);
 				RewardedVideoAdsPlaybackManagerFactory.SetRewardedVideoAdsPlaybackManager(playback);
 				Engine.Reset();
+			}
+		}
+
+		static RewardedVideoAdsRewardSequenceEntryMessage Coins(int index, int amount)
+		{
+			return new RewardedVideoAdsRewardSequenceEntryMessage { sequenceId = 7, sequenceIndex = index, rewardType = "Currency", rewardId = 3, quantity = amount, currencyRewardGroup = new GameCurrencyAmountGroupMessage(3, amount) };
+		}
+
+		[Fact]
+		public void TheLobbyIconOffersTheSequencesNextRewardAndAWatchedVideoPaysItAndMovesOn()
+		{
+			// In the editor the app plays its stand-in video, which always succeeds (the ads SDK plays on devices only).
+			string platform = System.Environment.GetEnvironmentVariable("UNITY_PLATFORM");
+			System.Environment.SetEnvironmentVariable("UNITY_PLATFORM", "OSXEditor");
+			var app = new LobbyApp(new AppConstantsMessage(), new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage() });
+			try
+			{
+				var placements = new RewardedVideoAdsRewardPlacementToSequenceDictionaryMessage();
+				placements.data[(int)RewardedVideoAdsPlacement.RewardedVideoAdsPlacementDailyBonus] = new RewardedVideoAdsRewardPlacementToSequenceMessage { sequenceId = 7 };
+				var sequences = new RewardedVideoAdsRewardSequenceIdToSequenceDictionaryMessage();
+				sequences.data[7] = new RewardedVideoAdsRewardSequenceMessage { sequenceId = 7, cooldown = 3600, rewards = new List<RewardedVideoAdsRewardSequenceEntryMessage> { Coins(1, 5), Coins(2, 10) } };
+				var context = new GameContextMessage();
+				context.keys = new[] { "RewardedVideoAdsConfig", "UserGameCurrencyList" };
+				context.values = new[]
+				{
+					new SelfDescribingProtobufMessage(new RewardedVideoAdsConfigMessage { placements = placements, sequences = sequences }),
+					new SelfDescribingProtobufMessage(new UserGameCurrencyListMessage { values = new[] { new GameCurrencyAmountMessage(3, 100) } })
+				};
+				Object.FindObjectOfType<GameContextController>().UpdateFromServer(ProtobufMessage.Serialize(context));
+				app.Start();
+				RewardedVideoAdsIcon icon = Assert.Single(app.canvas.GetComponentsInChildren<RewardedVideoAdsIcon>());
+				Assert.True(icon.IsVisible);
+				Assert.Equal("5", icon.GetComponentInChildren<FontController>().text);
+
+				var model = new RewardedVideoAdsModel(new RewardedVideoAdsModelConfig { placement = RewardedVideoAdsPlacement.RewardedVideoAdsPlacementDailyBonus });
+				model.PlayVideo(false);
+
+				Assert.Equal(VideoAdState.WatchSucceeded, model.ViewState);
+				Assert.Equal(105, CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(3).Amount);
+				Assert.Equal("10", icon.GetComponentInChildren<FontController>().text);
+			}
+			finally
+			{
+				app.Stop();
+				System.Environment.SetEnvironmentVariable("UNITY_PLATFORM", platform);
 			}
 		}
 	}

@@ -21,8 +21,8 @@ namespace Belsavel.Game.Quests
         }
 
         /// <summary>
-        /// A target that does not implement IBingoBallCalledMatchable never matches. Otherwise only
-        /// the ball indices are compared.
+        /// A target that does not implement IBingoBallCalledMatchable never matches. Otherwise a ball
+        /// index at or before this one matches.
         /// </summary>
         public bool Matches(IMatchable matchable)
         {
@@ -32,7 +32,7 @@ namespace Belsavel.Game.Quests
                 return false;
             }
 
-            return BallIndex == matchableBingo.BallIndex;
+            return matchableBingo.BallIndex <= BallIndex;
         }
     }
     
@@ -86,7 +86,7 @@ namespace Belsavel.Game.Quests
         }
 
         /// <summary>
-        /// The rank must be exactly equal. Targets of any other kind never match.
+        /// A rank at or better than this one matches. Targets of any other kind never match.
         /// </summary>
         public bool Matches(IMatchable matchable)
         {
@@ -96,7 +96,7 @@ namespace Belsavel.Game.Quests
                 return false;
             }
 
-            return Rank == matchableRank.Rank;
+            return matchableRank.Rank <= Rank;
         }
     }
 

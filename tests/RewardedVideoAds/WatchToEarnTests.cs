@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
+using Belsavel.Audio;
+using Belsavel.Core;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
 using Belsavel.Currency;
@@ -60,7 +62,7 @@ namespace Belsavel.Tests.RewardedVideoAds
 		}
 
 		[Fact]
-		public void TheLobbyIconOffersTheSequencesNextRewardAndAWatchedVideoPaysItAndMovesOn()
+		public void TheLobbyIconOffersTheSequencesNextRewardAndAWatchedVideoMutesTheMusicPaysTheRewardAndMovesOn()
 		{
 			// In the editor the app plays its stand-in video, which always succeeds (the ads SDK plays on devices only).
 			string platform = System.Environment.GetEnvironmentVariable("UNITY_PLATFORM");
@@ -85,12 +87,19 @@ namespace Belsavel.Tests.RewardedVideoAds
 				Assert.True(icon.IsVisible);
 				Assert.Equal("5", icon.GetComponentInChildren<FontController>().text);
 
+				// The player has music on; the app mutes it while the video plays.
+				UserInfo.Instance.MusicSoundEnabled = true;
+				AudioSource music = AudioController.Instance.GetComponent<AudioSource>();
+				var volumes = new List<float>();
+				RewardedVideoAdsPlaybackManagerFactory.GetRewardedVideoAdsPlaybackManager().WillPlayVideo += () => volumes.Add(music.volume);
 				var model = new RewardedVideoAdsModel(new RewardedVideoAdsModelConfig { placement = RewardedVideoAdsPlacement.RewardedVideoAdsPlacementDailyBonus });
 				model.PlayVideo(false);
+				volumes.Add(music.volume);
 
 				Assert.Equal(VideoAdState.WatchSucceeded, model.ViewState);
 				Assert.Equal(105, CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(3).Amount);
 				Assert.Equal("10", icon.GetComponentInChildren<FontController>().text);
+				Assert.Equal(new[] { 0f, 1f }, volumes);
 			}
 			finally
 			{

@@ -75,7 +75,7 @@ namespace Belsavel.Tests.MysteryBox
 			return new MysteryBoxPayoutMessage { payoutId = id, weight = 1, rewardedCurrencyAmountGroupMessage = new GameCurrencyAmountGroupMessage(kCash, cash) };
 		}
 
-		MysteryBoxManager Scratcher(int minLevel = 3)
+		MysteryBoxManager Scratcher(int minLevel = 3, long periodicInterval = 0)
 		{
 			RandomPowerUpGenerator.DefaultPowerUpHandler = new NoPowerUps();
 			CurrencyManagerFactory.SetCurrencyManager(_wallet);
@@ -86,7 +86,10 @@ namespace Belsavel.Tests.MysteryBox
 			{
 				mysteryBoxId = 4,
 				minLevel = minLevel,
-				numFreeTrials = 1,
+				numFreeTrials = periodicInterval > 0 ? 0 : 1,
+				supportsPeriodicFreePlay = periodicInterval > 0,
+				timeInterval = periodicInterval,
+				lastFreePlay = periodicInterval > 0 ? TimeUtils.Now - periodicInterval - 1 : 0,
 				costGroupMessage = new GameCurrencyAmountGroupMessage(kCash, 10),
 				freePayouts = new[] { Payout(7, 50) },
 				paidPayouts = new[] { Payout(8, 20) },
@@ -137,6 +140,24 @@ namespace Belsavel.Tests.MysteryBox
 			Assert.False(scratcher.IsMysteryBoxAvailable);
 			Assert.False(scratcher.PlayMysteryBox().success);
 			Assert.Empty(_server.Events);
+		}
+
+		[Fact]
+		public void APeriodicFreePlayIsDueOnceItsIntervalHasPassedAndPlayingItStartsTheWaitAgain()
+		{
+			var scratcher = Scratcher(periodicInterval: 3600);
+			_wallet.Balances[kCash] = 15;
+			Assert.True(scratcher.IsFreePlayAvailable);
+			Assert.Equal(0, scratcher.PlayCost.CurrencyAmounts.Sum(amount => amount.Amount));
+
+			var free = scratcher.PlayMysteryBox();
+
+			Assert.Equal(7, free.selectedPayout.PayoutId);
+			Assert.False(scratcher.IsFreePlayAvailable);
+			Assert.InRange(scratcher.TimeToNextFreePlay, 3599, 3600);
+			Assert.Equal(10, scratcher.PlayCost.CurrencyAmounts.Sum(amount => amount.Amount));
+			Assert.Equal(8, scratcher.PlayMysteryBox().selectedPayout.PayoutId);
+			Assert.Equal(15 + 50 - 10 + 20, _wallet.Balances[kCash]);
 		}
 	}
 }

@@ -1,6 +1,12 @@
+using Belsavel.Core.GameContext;
+using Belsavel.Currency;
+using Belsavel.Game;
 using Belsavel.Game.Bingo;
+using Belsavel.Game.Lobby;
 using Belsavel.Game.Tutorials.Actions;
+using Belsavel.Tests.Game;
 using Belsavel.Tutorials;
+using Belsavel.UI;
 using Xunit;
 
 namespace Belsavel.Tests.Tutorials
@@ -31,6 +37,41 @@ namespace Belsavel.Tests.Tutorials
 			{
 				caller.Dispose();
 				Engine.Reset();
+			}
+		}
+
+		[Fact]
+		public void EnteringTheTutorialPregameSwapsInTheTutorialWalletLeavesTheLobbyAndOpensTheTutorialRoom()
+		{
+			ICurrencyManager outside = CurrencyManagerFactory.GetCurrencyManager();
+			var app = new LobbyApp(new AppConstantsMessage(), new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage() },
+				new RoomMessage { roomId = 1, worldId = 1, minLevel = 1, displayOrder = 1 });
+			var tutorial = new Tutorial(902);
+			tutorial.AddStep(new TutorialStep(1, 0f, true));
+			var pregame = new TutorialActionEnterPregame();
+			tutorial.AddAction(pregame);
+			try
+			{
+				app.Start();
+				// The daily bonus the lobby opened on entry is out of the way.
+				foreach (DailyBonusView bonus in app.canvas.GetComponentsInChildren<DailyBonusView>())
+					bonus.GetComponent<ReusableDialog>().Hide();
+				Engine.Run(2);
+				ICurrencyManager wallet = CurrencyManagerFactory.GetCurrencyManager();
+				TutorialManager.Instance.AddTutorial(tutorial);
+
+				Assert.True(TutorialManager.Instance.PlayTutorial(902));
+				Engine.Run(60);
+
+				Assert.IsType<TutorialCurrencyManager>(CurrencyManagerFactory.GetCurrencyManager());
+				Assert.NotSame(wallet, CurrencyManagerFactory.GetCurrencyManager());
+				Assert.IsType<TutorialBingoRoomController>(ApplicationController.Instance.BingoRoomController);
+				Assert.Empty(app.canvas.GetComponentsInChildren<LobbyHUDView>());
+			}
+			finally
+			{
+				app.Stop();
+				CurrencyManagerFactory.SetCurrencyManager(outside);
 			}
 		}
 	}

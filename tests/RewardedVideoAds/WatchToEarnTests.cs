@@ -1,0 +1,111 @@
+using System.Collections.Generic;
+using System.IO;
+using Belsavel.Audio;
+using Belsavel.Core;
+using Belsavel.Core.GameContext;
+using Belsavel.Core.Protobuf;
+using Belsavel.Currency;
+using Belsavel.Game;
+using Belsavel.Game.RewardedVideoAds;
+using Belsavel.RewardedVideoAds;
+using Belsavel.S8Log;
+using Belsavel.Tests.Game;
+using Belsavel.UI;
+using UnityEngine;
+using Xunit;
+
+namespace Belsavel.Tests.RewardedVideoAds
+{
+	public class WatchToEarnTests
+	{
+		[Fact]
+		public void TappingWatchInTheDailyBonusDialogWritesAClickRowWithItsChannelAndView()
+		{
+			Engine.Reset();
+			// The native categories outlive the logger; this one writes its rows to a folder of its own.
+			string folder = Path.Combine(Application.persistentDataPath, "WatchToEarnTests");
+			if (Directory.Exists(folder))
+				Directory.Delete(folder, true);
+			Directory.CreateDirectory(folder);
+			IRewardedVideoAdsConfig config = RewardedVideoAdsConfigFactory.GetRewardedVideoAdsConfig();
+			IRewardedVideoAdsPlaybackManager playback = RewardedVideoAdsPlaybackManagerFactory.GetRewardedVideoAdsPlaybackManager();
+			try
+			{
+				Singleton<S8Logger>.Instance.logServerUrl = "file://" + folder;
+				Singleton<S8Logger>.Instance.Initialize();
+				RewardedVideoAdsConfigFactory.SetRewardedVideoAdsConfig(new NullRewardedVideoAdsConfig());
+				RewardedVideoAdsPlaybackManagerFactory.SetRewardedVideoAdsPlaybackManager(new NullRewardedVideoAdsPlaybackManager());
+				// As DailyBonusViewController configures the watch-to-earn dialog.
+				var model = new RewardedVideoAdsModel(new RewardedVideoAdsModelConfig
+				{
+					viewName = "DailyBonusWatchToEarn",
+					channelName = "DailyBonusWatchToEarnDialogWatchButton",
+					placement = RewardedVideoAdsPlacement.RewardedVideoAdsPlacementDailyBonus
+				});
+
+				model.PlayVideo(true);
+
+				string row = Assert.Single(File.ReadAllLines(Path.Combine(folder, S8LogRewardedVideoAdsTracker.kCatRewardedVideoAds + ".log")));
+				Assert.EndsWith("\tDailyBonusWatchToEarnDialogWatchButton\t1\tDailyBonusWatchToEarn\tClick\t\t0\t0\t0\tTrue", row);
+			}
+			finally
+			{
+				RewardedVideoAdsConfigFactory.SetRewardedVideoAdsConfig(config);
+				RewardedVideoAdsPlaybackManagerFactory.SetRewardedVideoAdsPlaybackManager(playback);
+				Engine.Reset();
+			}
+		}
+
+		static RewardedVideoAdsRewardSequenceEntryMessage Coins(int index, int amount)
+		{
+			return new RewardedVideoAdsRewardSequenceEntryMessage { sequenceId = 7, sequenceIndex = index, rewardType = "Currency", rewardId = 3, quantity = amount, currencyRewardGroup = new GameCurrencyAmountGroupMessage(3, amount) };
+		}
+
+		[Fact]
+		public void TheLobbyIconOffersTheSequencesNextRewardAndAWatchedVideoMutesTheMusicPaysTheRewardAndMovesOn()
+		{
+			// In the editor the app plays its stand-in video, which always succeeds (the ads SDK plays on devices only).
+			string platform = System.Environment.GetEnvironmentVariable("UNITY_PLATFORM");
+			System.Environment.SetEnvironmentVariable("UNITY_PLATFORM", "OSXEditor");
+			var app = new LobbyApp(new AppConstantsMessage(), new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage() });
+			try
+			{
+				var placements = new RewardedVideoAdsRewardPlacementToSequenceDictionaryMessage();
+				placements.data[(int)RewardedVideoAdsPlacement.RewardedVideoAdsPlacementDailyBonus] = new RewardedVideoAdsRewardPlacementToSequenceMessage { sequenceId = 7 };
+				var sequences = new RewardedVideoAdsRewardSequenceIdToSequenceDictionaryMessage();
+				sequences.data[7] = new RewardedVideoAdsRewardSequenceMessage { sequenceId = 7, cooldown = 3600, rewards = new List<RewardedVideoAdsRewardSequenceEntryMessage> { Coins(1, 5), Coins(2, 10) } };
+				var context = new GameContextMessage();
+				context.keys = new[] { "RewardedVideoAdsConfig", "UserGameCurrencyList" };
+				context.values = new[]
+				{
+					new SelfDescribingProtobufMessage(new RewardedVideoAdsConfigMessage { placements = placements, sequences = sequences }),
+					new SelfDescribingProtobufMessage(new UserGameCurrencyListMessage { values = new[] { new GameCurrencyAmountMessage(3, 100) } })
+				};
+				Object.FindObjectOfType<GameContextController>().UpdateFromServer(ProtobufMessage.Serialize(context));
+				app.Start();
+				RewardedVideoAdsIcon icon = Assert.Single(app.canvas.GetComponentsInChildren<RewardedVideoAdsIcon>());
+				Assert.True(icon.IsVisible);
+				Assert.Equal("5", icon.GetComponentInChildren<FontController>().text);
+
+				// The player has music on; the app mutes it while the video plays.
+				UserInfo.Instance.MusicSoundEnabled = true;
+				AudioSource music = AudioController.Instance.GetComponent<AudioSource>();
+				var volumes = new List<float>();
+				RewardedVideoAdsPlaybackManagerFactory.GetRewardedVideoAdsPlaybackManager().WillPlayVideo += () => volumes.Add(music.volume);
+				var model = new RewardedVideoAdsModel(new RewardedVideoAdsModelConfig { placement = RewardedVideoAdsPlacement.RewardedVideoAdsPlacementDailyBonus });
+				model.PlayVideo(false);
+				volumes.Add(music.volume);
+
+				Assert.Equal(VideoAdState.WatchSucceeded, model.ViewState);
+				Assert.Equal(105, CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(3).Amount);
+				Assert.Equal("10", icon.GetComponentInChildren<FontController>().text);
+				Assert.Equal(new[] { 0f, 1f }, volumes);
+			}
+			finally
+			{
+				app.Stop();
+				System.Environment.SetEnvironmentVariable("UNITY_PLATFORM", platform);
+			}
+		}
+	}
+}

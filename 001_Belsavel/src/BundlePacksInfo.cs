@@ -113,15 +113,11 @@ namespace Belsavel
                 return IsUserBundleFlagSet(USER_BUNDLE_PACK_FLAGS_PURCHASED);
             }
             
-            /// <summary>
-            /// Reads Data.userBundlePack without a null check, so the caller must first make sure
-            /// the player has a pack.
-            /// </summary>
             public  bool IsUserBundlePackOnlySeen( int bundlePackId )
             {
                 //user's current bundle pack is bundlePack and 
                 //user's current bundle pack is not purchased
-                return Data.userBundlePack.bundleId == bundlePackId && ! IsUserBundleFlagSet( USER_BUNDLE_PACK_FLAGS_PURCHASED );
+                return Data.userBundlePack?.bundleId == bundlePackId && ! IsUserBundleFlagSet( USER_BUNDLE_PACK_FLAGS_PURCHASED );
             }
             
             /// <summary>
@@ -289,7 +285,7 @@ namespace Belsavel
                         
                         // Only the player's single current pack is compared, so the unlock holds
                         // only while that purchased pack is still the current one.
-                        if( Data.userBundlePack.bundleId == someOtherPackId
+                        if( Data.userBundlePack?.bundleId == someOtherPackId
                             && IsUserBundlePackPurchased() ) {
                             //Some other bundle pack that we saw before allows this bundle pack to shop
                             return false;

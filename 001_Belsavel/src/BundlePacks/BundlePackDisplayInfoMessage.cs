@@ -6,7 +6,7 @@ namespace Belsavel.BundlePacks
 	public class BundlePackDisplayInfoMessage : ProtobufMessage
 	{
 		public string title;
-		public List<int> featuredItemIds;
+		public List<int> featuredItemIds = new List<int>();
 		public string oldProduct;
 		public int discount;
 		public bool hideTimer;

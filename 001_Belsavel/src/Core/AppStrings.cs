@@ -14,7 +14,7 @@ namespace Belsavel.Core
 		public string StringForKey(string key, params object[] args)
 		{
 			string value;
-			if (Data == null || Data.data == null || !Data.data.TryGetValue(key, out value))
+			if (key == null || Data == null || Data.data == null || !Data.data.TryGetValue(key, out value))
 				return key;
 			return args.Length > 0 ? string.Format(value, args) : value;
 		}

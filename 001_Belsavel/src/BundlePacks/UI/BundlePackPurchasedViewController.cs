@@ -7,7 +7,7 @@ using Belsavel.S8Log;
 
 namespace Belsavel.BundlePacks.UI
 {
-    public class BundlePackPurchasedViewController: IViewControllerCollectionDelegate<BundlePackItemViewController>, IViewEventSubscriber
+    public class BundlePackPurchasedViewController: IViewControllerCollectionDelegate<BundlePackItemViewController>, IViewEventSubscriber, IViewShowBeginSubscriber, IViewHideEndSubscriber, IViewDismissSubscriber
     {
         BundlePackPurchasedView _purchasedView;
         Action _confirmPositive;

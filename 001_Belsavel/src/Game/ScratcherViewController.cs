@@ -113,6 +113,8 @@ namespace Belsavel.Game
 
         _reusableDialog.SubscribeToViewEvents(this);
         _reusableDialog.Show();
+        // Out of the queue once shown, so the win and lose dialogs can show over it.
+        _presentViewRequest.Remove();
       });
     }
 

@@ -1,0 +1,165 @@
+using System.Collections.Generic;
+using System.Linq;
+using Belsavel.Core;
+using Belsavel.Core.GameContext;
+using Belsavel.Core.Protobuf;
+using Belsavel.Currency;
+using Belsavel.Game;
+using Belsavel.Game.MysteryBox;
+using Belsavel.Game.Slots;
+using Belsavel.Tests.Game;
+using Belsavel.UI;
+using UnityEngine;
+using Xunit;
+
+namespace Belsavel.Tests.Slots
+{
+	public class SlotsTests
+	{
+		const int kCash = 1;
+
+		static WinningSymbolMessage Symbol(int id, long cash)
+		{
+			return new WinningSymbolMessage { symbolId = id, letter = "S" + id, symbolImage = "symbol_" + id, rewardGroupMessage = new GameCurrencyAmountGroupMessage(kCash, cash) };
+		}
+
+		/// <summary>
+		/// The lobby of a player at the given level with the slots (a free first spin paying 100 with
+		/// a row of symbol 2, then 5 cash a spin that pays nothing), the scratcher (from level 2) and
+		/// the mystery-box strings.
+		/// </summary>
+		static LobbyApp SlotsLobby(int level, int slotsMinLevel = 1, long cash = 0)
+		{
+			var constants = new AppConstantsMessage();
+			constants.dailyBonusInterval = 1000;
+			var app = new LobbyApp(constants, new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage(), prevSpecialBonusTime = TimeUtils.Now });
+			var slots = new MysteryBoxDataMessage
+			{
+				mysteryBoxId = 5,
+				minLevel = slotsMinLevel,
+				numFreeTrials = 1,
+				costGroupMessage = new GameCurrencyAmountGroupMessage(kCash, 5),
+				freePayouts = new[] { new MysteryBoxPayoutMessage { payoutId = 40, weight = 1, rewardedCurrencyAmountGroupMessage = new GameCurrencyAmountGroupMessage(kCash, 100) } },
+				paidPayouts = new[] { new MysteryBoxPayoutMessage { payoutId = 41, weight = 1 } },
+			};
+			var strings = new AppStringsMessage();
+			strings.data = new Dictionary<string, string> { { "MYSTERY_BOX_HUD:LOCKED_LABEL", "Unlocks at level {0}" } };
+			var context = new GameContextMessage();
+			context.keys = new[] { "DailyBonusSchedule", "SlotsData", "ScratcherData", "SlotsWinningSymbols", "SlotsWinningSymbolsForPayout", "AppStrings", "UserGameCurrencyList" };
+			context.values = new[]
+			{
+				new SelfDescribingProtobufMessage(new DailyBonusScheduleMessage { keys = new[] { 1 }, values = new[] { 100 } }),
+				new SelfDescribingProtobufMessage(slots),
+				new SelfDescribingProtobufMessage(new MysteryBoxDataMessage { mysteryBoxId = 4, minLevel = 2, costGroupMessage = new GameCurrencyAmountGroupMessage(kCash, 10), freePayouts = slots.paidPayouts, paidPayouts = slots.paidPayouts }),
+				new SelfDescribingProtobufMessage(new WinningSymbolListMessage { values = new[] { Symbol(1, 10), Symbol(2, 20), Symbol(3, 30) } }),
+				new SelfDescribingProtobufMessage(new WinningSymbolsForPayoutListMessage { values = new[] { new WinningSymbolsForPayoutMessage { payoutId = 40, winningSymbolIds = new[] { 2 } } } }),
+				new SelfDescribingProtobufMessage(strings),
+				new SelfDescribingProtobufMessage(new UserGameCurrencyListMessage { values = new[] { new GameCurrencyAmountMessage { currencyId = kCash, amount = cash } } }),
+			};
+			Object.FindObjectOfType<GameContextController>().UpdateFromServer(ProtobufMessage.Serialize(context));
+			GameContextModel<IUserInfoMessage, UserInfo>.Instance.Data.UserInfo.level = level;
+			// The pre-login init reads the shipped asset manifests, which the dialogs load by.
+			AssetManager.Instance.InitializeBeforeLogin();
+			app.Start();
+			return app;
+		}
+
+		static long Cash
+		{
+			get { return CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(kCash).Amount; }
+		}
+
+		[Fact]
+		public void TheMysteryBoxTrayIsLockedUntilTheLowerMinimumLevelAndATapExpandsOrCollapsesIt()
+		{
+			var app = SlotsLobby(1, slotsMinLevel: 3);
+			try
+			{
+				MysteryBoxHUDView tray = Assert.Single(app.canvas.GetComponentsInChildren<MysteryBoxHUDView>());
+				var animator = tray.GetComponent<Animator>();
+				Assert.Equal("Unlocks at level 2", tray.transform.Find("Locked").GetComponent<FontController>().text);
+				Assert.True(animator.GetBool("Locked"));
+
+				tray.OnButtonPressed();
+				Assert.True(animator.GetBool("Expanded"));
+				tray.OnButtonPressed();
+				Assert.False(animator.GetBool("Expanded"));
+
+				tray.OnButtonPressed();
+				GameContextModel<IUserInfoMessage, UserInfo>.Instance.Level = 2;
+				Assert.False(animator.GetBool("Locked"));
+				Assert.False(animator.GetBool("Expanded"));
+			}
+			finally
+			{
+				app.Stop();
+			}
+		}
+
+		static SlotsView OpenSlots(LobbyApp app)
+		{
+			Assert.Single(app.canvas.GetComponentsInChildren<SlotsHUDView>()).OnSlotButtonPressed();
+			Engine.Run(5);
+			return Assert.Single(app.canvas.GetComponentsInChildren<SlotsView>());
+		}
+
+		static string State(SlotsView slots)
+		{
+			AnimatorStateInfo state = slots.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0);
+			return new[] { "SlotsDialogueBeforePlay", "spinWheels", "standardWin", "bigWin", "lose" }.Single(state.IsName);
+		}
+
+		[Fact]
+		public void TheFreeSpinStopsOnTheWinningRowPaysAndFliesTheRewardThenTheNextSpinCosts()
+		{
+			var app = SlotsLobby(1);
+			try
+			{
+				SlotsView slots = OpenSlots(app);
+				Assert.True(slots.transform.Find("FreeSpinButton").gameObject.activeSelf);
+
+				slots.OnSpinTapped();
+				Engine.Run(5);
+				Assert.Equal("spinWheels", State(slots));
+				Assert.False(slots.GetComponent<CanvasGroup>().interactable);
+				Engine.Run(30);
+
+				Assert.Equal("standardWin", State(slots));
+				Assert.Equal(100, Cash);
+				Assert.Single(Enumerable.Range(0, 3), i => slots.transform.Find("Lines/Line" + i).GetComponent<Animator>().GetBool("payLineOn"));
+				Assert.NotEmpty(app.canvas.GetComponentsInChildren<FlyingObject>());
+				Assert.True(slots.transform.Find("PaySpinButton").gameObject.activeSelf);
+				Assert.Equal("5", slots.transform.Find("PaySpinButton/Cost").GetComponent<FontController>().text);
+
+				Engine.Run(40);
+				Assert.True(slots.GetComponent<CanvasGroup>().interactable);
+			}
+			finally
+			{
+				app.Stop();
+			}
+		}
+
+		[Fact]
+		public void ASpinWhosePayoutHasNoRewardEndsInTheLoseAnimation()
+		{
+			var app = SlotsLobby(1, cash: 5);
+			try
+			{
+				MysteryBoxManagerFactory.GetManager(MysteryBoxType.Slots).PlayMysteryBox();
+				SlotsView slots = OpenSlots(app);
+
+				slots.OnSpinTapped();
+				Engine.Run(40);
+
+				Assert.Equal("lose", State(slots));
+				Assert.Equal(100, Cash);
+				Assert.Empty(app.canvas.GetComponentsInChildren<FlyingObject>());
+			}
+			finally
+			{
+				app.Stop();
+			}
+		}
+	}
+}

@@ -198,6 +198,56 @@ namespace Belsavel.Tests.Tournament
 			Engine.Run(2);
 		}
 
+		class ClosedListener : IEventListener<AppLimitedTimeDialogClosedEvent>
+		{
+			public int heard;
+			public void OnEventReceived(AppLimitedTimeDialogClosedEvent closed) { heard++; }
+			public void AttachToEvents() { EventManager.AttachListener<AppLimitedTimeDialogClosedEvent>(this); }
+			public void DetachFromEvents() { EventManager.DetachListener<AppLimitedTimeDialogClosedEvent>(this); }
+		}
+
+		[Theory]
+		[InlineData(true, "You played to the end of {1}")]
+		[InlineData(false, "You played in {1}")]
+		public void TheEventOverDialogForAPlayerWhoPlayedShowsTheFinalBracketTextBeforeThePlayedText(bool playedInFinal, string expected)
+		{
+			Load();
+			new GameObject("MainCanvas").AddComponent<ViewManager>().isMainViewManager = true;
+			GameContextModel<AppStringsMessage, AppStrings>.Instance.InitGameContextModel(_store, "AppStrings", CacheDataType.System, true);
+			var strings = new AppStringsMessage();
+			strings.data["FLASH_TOURNAMENT:EXPIRED_EVENT:BODY:PLAYED_LAST"] = "You played to the end of {1}";
+			strings.data["FLASH_TOURNAMENT:EXPIRED_EVENT:BODY:PLAYED_ANY"] = "You played in {1}";
+			Push(_store, "AppStrings", strings);
+			UserFlashTournamentDataMessage bracket = Bracket(3, "Bronze", 9, TimeUtils.Now + 300);
+			bracket.hasPlayedInEvent = true;
+			bracket.hasPlayedInFinalBracket = playedInFinal;
+			bracket.groupRewards = new Belsavel.Game.Rewards.AppRewardMessage();
+			Push(_store, "UserFlashTournamentData", bracket);
+			var closed = new ClosedListener();
+			closed.AttachToEvents();
+			try
+			{
+				// As the limited-time event state presents the event-over notice.
+				BingoEventDelegate.PresentDialogForEvent(FlashEvent(), LimitedTimeEventNoticeType.EventNoticeTypeExpired, ViewPresentation.Immediate);
+				Engine.Run(2);
+				var over = UnityEngine.Object.FindObjectOfType<FlashTournamentExpiredView>();
+				string body = over.transform.Find("Body").GetComponent<FontController>().text;
+				bool playedShown = over.transform.Find("Played").gameObject.activeSelf;
+				bool neverPlayedShown = over.transform.Find("NeverPlayed").gameObject.activeSelf;
+				over.GetComponent<ReusableDialog>().Hide();
+				Engine.Run(2);
+
+				Assert.Equal(expected.Replace("{1}", "Bronze"), body);
+				Assert.True(playedShown);
+				Assert.False(neverPlayedShown);
+				Assert.Equal(1, closed.heard);
+			}
+			finally
+			{
+				closed.DetachFromEvents();
+			}
+		}
+
 		[Fact]
 		public void TheAlmostOverDialogShowsThePlayersTeamScoreFirst()
 		{

@@ -290,6 +290,8 @@ namespace Belsavel.Game.Tournament
             // The player's stored rank is 1-based. A rank of 0 gives index -1, which means the
             // player is not on the board.
             int playerIndex = (playerInfo == null) ? -1 : (playerInfo.rank - 1);
+            // One past the last entry the player passes: the old row when the player was listed.
+            int passedEnd = tournamentLeaderboard.Count + 1;
             for (int i = 0; i < tournamentLeaderboard.Count; i++)
             {
                 if (score > TotalScore(tournamentLeaderboard[i].scores))
@@ -300,6 +302,7 @@ namespace Belsavel.Game.Tournament
                         // Removing the old entry before inserting can shift the indices after it,
                         // so the insert position i refers to the list before removal.
                         tournamentLeaderboard.RemoveAt(playerIndex);
+                        passedEnd = playerIndex + 1;
                     }
 
                     tournamentLeaderboard.Insert(i, playerInfo);
@@ -322,7 +325,7 @@ namespace Belsavel.Game.Tournament
             if (inserted)
             {
                 //Clean up ranks for the scores below the inserted player
-                for (int i = insertedRank; i < tournamentLeaderboard.Count; i++)
+                for (int i = insertedRank; i < passedEnd; i++)
                 {
                     //Ties take the same ranking, so only increment if they don't have the same scores
                     if (TotalScore(tournamentLeaderboard[i].scores) != score)

@@ -1,0 +1,204 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Belsavel.Core;
+using Belsavel.Core.API;
+using Belsavel.Core.ChangeEvents;
+using Belsavel.Core.GameContext;
+using Belsavel.Core.Protobuf;
+using Belsavel.Currency;
+using Belsavel.Game;
+using Belsavel.Game.API;
+using Belsavel.Game.Tournament;
+using Belsavel.Tests.Start;
+using Belsavel.UI;
+using UnityEngine;
+using Xunit;
+
+namespace Belsavel.Tests.Tournament
+{
+	/// <summary>
+	/// Coming back to the hub of regular tournament 5 (room 7, 30 coins a match) after a round, as
+	/// the pregame re-entry state presents it: the round animations, the name prompt after the
+	/// first round and the match summary after the third.
+	/// </summary>
+	public class TournamentHubReEntryTests : IDisposable
+	{
+		const int kCoins = 3;
+		static readonly TournamentId kTournament = new TournamentId(5);
+
+		ChangeEventController _events;
+		CurrencyManager _wallet;
+		IDisposable _hub;
+		readonly List<IDisposable> _models = new List<IDisposable>();
+
+		public void Dispose()
+		{
+			// Closing the name dialogs detaches the prompt from Facebook logins and takes them off the presentation queue.
+			foreach (MonoBehaviour dialog in new MonoBehaviour[] { UnityEngine.Object.FindObjectOfType<TournamentEnterNameView>(), UnityEngine.Object.FindObjectOfType<TournamentNameConfirmView>() })
+				if (dialog != null)
+					dialog.GetComponent<Dialog>().Hide();
+			// Closing the hub detaches it from the tournament events.
+			if (_hub != null)
+			{
+				_hub.Dispose();
+				Engine.Run(2);
+			}
+			_models.ForEach(model => model.Dispose());
+			TournamentManagerFactory.Reset();
+		}
+
+		static void Push(GameContextController store, string key, ProtobufMessage message)
+		{
+			var context = new GameContextMessage();
+			context.keys = new[] { key };
+			context.values = new[] { new SelfDescribingProtobufMessage(message) };
+			store.UpdateFromServer(ProtobufMessage.Serialize(context));
+		}
+
+		/// <summary>The managers joined as AppGameContextModelLoader joins them; the first match paid and the given rounds played.</summary>
+		ITournamentManager Load(params int[] scores)
+		{
+			_events = StartHelpers.StartControllers(1);
+			GameContextController store = _events.gameContext;
+			UserInfo.Instance.InitGameContextModel(store, "UserInfo", CacheDataType.User);
+			Push(store, "UserInfo", new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { id = 10, level = 12 } });
+			_wallet = new CurrencyManager();
+			_wallet.InitGameContextModel(store);
+			CurrencyManagerFactory.SetCurrencyManager(_wallet);
+			Push(store, "UserGameCurrencyList", new UserGameCurrencyListMessage { values = new[] { new GameCurrencyAmountMessage(kCoins, 100) } });
+
+			var schedule = new TournamentRoomDataMap();
+			schedule.InitGameContextModel(store, "TournamentData", CacheDataType.System);
+			var users = new UserTournamentRoomMap();
+			users.InitGameContextModel(store, "UserTournamentData", CacheDataType.User);
+			var rewards = new UserTournamentRewardMap();
+			rewards.InitGameContextModel(store, "UserTournamentRewardData", CacheDataType.User);
+			var leaderboards = new TournamentLeaderboardManager();
+			TournamentLeaderboardManagerLocator.SetManager(leaderboards);
+			leaderboards.InitGameContextModel(store, "TournamentLeaderboards", CacheDataType.User);
+			var bracket = new UserFlashTournamentDataMap();
+			bracket.InitGameContextModel(store, "UserFlashTournamentData", CacheDataType.User);
+			var flashRewards = new UserFlashTournamentRewardMap();
+			flashRewards.InitGameContextModel(store, "UserFlashTournamentRewardData", CacheDataType.User);
+			_models.AddRange(new IDisposable[] { _wallet, schedule, users, rewards, leaderboards, bracket, flashRewards });
+			TournamentManagerFactory.Reset();
+			TournamentManagerFactory.SetManager(new TournamentManager(schedule, users, rewards));
+			TournamentManagerFactory.SetManager(new FlashTournamentManager(bracket, flashRewards, null));
+
+			long now = TimeUtils.Now;
+			var cost = new TournamentCostScheduleMessage { keys = new[] { 1 }, values = new[] { new GameCurrencyAmountGroupMessage(kCoins, 30) } };
+			Push(store, "TournamentData", new TournamentDataMessage
+			{
+				tournamentGroupData = new[] { new TournamentGroupDataMessage { tournamentGroupId = 1 } },
+				tournamentRoomData = new[] { new TournamentRoomDataMessage { tournamentId = 5, tournamentGroupId = 1, roomId = 7, startTime = now - 10, endTime = now + 600, tournamentCostSchedule = cost } },
+			});
+			Push(store, "UserTournamentData", new UserTournamentDataMessage { activeTournamentsData = new List<UserTournamentRoomDataMessage>() });
+			Push(store, "TournamentLeaderboards", new TournamentLeaderboardListMessage { values = new[] { new TournamentLeaderboardMessage { tournamentId = 5, globalLeaderboard = new List<UserTournamentLeaderboardMessage> { new UserTournamentLeaderboardMessage { userId = 11, rank = 1, scores = new[] { 300 } } }, friendLeaderboard = new List<UserTournamentLeaderboardMessage>() } } });
+
+			ITournamentManager manager = TournamentManagerFactory.GetManager();
+			manager.StartTournament(kTournament, 1);
+			foreach (int score in scores)
+			{
+				// The game request adds the round it starts (RequestAndCountdownStateMachineBehaviour).
+				manager.LoadUserTournamentDataByTournamentId(kTournament).MatchData.GetLast().AddRound();
+				manager.AddRoundResult(kTournament, score, 4);
+			}
+			manager.MarkTournamentGrandPrizeAsSeen(kTournament);
+			return manager;
+		}
+
+		/// <summary>The hub as TournamentPregameReEntryStateMachineBehavior presents it (animated).</summary>
+		TournamentRoundItemView[] ShowHubAgain(ITournamentManager manager, Action play)
+		{
+			new GameObject("MainCanvas").AddComponent<ViewManager>().isMainViewManager = true;
+			// The round tiles come from the object pool (under the controller's pool prefix), as preloaded prefabs do.
+			for (int i = 0; i < 3; i++)
+				ObjectPoolFactory.GetObjectPool().AddObject(UnityEngine.Object.Instantiate(Resources.Load<GameObject>("TournamentRoundView")), "TournamentRoundViewTournamentRoundView", 3);
+			_hub = manager.PresentTournamentHubDialog(kTournament, "Candy Room", play, true);
+			Engine.Run(2);
+			return UnityEngine.Object.FindObjectOfType<TournamentHubView>().GetComponentsInChildren<TournamentRoundItemView>();
+		}
+
+		static bool IsIn(TournamentRoundItemView round, string state)
+		{
+			return round.GetComponent<AnimatorStateMachineAdapter>().IsInState(state);
+		}
+
+		[Fact]
+		public void AfterTheFirstRoundItsTileCompletesTheNextUnlocksAndANamelessPlayerIsAskedForAName()
+		{
+			ITournamentManager manager = Load(200);
+
+			TournamentRoundItemView[] rounds = ShowHubAgain(manager, () => { });
+			bool askedDuringAnimation = UnityEngine.Object.FindObjectOfType<TournamentEnterNameView>() != null;
+			Engine.Run(120);
+
+			Assert.False(askedDuringAnimation);
+			Assert.True(IsIn(rounds[0], "RoundCompletedIdle"));
+			Assert.True(IsIn(rounds[1], "RoundAvailableIdle"));
+			Assert.True(IsIn(rounds[2], "RoundLockedIdle"));
+			Assert.NotNull(UnityEngine.Object.FindObjectOfType<TournamentEnterNameView>());
+		}
+
+		[Fact]
+		public void TheTypedNameIsSentToTheServerWithoutEmojiThenConfirmedAndThePlayGoesOn()
+		{
+			using (new FakeGameServer())
+			{
+				ITournamentManager manager = Load(200);
+				int played = 0;
+				ShowHubAgain(manager, () => played++);
+				Engine.Run(120);
+				var prompt = UnityEngine.Object.FindObjectOfType<TournamentEnterNameView>();
+				var sent = new List<SetTournamentUserNameMessage>();
+				StormAPI.APIRequestCallback answered = (request, response) => sent.Add(request as SetTournamentUserNameMessage);
+				StormAPI.OnAPIRequestSuccess += answered;
+				try
+				{
+					prompt.GetComponentInChildren<UnityEngine.UI.InputField>().TypeText("Ann\U0001F600");
+					prompt.OnSubmitName();
+					for (int i = 0; i < 300 && played == 0; i++)
+					{
+						System.Threading.Thread.Sleep(10);
+						Engine.Run(1);
+					}
+					Engine.Run(5);
+				}
+				finally
+				{
+					StormAPI.OnAPIRequestSuccess -= answered;
+				}
+
+				Assert.Equal("Ann", Assert.Single(sent).userName);
+				Assert.Equal(1, played);
+				Assert.Null(UnityEngine.Object.FindObjectOfType<TournamentEnterNameView>());
+				Assert.NotNull(UnityEngine.Object.FindObjectOfType<TournamentNameConfirmView>());
+			}
+		}
+
+		[Fact]
+		public void AfterTheThirdRoundTheSummaryShowsTheFinalRankAndItsReplayPaysTheNextMatch()
+		{
+			ITournamentManager manager = Load(200, 150, 100);
+			int played = 0;
+
+			ShowHubAgain(manager, () => played++);
+			Engine.Run(120);
+			var summary = UnityEngine.Object.FindObjectOfType<TournamentSummaryView>();
+			Func<string, string> label = path => summary.transform.Find(path).GetComponent<FontController>().text;
+
+			Assert.Equal("30", label("Replay/Cost"));
+			Assert.False(summary.transform.Find("Player").gameObject.activeSelf);
+			Assert.Equal(new[] { "tournament_frame_gold", "tournament_frame_silver", "tournament_frame_bronze" },
+				new[] { "First", "Second", "Third" }.Select(slot => summary.transform.Find("TopPlayers/" + slot + "/Frame").GetComponent<UnityEngine.UI.Image>().sprite.name));
+			summary.OnReplayButtonPressed();
+			Engine.Run(5);
+
+			Assert.Equal(1, played);
+			Assert.Equal(40, _wallet.GetUserCurrency(kCoins).Amount);
+			Assert.Equal(2, manager.LoadUserTournamentDataByTournamentId(kTournament).MatchData.Count);
+			Assert.Null(UnityEngine.Object.FindObjectOfType<TournamentSummaryView>());
+		}
+	}
+}

@@ -9,6 +9,7 @@ using Belsavel.Core.Protobuf;
 using Belsavel.Currency;
 using Belsavel.Game;
 using Belsavel.Game.API;
+using Belsavel.Game.ChangeEvents;
 using Belsavel.Game.Tournament;
 using Belsavel.Tests.Start;
 using Belsavel.UI;
@@ -18,11 +19,12 @@ using Xunit;
 namespace Belsavel.Tests.Tournament
 {
 	/// <summary>
-	/// Coming back to the hub of regular tournament 5 (room 7, 30 coins a match) after a round, as
-	/// the pregame re-entry state presents it: the round animations, the name prompt after the
-	/// first round and the match summary after the third.
+	/// The screens around the hub of regular tournament 5 (room 7, 30 coins a match, 500/300/100
+	/// coins for the first three places): the grand prize and payout info, and coming back after a
+	/// round as the pregame re-entry state presents it (the round animations, the name prompt after
+	/// the first round and the match summary after the third).
 	/// </summary>
-	public class TournamentHubReEntryTests : IDisposable
+	public class TournamentHubScreensTests : IDisposable
 	{
 		const int kCoins = 3;
 		static readonly TournamentId kTournament = new TournamentId(5);
@@ -34,10 +36,9 @@ namespace Belsavel.Tests.Tournament
 
 		public void Dispose()
 		{
-			// Closing the name dialogs detaches the prompt from Facebook logins and takes them off the presentation queue.
-			foreach (MonoBehaviour dialog in new MonoBehaviour[] { UnityEngine.Object.FindObjectOfType<TournamentEnterNameView>(), UnityEngine.Object.FindObjectOfType<TournamentNameConfirmView>() })
-				if (dialog != null)
-					dialog.GetComponent<Dialog>().Hide();
+			// Closing the dialogs detaches the name prompt from Facebook logins and takes them off the presentation queue.
+			foreach (Dialog dialog in UnityEngine.Object.FindObjectsOfType<Dialog>())
+				dialog.Hide();
 			// Closing the hub detaches it from the tournament events.
 			if (_hub != null)
 			{
@@ -88,10 +89,14 @@ namespace Belsavel.Tests.Tournament
 
 			long now = TimeUtils.Now;
 			var cost = new TournamentCostScheduleMessage { keys = new[] { 1 }, values = new[] { new GameCurrencyAmountGroupMessage(kCoins, 30) } };
+			var prizes = new TournamentRewardScheduleMessage();
+			prizes.data[1] = new Belsavel.Game.Rewards.AppRewardMessage { currencyReward = new GameCurrencyAmountGroupMessage(kCoins, 500) };
+			prizes.data[2] = new Belsavel.Game.Rewards.AppRewardMessage { currencyReward = new GameCurrencyAmountGroupMessage(kCoins, 300) };
+			prizes.data[3] = new Belsavel.Game.Rewards.AppRewardMessage { currencyReward = new GameCurrencyAmountGroupMessage(kCoins, 100) };
 			Push(store, "TournamentData", new TournamentDataMessage
 			{
 				tournamentGroupData = new[] { new TournamentGroupDataMessage { tournamentGroupId = 1 } },
-				tournamentRoomData = new[] { new TournamentRoomDataMessage { tournamentId = 5, tournamentGroupId = 1, roomId = 7, startTime = now - 10, endTime = now + 600, tournamentCostSchedule = cost } },
+				tournamentRoomData = new[] { new TournamentRoomDataMessage { tournamentId = 5, tournamentGroupId = 1, roomId = 7, startTime = now - 10, endTime = now + 600, tournamentCostSchedule = cost, rewardSchedule = prizes } },
 			});
 			Push(store, "UserTournamentData", new UserTournamentDataMessage { activeTournamentsData = new List<UserTournamentRoomDataMessage>() });
 			Push(store, "TournamentLeaderboards", new TournamentLeaderboardListMessage { values = new[] { new TournamentLeaderboardMessage { tournamentId = 5, globalLeaderboard = new List<UserTournamentLeaderboardMessage> { new UserTournamentLeaderboardMessage { userId = 11, rank = 1, scores = new[] { 300 } } }, friendLeaderboard = new List<UserTournamentLeaderboardMessage>() } } });
@@ -104,20 +109,59 @@ namespace Belsavel.Tests.Tournament
 				manager.LoadUserTournamentDataByTournamentId(kTournament).MatchData.GetLast().AddRound();
 				manager.AddRoundResult(kTournament, score, 4);
 			}
-			manager.MarkTournamentGrandPrizeAsSeen(kTournament);
 			return manager;
 		}
 
-		/// <summary>The hub as TournamentPregameReEntryStateMachineBehavior presents it (animated).</summary>
-		TournamentRoundItemView[] ShowHubAgain(ITournamentManager manager, Action play)
+		/// <summary>The hub as the pregame states of the bingo room present it (TournamentPregameReEntryStateMachineBehavior: animated).</summary>
+		TournamentHubView ShowHub(ITournamentManager manager, Action play, bool animated)
 		{
 			new GameObject("MainCanvas").AddComponent<ViewManager>().isMainViewManager = true;
 			// The round tiles come from the object pool (under the controller's pool prefix), as preloaded prefabs do.
 			for (int i = 0; i < 3; i++)
 				ObjectPoolFactory.GetObjectPool().AddObject(UnityEngine.Object.Instantiate(Resources.Load<GameObject>("TournamentRoundView")), "TournamentRoundViewTournamentRoundView", 3);
-			_hub = manager.PresentTournamentHubDialog(kTournament, "Candy Room", play, true);
+			_hub = manager.PresentTournamentHubDialog(kTournament, "Candy Room", play, animated);
 			Engine.Run(2);
-			return UnityEngine.Object.FindObjectOfType<TournamentHubView>().GetComponentsInChildren<TournamentRoundItemView>();
+			return UnityEngine.Object.FindObjectOfType<TournamentHubView>();
+		}
+
+		/// <summary>The hub again after a round; the grand prize was shown on the first entry.</summary>
+		TournamentRoundItemView[] ShowHubAgain(ITournamentManager manager, Action play)
+		{
+			manager.MarkTournamentGrandPrizeAsSeen(kTournament);
+			return ShowHub(manager, play, true).GetComponentsInChildren<TournamentRoundItemView>();
+		}
+
+		[Fact]
+		public void TheFirstEntryShowsTheGrandPrizeOnceAndClosingItIsRememberedAndTold()
+		{
+			ITournamentManager manager = Load();
+
+			ShowHub(manager, () => { }, false);
+			var grandPrize = UnityEngine.Object.FindObjectOfType<RewardItemViewList>();
+			bool seenWhileShown = manager.LoadUserTournamentDataByTournamentId(kTournament).HasGrandPrizeShown;
+			grandPrize.GetComponent<Dialog>().Hide();
+			Engine.Run(2);
+
+			Assert.StartsWith("TournamentGrandPrizeDialog", grandPrize.name);
+			Assert.False(seenWhileShown);
+			Assert.True(manager.LoadUserTournamentDataByTournamentId(kTournament).HasGrandPrizeShown);
+			Assert.Equal(5, _events.ChangeEvents.ToArray().OfType<MarkTournamentGrandPrizeSeenChangeEventMessage>().Single().tournamentId);
+		}
+
+		[Fact]
+		public void TheHeadersPayoutButtonShowsThePayoutDialog()
+		{
+			ITournamentManager manager = Load();
+			manager.MarkTournamentGrandPrizeAsSeen(kTournament);
+			TournamentHubView hub = ShowHub(manager, () => { }, false);
+
+			hub.GetComponentInChildren<TournamentHubHeaderView>().OnPayoutInfoButtonPressed();
+			Engine.Run(2);
+			bool shown = UnityEngine.Object.FindObjectOfType<TournamentPayoutView>() != null;
+
+			// (The place lists' labels are not read: the engine stand-in's Instantiate does not remap
+			// references inside [Serializable] structs such as RewardItemOutlets.)
+			Assert.True(shown);
 		}
 
 		static bool IsIn(TournamentRoundItemView round, string state)

@@ -1,0 +1,114 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Belsavel.Core;
+using Belsavel.Core.GameContext;
+using Belsavel.Core.Protobuf;
+using Belsavel.Game;
+using Belsavel.Game.Tournament;
+using Belsavel.Tests.Start;
+using Belsavel.UI;
+using UnityEngine;
+using Xunit;
+
+namespace Belsavel.Tests.Tournament
+{
+	/// <summary>
+	/// The flash tournament screens of bracket 3 ("Bronze", room 9, group 9): the player (user 10,
+	/// level 12) plays for team 2 with Cal (70 points) against Bea (team 1, 50 points).
+	/// </summary>
+	public class FlashTournamentScreensTests : IDisposable
+	{
+		readonly List<IDisposable> _models = new List<IDisposable>();
+		GameContextController _store;
+
+		public void Dispose()
+		{
+			_models.ForEach(model => model.Dispose());
+			FlashTournamentLeaderboardManagerLocator.SetManager(null);
+			TournamentManagerFactory.Reset();
+		}
+
+		static void Push(GameContextController store, string key, ProtobufMessage message)
+		{
+			var context = new GameContextMessage();
+			context.keys = new[] { key };
+			context.values = new[] { new SelfDescribingProtobufMessage(message) };
+			store.UpdateFromServer(ProtobufMessage.Serialize(context));
+		}
+
+		static UserFlashTournamentLeaderboardMessage Row(int user, string name, int team, int rank, int score)
+		{
+			return new UserFlashTournamentLeaderboardMessage { userId = user, userName = name, userLevel = 20, bracketId = 3, teamId = team, rank = rank, scores = new[] { score } };
+		}
+
+		/// <summary>The models and managers joined as AppGameContextModelLoader joins them; the boards fresh (fetched within the buffer time).</summary>
+		void Load()
+		{
+			_store = StartHelpers.StartControllers(1).gameContext;
+			new GameObject("MainCanvas").AddComponent<ViewManager>().isMainViewManager = true;
+			UserInfo.Instance.InitGameContextModel(_store, "UserInfo", CacheDataType.User);
+			Push(_store, "UserInfo", new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { id = 10, level = 12 } });
+			GameContextModel<AppConstantsMessage, AppConstants>.Instance.InitGameContextModel(_store, "AppConstants", CacheDataType.System);
+			Push(_store, "AppConstants", new AppConstantsMessage { flashTournamentGroupId = 9, tournamentLeaderboardsUpdateBufferTime = 60, sharedConstants = new Belsavel.Core.AppConstants.SharedConstantsMessage() });
+			GameContextModel<AppStringsMessage, AppStrings>.Instance.InitGameContextModel(_store, "AppStrings", CacheDataType.System, true);
+			var strings = new AppStringsMessage();
+			strings.data["GENERAL_TEXT:ME"] = "Me";
+			strings.data["FLASH_TOURNAMENT_LEADERBOARD:ITEM_VIEW:LEVEL_LABEL"] = "Lv {0}";
+			Push(_store, "AppStrings", strings);
+
+			var bracket = new UserFlashTournamentDataMap();
+			bracket.InitGameContextModel(_store, "UserFlashTournamentData", CacheDataType.User);
+			var rewards = new UserFlashTournamentRewardMap();
+			rewards.InitGameContextModel(_store, "UserFlashTournamentRewardData", CacheDataType.User);
+			var leaderboard = new FlashTournamentLeaderboardManager();
+			FlashTournamentLeaderboardManagerLocator.SetManager(leaderboard);
+			leaderboard.InitGameContextModel(_store, "UserFlashTournamentLeaderboardData", CacheDataType.User);
+			var flash = new FlashTournamentManager(bracket, rewards, null);
+			TournamentManagerFactory.Reset();
+			TournamentManagerFactory.SetManager(new TournamentManager(new TournamentRoomDataMap(), new UserTournamentRoomMap(), new UserTournamentRewardMap()));
+			TournamentManagerFactory.SetManager(flash);
+			FlashTournamentManagerFactory.SetManager(flash);
+			_models.AddRange(new IDisposable[] { bracket, rewards, leaderboard });
+
+			long now = TimeUtils.Now;
+			Push(_store, "UserFlashTournamentData", new UserFlashTournamentDataMessage
+			{
+				eventId = 2, bracketId = 3, bracketName = "Bronze", roomId = 9, tournamentGroupId = 9, minLevel = 5,
+				endTime = now + 900, bracketEndTimes = new List<int> { (int)now + 300 }, groupRewards = new Belsavel.Game.Rewards.AppRewardMessage(),
+			});
+			Push(_store, "UserFlashTournamentLeaderboardData", new FlashTournamentLeaderboardMessage
+			{
+				leaderboardInfo = new List<UserFlashTournamentLeaderboardMessage> { Row(11, "Bea", 1, 1, 50), Row(13, "Cal", 2, 1, 70) },
+				userLeaderboardInfo = Row(10, "Ann", 2, 2, 20),
+			});
+		}
+
+		[Fact]
+		public void TheTeamLeaderboardShowsThePlayersTeamOnTheLeftWithItsTotalAndTheWinningSide()
+		{
+			Load();
+			// The rows come from the object pool, as preloaded prefabs do.
+			foreach (string row in new[] { "FlashTournamentLeaderboardUserRow", "FlashTournamentLeaderboardTeamARow", "FlashTournamentLeaderboardTeamBRow" })
+				ObjectPoolFactory.GetObjectPool().AddObject(UnityEngine.Object.Instantiate(Resources.Load<GameObject>(row)), row, 10);
+
+			// As the hub's leaderboard button asks the routing manager for the group's board.
+			TournamentManagerFactory.GetManager().PresentTournamentLeaderboardDialog(9);
+			Engine.Run(5);
+			var view = UnityEngine.Object.FindObjectOfType<FlashTournamentLeaderboardView>();
+			Func<string, string[]> names = team => view.transform.Find(team).GetComponentsInChildren<FlashTournamentLeaderboardItemView>()
+				.Select(row => row.transform.Find("Front/Name").GetComponent<FontController>().text).ToArray();
+			Func<string, string> total = team => view.transform.Find(team + "/Score").GetComponent<FontController>().text;
+
+			Assert.False(view.transform.Find("Loading").gameObject.activeSelf);
+			Assert.Equal(new[] { "Cal", "Me" }, names("LeftTeam"));
+			Assert.Equal(new[] { "Bea" }, names("RightTeam"));
+			Assert.Equal(new[] { "90", "50" }, new[] { total("LeftTeam"), total("RightTeam") });
+			Assert.True(view.GetComponent<Animator>().GetBool("LeftIsWinning"));
+			Assert.StartsWith("FlashTournamentLeaderboardUserRow", view.transform.Find("LeftTeam").GetComponentsInChildren<FlashTournamentLeaderboardItemView>()[1].name);
+			view.OnCloseButtonPressed();
+			Engine.Run(2);
+			Assert.Null(UnityEngine.Object.FindObjectOfType<FlashTournamentLeaderboardView>());
+		}
+	}
+}

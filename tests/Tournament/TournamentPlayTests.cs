@@ -201,6 +201,28 @@ namespace Belsavel.Tests.Tournament
 		}
 
 		[Fact]
+		public void TheHubStaysOpenWhenAnotherTournamentStarts()
+		{
+			ITournamentManager manager = Load(100);
+			ShowHub(manager, () => { });
+
+			long now = TimeUtils.Now;
+			Push(_events.gameContext, "TournamentData", new TournamentDataMessage
+			{
+				tournamentGroupData = new[] { new TournamentGroupDataMessage { tournamentGroupId = 1 }, new TournamentGroupDataMessage { tournamentGroupId = 2 } },
+				tournamentRoomData = new[]
+				{
+					new TournamentRoomDataMessage { tournamentId = 5, tournamentGroupId = 1, roomId = 7, startTime = now - 10, endTime = now + 600 },
+					new TournamentRoomDataMessage { tournamentId = 6, tournamentGroupId = 2, roomId = 8, startTime = now - 1, endTime = now + 600 },
+				},
+			});
+			Engine.Run(5);
+
+			Assert.Equal(2, manager.GetActiveTournaments().Count);
+			Assert.NotNull(UnityEngine.Object.FindObjectOfType<TournamentHubView>());
+		}
+
+		[Fact]
 		public void TheHubsLeaderboardButtonAsksTheServerForFreshBoardsAndShowsThemWithThePlayersRowPinned()
 		{
 			using (new FakeGameServer())

@@ -326,9 +326,12 @@ namespace Belsavel.Game.Tournament
                 // Exit immediately if nothing has changed
                 return;
             }
-            // Both events always fire together, the expired one carrying the whole previous set,
-            // not just the ids that dropped out.
-            EventManager.Broadcast(new TournamentExpiredEvent(previousActiveTournaments));
+            // The expired event carries only the ids that dropped out, and fires only if any did.
+            TournamentId[] expiredTournaments = previousActiveTournaments.Except(currentActiveTournaments).ToArray();
+            if (expiredTournaments.Length > 0)
+            {
+                EventManager.Broadcast(new TournamentExpiredEvent(expiredTournaments));
+            }
             EventManager.Broadcast(new TournamentChangedEvent(currentActiveTournaments));
         }
         

@@ -2,9 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Belsavel.Core;
+using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
+using Belsavel.Currency;
 using Belsavel.Game;
+using Belsavel.Game.ChangeEvents;
 using Belsavel.Game.Tournament;
 using Belsavel.Tests.Start;
 using Belsavel.UI;
@@ -21,6 +24,7 @@ namespace Belsavel.Tests.Tournament
 	{
 		readonly List<IDisposable> _models = new List<IDisposable>();
 		GameContextController _store;
+		ChangeEventController _events;
 
 		public void Dispose()
 		{
@@ -45,7 +49,8 @@ namespace Belsavel.Tests.Tournament
 		/// <summary>The models and managers joined as AppGameContextModelLoader joins them; the boards fresh (fetched within the buffer time).</summary>
 		void Load()
 		{
-			_store = StartHelpers.StartControllers(1).gameContext;
+			_events = StartHelpers.StartControllers(1);
+			_store = _events.gameContext;
 			new GameObject("MainCanvas").AddComponent<ViewManager>().isMainViewManager = true;
 			UserInfo.Instance.InitGameContextModel(_store, "UserInfo", CacheDataType.User);
 			Push(_store, "UserInfo", new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { id = 10, level = 12 } });
@@ -71,11 +76,16 @@ namespace Belsavel.Tests.Tournament
 			FlashTournamentManagerFactory.SetManager(flash);
 			_models.AddRange(new IDisposable[] { bracket, rewards, leaderboard });
 
+			// Prizes for places 1, 4 to 10 and 11 on.
+			var prizes = new TournamentRewardScheduleMessage();
+			foreach (int place in new[] { 1, 4, 11 })
+				prizes.data[place] = new Belsavel.Game.Rewards.AppRewardMessage();
 			long now = TimeUtils.Now;
 			Push(_store, "UserFlashTournamentData", new UserFlashTournamentDataMessage
 			{
 				eventId = 2, bracketId = 3, bracketName = "Bronze", roomId = 9, tournamentGroupId = 9, minLevel = 5,
-				endTime = now + 900, bracketEndTimes = new List<int> { (int)now + 300 }, groupRewards = new Belsavel.Game.Rewards.AppRewardMessage(),
+				endTime = now + 900, bracketEndTimes = new List<int> { (int)now + 300 }, groupRewards = new Belsavel.Game.Rewards.AppRewardMessage(), bracketRewards = prizes,
+				currentMatchNumber = 1, costSchedule = new TournamentCostScheduleMessage { keys = new[] { 1 }, values = new[] { new Belsavel.Currency.GameCurrencyAmountGroupMessage(3, 20) } },
 			});
 			Push(_store, "UserFlashTournamentLeaderboardData", new FlashTournamentLeaderboardMessage
 			{
@@ -109,6 +119,43 @@ namespace Belsavel.Tests.Tournament
 			view.OnCloseButtonPressed();
 			Engine.Run(2);
 			Assert.Null(UnityEngine.Object.FindObjectOfType<FlashTournamentLeaderboardView>());
+		}
+		[Fact]
+		public void TheFlashHubShowsTheTeamScoresAndRankAndFirstThePrizesOfTheRewardedPlacesSeenOnceClosed()
+		{
+			Load();
+			// Prize amounts are shown in the currencies the player's currency manager knows.
+			var wallet = new CurrencyManager();
+			wallet.InitGameContextModel(_store);
+			CurrencyManagerFactory.SetCurrencyManager(wallet);
+			_models.Add(wallet);
+			ITournamentManager manager = TournamentManagerFactory.GetManager();
+			TournamentId bracket = manager.LoadTournamentDataByRoomId(9).TournamentId;
+			for (int i = 0; i < 3; i++)
+				ObjectPoolFactory.GetObjectPool().AddObject(UnityEngine.Object.Instantiate(Resources.Load<GameObject>("TournamentRoundView")), "TournamentRoundViewTournamentRoundView", 3);
+
+			// As the pregame state of the flash room presents the hub on the first entry.
+			IDisposable hub = manager.PresentTournamentHubDialog(bracket, "Bronze Room", () => { }, false);
+			try
+			{
+				Engine.Run(5);
+				var scoreBar = UnityEngine.Object.FindObjectOfType<FlashTournamentHubScoreBarView>();
+				Func<string, string> label = path => scoreBar.transform.Find(path).GetComponent<FontController>().text;
+				var payout = UnityEngine.Object.FindObjectOfType<FlashTournamentPayoutView>();
+				string[] places = new[] { "First", "Second", "Third" }.Select(place => payout.transform.Find(place + "/Rank").GetComponent<FontController>().text).ToArray();
+				payout.OnCloseButtonPressed();
+				Engine.Run(2);
+
+				Assert.Equal(new[] { "2nd", "90", "50" }, new[] { label("Rank"), label("UserTeamScore"), label("OtherTeamScore") });
+				Assert.Equal(new[] { "1st", "4th", "11th" }, places);
+				Assert.True(manager.LoadUserTournamentDataByTournamentId(bracket).HasGrandPrizeShown);
+				Assert.Equal(3, _events.ChangeEvents.ToArray().OfType<MarkFlashTournamentGrandPrizeSeenChangeEventMessage>().Single().bracketId);
+			}
+			finally
+			{
+				hub.Dispose();
+				Engine.Run(2);
+			}
 		}
 	}
 }

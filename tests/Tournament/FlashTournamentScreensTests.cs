@@ -25,6 +25,7 @@ namespace Belsavel.Tests.Tournament
 		readonly List<IDisposable> _models = new List<IDisposable>();
 		GameContextController _store;
 		ChangeEventController _events;
+		UserFlashTournamentDataMessage _bracketMessage;
 
 		public void Dispose()
 		{
@@ -81,7 +82,7 @@ namespace Belsavel.Tests.Tournament
 			foreach (int place in new[] { 1, 4, 11 })
 				prizes.data[place] = new Belsavel.Game.Rewards.AppRewardMessage();
 			long now = TimeUtils.Now;
-			Push(_store, "UserFlashTournamentData", new UserFlashTournamentDataMessage
+			Push(_store, "UserFlashTournamentData", _bracketMessage = new UserFlashTournamentDataMessage
 			{
 				eventId = 2, bracketId = 3, bracketName = "Bronze", roomId = 9, tournamentGroupId = 9, minLevel = 5,
 				endTime = now + 900, bracketEndTimes = new List<int> { (int)now + 300 }, groupRewards = new Belsavel.Game.Rewards.AppRewardMessage(), bracketRewards = prizes,
@@ -150,6 +151,51 @@ namespace Belsavel.Tests.Tournament
 				Assert.Equal(new[] { "1st", "4th", "11th" }, places);
 				Assert.True(manager.LoadUserTournamentDataByTournamentId(bracket).HasGrandPrizeShown);
 				Assert.Equal(3, _events.ChangeEvents.ToArray().OfType<MarkFlashTournamentGrandPrizeSeenChangeEventMessage>().Single().bracketId);
+			}
+			finally
+			{
+				hub.Dispose();
+				Engine.Run(2);
+			}
+		}
+		[Fact]
+		public void AfterTheThirdRoundTheFlashHubShowsTheTeamSummaryWhoseReplayPaysTheNextMatch()
+		{
+			Load();
+			var wallet = new CurrencyManager();
+			wallet.InitGameContextModel(_store);
+			CurrencyManagerFactory.SetCurrencyManager(wallet);
+			_models.Add(wallet);
+			Push(_store, "UserGameCurrencyList", new UserGameCurrencyListMessage { values = new[] { new GameCurrencyAmountMessage(3, 100) } });
+			// The server's bracket data after a paid match of three rounds: the next match is the second.
+			UserFlashTournamentDataMessage played = ProtobufMessage.Deserialize<UserFlashTournamentDataMessage>(ProtobufMessage.Serialize(_bracketMessage));
+			played.hasSeenGrandPrizeDialog = true;
+			played.currentMatchNumber = 2;
+			played.matchesPlayed = new List<UserTournamentMatchMessage> { new UserTournamentMatchMessage { isPaid = true, scores = new List<int> { 5, 10, 5 }, cardsPlayed = new List<int> { 2, 2, 2 } } };
+			Push(_store, "UserFlashTournamentData", played);
+			ITournamentManager manager = TournamentManagerFactory.GetManager();
+			TournamentId bracket = manager.LoadTournamentDataByRoomId(9).TournamentId;
+			for (int i = 0; i < 3; i++)
+				ObjectPoolFactory.GetObjectPool().AddObject(UnityEngine.Object.Instantiate(Resources.Load<GameObject>("TournamentRoundView")), "TournamentRoundViewTournamentRoundView", 3);
+			int replayed = 0;
+
+			// As the re-entry state of the flash room presents the hub (animated) after the third round.
+			IDisposable hub = manager.PresentTournamentHubDialog(bracket, "Bronze Room", () => replayed++, true);
+			try
+			{
+				Engine.Run(120);
+				var summary = UnityEngine.Object.FindObjectOfType<FlashTournamentSummaryView>();
+				Func<string, string> label = path => summary.transform.Find(path).GetComponent<FontController>().text;
+				string[] shown = { label("User/Placement"), label("Replay/Cost") };
+				summary.OnPurchaseReplayPressed();
+				Engine.Run(2);
+
+				Assert.Equal(new[] { "2nd", "20" }, shown);
+				Assert.Equal(1, replayed);
+				Assert.Equal(80, wallet.GetUserCurrency(3).Amount);
+				var entered = _events.ChangeEvents.ToArray().OfType<EnterBingoFlashTournamentChangeEventMessage>().Single();
+				Assert.Equal(new[] { 9, 3, 2 }, new[] { entered.roomId, entered.tournamentId, entered.matchNumber });
+				Assert.Null(UnityEngine.Object.FindObjectOfType<FlashTournamentSummaryView>());
 			}
 			finally
 			{

@@ -85,7 +85,7 @@ namespace Belsavel.Tests.Tournament
 			Push(_store, "UserFlashTournamentData", _bracketMessage = new UserFlashTournamentDataMessage
 			{
 				eventId = 2, bracketId = 3, bracketName = "Bronze", roomId = 9, tournamentGroupId = 9, minLevel = 5,
-				endTime = now + 900, bracketEndTimes = new List<int> { (int)now + 300 }, groupRewards = new Belsavel.Game.Rewards.AppRewardMessage(), bracketRewards = prizes,
+				endTime = now + 900, bracketEndTimes = new List<int> { (int)now - 10, (int)now + 300 }, groupRewards = new Belsavel.Game.Rewards.AppRewardMessage(), bracketRewards = prizes,
 				currentMatchNumber = 1, costSchedule = new TournamentCostScheduleMessage { keys = new[] { 1 }, values = new[] { new Belsavel.Currency.GameCurrencyAmountGroupMessage(3, 20) } },
 			});
 			Push(_store, "UserFlashTournamentLeaderboardData", new FlashTournamentLeaderboardMessage
@@ -201,6 +201,52 @@ namespace Belsavel.Tests.Tournament
 			{
 				hub.Dispose();
 				Engine.Run(2);
+			}
+		}
+		[Fact]
+		public void TheLobbyTileOfTheFlashRoomCountsDownTheBracket()
+		{
+			Load();
+			new GameObject("TournamentViewContainer").AddComponent<ViewManager>();
+
+			// As the lobby presents it for the flash room.
+			IDisposable tile = TournamentManagerFactory.GetManager().PresentTournamentLobbyView(9);
+			try
+			{
+				Engine.Run(5);
+				var view = UnityEngine.Object.FindObjectOfType<FlashTournamentLobbyView>();
+				Func<string, GameObject> child = path => view.transform.Find(path).gameObject;
+
+				Assert.True(child("Timer").activeSelf);
+				Assert.False(child("Loading").activeSelf);
+				Assert.StartsWith("00:0", child("Timer").GetComponent<FontController>().text);
+			}
+			finally
+			{
+				tile.Dispose();
+			}
+		}
+
+		[Fact]
+		public void TheWorldMapShowsTheFlashTimerWhileTheFlashBracketRuns()
+		{
+			Load();
+			new GameObject("TournamentTimer").AddComponent<ViewManager>();
+
+			// As the world map presents its timer under its named view manager.
+			IDisposable timer = TournamentManagerFactory.GetManager().PresentTournamentWorldMapTimerView("TournamentTimer");
+			try
+			{
+				Engine.Run(5);
+				var view = UnityEngine.Object.FindObjectOfType<Belsavel.Game.WorldMap.TournamentWorldMapTimerView>();
+
+				Assert.StartsWith("FlashTournamentTimerCanvas", view.name);
+				Assert.True(view.transform.Find("Timer").gameObject.activeSelf);
+				Assert.NotEqual("", view.transform.Find("Timer").GetComponent<FontController>().text);
+			}
+			finally
+			{
+				timer.Dispose();
 			}
 		}
 	}

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Belsavel.Core;
 using Belsavel.Core.API;
+using Belsavel.Core.AppConstants;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
@@ -243,6 +244,39 @@ namespace Belsavel.Tests.Tournament
 			Assert.Equal(40, _wallet.GetUserCurrency(kCoins).Amount);
 			Assert.Equal(2, manager.LoadUserTournamentDataByTournamentId(kTournament).MatchData.Count);
 			Assert.Null(UnityEngine.Object.FindObjectOfType<TournamentSummaryView>());
+		}
+		[Fact]
+		public void ReplayingWithoutTheCoinsShowsTheNeedMoreCoinsDialogUntilTheHubCloses()
+		{
+			ITournamentManager manager = Load(200, 150, 100);
+			GameContextModel<ISharedConstants, SharedConstants>.Instance.InitGameContextModel(_events.gameContext, "AppConstants", CacheDataType.System);
+			Push(_events.gameContext, "AppConstants", new AppConstantsMessage { sharedConstants = new SharedConstantsMessage() });
+			// The type model carries no field of the shared constants, so the cash currency is set on the loaded message.
+			GameContextModel<ISharedConstants, SharedConstants>.Instance.Data.SharedConstants.cashCurrencyId = kCoins;
+			try
+			{
+				Push(_events.gameContext, "UserGameCurrencyList", new UserGameCurrencyListMessage { values = new[] { new GameCurrencyAmountMessage(kCoins, 20) } });
+				manager.MarkTournamentGrandPrizeAsSeen(kTournament);
+				int played = 0;
+				TournamentHubView hub = ShowHub(manager, () => played++, false);
+
+				hub.OnReplayButtonPressed();
+				Engine.Run(2);
+				bool shown = UnityEngine.Object.FindObjectOfType<TournamentNeedMoreCoinsView>() != null;
+				_hub.Dispose();
+				_hub = null;
+				Engine.Run(2);
+
+				Assert.True(shown);
+				Assert.Equal(0, played);
+				Assert.Equal(20, _wallet.GetUserCurrency(kCoins).Amount);
+				Assert.Single(manager.LoadUserTournamentDataByTournamentId(kTournament).MatchData);
+				Assert.Null(UnityEngine.Object.FindObjectOfType<TournamentNeedMoreCoinsView>());
+			}
+			finally
+			{
+				GameContextModel<ISharedConstants, SharedConstants>.Instance.Data.SharedConstants.cashCurrencyId = 0;
+			}
 		}
 	}
 }

@@ -249,5 +249,18 @@ namespace Belsavel.Tests.Tournament
 				timer.Dispose();
 			}
 		}
+		[Fact]
+		public void SeeingTheFlashWinPatternsIsRememberedAndTold()
+		{
+			Load();
+			ITournamentManager manager = TournamentManagerFactory.GetManager();
+			TournamentId bracket = manager.LoadTournamentDataByRoomId(9).TournamentId;
+
+			// As the bingo room marks them once it has shown the bracket's win patterns.
+			manager.MarkTournamentWinPatternsAsSeen(bracket);
+
+			Assert.True(manager.LoadUserTournamentDataByTournamentId(bracket).HasWinPatternsShown);
+			Assert.Equal(3, _events.ChangeEvents.ToArray().OfType<MarkFlashTournamentWinPatternsSeenChangeEventMessage>().Single().bracketId);
+		}
 	}
 }

@@ -323,5 +323,16 @@ namespace Belsavel.Tests.Tournament
 			Assert.True(manager.LoadUserTournamentDataByTournamentId(kTournament).HasGrandPrizeShown);
 			Assert.Equal(5, Queued<MarkTournamentGrandPrizeSeenChangeEventMessage>().tournamentId);
 		}
+		[Fact]
+		public void SeeingTheWinPatternsIsRememberedAndTold()
+		{
+			ITournamentManager manager = Load(100);
+
+			// As the bingo room marks them once it has shown the tournament's win patterns.
+			manager.MarkTournamentWinPatternsAsSeen(kTournament);
+
+			Assert.True(manager.LoadUserTournamentDataByTournamentId(kTournament).HasWinPatternsShown);
+			Assert.Equal(5, Queued<MarkTournamentWinPatternsSeenChangeEventMessage>().tournamentId);
+		}
 	}
 }

@@ -187,6 +187,27 @@ namespace Belsavel.Tests.Tournament
 		}
 
 		[Fact]
+		public void TheRoundTilesOfTheFirstEntryAreTakenFromThePoolAgainWhenThePlayerComesBack()
+		{
+			ITournamentManager manager = Load();
+			manager.MarkTournamentGrandPrizeAsSeen(kTournament);
+			TournamentRoundItemView[] first = ShowHub(manager, () => { }, false).GetComponentsInChildren<TournamentRoundItemView>();
+			// The hub closes once the game starts; its round tiles go back to the pool.
+			_hub.Dispose();
+			Engine.Run(2);
+			manager.LoadUserTournamentDataByTournamentId(kTournament).MatchData.GetLast().AddRound();
+			manager.AddRoundResult(kTournament, 200, 4);
+
+			// Back from the round, as TournamentPregameReEntryStateMachineBehavior presents the hub (animated).
+			_hub = manager.PresentTournamentHubDialog(kTournament, "Candy Room", () => { }, true);
+			Engine.Run(2);
+			TournamentRoundItemView[] again = UnityEngine.Object.FindObjectOfType<TournamentHubView>().GetComponentsInChildren<TournamentRoundItemView>();
+
+			Assert.Equal(3, first.Length);
+			Assert.Equal(first.OrderBy(tile => tile.GetInstanceID()), again.OrderBy(tile => tile.GetInstanceID()));
+		}
+
+		[Fact]
 		public void TheTypedNameIsSentToTheServerWithoutEmojiThenConfirmedAndThePlayGoesOn()
 		{
 			using (new FakeGameServer())

@@ -137,8 +137,8 @@ namespace Belsavel.Game.Tournament
 			if (_tournamentRoundItemView != null)
 			{
 				// The view goes back to the pool sized by GetObjectPoolCount, which is three
-				// rounds, rather than being destroyed outright.
-				PrefabLoader.DestroyObject(_tournamentRoundItemView.gameObject, kViewPrefabName, _dataSource.GetObjectPoolCount(), string.Empty);
+				// rounds, rather than being destroyed outright, under the entry ShowView takes from.
+				PrefabLoader.DestroyObject(_tournamentRoundItemView.gameObject, kViewPrefabName, new PrefabObjectPoolingConfig(string.Empty, kViewPrefabName, _dataSource.GetObjectPoolCount()));
 				_tournamentRoundItemView = null;
 			}
 		}

@@ -283,5 +283,36 @@ namespace Belsavel.Tests.Tournament
 				FlashTournamentLeaderboardManagerLocator.SetManager(null);
 			}
 		}
+		[Fact]
+		public void PlayNowOnTheEventIntroTakesThePlayerFromTheWorldMapIntoTheFlashRoom()
+		{
+			var app = new Belsavel.Tests.Game.LobbyApp(new AppConstantsMessage { flashTournamentGroupId = 9 }, new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { id = 10 } });
+			try
+			{
+				app.Start();
+				// Any dialog the lobby opened on entry (the daily bonus) is out of the way.
+				foreach (Belsavel.Game.DailyBonusView bonus in app.canvas.GetComponentsInChildren<Belsavel.Game.DailyBonusView>())
+					bonus.GetComponent<ReusableDialog>().Hide();
+				Engine.Run(2);
+				GameContextController store = UnityEngine.Object.FindObjectOfType<GameContextController>();
+				UserFlashTournamentDataMessage bracket = Bracket(3, "Bronze", 9, TimeUtils.Now + 300);
+				bracket.groupRewards = new Belsavel.Game.Rewards.AppRewardMessage();
+				Push(store, "UserFlashTournamentData", bracket);
+				// As the world map's loading state ends.
+				ApplicationController.Instance.GoToLoadedWorldMap();
+				BingoEventDelegate.PresentDialogForEvent(FlashEvent(), LimitedTimeEventNoticeType.EventNoticeTypeIntro, ViewPresentation.Immediate);
+				Engine.Run(2);
+
+				UnityEngine.Object.FindObjectOfType<FlashTournamentIntroView>().OnPlayNowButtonPressed();
+				Engine.Run(2);
+
+				Assert.Equal(9, ApplicationController.Instance.GetCurrentRoomId());
+				Assert.Null(UnityEngine.Object.FindObjectOfType<FlashTournamentIntroView>());
+			}
+			finally
+			{
+				app.Stop();
+			}
+		}
 	}
 }

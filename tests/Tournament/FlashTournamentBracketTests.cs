@@ -314,5 +314,33 @@ namespace Belsavel.Tests.Tournament
 				app.Stop();
 			}
 		}
+		[Fact]
+		public void TheEventOverButtonTakesThePlayerFromTheLobbyToTheWorldMap()
+		{
+			var app = new Belsavel.Tests.Game.LobbyApp(new AppConstantsMessage { flashTournamentGroupId = 9 }, new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { id = 10 } });
+			try
+			{
+				app.Start();
+				// Any dialog the lobby opened on entry (the daily bonus) is out of the way.
+				foreach (Belsavel.Game.DailyBonusView bonus in app.canvas.GetComponentsInChildren<Belsavel.Game.DailyBonusView>())
+					bonus.GetComponent<ReusableDialog>().Hide();
+				Engine.Run(2);
+				UserFlashTournamentDataMessage bracket = Bracket(3, "Bronze", 9, TimeUtils.Now + 300);
+				bracket.groupRewards = new Belsavel.Game.Rewards.AppRewardMessage();
+				Push(UnityEngine.Object.FindObjectOfType<GameContextController>(), "UserFlashTournamentData", bracket);
+				BingoEventDelegate.PresentDialogForEvent(FlashEvent(), LimitedTimeEventNoticeType.EventNoticeTypeExpired, ViewPresentation.Immediate);
+				Engine.Run(2);
+
+				UnityEngine.Object.FindObjectOfType<FlashTournamentExpiredView>().OnPlayNowButtonPressed();
+				Engine.Run(2);
+
+				Assert.True(ApplicationController.Instance.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("LoadingWorldMap"));
+				Assert.Null(UnityEngine.Object.FindObjectOfType<FlashTournamentExpiredView>());
+			}
+			finally
+			{
+				app.Stop();
+			}
+		}
 	}
 }

@@ -198,6 +198,56 @@ namespace Belsavel.Tests.Tournament
 			Engine.Run(2);
 		}
 
+		class ClosedListener : IEventListener<AppLimitedTimeDialogClosedEvent>
+		{
+			public int heard;
+			public void OnEventReceived(AppLimitedTimeDialogClosedEvent closed) { heard++; }
+			public void AttachToEvents() { EventManager.AttachListener<AppLimitedTimeDialogClosedEvent>(this); }
+			public void DetachFromEvents() { EventManager.DetachListener<AppLimitedTimeDialogClosedEvent>(this); }
+		}
+
+		[Theory]
+		[InlineData(true, "You played to the end of {1}")]
+		[InlineData(false, "You played in {1}")]
+		public void TheEventOverDialogForAPlayerWhoPlayedShowsTheFinalBracketTextBeforeThePlayedText(bool playedInFinal, string expected)
+		{
+			Load();
+			new GameObject("MainCanvas").AddComponent<ViewManager>().isMainViewManager = true;
+			GameContextModel<AppStringsMessage, AppStrings>.Instance.InitGameContextModel(_store, "AppStrings", CacheDataType.System, true);
+			var strings = new AppStringsMessage();
+			strings.data["FLASH_TOURNAMENT:EXPIRED_EVENT:BODY:PLAYED_LAST"] = "You played to the end of {1}";
+			strings.data["FLASH_TOURNAMENT:EXPIRED_EVENT:BODY:PLAYED_ANY"] = "You played in {1}";
+			Push(_store, "AppStrings", strings);
+			UserFlashTournamentDataMessage bracket = Bracket(3, "Bronze", 9, TimeUtils.Now + 300);
+			bracket.hasPlayedInEvent = true;
+			bracket.hasPlayedInFinalBracket = playedInFinal;
+			bracket.groupRewards = new Belsavel.Game.Rewards.AppRewardMessage();
+			Push(_store, "UserFlashTournamentData", bracket);
+			var closed = new ClosedListener();
+			closed.AttachToEvents();
+			try
+			{
+				// As the limited-time event state presents the event-over notice.
+				BingoEventDelegate.PresentDialogForEvent(FlashEvent(), LimitedTimeEventNoticeType.EventNoticeTypeExpired, ViewPresentation.Immediate);
+				Engine.Run(2);
+				var over = UnityEngine.Object.FindObjectOfType<FlashTournamentExpiredView>();
+				string body = over.transform.Find("Body").GetComponent<FontController>().text;
+				bool playedShown = over.transform.Find("Played").gameObject.activeSelf;
+				bool neverPlayedShown = over.transform.Find("NeverPlayed").gameObject.activeSelf;
+				over.GetComponent<ReusableDialog>().Hide();
+				Engine.Run(2);
+
+				Assert.Equal(expected.Replace("{1}", "Bronze"), body);
+				Assert.True(playedShown);
+				Assert.False(neverPlayedShown);
+				Assert.Equal(1, closed.heard);
+			}
+			finally
+			{
+				closed.DetachFromEvents();
+			}
+		}
+
 		[Fact]
 		public void TheAlmostOverDialogShowsThePlayersTeamScoreFirst()
 		{
@@ -231,6 +281,65 @@ namespace Belsavel.Tests.Tournament
 			{
 				leaderboard.Dispose();
 				FlashTournamentLeaderboardManagerLocator.SetManager(null);
+			}
+		}
+		[Fact]
+		public void PlayNowOnTheEventIntroTakesThePlayerFromTheWorldMapIntoTheFlashRoom()
+		{
+			var app = new Belsavel.Tests.Game.LobbyApp(new AppConstantsMessage { flashTournamentGroupId = 9 }, new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { id = 10 } });
+			try
+			{
+				app.Start();
+				// Any dialog the lobby opened on entry (the daily bonus) is out of the way.
+				foreach (Belsavel.Game.DailyBonusView bonus in app.canvas.GetComponentsInChildren<Belsavel.Game.DailyBonusView>())
+					bonus.GetComponent<ReusableDialog>().Hide();
+				Engine.Run(2);
+				GameContextController store = UnityEngine.Object.FindObjectOfType<GameContextController>();
+				UserFlashTournamentDataMessage bracket = Bracket(3, "Bronze", 9, TimeUtils.Now + 300);
+				bracket.groupRewards = new Belsavel.Game.Rewards.AppRewardMessage();
+				Push(store, "UserFlashTournamentData", bracket);
+				// As the world map's loading state ends.
+				ApplicationController.Instance.GoToLoadedWorldMap();
+				BingoEventDelegate.PresentDialogForEvent(FlashEvent(), LimitedTimeEventNoticeType.EventNoticeTypeIntro, ViewPresentation.Immediate);
+				Engine.Run(2);
+
+				UnityEngine.Object.FindObjectOfType<FlashTournamentIntroView>().OnPlayNowButtonPressed();
+				Engine.Run(2);
+
+				Assert.Equal(9, ApplicationController.Instance.GetCurrentRoomId());
+				Assert.Null(UnityEngine.Object.FindObjectOfType<FlashTournamentIntroView>());
+			}
+			finally
+			{
+				app.Stop();
+			}
+		}
+		[Fact]
+		public void TheEventOverButtonTakesThePlayerFromTheLobbyToTheWorldMap()
+		{
+			var app = new Belsavel.Tests.Game.LobbyApp(new AppConstantsMessage { flashTournamentGroupId = 9 }, new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { id = 10 } });
+			try
+			{
+				app.Start();
+				// Any dialog the lobby opened on entry (the daily bonus) is out of the way.
+				foreach (Belsavel.Game.DailyBonusView bonus in app.canvas.GetComponentsInChildren<Belsavel.Game.DailyBonusView>())
+					bonus.GetComponent<ReusableDialog>().Hide();
+				Engine.Run(2);
+				UserFlashTournamentDataMessage bracket = Bracket(3, "Bronze", 9, TimeUtils.Now + 300);
+				bracket.groupRewards = new Belsavel.Game.Rewards.AppRewardMessage();
+				Push(UnityEngine.Object.FindObjectOfType<GameContextController>(), "UserFlashTournamentData", bracket);
+				BingoEventDelegate.PresentDialogForEvent(FlashEvent(), LimitedTimeEventNoticeType.EventNoticeTypeExpired, ViewPresentation.Immediate);
+				Engine.Run(2);
+
+				UnityEngine.Object.FindObjectOfType<FlashTournamentExpiredView>().OnPlayNowButtonPressed();
+				Engine.Run(2);
+
+				Assert.True(ApplicationController.Instance.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("LoadingWorldMap"));
+				Assert.Null(UnityEngine.Object.FindObjectOfType<FlashTournamentExpiredView>());
+			}
+			finally
+			{
+				app.Stop();
 			}
 		}
 	}

@@ -14,7 +14,7 @@ namespace Belsavel.Tests.Framework
 			Engine.Reset();
 			var shown = new List<string>();
 			var first = new PresentViewRequest(() => shown.Add("first"), ViewPresentation.Immediate);
-			var second = new PresentViewRequest(() => shown.Add("second"), ViewPresentation.Immediate);
+			var second = new PresentViewRequest(() => shown.Add("second"), ViewPresentation.Background);
 
 			first.Push();
 			second.Push();

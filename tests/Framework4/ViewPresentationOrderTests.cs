@@ -29,8 +29,8 @@ namespace Belsavel.Tests.Framework4
 			Engine.Reset();
 			var shown = new List<string>();
 			var showing = new PresentViewRequest(() => shown.Add("daily bonus"), ViewPresentation.Immediate);
-			var waiting = new PresentViewRequest(() => shown.Add("level up"), ViewPresentation.Immediate);
-			var urgent = new PresentViewRequest(new UrgentAction(() => shown.Add("connection lost")), ViewPresentation.Immediate);
+			var waiting = new PresentViewRequest(() => shown.Add("level up"), ViewPresentation.Background);
+			var urgent = new PresentViewRequest(new UrgentAction(() => shown.Add("connection lost")), ViewPresentation.Background);
 
 			showing.Push();
 			waiting.Push();
@@ -55,7 +55,7 @@ namespace Belsavel.Tests.Framework4
 			invalidator.ExclusiveAfterActionDelegate = swipeAction;
 			ViewPresentationManager.Instance.Push(swipeAction, ViewPresentation.Immediate);
 			bool dialogShown = false;
-			var dialog = new PresentViewRequest(() => dialogShown = true, ViewPresentation.Immediate);
+			var dialog = new PresentViewRequest(() => dialogShown = true, ViewPresentation.Background);
 
 			Swipe();
 			dialog.Push();

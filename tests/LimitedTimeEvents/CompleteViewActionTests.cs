@@ -20,7 +20,7 @@ namespace Belsavel.Tests.LimitedTimeEvents
 
 		static void Present(Dialog dialog)
 		{
-			ViewPresentationManager.Instance.Push(new LimitedTimeEventsPresentCompleteViewAction<Dialog>(dialog.ShowView), ViewPresentation.Immediate);
+			ViewPresentationManager.Instance.Push(new LimitedTimeEventsPresentCompleteViewAction<Dialog>(dialog.ShowView), ViewPresentation.Background);
 		}
 
 		[Fact]

@@ -10,7 +10,8 @@ namespace Belsavel.UI
     /// <summary>
     /// Presents queued view actions one at a time, highest priority first and in push order
     /// within a priority. The action at the head runs (a Background one after its delay) and
-    /// counts as presenting until its owner removes it; then the next one runs.
+    /// counts as presenting until its owner removes it; then the next one runs. An Immediate
+    /// action pushed while another presents runs at once, over it, and is next in line.
     /// </summary>
     public class ViewPresentationManager : Singleton<ViewPresentationManager>, IViewPresentationManager
     {
@@ -18,6 +19,7 @@ namespace Belsavel.UI
         {
             public IPresentationAction action;
             public ViewPresentation type;
+            public bool shown;
         }
 
         private readonly List<Entry> _queue = new List<Entry>();
@@ -39,8 +41,15 @@ namespace Belsavel.UI
             if (self != null)
                 self.OnWillPushAction(this);
 
-            int index = _queue.FindIndex(e => e != _presenting && e.action.Priority < action.Priority);
             var entry = new Entry { action = action, type = type };
+            if (type == ViewPresentation.Immediate && _presenting != null)
+            {
+                entry.shown = true;
+                _queue.Insert(1, entry);
+                action.Process();
+                return;
+            }
+            int index = _queue.FindIndex(e => e != _presenting && e.action.Priority < action.Priority);
             if (index < 0)
                 _queue.Add(entry);
             else
@@ -136,6 +145,8 @@ namespace Belsavel.UI
                 return;
 
             _presenting = _queue[0];
+            if (_presenting.shown)
+                return;
             if (_presenting.type == ViewPresentation.Background && _presenting.action.BackgroundDelay > 0f)
                 _delayedProcess = StartCoroutine(ProcessAfterDelay(_presenting));
             else

@@ -56,6 +56,9 @@ namespace Belsavel.Tests.Game3
 				Assert.Single(app.canvas.GetComponentsInChildren<MessageView>()).OnFirstButtonPressed();
 				Engine.Run(2);
 				Assert.Equal(new[] { "https://privacy.example/" }, opened);
+				// Settings lets go of the Facebook events it listens to.
+				settings.OnClosePressed();
+				Engine.Run(2);
 			}
 			finally
 			{

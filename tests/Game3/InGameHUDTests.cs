@@ -103,6 +103,10 @@ namespace Belsavel.Tests.Game3
 				AppConfig.Instance.Domain = "127.0.0.1:" + server.Start(0);
 				new GameObject("MainCanvas").AddComponent<ViewManager>().isMainViewManager = true;
 				UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/Initialization/Managers/PreLoginInit/AssetManager"));
+				// As the pre-login initializables start it: the shipped manifests, for prefabs loaded by key.
+				AssetManager.Instance.InitializeBeforeLogin();
+				for (int i = 0; i < 100 && !AssetManager.Instance.IsInitialized; i++)
+					Engine.Run(1);
 				models = World(events.gameContext);
 				// Nothing in the code present assigns the card prefabs (the scene did): set as it would.
 				BingoCardFactory.TileSlotPrefab = Resources.Load<GameObject>(BingoCardFactory.kPrefabName);
@@ -248,6 +252,30 @@ namespace Belsavel.Tests.Game3
 				Assert.True(shows("Normal"));
 				Assert.False(shows("Locked"));
 				Assert.False(lockout.activeSelf);
+			});
+		}
+
+		[Fact]
+		public void TheBallTrainShowsTheLastFiveCalledBallsNewestFirst()
+		{
+			InApp((appController, room) =>
+			{
+				EnterRoom(appController, room);
+				PlayOneCard(room);
+				var called = new List<string>();
+				((BingoGame)room.BingoGame).BallCaller.BallsCalled += balls => called.AddRange(Array.ConvertAll(balls, ball => ball.Number.ToString()));
+
+				Engine.Run(80, 0.1f);
+
+				Assert.True(called.Count > 5);
+				// Each of the last five balls heads for its slot, the newest for the first.
+				Transform train = Single<GameHUDView>().transform.Find("BallTrain");
+				var slots = new Dictionary<string, Transform>();
+				foreach (BallView ball in train.Find("Balls").GetComponentsInChildren<BallView>())
+					slots[ball.transform.Find("Number").GetComponent<FontController>().text] = ball.GetComponent<Belsavel.UI.Tween.TweenToTransform>().TargetTransform;
+				called.Reverse();
+				for (int slot = 0; slot < 5; slot++)
+					Assert.Same(train.Find("Positions/Position (" + slot + ")"), slots[called[slot]]);
 			});
 		}
 	}

@@ -278,5 +278,38 @@ namespace Belsavel.Tests.Game3
 					Assert.Same(train.Find("Positions/Position (" + slot + ")"), slots[called[slot]]);
 			});
 		}
+
+		[Fact]
+		public void ABingoTapOnAFullLineShowsTheBingoedButtonAndOverlay()
+		{
+			InApp((appController, room) =>
+			{
+				EnterRoom(appController, room);
+				PlayOneCard(room);
+				Engine.Run(2, 0.1f);
+				IBingoCardController card = room.BingoGame.CardCollection.GetCardForIndex(0);
+				BingoButtonView button = Single<BingoButtonView>();
+				GameObject bingoed = Single<BingoBingoedView>().transform.Find("Content").gameObject;
+				Assert.False(bingoed.activeSelf);
+
+				// The player daubs each called number on the card until a line is full.
+				for (int i = 0; i < 900 && !card.CanBingo(); i++)
+				{
+					Engine.Run(1, 0.1f);
+					foreach (BingoTileView tile in room.GetComponentInChildren<BingoCardView>().GetComponentsInChildren<BingoTileView>())
+					{
+						int number = int.Parse(tile.transform.Find("NumberBefore").GetComponent<WorldSpaceFontController>().text);
+						if (card.IsNumberCalled(number) && !card.IsTileDaubed(number))
+							tile.HandleClick();
+					}
+				}
+				button.HandleButtonClicked();
+
+				Assert.True(card.IsBingoed);
+				Assert.True(button.transform.Find("Bingoed").gameObject.activeSelf);
+				Assert.False(button.transform.Find("Normal").gameObject.activeSelf);
+				Assert.True(bingoed.activeSelf);
+			});
+		}
 	}
 }

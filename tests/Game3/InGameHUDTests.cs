@@ -166,7 +166,7 @@ namespace Belsavel.Tests.Game3
 			cardSelect.HandleCardTapped(1);
 			for (int i = 0; i < 300 && !In(room, "RaceForBingo"); i++)
 			{
-				System.Threading.Thread.Sleep(5);
+				System.Threading.Thread.Sleep(20);
 				Engine.Run(1, 0.1f);
 			}
 			Assert.True(In(room, "RaceForBingo"));

@@ -186,6 +186,7 @@ namespace Belsavel.Game
 			currencyManager.InitGameContextModel(gameContextController);
 			CurrencyManagerFactory.SetCurrencyManager(currencyManager);
 			_disposableModels.Add(currencyManager);
+			LegacyCurrencyManagerFactory.SetCurrencyManager(new LegacyCurrencyManager());
 			
 			Singleton<PowerUpManager>.Instance.InitGameContextModel(gameContextController);
 			// Random power-up generation draws on the PowerUpManager singleton, so that manager

@@ -108,11 +108,12 @@ namespace Belsavel.Game.UI
         }
 
         /// <summary>
-        /// Equal to any action for the same ShowView, so the dialog's Remove(ShowView) finds it.
+        /// Equal to any action for the same ShowView, so the dialog's Remove(ShowView) finds it,
+        /// and to any other action for a T dialog, so one T dialog waits in the queue at a time.
         /// </summary>
         public bool Equals(IPresentationAction other)
         {
-            return other != null && Equals(PresentationAction, other.PresentationAction);
+            return other != null && (other is LimitedTimeEventsPresentCompleteViewAction<T> || Equals(PresentationAction, other.PresentationAction));
         }
     }
 }

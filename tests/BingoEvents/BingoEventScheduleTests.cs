@@ -1,0 +1,153 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Belsavel.Core;
+using Belsavel.Core.AppConstants;
+using Belsavel.Core.ChangeEvents;
+using Belsavel.Core.GameContext;
+using Belsavel.Core.Protobuf;
+using Belsavel.Currency;
+using Belsavel.Events;
+using Belsavel.Game;
+using Belsavel.Game.BingoEvents;
+using Belsavel.Game.Events;
+using Belsavel.Game.Rewards;
+using Belsavel.LimitedTimeEvents;
+using Belsavel.Tests.Start;
+using Belsavel.UI;
+using UnityEngine;
+using Xunit;
+
+namespace Belsavel.Tests.BingoEvents
+{
+	/// <summary>
+	/// The limited-time event schedule as the model loader joins it: the bingo event list as the
+	/// event list, the manager configured with a BingoEventDelegate, and the player's event progress.
+	/// </summary>
+	public class BingoEventScheduleTests
+	{
+		const int kGems = 2;
+		const int kEvent = 5;
+
+		static void Push(GameContextController store, string key, ProtobufMessage message)
+		{
+			var context = new GameContextMessage();
+			context.keys = new[] { key };
+			context.values = new[] { new SelfDescribingProtobufMessage(message) };
+			store.UpdateFromServer(ProtobufMessage.Serialize(context));
+		}
+
+		/// <summary>A Words of the Week event from the given time for a day: "BINGO DAY" over two rows, of which B, O and D are owned.</summary>
+		static BingoEventMessage WordsOfTheWeek(long start)
+		{
+			return new BingoEventMessage
+			{
+				eventMessage = new LimitedTimeEventMessage { eventId = kEvent, startTime = (int)start, endTime = (int)start + 86400, minLevel = 3, almostExpiredThreshold = 3600 },
+				tasks = new[] { new BingoEventTaskMessage
+				{
+					taskMessage = new LimitedTimeEventTaskMessage { taskId = 0, taskType = (int)EventTaskType.WordsOfTheWeek },
+					wordsOfWeekSentence = "BINGO\nDAY",
+					payoutsNeeded = new[] { "B", "I", "N", "G", "O", "D", "A", "Y" },
+					payoutsOwned = new List<string> { "B", "O", "D" },
+					nonPayerRewards = new AppRewardMessage { currencyReward = new GameCurrencyAmountGroupMessage(kGems, 50) },
+				} },
+			};
+		}
+
+		/// <summary>Loads the models and the event, joins the schedule as the loader does, runs the body, and undoes it all.</summary>
+		static void WithSchedule(Action<ChangeEventController, ViewManager> body)
+		{
+			ChangeEventController events = StartHelpers.StartControllers(1);
+			GameContextController store = events.gameContext;
+			BingoEventList eventList = null;
+			CurrencyManager wallet = null;
+			try
+			{
+				var canvas = new GameObject("MainCanvas").AddComponent<ViewManager>();
+				canvas.isMainViewManager = true;
+				UserInfo.Instance.InitGameContextModel(store, "UserInfo", CacheDataType.User);
+				Push(store, "UserInfo", new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { id = 10, level = 5 } });
+				SharedConstants.Instance.InitGameContextModel(store, "AppConstants", CacheDataType.System);
+				AppConstants.Instance.InitGameContextModel(store, "AppConstants", CacheDataType.System);
+				Push(store, "AppConstants", new AppConstantsMessage { sharedConstants = new SharedConstantsMessage { favorCurrencyId = kGems }, lteDialogPopupCooldown = 3600 });
+				wallet = new CurrencyManager();
+				wallet.InitGameContextModel(store);
+				CurrencyManagerFactory.SetCurrencyManager(wallet);
+				GameContextModel<AppStringsMessage, AppStrings>.Instance.InitGameContextModel(store, "AppStrings", CacheDataType.System, true);
+				var strings = new AppStringsMessage();
+				strings.data["EVENTS:WORDS_OF_THE_WEEK_EMPTY_LETTER"] = "_";
+				strings.data["GENERAL_WORD:PLAY_NOW"] = "Play now";
+				Push(store, "AppStrings", strings);
+
+				// As AppGameContextModelLoader joins them.
+				eventList = new BingoEventList();
+				eventList.InitGameContextModel(store, "BingoEventList", CacheDataType.User);
+				LimitedTimeEventListFactory.SetEventsList(eventList);
+				LimitedTimeEventManager.Instance.Configure(new BingoEventDelegate(ChangeEventController.Instance));
+				BingoEventRecentRewardsRegistry.Init();
+				LimitedTimeEventProgressDictionary.Instance.InitGameContextModel(store, "EventProgress", CacheDataType.User);
+				Push(store, "EventProgress", new LimitedTimeEventProgressListMessage { values = new LimitedTimeEventProgressMessage[0] });
+				body(events, canvas);
+			}
+			finally
+			{
+				LimitedTimeEventManager.Instance.Configure(null);
+				LimitedTimeEventListFactory.SetEventsList(null);
+				BingoEventRecentRewardsRegistry.CleanUp();
+				if (eventList != null)
+					eventList.Dispose();
+				if (wallet != null)
+					wallet.Dispose();
+				Engine.Reset();
+			}
+		}
+
+		static WordsOfTheWeekView ShownDialog(ViewManager canvas)
+		{
+			return canvas.GetComponentsInChildren<WordsOfTheWeekView>().SingleOrDefault();
+		}
+
+		[Fact]
+		public void The_schedule_introduces_an_active_event_once_after_a_game_and_the_seen_intro_goes_to_the_server()
+		{
+			WithSchedule((events, canvas) =>
+			{
+				// The event is upcoming when it arrives; it starts during a bingo game, when no notice
+				// pops up. The first tick after the game queues its intro.
+				long start = TimeUtils.Now + 2;
+				Push(events.gameContext, "BingoEventList", new BingoEventListMessage { values = new[] { WordsOfTheWeek(start) } });
+				Engine.Run(30);
+				Assert.Null(ShownDialog(canvas));
+				EventManager.Broadcast(new BingoGameBeginEvent());
+				while (TimeUtils.Now <= start)
+					System.Threading.Thread.Sleep(50);
+				Engine.Run(30);
+				Assert.Null(ShownDialog(canvas));
+				EventManager.Broadcast(new BingoGameEndEvent());
+				Engine.Run(30);
+
+				WordsOfTheWeekView dialog = ShownDialog(canvas);
+				Assert.NotNull(dialog);
+				Func<string, string> label = path => dialog.transform.Find(path).GetComponent<FontController>().text;
+				Func<int, string> row = index => string.Concat(dialog.transform.Find("Words/Row (" + index + ")").GetComponentsInChildren<FontController>().Select(letter => letter.text));
+				Assert.Equal("B___O", row(0));
+				Assert.Equal("D__", row(1));
+				Assert.Equal("50", label("Reward/Amount"));
+				Assert.Equal("Play now", label("MainButton/Text"));
+				Assert.True(dialog.transform.Find("InstructionsBubble").gameObject.activeSelf);
+
+				// While the intro is on screen the ticks go on; once it is closed it counts as seen,
+				// and within the main dialog's cool-down nothing else shows.
+				Engine.Run(60);
+				dialog.GetComponent<ReusableDialog>().Hide();
+				Engine.Run(90);
+
+				Assert.Null(ShownDialog(canvas));
+				// (The open dialog marks its notice seen again on each tick.)
+				var seen = events.ChangeEvents.ToArray().OfType<EventStateFinishedChangeEventMessage>().ToArray();
+				Assert.NotEmpty(seen);
+				Assert.All(seen, state => Assert.Equal(new[] { kEvent, (int)LimitedTimeEventDialogSeenState.DialogSeenStateIntro }, new[] { state.eventId, state.eventDialogSeenState }));
+			});
+		}
+	}
+}

@@ -10,9 +10,13 @@ using Belsavel.Currency;
 using Belsavel.Events;
 using Belsavel.Game;
 using Belsavel.Game.BingoEvents;
+using Belsavel.Game.Collectibles;
 using Belsavel.Game.Events;
+using Belsavel.Game.MysteryChest;
+using Belsavel.Game.MysteryChest.ChangeEvents;
 using Belsavel.Game.Rewards;
 using Belsavel.LimitedTimeEvents;
+using Belsavel.Rewards;
 using Belsavel.Tests.Start;
 using Belsavel.UI;
 using UnityEngine;
@@ -24,7 +28,7 @@ namespace Belsavel.Tests.BingoEvents
 	/// The limited-time event schedule as the model loader joins it: the bingo event list as the
 	/// event list, the manager configured with a BingoEventDelegate, and the player's event progress.
 	/// </summary>
-	public class BingoEventScheduleTests
+	public class BingoEventTests
 	{
 		const int kGems = 2;
 		const int kEvent = 5;
@@ -147,6 +151,61 @@ namespace Belsavel.Tests.BingoEvents
 				var seen = events.ChangeEvents.ToArray().OfType<EventStateFinishedChangeEventMessage>().ToArray();
 				Assert.NotEmpty(seen);
 				Assert.All(seen, state => Assert.Equal(new[] { kEvent, (int)LimitedTimeEventDialogSeenState.DialogSeenStateIntro }, new[] { state.eventId, state.eventDialogSeenState }));
+			});
+		}
+
+		/// <summary>A Mystery Puzzle event the player has started: four pieces, the first owned; every chest may drop one, two a game at most.</summary>
+		static BingoEventMessage MysteryPuzzle()
+		{
+			long now = TimeUtils.Now;
+			return new BingoEventMessage
+			{
+				eventMessage = new LimitedTimeEventMessage { eventId = kEvent, startTime = (int)now - 60, endTime = (int)now + 86400, minLevel = 3 },
+				maxChestPayoutPerGame = 2,
+				tasks = new[] { new BingoEventTaskMessage
+				{
+					taskMessage = new LimitedTimeEventTaskMessage { taskId = 0, taskType = (int)EventTaskType.MysteryPuzzle },
+					nonPayerDropRate = 100,
+					payoutsNeeded = new[] { "p1", "p2", "p3", "p4" },
+					payoutsOwned = new List<string> { "p1" },
+				} },
+			};
+		}
+
+		[Fact]
+		public void Opened_chests_drop_pieces_not_yet_owned_up_to_the_cap_of_a_game_and_the_pieces_are_recorded_as_recent()
+		{
+			WithSchedule((events, canvas) =>
+			{
+				IRewardFactory rewards = RewardFactoryManager.GetFactory();
+				try
+				{
+					// As the loader sets the reward factory; the player holds gems and has started the event.
+					RewardFactoryManager.SetFactory(new AppRewardFactory(new RewardFactory()));
+					CollectibleManagerFactory.SetManager(new CollectibleManager(new NullUserCollectionDataProvider(), new CollectionRewardMap(), new DailyBonusCollectionRewardMap()));
+					Push(events.gameContext, "UserGameCurrencyList", new UserGameCurrencyListMessage { values = new[] { new GameCurrencyAmountMessage(kGems, 500) } });
+					Push(events.gameContext, "EventProgress", new LimitedTimeEventProgressListMessage { values = new[] { new LimitedTimeEventProgressMessage { eventId = kEvent, eventDialogSeenFlag = (int)LimitedTimeEventDialogSeenState.DialogSeenStateIntro } } });
+					Push(events.gameContext, "BingoEventList", new BingoEventListMessage { values = new[] { MysteryPuzzle() } });
+
+					// As BingoGame builds the chests of a finished game.
+					var cash = new MysteryChestPayoutMessage { weight = 1, rewardMessage = new MysteryChestPayoutRewardMessage { rewardedCurrencyGroupMessage = new GameCurrencyAmountGroupMessage(1, 30) } };
+					var chests = new MysteryChestManager(3, 7, new IMysteryChestPayout[] { new MysteryChestPayout(cash) }, 9, kGems, 50, null, null);
+					chests.AddPayoutModifier(new BingoEventsMysteryChestPayoutModifier(null));
+					chests.OpenChestPackage(new MysteryChestPackage(2, new GameCurrencyCost(new GameCurrencyAmountGroupMessage(kGems, 100))));
+					chests.OpenChestPackage(new MysteryChestPackage(1, new GameCurrencyCost(new GameCurrencyAmountGroupMessage(kGems, 50))));
+
+					var task = (BingoEventTask)LimitedTimeEventManager.Instance.EventWithId(kEvent).GetTaskAtIndex(0);
+					Assert.Equal(3, task.PayoutsOwned.Distinct().Count());
+					Assert.Equal("p1", task.PayoutsOwned[0]);
+					OpenChestsChangeEventMessage[] opened = events.ChangeEvents.ToArray().OfType<OpenChestsChangeEventMessage>().ToArray();
+					Assert.Equal(new[] { 4, 1 }, opened.Select(e => e.payoutRewards.Length));
+					Assert.Equal(task.PayoutsOwned.Skip(1), opened[0].payoutRewards.Where(p => p.eventRewards != null).SelectMany(p => p.eventRewards.payoutsEarned));
+					Assert.Equal(task.PayoutsOwned.Skip(1), BingoEventRecentRewardsRegistry.GetRecentlyRewardedPayouts().SelectMany(p => p.payoutRewards));
+				}
+				finally
+				{
+					RewardFactoryManager.SetFactory(rewards);
+				}
 			});
 		}
 	}

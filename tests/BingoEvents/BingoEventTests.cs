@@ -208,5 +208,36 @@ namespace Belsavel.Tests.BingoEvents
 				}
 			});
 		}
+
+		[Fact]
+		public void A_started_puzzle_event_that_ran_out_shows_its_expired_notice_once_and_the_notice_seen_goes_to_the_server()
+		{
+			WithSchedule((events, canvas) =>
+			{
+				BingoEventMessage expired = MysteryPuzzle();
+				expired.eventMessage.endTime = (int)TimeUtils.Now - 60;
+				expired.bodyTextIncomplete = "Find the pieces";
+				var strings = new AppStringsMessage();
+				strings.data["GENERAL_TEXT:CONTINUE"] = "Continue";
+				Push(events.gameContext, "AppStrings", strings);
+				Push(events.gameContext, "EventProgress", new LimitedTimeEventProgressListMessage { values = new[] { new LimitedTimeEventProgressMessage { eventId = kEvent, eventDialogSeenFlag = (int)LimitedTimeEventDialogSeenState.DialogSeenStateIntro } } });
+				Push(events.gameContext, "BingoEventList", new BingoEventListMessage { values = new[] { expired } });
+				Engine.Run(30);
+
+				MysteryPuzzleEventView dialog = Assert.Single(canvas.GetComponentsInChildren<MysteryPuzzleEventView>());
+				Func<string, string> label = path => dialog.transform.Find(path).GetComponent<FontController>().text;
+				Func<string, bool> panel = name => dialog.transform.Find("Panels/" + name).gameObject.activeSelf;
+				Assert.Equal(new[] { false, false, true }, new[] { panel("Intro"), panel("AlmostExpired"), panel("Expired") });
+				Assert.Equal("Continue", label("MainButton/Text"));
+				Assert.Equal("Find the pieces", label("Body"));
+
+				dialog.HandleMainButtonPressed();
+				Engine.Run(60);
+
+				Assert.Empty(canvas.GetComponentsInChildren<MysteryPuzzleEventView>());
+				EventStateFinishedChangeEventMessage seen = events.ChangeEvents.ToArray().OfType<EventStateFinishedChangeEventMessage>().Last();
+				Assert.Equal((int)(LimitedTimeEventDialogSeenState.DialogSeenStateIntro | LimitedTimeEventDialogSeenState.DialogSeenStateExpired), seen.eventDialogSeenState);
+			});
+		}
 	}
 }

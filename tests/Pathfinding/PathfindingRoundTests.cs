@@ -33,6 +33,7 @@ namespace Belsavel.Tests.Pathfinding
 	{
 		const int kCoins = 3;
 		const int kRoom = 7;
+		const int kTutorial = 33;
 
 		static void Push(GameContextController store, string[] keys, params ProtobufMessage[] messages)
 		{
@@ -88,6 +89,7 @@ namespace Belsavel.Tests.Pathfinding
 			var pathfindingRooms = new PathfindingRoomDataList();
 			PathfindingManagerFactory.SetManager(new PathfindingManager(pathfindingRooms));
 			BingoGame.PreGameSetupHooks.AddHook(new PathfindingPreGameSetupHook());
+			BingoRoomController.IntroTutorialIdHooks.AddHook(new PathfindingIntroTutorialIdHook());
 			pathfindingRooms.InitGameContextModel(store, "PathfindingRoomList", CacheDataType.System);
 			PathfindingCardGenerator.Initialize(GameTypeList.Instance, RoomList.Instance);
 
@@ -102,7 +104,7 @@ namespace Belsavel.Tests.Pathfinding
 				new RoomListMessage { values = new[] { new RoomMessage { roomId = kRoom, worldId = 1, gameTypeId = 1, displayName = "Seven", roomReward = new RoomRewardMessage(),
 					cardCostMessages = new[] { new CardCostMessage { cardCount = 1, currencyCostGroup = new GameCurrencyAmountGroupMessage(kCoins, 10) } } } } },
 				new BingoUserAchievementsMessage(),
-				new PathfindingRoomListMessage { values = new[] { new PathfindingRoomMessage { pathfindingRoomId = kRoom, roomAssetData = new PathfindingRoomAssetDataMessage(),
+				new PathfindingRoomListMessage { values = new[] { new PathfindingRoomMessage { pathfindingRoomId = kRoom, tutorialId = kTutorial, roomAssetData = new PathfindingRoomAssetDataMessage(),
 					pathfindingCards = new[] { new PathfindingCardMessage { cardIndex = 0, winConditionCharacterCount = 1, winConditionTargetCount = 1,
 						characterTiles = new[] { new PathfindingCardCharacterTileMessage { characterTileId = 1, pathfindingCardTileMessage = Tile(0, "PathfindingCharacter") } },
 						targetTiles = new[] { new PathfindingCardTargetTileMessage { targetTileId = 1, capacity = 1, pathfindingCardTileMessage = Tile(1, null) } } } } } } });
@@ -116,9 +118,11 @@ namespace Belsavel.Tests.Pathfinding
 			var models = new List<IDisposable>();
 			var server = new GameServer(Path.Combine(AppContext.BaseDirectory, "seed", "context.json"));
 			HookList<IBingoGame, GameCard[]> setupHooks = BingoGame.PreGameSetupHooks;
+			HookList<IRoom, int> tutorialHooks = BingoRoomController.IntroTutorialIdHooks;
 			try
 			{
 				BingoGame.PreGameSetupHooks = new HookList<IBingoGame, GameCard[]>();
+				BingoRoomController.IntroTutorialIdHooks = new HookList<IRoom, int>();
 				server.Output = null;
 				AppConfig.Instance.Domain = "127.0.0.1:" + server.Start(0);
 				new GameObject("MainCanvas").AddComponent<ViewManager>().isMainViewManager = true;
@@ -155,6 +159,7 @@ namespace Belsavel.Tests.Pathfinding
 				server.Dispose();
 				models.ForEach(model => model.Dispose());
 				BingoGame.PreGameSetupHooks = setupHooks;
+				BingoRoomController.IntroTutorialIdHooks = tutorialHooks;
 				PathfindingRegistry.ClearRegisteredData();
 				BingoCardFactory.TileSlotPrefab = null;
 				BingoCardFactory.TileSlotPrefabPathfinding = null;
@@ -202,6 +207,27 @@ namespace Belsavel.Tests.Pathfinding
 				Assert.True(roomIn("PostGame"));
 				var result = Assert.Single(events.ChangeEvents.ToArray().OfType<CompleteBingoGameChangeEventMessage>());
 				Assert.Equal(new[] { 1, 1 }, new[] { result.cardsPlayed, result.cardsBingoed });
+			});
+		}
+
+		[Fact]
+		public void The_room_takes_its_intro_tutorial_from_the_pathfinding_data_and_the_info_button_shows_the_pathfinding_intro()
+		{
+			InApp((events, appController, room) =>
+			{
+				var strings = new AppStringsMessage();
+				strings.data["PATHFINDING:INTRO_TUTORIAL_BODY"] = "Lead the way";
+				GameContextModel<AppStringsMessage, AppStrings>.Instance.InitGameContextModel(events.gameContext, "AppStrings", CacheDataType.System, true);
+				Push(events.gameContext, new[] { "AppStrings" }, strings);
+				appController.GoToBingoRoom(kRoom);
+				Engine.Run(10);
+
+				room.BingoGameHUD.OnInfoButtonPressed();
+				Engine.Run(3);
+
+				Assert.Equal(kTutorial, room.GameModeIntroTutorialId);
+				PathfindingIntroView intro = Assert.Single(UnityEngine.Object.FindObjectsOfType<PathfindingIntroView>());
+				Assert.Equal(new[] { "Seven", "Lead the way" }, new[] { "Title", "Body" }.Select(path => intro.transform.Find(path).GetComponent<FontController>().text));
 			});
 		}
 	}

@@ -51,7 +51,7 @@ namespace Belsavel.Tests.Pathfinding
 		/// <summary>
 		/// The models a round reads, registered as AppGameContextModelLoader registers them. Room 7 is
 		/// a pathfinding room: on card 0 a character stands on tile 0 (number 1) beside a target on
-		/// tile 1 (number 2); one arrival wins the card.
+		/// tile 1 (number 2), a chest is preset on tile 6; one arrival wins the card.
 		/// </summary>
 		static List<IDisposable> World(GameContextController store)
 		{
@@ -107,7 +107,8 @@ namespace Belsavel.Tests.Pathfinding
 				new PathfindingRoomListMessage { values = new[] { new PathfindingRoomMessage { pathfindingRoomId = kRoom, tutorialId = kTutorial, roomAssetData = new PathfindingRoomAssetDataMessage(),
 					pathfindingCards = new[] { new PathfindingCardMessage { cardIndex = 0, winConditionCharacterCount = 1, winConditionTargetCount = 1,
 						characterTiles = new[] { new PathfindingCardCharacterTileMessage { characterTileId = 1, pathfindingCardTileMessage = Tile(0, "PathfindingCharacter") } },
-						targetTiles = new[] { new PathfindingCardTargetTileMessage { targetTileId = 1, capacity = 1, pathfindingCardTileMessage = Tile(1, null) } } } } } } });
+						targetTiles = new[] { new PathfindingCardTargetTileMessage { targetTileId = 1, capacity = 1, pathfindingCardTileMessage = Tile(1, null) } },
+						presetTiles = new[] { new PathfindingCardPresetTileMessage { tileIndex = 6, specialTileId = (int)SpecialTileType.Chest } } } } } } });
 			return new List<IDisposable> { wallet, collectionRewards, dailyCollectionRewards, collectibles, collectibleManager, tournaments, userTournaments, tournamentRewards, specialTiles, pathfindingRooms };
 		}
 
@@ -190,8 +191,11 @@ namespace Belsavel.Tests.Pathfinding
 				}
 				Assert.True(roomIn("RaceForBingo"));
 
-				// The player taps each called number of the card until the round is over.
+				// The card's preset chest sits on the tile its data names.
 				IBingoCardController card = room.BingoGame.CardCollection.GetCardForIndex(0);
+				Assert.Equal(new[] { 6 }, Enumerable.Range(0, 25).Where(i => card.GetTileDataAtIndex(i).SpecialTiles.OfType<SpecialBingoTileChest>().Any()));
+
+				// The player taps each called number of the card until the round is over.
 				BingoTileView[] tiles = room.GetComponentInChildren<BingoCardView>().GetComponentsInChildren<BingoTileView>();
 				for (int i = 0; i < 900 && !roomIn("PostGame"); i++)
 				{

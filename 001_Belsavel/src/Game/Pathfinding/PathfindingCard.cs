@@ -46,9 +46,7 @@ namespace Belsavel.Game.Pathfinding {
             if(message.presetTiles != null) {
                 for(int i = 0; i < message.presetTiles.Length; ++i) {
                     var tile = SpecialTileManagerFactory.GetManager().MakeSpecialBingoTile(message.presetTiles[i].specialTileId);
-                    // Keyed by list position, not by a tile index, unlike the other two
-                    // dictionaries.
-                    this.SpecialTiles[i] = tile;
+                    this.SpecialTiles[message.presetTiles[i].tileIndex] = tile;
                 }
             }
         }

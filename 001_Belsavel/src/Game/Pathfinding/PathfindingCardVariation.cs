@@ -50,8 +50,7 @@ namespace Belsavel.Game.Pathfinding
                 this.CharacterTiles[variationTileIndex] = variationCharacterTile;
             }
 
-            // Special tiles are shared with the base card and only re-keyed; the base keys are
-            // preset-list positions, yet they are mapped as tile indices.
+            // Special tiles are shared with the base card and only re-keyed.
             this.SpecialTiles = new Dictionary<int, ISpecialBingoTile>();
             foreach (var specialTilePair in card.SpecialTiles)
             {

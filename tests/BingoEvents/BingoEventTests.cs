@@ -239,5 +239,42 @@ namespace Belsavel.Tests.BingoEvents
 				Assert.Equal((int)(LimitedTimeEventDialogSeenState.DialogSeenStateIntro | LimitedTimeEventDialogSeenState.DialogSeenStateExpired), seen.eventDialogSeenState);
 			});
 		}
+
+		[Fact]
+		public void In_the_lobby_the_event_icon_counts_down_the_started_event_and_a_tap_opens_its_main_dialog()
+		{
+			var app = new Belsavel.Tests.Game.LobbyApp(new AppConstantsMessage { lteDialogPopupCooldown = 3600 }, new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage() });
+			try
+			{
+				// The player started the event and saw its dialog a moment ago, so the schedule
+				// pops nothing up.
+				GameContextController store = UnityEngine.Object.FindObjectOfType<GameContextController>();
+				BingoEventMessage wordsOfTheWeek = WordsOfTheWeek(TimeUtils.Now - 60);
+				wordsOfTheWeek.eventMessage.minLevel = 1;
+				wordsOfTheWeek.iconImage = "event_icon_words";
+				Push(store, "EventProgress", new LimitedTimeEventProgressListMessage { values = new[] { new LimitedTimeEventProgressMessage { eventId = kEvent, eventDialogSeenFlag = (int)LimitedTimeEventDialogSeenState.DialogSeenStateIntro, lastEventDialogSeenTime = (int)TimeUtils.Now } } });
+				Push(store, "BingoEventList", new BingoEventListMessage { values = new[] { wordsOfTheWeek } });
+				app.Start();
+				Engine.Run(30);
+				Assert.Empty(app.canvas.GetComponentsInChildren<WordsOfTheWeekView>());
+
+				BingoEventsHUDIconView icon = Assert.Single(app.canvas.GetComponentsInChildren<BingoEventsHUDIconView>());
+				Assert.True(icon.transform.Find("Container").gameObject.activeSelf);
+				Assert.StartsWith("23:5", icon.transform.Find("Container/Countdown").GetComponent<FontController>().text);
+				// The lobby opens on the daily bonus; once it is closed the tap's dialog shows.
+				icon.OnButtonPressed();
+				Assert.Single(app.canvas.GetComponentsInChildren<DailyBonusView>()).GetComponent<ReusableDialog>().Hide();
+				Engine.Run(5);
+
+				WordsOfTheWeekView dialog = Assert.Single(app.canvas.GetComponentsInChildren<WordsOfTheWeekView>());
+				Assert.False(dialog.transform.Find("InstructionsBubble").gameObject.activeSelf);
+				dialog.GetComponent<ReusableDialog>().Hide();
+				Engine.Run(5);
+			}
+			finally
+			{
+				app.Stop();
+			}
+		}
 	}
 }

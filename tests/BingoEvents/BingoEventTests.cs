@@ -180,11 +180,12 @@ namespace Belsavel.Tests.BingoEvents
 				IRewardFactory rewards = RewardFactoryManager.GetFactory();
 				try
 				{
-					// As the loader sets the reward factory; the player holds gems and has started the event.
+					// As the loader sets the reward factory; the player holds gems and has started the
+					// event (and saw its dialog a moment ago, so none pops up).
 					RewardFactoryManager.SetFactory(new AppRewardFactory(new RewardFactory()));
 					CollectibleManagerFactory.SetManager(new CollectibleManager(new NullUserCollectionDataProvider(), new CollectionRewardMap(), new DailyBonusCollectionRewardMap()));
 					Push(events.gameContext, "UserGameCurrencyList", new UserGameCurrencyListMessage { values = new[] { new GameCurrencyAmountMessage(kGems, 500) } });
-					Push(events.gameContext, "EventProgress", new LimitedTimeEventProgressListMessage { values = new[] { new LimitedTimeEventProgressMessage { eventId = kEvent, eventDialogSeenFlag = (int)LimitedTimeEventDialogSeenState.DialogSeenStateIntro } } });
+					Push(events.gameContext, "EventProgress", new LimitedTimeEventProgressListMessage { values = new[] { new LimitedTimeEventProgressMessage { eventId = kEvent, eventDialogSeenFlag = (int)LimitedTimeEventDialogSeenState.DialogSeenStateIntro, lastEventDialogSeenTime = (int)TimeUtils.Now } } });
 					Push(events.gameContext, "BingoEventList", new BingoEventListMessage { values = new[] { MysteryPuzzle() } });
 
 					// As BingoGame builds the chests of a finished game.

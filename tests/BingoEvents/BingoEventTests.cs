@@ -1,0 +1,281 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Belsavel.Core;
+using Belsavel.Core.AppConstants;
+using Belsavel.Core.ChangeEvents;
+using Belsavel.Core.GameContext;
+using Belsavel.Core.Protobuf;
+using Belsavel.Currency;
+using Belsavel.Events;
+using Belsavel.Game;
+using Belsavel.Game.BingoEvents;
+using Belsavel.Game.Collectibles;
+using Belsavel.Game.Events;
+using Belsavel.Game.MysteryChest;
+using Belsavel.Game.MysteryChest.ChangeEvents;
+using Belsavel.Game.Rewards;
+using Belsavel.LimitedTimeEvents;
+using Belsavel.Rewards;
+using Belsavel.Tests.Start;
+using Belsavel.UI;
+using UnityEngine;
+using Xunit;
+
+namespace Belsavel.Tests.BingoEvents
+{
+	/// <summary>
+	/// The limited-time event schedule as the model loader joins it: the bingo event list as the
+	/// event list, the manager configured with a BingoEventDelegate, and the player's event progress.
+	/// </summary>
+	public class BingoEventTests
+	{
+		const int kGems = 2;
+		const int kEvent = 5;
+
+		static void Push(GameContextController store, string key, ProtobufMessage message)
+		{
+			var context = new GameContextMessage();
+			context.keys = new[] { key };
+			context.values = new[] { new SelfDescribingProtobufMessage(message) };
+			store.UpdateFromServer(ProtobufMessage.Serialize(context));
+		}
+
+		/// <summary>A Words of the Week event from the given time for a day: "BINGO DAY" over two rows, of which B, O and D are owned.</summary>
+		static BingoEventMessage WordsOfTheWeek(long start)
+		{
+			return new BingoEventMessage
+			{
+				eventMessage = new LimitedTimeEventMessage { eventId = kEvent, startTime = (int)start, endTime = (int)start + 86400, minLevel = 3, almostExpiredThreshold = 3600 },
+				tasks = new[] { new BingoEventTaskMessage
+				{
+					taskMessage = new LimitedTimeEventTaskMessage { taskId = 0, taskType = (int)EventTaskType.WordsOfTheWeek },
+					wordsOfWeekSentence = "BINGO\nDAY",
+					payoutsNeeded = new[] { "B", "I", "N", "G", "O", "D", "A", "Y" },
+					payoutsOwned = new List<string> { "B", "O", "D" },
+					nonPayerRewards = new AppRewardMessage { currencyReward = new GameCurrencyAmountGroupMessage(kGems, 50) },
+				} },
+			};
+		}
+
+		/// <summary>Loads the models and the event, joins the schedule as the loader does, runs the body, and undoes it all.</summary>
+		static void WithSchedule(Action<ChangeEventController, ViewManager> body)
+		{
+			ChangeEventController events = StartHelpers.StartControllers(1);
+			GameContextController store = events.gameContext;
+			BingoEventList eventList = null;
+			CurrencyManager wallet = null;
+			try
+			{
+				var canvas = new GameObject("MainCanvas").AddComponent<ViewManager>();
+				canvas.isMainViewManager = true;
+				UserInfo.Instance.InitGameContextModel(store, "UserInfo", CacheDataType.User);
+				Push(store, "UserInfo", new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { id = 10, level = 5 } });
+				SharedConstants.Instance.InitGameContextModel(store, "AppConstants", CacheDataType.System);
+				AppConstants.Instance.InitGameContextModel(store, "AppConstants", CacheDataType.System);
+				Push(store, "AppConstants", new AppConstantsMessage { sharedConstants = new SharedConstantsMessage { favorCurrencyId = kGems }, lteDialogPopupCooldown = 3600 });
+				wallet = new CurrencyManager();
+				wallet.InitGameContextModel(store);
+				CurrencyManagerFactory.SetCurrencyManager(wallet);
+				GameContextModel<AppStringsMessage, AppStrings>.Instance.InitGameContextModel(store, "AppStrings", CacheDataType.System, true);
+				var strings = new AppStringsMessage();
+				strings.data["EVENTS:WORDS_OF_THE_WEEK_EMPTY_LETTER"] = "_";
+				strings.data["GENERAL_WORD:PLAY_NOW"] = "Play now";
+				Push(store, "AppStrings", strings);
+
+				// As AppGameContextModelLoader joins them.
+				eventList = new BingoEventList();
+				eventList.InitGameContextModel(store, "BingoEventList", CacheDataType.User);
+				LimitedTimeEventListFactory.SetEventsList(eventList);
+				LimitedTimeEventManager.Instance.Configure(new BingoEventDelegate(ChangeEventController.Instance));
+				BingoEventRecentRewardsRegistry.Init();
+				LimitedTimeEventProgressDictionary.Instance.InitGameContextModel(store, "EventProgress", CacheDataType.User);
+				Push(store, "EventProgress", new LimitedTimeEventProgressListMessage { values = new LimitedTimeEventProgressMessage[0] });
+				body(events, canvas);
+			}
+			finally
+			{
+				LimitedTimeEventManager.Instance.Configure(null);
+				LimitedTimeEventListFactory.SetEventsList(null);
+				BingoEventRecentRewardsRegistry.CleanUp();
+				if (eventList != null)
+					eventList.Dispose();
+				if (wallet != null)
+					wallet.Dispose();
+				Engine.Reset();
+			}
+		}
+
+		static WordsOfTheWeekView ShownDialog(ViewManager canvas)
+		{
+			return canvas.GetComponentsInChildren<WordsOfTheWeekView>().SingleOrDefault();
+		}
+
+		[Fact]
+		public void The_schedule_introduces_an_active_event_once_after_a_game_and_the_seen_intro_goes_to_the_server()
+		{
+			WithSchedule((events, canvas) =>
+			{
+				// The event is upcoming when it arrives; it starts during a bingo game, when no notice
+				// pops up. The first tick after the game queues its intro.
+				long start = TimeUtils.Now + 2;
+				Push(events.gameContext, "BingoEventList", new BingoEventListMessage { values = new[] { WordsOfTheWeek(start) } });
+				Engine.Run(30);
+				Assert.Null(ShownDialog(canvas));
+				EventManager.Broadcast(new BingoGameBeginEvent());
+				while (TimeUtils.Now <= start)
+					System.Threading.Thread.Sleep(50);
+				Engine.Run(30);
+				Assert.Null(ShownDialog(canvas));
+				EventManager.Broadcast(new BingoGameEndEvent());
+				Engine.Run(30);
+
+				WordsOfTheWeekView dialog = ShownDialog(canvas);
+				Assert.NotNull(dialog);
+				Func<string, string> label = path => dialog.transform.Find(path).GetComponent<FontController>().text;
+				Func<int, string> row = index => string.Concat(dialog.transform.Find("Words/Row (" + index + ")").GetComponentsInChildren<FontController>().Select(letter => letter.text));
+				Assert.Equal("B___O", row(0));
+				Assert.Equal("D__", row(1));
+				Assert.Equal("50", label("Reward/Amount"));
+				Assert.Equal("Play now", label("MainButton/Text"));
+				Assert.True(dialog.transform.Find("InstructionsBubble").gameObject.activeSelf);
+
+				// While the intro is on screen the ticks go on; once it is closed it counts as seen,
+				// and within the main dialog's cool-down nothing else shows.
+				Engine.Run(60);
+				dialog.GetComponent<ReusableDialog>().Hide();
+				Engine.Run(90);
+
+				Assert.Null(ShownDialog(canvas));
+				// (The open dialog marks its notice seen again on each tick.)
+				var seen = events.ChangeEvents.ToArray().OfType<EventStateFinishedChangeEventMessage>().ToArray();
+				Assert.NotEmpty(seen);
+				Assert.All(seen, state => Assert.Equal(new[] { kEvent, (int)LimitedTimeEventDialogSeenState.DialogSeenStateIntro }, new[] { state.eventId, state.eventDialogSeenState }));
+			});
+		}
+
+		/// <summary>A Mystery Puzzle event the player has started: four pieces, the first owned; every chest may drop one, two a game at most.</summary>
+		static BingoEventMessage MysteryPuzzle()
+		{
+			long now = TimeUtils.Now;
+			return new BingoEventMessage
+			{
+				eventMessage = new LimitedTimeEventMessage { eventId = kEvent, startTime = (int)now - 60, endTime = (int)now + 86400, minLevel = 3 },
+				maxChestPayoutPerGame = 2,
+				tasks = new[] { new BingoEventTaskMessage
+				{
+					taskMessage = new LimitedTimeEventTaskMessage { taskId = 0, taskType = (int)EventTaskType.MysteryPuzzle },
+					nonPayerDropRate = 100,
+					payoutsNeeded = new[] { "p1", "p2", "p3", "p4" },
+					payoutsOwned = new List<string> { "p1" },
+				} },
+			};
+		}
+
+		[Fact]
+		public void Opened_chests_drop_pieces_not_yet_owned_up_to_the_cap_of_a_game_and_the_pieces_are_recorded_as_recent()
+		{
+			WithSchedule((events, canvas) =>
+			{
+				IRewardFactory rewards = RewardFactoryManager.GetFactory();
+				try
+				{
+					// As the loader sets the reward factory; the player holds gems and has started the
+					// event (and saw its dialog a moment ago, so none pops up).
+					RewardFactoryManager.SetFactory(new AppRewardFactory(new RewardFactory()));
+					CollectibleManagerFactory.SetManager(new CollectibleManager(new NullUserCollectionDataProvider(), new CollectionRewardMap(), new DailyBonusCollectionRewardMap()));
+					Push(events.gameContext, "UserGameCurrencyList", new UserGameCurrencyListMessage { values = new[] { new GameCurrencyAmountMessage(kGems, 500) } });
+					Push(events.gameContext, "EventProgress", new LimitedTimeEventProgressListMessage { values = new[] { new LimitedTimeEventProgressMessage { eventId = kEvent, eventDialogSeenFlag = (int)LimitedTimeEventDialogSeenState.DialogSeenStateIntro, lastEventDialogSeenTime = (int)TimeUtils.Now } } });
+					Push(events.gameContext, "BingoEventList", new BingoEventListMessage { values = new[] { MysteryPuzzle() } });
+
+					// As BingoGame builds the chests of a finished game.
+					var cash = new MysteryChestPayoutMessage { weight = 1, rewardMessage = new MysteryChestPayoutRewardMessage { rewardedCurrencyGroupMessage = new GameCurrencyAmountGroupMessage(1, 30) } };
+					var chests = new MysteryChestManager(3, 7, new IMysteryChestPayout[] { new MysteryChestPayout(cash) }, 9, kGems, 50, null, null);
+					chests.AddPayoutModifier(new BingoEventsMysteryChestPayoutModifier(null));
+					chests.OpenChestPackage(new MysteryChestPackage(2, new GameCurrencyCost(new GameCurrencyAmountGroupMessage(kGems, 100))));
+					chests.OpenChestPackage(new MysteryChestPackage(1, new GameCurrencyCost(new GameCurrencyAmountGroupMessage(kGems, 50))));
+
+					var task = (BingoEventTask)LimitedTimeEventManager.Instance.EventWithId(kEvent).GetTaskAtIndex(0);
+					Assert.Equal(3, task.PayoutsOwned.Distinct().Count());
+					Assert.Equal("p1", task.PayoutsOwned[0]);
+					OpenChestsChangeEventMessage[] opened = events.ChangeEvents.ToArray().OfType<OpenChestsChangeEventMessage>().ToArray();
+					Assert.Equal(new[] { 4, 1 }, opened.Select(e => e.payoutRewards.Length));
+					Assert.Equal(task.PayoutsOwned.Skip(1), opened[0].payoutRewards.Where(p => p.eventRewards != null).SelectMany(p => p.eventRewards.payoutsEarned));
+					Assert.Equal(task.PayoutsOwned.Skip(1), BingoEventRecentRewardsRegistry.GetRecentlyRewardedPayouts().SelectMany(p => p.payoutRewards));
+				}
+				finally
+				{
+					RewardFactoryManager.SetFactory(rewards);
+				}
+			});
+		}
+
+		[Fact]
+		public void A_started_puzzle_event_that_ran_out_shows_its_expired_notice_once_and_the_notice_seen_goes_to_the_server()
+		{
+			WithSchedule((events, canvas) =>
+			{
+				BingoEventMessage expired = MysteryPuzzle();
+				expired.eventMessage.endTime = (int)TimeUtils.Now - 60;
+				expired.bodyTextIncomplete = "Find the pieces";
+				var strings = new AppStringsMessage();
+				strings.data["GENERAL_TEXT:CONTINUE"] = "Continue";
+				Push(events.gameContext, "AppStrings", strings);
+				Push(events.gameContext, "EventProgress", new LimitedTimeEventProgressListMessage { values = new[] { new LimitedTimeEventProgressMessage { eventId = kEvent, eventDialogSeenFlag = (int)LimitedTimeEventDialogSeenState.DialogSeenStateIntro } } });
+				Push(events.gameContext, "BingoEventList", new BingoEventListMessage { values = new[] { expired } });
+				Engine.Run(30);
+
+				MysteryPuzzleEventView dialog = Assert.Single(canvas.GetComponentsInChildren<MysteryPuzzleEventView>());
+				Func<string, string> label = path => dialog.transform.Find(path).GetComponent<FontController>().text;
+				Func<string, bool> panel = name => dialog.transform.Find("Panels/" + name).gameObject.activeSelf;
+				Assert.Equal(new[] { false, false, true }, new[] { panel("Intro"), panel("AlmostExpired"), panel("Expired") });
+				Assert.Equal("Continue", label("MainButton/Text"));
+				Assert.Equal("Find the pieces", label("Body"));
+
+				dialog.HandleMainButtonPressed();
+				Engine.Run(60);
+
+				Assert.Empty(canvas.GetComponentsInChildren<MysteryPuzzleEventView>());
+				EventStateFinishedChangeEventMessage seen = events.ChangeEvents.ToArray().OfType<EventStateFinishedChangeEventMessage>().Last();
+				Assert.Equal((int)(LimitedTimeEventDialogSeenState.DialogSeenStateIntro | LimitedTimeEventDialogSeenState.DialogSeenStateExpired), seen.eventDialogSeenState);
+			});
+		}
+
+		[Fact]
+		public void In_the_lobby_the_event_icon_counts_down_the_started_event_and_a_tap_opens_its_main_dialog()
+		{
+			var app = new Belsavel.Tests.Game.LobbyApp(new AppConstantsMessage { lteDialogPopupCooldown = 3600 }, new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage() });
+			try
+			{
+				// The player started the event and saw its dialog a moment ago, so the schedule
+				// pops nothing up.
+				GameContextController store = UnityEngine.Object.FindObjectOfType<GameContextController>();
+				BingoEventMessage wordsOfTheWeek = WordsOfTheWeek(TimeUtils.Now - 60);
+				wordsOfTheWeek.eventMessage.minLevel = 1;
+				wordsOfTheWeek.iconImage = "event_icon_words";
+				Push(store, "EventProgress", new LimitedTimeEventProgressListMessage { values = new[] { new LimitedTimeEventProgressMessage { eventId = kEvent, eventDialogSeenFlag = (int)LimitedTimeEventDialogSeenState.DialogSeenStateIntro, lastEventDialogSeenTime = (int)TimeUtils.Now } } });
+				Push(store, "BingoEventList", new BingoEventListMessage { values = new[] { wordsOfTheWeek } });
+				app.Start();
+				Engine.Run(30);
+				Assert.Empty(app.canvas.GetComponentsInChildren<WordsOfTheWeekView>());
+
+				BingoEventsHUDIconView icon = Assert.Single(app.canvas.GetComponentsInChildren<BingoEventsHUDIconView>());
+				Assert.True(icon.transform.Find("Container").gameObject.activeSelf);
+				Assert.StartsWith("23:5", icon.transform.Find("Container/Countdown").GetComponent<FontController>().text);
+				// The lobby opens on the daily bonus; once it is closed the tap's dialog shows.
+				icon.OnButtonPressed();
+				Assert.Single(app.canvas.GetComponentsInChildren<DailyBonusView>()).GetComponent<ReusableDialog>().Hide();
+				Engine.Run(5);
+
+				WordsOfTheWeekView dialog = Assert.Single(app.canvas.GetComponentsInChildren<WordsOfTheWeekView>());
+				Assert.False(dialog.transform.Find("InstructionsBubble").gameObject.activeSelf);
+				dialog.GetComponent<ReusableDialog>().Hide();
+				Engine.Run(5);
+			}
+			finally
+			{
+				app.Stop();
+			}
+		}
+	}
+}

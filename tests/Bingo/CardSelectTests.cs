@@ -23,25 +23,14 @@ namespace Belsavel.Tests.Bingo
 				appController.GoToBingoRoom(RoomRound.kRoom);
 				Engine.Run(10);
 				var cardSelect = (CardSelectViewController)typeof(GameHUDViewController).GetField("_cardSelectViewPresenter", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(room.BingoGameHUD);
-				var asked = new List<string>();
-				Application.LogCallback onLog = (message, stack, type) => asked.Add(message);
-				Application.logMessageReceived += onLog;
-				try
-				{
-					// One card costs 10 coins; the player holds 5.
-					cardSelect.HandleCardTapped(1);
-					Engine.Run(30, 0.1f);
-				}
-				finally
-				{
-					Application.logMessageReceived -= onLog;
-				}
+				// One card costs 10 coins; the player holds 5.
+				cardSelect.HandleCardTapped(1);
+				Engine.Run(30, 0.1f);
 
 				Assert.True(roomAnimator.GetCurrentAnimatorStateInfo(0).IsName("CardSelect"));
 				Assert.Equal(0, roomAnimator.GetInteger(BingoRoomController.kCardCountParameter));
 				Assert.Equal(5, CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(RoomRound.kCoins).Amount);
-				// The coin store is asked for (its dialog's prefab is not among the resources here).
-				Assert.Contains(asked, message => message.Contains("CurrencyStoreDialog"));
+				Assert.NotNull(UnityEngine.Object.FindObjectOfType<Belsavel.Game.CurrencyShop.CurrencyStoreView>());
 			});
 		}
 	}

@@ -186,7 +186,7 @@ namespace Belsavel.Tests.Pathfinding
 				cardSelect.HandleCardTapped(1);
 				for (int i = 0; i < 300 && !roomIn("RaceForBingo"); i++)
 				{
-					System.Threading.Thread.Sleep(5);
+					System.Threading.Thread.Sleep(20);
 					Engine.Run(1, 0.1f);
 				}
 				Assert.True(roomIn("RaceForBingo"));

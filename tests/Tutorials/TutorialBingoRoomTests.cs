@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Reflection;
+using Belsavel.Core.AppConstants;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
@@ -32,7 +33,7 @@ namespace Belsavel.Tests.Tutorials
 			payouts.data[1] = 1;
 			var line = new WinPatternMessage { winPatternId = 1, tileIndices = new[] { 0, 1, 2, 3, 4 } };
 			var app = new LobbyApp(new AppConstantsMessage(), new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage(), cardsShownPerPage = 1 },
-				new RoomMessage { roomId = 1, worldId = 1, minLevel = 1, gameTypeId = 1, winPatternIds = new[] { 1 }, roomReward = new RoomRewardMessage { energyBetPayoutMultipliers = payouts },
+				new RoomMessage { roomId = 1, worldId = 1, minLevel = 1, gameTypeId = 1, winPatternIds = new[] { 1 }, roomReward = new RoomRewardMessage { energyBetPayoutMultipliers = payouts, cashPerGame = 25 },
 					cardCostMessages = new[] { new CardCostMessage { cardCount = 1, currencyCostGroup = new GameCurrencyAmountGroupMessage(kCoins, 10) } } });
 			ICurrencyManager wallet = null;
 			try
@@ -76,11 +77,18 @@ namespace Belsavel.Tests.Tutorials
 				new TutorialActionCallBall().OnActionStarted();
 				Assert.Equal(1, Enumerable.Range(1, 75).Count(card.IsNumberCalled));
 
-				// The post-game ends the game and reports it with no cards, daubs or bingos.
+				// The post-game ends the game and reports it with no cards, daubs or bingos, paying only the round's cash.
+				BingoGameResult result = room.BingoGame.Result;
 				new TutorialActionEnterPostGame().OnActionStarted();
 				var sent = Assert.Single(ChangeEventController.Instance.ChangeEvents.ToArray().OfType<CompleteBingoGameChangeEventMessage>());
 				Assert.Equal(new[] { 1, 0, 0, 0 }, new[] { sent.roomId, sent.cardsPlayed, sent.numberBingos, sent.userDaubs });
+				GameCurrencyAmountMessage paid = Assert.Single(sent.rewardedCurrencyAmountGroup.currencyAmounts);
+				Assert.Equal(new long[] { SharedConstants.Instance.CashCurrencyId, 25 }, new[] { paid.currencyId, paid.amount });
 				Assert.False(room.BingoGame.IsActive);
+				// Its one chest opens without keys and gives one of the room's collectibles.
+				var chests = Assert.IsType<TutorialMysteryChestManager>(result.mysteryChestManager);
+				Assert.Single(chests.OpenChestPackage(chests.GetKeysMysteryChestPackage()).CollectibleRewards);
+				Assert.Equal(0, chests.UnopenedChests);
 				pregame.OnActionEnded();
 				Assert.Same(wallet, CurrencyManagerFactory.GetCurrencyManager());
 			}

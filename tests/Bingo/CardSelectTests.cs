@@ -1,9 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
+using Belsavel.Core;
+using Belsavel.Core.GameContext;
 using Belsavel.Currency;
 using Belsavel.Game;
 using Belsavel.Game.Bingo;
+using Belsavel.UI;
 using UnityEngine;
 using Xunit;
 
@@ -42,6 +46,134 @@ namespace Belsavel.Tests.Bingo
 				Assert.Equal(5, CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(RoomRound.kCoins).Amount);
 				// The coin store is asked for (its dialog's prefab is not among the resources here).
 				Assert.Contains(asked, message => message.Contains("CurrencyStoreDialog"));
+			});
+		}
+			/// <summary>Room 7 of the round with these card counts and coin prices (and the given game type and rewards).</summary>
+		static RoomListMessage Room(int[] cardCounts, int[] prices, int gameTypeId = 1, RoomRewardMessage reward = null)
+		{
+			return new RoomListMessage { values = new[] { new RoomMessage { roomId = RoomRound.kRoom, worldId = 1, gameTypeId = gameTypeId, displayName = "Seven", winPatternIds = new[] { 1, 2, 3, 4, 5 },
+				instantBoostStartingCurrencyCostGroup = new GameCurrencyAmountGroupMessage(RoomRound.kCoins, 5), instantBoostFavorCostIncrement = 3, roomReward = reward,
+				cardCostMessages = cardCounts.Select((count, i) => new CardCostMessage { cardCount = count, currencyCostGroup = new GameCurrencyAmountGroupMessage(RoomRound.kCoins, prices[i]) }).ToArray() } } };
+		}
+
+		/// <summary>As the pre-login initializables start it: the shipped manifests, for the item prefabs loaded by key.</summary>
+		static void StartAssetManager()
+		{
+			AssetManager.Instance.InitializeBeforeLogin();
+			for (int i = 0; i < 100 && !AssetManager.Instance.IsInitialized; i++)
+				Engine.Run(1);
+		}
+
+		/// <summary>The items of the shown card picker, in order, once all have loaded.</summary>
+		static CardSelectItemView[] ShownItems(int count)
+		{
+			CardSelectItemView[] items = null;
+			for (int i = 0; i < 50 && (items == null || items.Length < count); i++)
+			{
+				Engine.Run(1);
+				items = UnityEngine.Object.FindObjectsOfType<CardSelectItemView>().Where(item => item.gameObject.activeInHierarchy).OrderBy(item => item.name).ToArray();
+			}
+			Assert.Equal(count, items.Length);
+			return items;
+		}
+
+		static string Text(Component view, string path)
+		{
+			return view.transform.Find(path).GetComponent<FontController>().text;
+		}
+
+		[Fact]
+		public void AnItemTappedOnTheShownPickerStartsTheGameWithThatManyCardsAndPaysTheirPrice()
+		{
+			RoomRound.InApp((events, appController, room) =>
+			{
+				Animator roomAnimator = room.GetComponent<Animator>();
+				StartAssetManager();
+				CardCapSchedule.Instance.InitGameContextModel(events.gameContext, "CardCapSchedule", CacheDataType.System);
+				var caps = new CardCapScheduleMessage { cardCapSchedule = new IntToIntDictionaryMessage() };
+				caps.cardCapSchedule.data[1] = 3;
+				RoomRound.Push(events.gameContext, new[] { "CardCapSchedule", "RoomList" }, caps, Room(new[] { 1, 2, 3, 4 }, new[] { 10, 20, 150, 40 }));
+				appController.GoToBingoRoom(RoomRound.kRoom);
+
+				// The picker shows in the first round: one item per card count with its price; four
+				// cards are above the player's cap.
+				CardSelectItemView[] items = ShownItems(4);
+				Assert.Equal(new[] { "10", "20", "150", "40" }, items.Select(item => Text(item, "Tray/Cost")).ToArray());
+				Assert.Equal(new[] { false, false, false, true }, items.Select(item => item.transform.Find("Locked").gameObject.activeSelf).ToArray());
+				var asked = new List<string>();
+				Application.LogCallback onLog = (message, stack, type) => asked.Add(message);
+				Application.logMessageReceived += onLog;
+				try
+				{
+					// Three cards cost more than the player's 100 coins: the coin store is asked for
+					// (its prefab is not among the resources here) and no game starts.
+					items[2].OnTapCardItem();
+					Engine.Run(30, 0.1f);
+				}
+				finally
+				{
+					Application.logMessageReceived -= onLog;
+				}
+				Assert.Contains(asked, message => message.Contains("CurrencyStoreDialog"));
+				Assert.True(roomAnimator.GetCurrentAnimatorStateInfo(0).IsName("CardSelect"));
+
+				items[1].OnTapCardItem();
+				for (int i = 0; i < 300 && !roomAnimator.GetCurrentAnimatorStateInfo(0).IsName("RaceForBingo"); i++)
+				{
+					System.Threading.Thread.Sleep(20);
+					Engine.Run(1, 0.1f);
+				}
+
+				Assert.True(roomAnimator.GetCurrentAnimatorStateInfo(0).IsName("RaceForBingo"));
+				Assert.Equal(2, room.BingoGame.CardCollection.CardCount);
+				Assert.Equal(80, CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(RoomRound.kCoins).Amount);
+				Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType<CardSelectView>(), view => view.gameObject.activeInHierarchy);
+			});
+		}
+			/// <summary>The rows of the shown high-stakes table, top first: wins needed and reward.</summary>
+		static string[] TableRows()
+		{
+			Transform rows = UnityEngine.Object.FindObjectOfType<HighStakesInfoHUDView>().ItemContainer.transform;
+			var texts = new List<string>();
+			for (int i = 0; i < rows.childCount; i++)
+				if (rows.GetChild(i).gameObject.activeSelf)
+					texts.Add(rows.GetChild(i).name + " " + Text(rows.GetChild(i), "Wins") + " " + Text(rows.GetChild(i), "Reward"));
+			return texts.ToArray();
+		}
+
+		[Fact]
+		public void InAnEnergyBettingRoomTheBetStepperRepricesTheCardsAndRedrawsTheHighStakesTable()
+		{
+			RoomRound.InApp((events, appController, room) =>
+			{
+				StartAssetManager();
+				GameContextModel<AppStringsMessage, AppStrings>.Instance.InitGameContextModel(events.gameContext, "AppStrings", CacheDataType.System, true);
+				var strings = new AppStringsMessage();
+				strings.data = new Dictionary<string, string> { { "HIGH_STAKES:INFO:WINS_TEXT", "{0}" }, { "HIGH_STAKES:INFO:WINS_RANGE_TEXT", "{0}-{1}" } };
+				var reward = new RoomRewardMessage { energyBetPayoutMultipliers = new IntToIntDictionaryMessage() };
+				reward.energyBetPayoutMultipliers.data[1] = 2;
+				reward.energyBetPayoutMultipliers.data[3] = 5;
+				reward.energyBetPayoutMultipliers.data[4] = 10;
+				reward.energyBetPayoutMultipliers.data[6] = 20;
+				reward.energyBetPayoutMultipliers.data[8] = 50;
+				// The game type bets 2 to 10 tickets a card; a player without tickets starts at 4.
+				RoomRound.Push(events.gameContext, new[] { "AppStrings", "GameTypeList", "RoomList" }, strings,
+					new GameTypeListMessage { values = new[] { new GameTypeMessage { gameTypeId = 1, name = "HighStakes", ballCount = 75, ballsPerRelease = 1, secondsPerRelease = 1, ballImageNames = new[] { "b", "i", "n", "g", "o" }, cardWidth = 5, cardHeight = 5,
+						energyBetPerCardMin = 2, energyBetPerCardMax = 10, energyBetPerCardDefault = 4 } } },
+					Room(new[] { 1, 2 }, new[] { 10, 20 }, 1, reward));
+				appController.GoToBingoRoom(RoomRound.kRoom);
+
+				CardSelectItemView[] items = ShownItems(2);
+				CardSelectView picker = UnityEngine.Object.FindObjectOfType<CardSelectView>();
+				Assert.Equal("CardPickerHighStakeDialog", picker.name);
+				Assert.Equal("4", Text(picker, "BetStepper"));
+				Assert.Equal(new[] { "4", "8" }, items.Select(item => Text(item, "Tray/Cost")).ToArray());
+				Assert.Equal(new[] { "HighStakesInfoItemView 1-2 8", "HighStakesInfoItemView 3 20", "HighStakesInfoItemView 4-5 40", "HighStakesInfoItemView 6-7 80", "HighStakesInfoMegaBingoItemView 8 200" }, TableRows());
+
+				picker.OnHighStakesStepperValueChanged(6f);
+
+				Assert.Equal(new[] { "6", "12" }, items.Select(item => Text(item, "Tray/Cost")).ToArray());
+				Assert.Equal(new[] { "HighStakesInfoItemView 1-2 12", "HighStakesInfoItemView 3 30", "HighStakesInfoItemView 4-5 60", "HighStakesInfoItemView 6-7 120", "HighStakesInfoMegaBingoItemView 8 300" }, TableRows());
 			});
 		}
 	}

@@ -334,7 +334,7 @@ namespace Belsavel.Tests.Tournament
 				UnityEngine.Object.FindObjectOfType<FlashTournamentExpiredView>().OnPlayNowButtonPressed();
 				Engine.Run(2);
 
-				Assert.True(ApplicationController.Instance.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("LoadingWorldMap"));
+				Assert.True(ApplicationController.Instance.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("WorldMap"));
 				Assert.Null(UnityEngine.Object.FindObjectOfType<FlashTournamentExpiredView>());
 			}
 			finally

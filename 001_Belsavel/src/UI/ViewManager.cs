@@ -52,7 +52,7 @@ namespace Belsavel.UI
 
         /// <summary>
         /// Instantiates a new view on top of the others, named after its prefab, and hands its
-        /// component T to the callback on a later frame.
+        /// component T to the callback at once (Resources.Load and Instantiate are synchronous).
         /// </summary>
         public ViewLoadRequest Create<T>(string prefabName, Action<T> callback)
         {
@@ -203,10 +203,8 @@ namespace Belsavel.UI
 
         private IEnumerator LoadView<T>(string prefabName, Action<T> callback, ViewLoadRequest request)
         {
-            ResourceRequest load = Resources.LoadAsync<GameObject>(prefabName);
-            yield return load;
             request.Finish();
-            GameObject prefab = load.asset as GameObject;
+            GameObject prefab = Resources.Load<GameObject>(prefabName);
             if (prefab == null)
             {
                 Debug.LogErrorFormat("ViewManager: no view prefab named {0}", prefabName);

@@ -16,28 +16,7 @@ namespace Belsavel.Tests.Bingo
 	/// <summary>Choosing cards on the room's card select screen (BingoRoundTests' app and room).</summary>
 	public class CardSelectTests
 	{
-		[Fact]
-		public void CardsThePlayerCannotAffordOpenTheCoinStoreAndNoGameStarts()
-		{
-			RoomRound.InApp((events, appController, room) =>
-			{
-				Animator roomAnimator = room.GetComponent<Animator>();
-				RoomRound.Push(events.gameContext, new[] { "UserGameCurrencyList" },
-					new UserGameCurrencyListMessage { values = new[] { new GameCurrencyAmountMessage(RoomRound.kCoins, 5) } });
-				appController.GoToBingoRoom(RoomRound.kRoom);
-				Engine.Run(10);
-				var cardSelect = (CardSelectViewController)typeof(GameHUDViewController).GetField("_cardSelectViewPresenter", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(room.BingoGameHUD);
-				// One card costs 10 coins; the player holds 5.
-				cardSelect.HandleCardTapped(1);
-				Engine.Run(30, 0.1f);
-
-				Assert.True(roomAnimator.GetCurrentAnimatorStateInfo(0).IsName("CardSelect"));
-				Assert.Equal(0, roomAnimator.GetInteger(BingoRoomController.kCardCountParameter));
-				Assert.Equal(5, CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(RoomRound.kCoins).Amount);
-				Assert.NotNull(UnityEngine.Object.FindObjectOfType<Belsavel.Game.CurrencyShop.CurrencyStoreView>());
-			});
-		}
-			/// <summary>Room 7 of the round with these card counts and coin prices (and the given game type and rewards).</summary>
+		/// <summary>Room 7 of the round with these card counts and coin prices (and the given game type and rewards).</summary>
 		static RoomListMessage Room(int[] cardCounts, int[] prices, int gameTypeId = 1, RoomRewardMessage reward = null)
 		{
 			return new RoomListMessage { values = new[] { new RoomMessage { roomId = RoomRound.kRoom, worldId = 1, gameTypeId = gameTypeId, displayName = "Seven", winPatternIds = new[] { 1, 2, 3, 4, 5 },
@@ -89,21 +68,11 @@ namespace Belsavel.Tests.Bingo
 				CardSelectItemView[] items = ShownItems(4);
 				Assert.Equal(new[] { "10", "20", "150", "40" }, items.Select(item => Text(item, "Tray/Cost")).ToArray());
 				Assert.Equal(new[] { false, false, false, true }, items.Select(item => item.transform.Find("Locked").gameObject.activeSelf).ToArray());
-				var asked = new List<string>();
-				Application.LogCallback onLog = (message, stack, type) => asked.Add(message);
-				Application.logMessageReceived += onLog;
-				try
-				{
-					// Three cards cost more than the player's 100 coins: the coin store is asked for
-					// (its prefab is not among the resources here) and no game starts.
-					items[2].OnTapCardItem();
-					Engine.Run(30, 0.1f);
-				}
-				finally
-				{
-					Application.logMessageReceived -= onLog;
-				}
-				Assert.Contains(asked, message => message.Contains("CurrencyStoreDialog"));
+				// Three cards cost more than the player's 100 coins: the coin store opens and no game
+				// starts.
+				items[2].OnTapCardItem();
+				Engine.Run(30, 0.1f);
+				Assert.NotNull(UnityEngine.Object.FindObjectOfType<Belsavel.Game.CurrencyShop.CurrencyStoreView>());
 				Assert.True(roomAnimator.GetCurrentAnimatorStateInfo(0).IsName("CardSelect"));
 
 				items[1].OnTapCardItem();

@@ -2,6 +2,7 @@ using System;
 using Belsavel.Game;
 using Belsavel.Game.API;
 using Belsavel.Game.Bingo;
+using Belsavel.Game.MysteryChest;
 
 namespace Belsavel.Stubs.Server
 {
@@ -12,6 +13,9 @@ namespace Belsavel.Stubs.Server
 	/// </summary>
 	public static class BingoGameGenerator
 	{
+		/// <summary>The mystery chest payouts sent with each game; none while null.</summary>
+		public static MysteryChestPayoutMessage[] MysteryChestPayouts;
+
 		public static GameDataMessage Generate(GenerateAndStartBingoGameMessage request)
 		{
 			var game = new GameDataMessage();
@@ -45,6 +49,8 @@ namespace Belsavel.Stubs.Server
 				// The client checks the last time first, so the times go latest first.
 				bingoTimes = new[] { 70f, 55f, 40f }
 			};
+			if (MysteryChestPayouts != null)
+				game.mysteryChestPayoutList = new MysteryChestPayoutListMessage { values = MysteryChestPayouts };
 			return game;
 		}
 	}

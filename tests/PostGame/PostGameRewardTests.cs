@@ -1,10 +1,18 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using Belsavel.Core;
 using Belsavel.Core.AppConstants;
+using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Currency;
 using Belsavel.Game;
+using Belsavel.Game.Collectibles;
+using Belsavel.Game.MysteryChest;
+using Belsavel.Game.MysteryChest.ChangeEvents;
+using Belsavel.Game.Rewards;
+using Belsavel.Rewards;
+using Belsavel.Stubs.Server;
 using Belsavel.Game.Bingo;
 using Belsavel.Tests.Bingo;
 using Belsavel.UI;
@@ -19,6 +27,27 @@ namespace Belsavel.Tests.PostGame
 	/// </summary>
 	public class PostGameRewardTests
 	{
+		/// <summary>
+		/// RoomRound.InApp, the game's chest count starting at none (as a new game's stats start) and
+		/// the chest payouts, reward factory and chest count put back afterwards.
+		/// </summary>
+		static void InRound(Action<ChangeEventController, ApplicationController, BingoRoomController> body)
+		{
+			int chests = BingoGameStats.CurrentInstance.ChestCount;
+			IRewardFactory factory = RewardFactoryManager.GetFactory();
+			try
+			{
+				BingoGameStats.CurrentInstance.ChestCount = 0;
+				RoomRound.InApp(body);
+			}
+			finally
+			{
+				BingoGameGenerator.MysteryChestPayouts = null;
+				BingoGameStats.CurrentInstance.ChestCount = chests;
+				RewardFactoryManager.SetFactory(factory);
+			}
+		}
+
 		/// <summary>The room's payouts, as the server sends them with the room list.</summary>
 		static void PayTheRoom(GameContextController store)
 		{
@@ -66,7 +95,7 @@ namespace Belsavel.Tests.PostGame
 		[Fact]
 		public void TheResultsShowTheRewardsAndContinueGoesOnToTheNextGame()
 		{
-			RoomRound.InApp((events, appController, room) =>
+			InRound((events, appController, room) =>
 			{
 				Animator roomAnimator = room.GetComponent<Animator>();
 				StartAssets();
@@ -91,6 +120,100 @@ namespace Belsavel.Tests.PostGame
 
 				Assert.True(roomAnimator.GetCurrentAnimatorStateInfo(0).IsName("CardSelect"));
 				Assert.False(results.gameObject.activeInHierarchy);
+			});
+		}
+
+		const int kKeys = 5;
+
+		/// <summary>
+		/// Plays the round to the results with one key in the wallet and a chest tile under the first
+		/// number of the card the caller calls; the server's chests pay the given reward.
+		/// </summary>
+		static PostGameRewardView PlayToTheChests(ChangeEventController events, ApplicationController appController, BingoRoomController room, MysteryChestPayoutRewardMessage reward)
+		{
+			BingoGameGenerator.MysteryChestPayouts = new[] { new MysteryChestPayoutMessage { weight = 1, rewardMessage = reward } };
+			// As AppGameContextModelLoader sets it.
+			RewardFactoryManager.SetFactory(new AppRewardFactory(new RewardFactory()));
+			StartAssets();
+			PayTheRoom(events.gameContext);
+			AppConstantsMessage constants = AppConstants.Instance.Data;
+			constants.keysCurrencyId = kKeys;
+			constants.collectionIconFormat = "collectible_{0}_{1}";
+			constants.collectionSilhouetteIconFormat = "silhouette_{0}_{1}";
+			RoomRound.Push(events.gameContext, new[] { "AppConstants" }, constants);
+			RoomRound.Push(events.gameContext, new[] { "UserGameCurrencyList", "SpecialTileList", "UserRoomCollectibles" },
+				new UserGameCurrencyListMessage { values = new[] { new GameCurrencyAmountMessage(RoomRound.kCoins, 100), new GameCurrencyAmountMessage(kKeys, 1) } },
+				new SpecialTileListMessage { values = new[] { new SpecialTileMessage { specialTileId = (int)SpecialTileType.Chest } } },
+				new UserRoomCollectionListMessage { values = new[] { new UserRoomCollectionMessage { roomId = RoomRound.kRoom } } });
+
+			PlayToTheResults(appController, room, card =>
+			{
+				for (int i = 0; i < 300 && !card.Numbers.Any(card.IsNumberCalled); i++)
+					Engine.Run(1, 0.1f);
+				int number = card.Numbers.First(card.IsNumberCalled);
+				Assert.True(card.SetSpecialTile(number, SpecialTileManagerFactory.GetManager().MakeSpecialBingoTile((int)SpecialTileType.Chest)));
+			});
+			Engine.Run(30, 0.1f);
+			return UnityEngine.Object.FindObjectOfType<PostGameRewardView>();
+		}
+
+		[Fact]
+		public void AChestWonInTheRoundOpensWithAKeyAndPaysItsPackage()
+		{
+			InRound((events, appController, room) =>
+			{
+				PostGameRewardView results = PlayToTheChests(events, appController, room, new MysteryChestPayoutRewardMessage { rewardedCurrencyGroupMessage = new GameCurrencyAmountGroupMessage(RoomRound.kCoins, 30) });
+				ICurrencyManager wallet = CurrencyManagerFactory.GetCurrencyManager();
+				long coins = wallet.GetUserCurrency(RoomRound.kCoins).Amount;
+
+				results.HandleContinueButtonPressed();
+				Engine.Run(2, 0.1f);
+				results.HandleOpenKeyMysteryChests();
+				Engine.Run(30, 0.1f);
+
+				Assert.Equal(0, wallet.GetUserCurrency(kKeys).Amount);
+				Assert.Equal(coins + 30, wallet.GetUserCurrency(RoomRound.kCoins).Amount);
+				Assert.Equal(1, Assert.Single(events.ChangeEvents.ToArray().OfType<OpenChestsChangeEventMessage>()).chestCount);
+				string[] rows = results.transform.Find("Rewards").GetComponentsInChildren<PostGameRewardItemView>().Select(row => Label(row, "Amount")).ToArray();
+				Assert.Contains("+30", rows);
+
+				results.HandleContinueButtonPressed();
+				Engine.Run(5, 0.1f);
+				Assert.True(room.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("CardSelect"));
+			});
+		}
+
+		[Fact]
+		public void ACollectibleFromAChestIsRevealedOnTheCollectionBoard()
+		{
+			InRound((events, appController, room) =>
+			{
+				PostGameRewardView results = PlayToTheChests(events, appController, room, new MysteryChestPayoutRewardMessage { rewardedCollectibleQuantity = 1 });
+				ICollectibleManager collectibles = CollectibleManagerFactory.GetManager();
+				Func<ICollectible[]> owned = () => collectibles.GetCollectibles(RoomRound.kRoom).Where(c => collectibles.IsCollectibleOwned(RoomRound.kRoom, c.CollectibleId)).ToArray();
+				ICollectible[] before = owned();
+				results.HandleContinueButtonPressed();
+				Engine.Run(2, 0.1f);
+				results.HandleOpenKeyMysteryChests();
+				Engine.Run(30, 0.1f);
+				ICollectible won = Assert.Single(owned().Where(c => !before.Any(b => b.CollectibleId == c.CollectibleId)));
+
+				// Continue opens the collection dialog: the won collectible flies from its row to
+				// its tile on the board, which shows it in place of its silhouette.
+				results.HandleContinueButtonPressed();
+				Engine.Run(5, 0.1f);
+				PostGameRewardCollectibleView collection = UnityEngine.Object.FindObjectOfType<PostGameRewardCollectibleView>();
+				CollectibleItemView tile = collection.GetComponentInChildren<CollectibleBoardView>().transform.Find("Items/Item" + (won.TileIndex + 1)).GetComponent<CollectibleItemView>();
+				// The image the tile was last configured with (its sprite is not shipped).
+				FieldInfo configured = typeof(CollectibleItemView).GetField("_delegate", BindingFlags.NonPublic | BindingFlags.Instance);
+				Func<string> shown = () => { Engine.Run(2, 0.1f); return ((ICollectibleItemViewDataSource)configured.GetValue(tile)).CollectibleImageName; };
+				Assert.Equal(won.SilhouetteIcon, shown());
+				Engine.Run(30, 0.1f);
+				Assert.Equal(won.Icon, shown());
+
+				collection.HandleContinueButtonPressed();
+				Engine.Run(5, 0.1f);
+				Assert.True(room.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("CardSelect"));
 			});
 		}
 	}

@@ -7,13 +7,13 @@ using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Currency;
 using Belsavel.Game;
+using Belsavel.Game.Bingo;
 using Belsavel.Game.Collectibles;
 using Belsavel.Game.MysteryChest;
 using Belsavel.Game.MysteryChest.ChangeEvents;
 using Belsavel.Game.Rewards;
 using Belsavel.Rewards;
 using Belsavel.Stubs.Server;
-using Belsavel.Game.Bingo;
 using Belsavel.Tests.Bingo;
 using Belsavel.UI;
 using UnityEngine;
@@ -22,8 +22,9 @@ using Xunit;
 namespace Belsavel.Tests.PostGame
 {
 	/// <summary>
-	/// The results dialog a room shows after a round (PostBingoRewardDialog and its Animator graph),
-	/// driven through a real round of the room.
+	/// What a room shows after a round, driven through a real round: the results dialog
+	/// (PostBingoRewardDialog and its Animator graph) with the rewards and the mystery chests, and
+	/// the collection dialog with the room's collectible board.
 	/// </summary>
 	public class PostGameRewardTests
 	{

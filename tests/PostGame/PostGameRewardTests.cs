@@ -217,5 +217,48 @@ namespace Belsavel.Tests.PostGame
 				Assert.True(room.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("CardSelect"));
 			});
 		}
+	
+		[Fact]
+		public void TheLastCollectibleOfARowBingoesTheBoardAndThePlayerCollectsTheRowsReward()
+		{
+			InRound((events, appController, room) =>
+			{
+				// The card's rows are the collection's patterns too; the player owns all the room's
+				// collectibles but the first (the top row's first tile); each completed row pays 40 coins.
+				WinPatternListMessage patterns = WinPatternList.Instance.Data;
+				patterns.collectionWinPatterns = patterns.bingoStandardWinPatterns;
+				RoomRound.Push(events.gameContext, new[] { "WinPatternList" }, patterns);
+				var rowRewards = Enumerable.Range(0, 6).Select(i => new CollectionRewardMessage { roomId = RoomRound.kRoom, rewardSequenceNumber = i, currencyRewardAmountGroup = new GameCurrencyAmountGroupMessage(RoomRound.kCoins, 40) }).ToArray();
+				PostGameRewardView results = PlayToTheChests(events, appController, room, new MysteryChestPayoutRewardMessage { rewardedCollectibleQuantity = 1 });
+				RoomRound.Push(events.gameContext, new[] { "BingoGameData" }, new GameDataMessage { collectionRewards = new CollectionRewardListMessage { values = rowRewards } });
+				RoomRound.Push(events.gameContext, new[] { "UserRoomCollectibles" }, new UserRoomCollectionListMessage { values = new[] { new UserRoomCollectionMessage { roomId = RoomRound.kRoom, ownedCollectionMask = (1 << 25) - 2 } } });
+				ICurrencyManager wallet = CurrencyManagerFactory.GetCurrencyManager();
+				long coins = wallet.GetUserCurrency(RoomRound.kCoins).Amount;
+				results.HandleContinueButtonPressed();
+				Engine.Run(2, 0.1f);
+				results.HandleOpenKeyMysteryChests();
+				Engine.Run(30, 0.1f);
+				Assert.True(CollectibleManagerFactory.GetManager().IsCollectionComplete(RoomRound.kRoom));
+				Assert.Equal(coins + 40, wallet.GetUserCurrency(RoomRound.kCoins).Amount);
+
+				results.HandleContinueButtonPressed();
+				Engine.Run(30, 0.1f);
+				PostGameRewardCollectibleView collection = UnityEngine.Object.FindObjectOfType<PostGameRewardCollectibleView>();
+				Func<string[]> rows = () => collection.transform.Find("Rewards").GetComponentsInChildren<PostGameRewardItemView>().Select(row => Label(row, "Amount")).ToArray();
+				Animator board = collection.GetComponentInChildren<CollectibleBoardView>().GetComponent<Animator>();
+				Assert.Empty(rows());
+				Assert.False(board.GetBool("IsCollectionComplete"));
+
+				// The bingo button marks the board complete and shows the row's reward.
+				collection.HandleBingoButtonPressed();
+				Engine.Run(5, 0.1f);
+				Assert.True(board.GetBool("IsCollectionComplete"));
+				Assert.Equal(new[] { "+40" }, rows());
+
+				collection.HandleContinueButtonPressed();
+				Engine.Run(5, 0.1f);
+				Assert.True(room.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("CardSelect"));
+			});
+		}
 	}
 }

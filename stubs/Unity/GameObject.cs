@@ -87,6 +87,16 @@ namespace UnityEngine
 
 		public Component AddComponent(Type type)
 		{
+			// As the engine: a RectTransform takes the place of the plain Transform.
+			if (type == typeof(RectTransform) && !(transform is RectTransform))
+			{
+				var rect = new RectTransform();
+				rect.gameObject = this;
+				rect.name = name;
+				rect.TakePlaceOf(transform);
+				components[0] = rect;
+				return rect;
+			}
 			foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
 				foreach (Type needed in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
 					if (needed != null && GetComponent(needed) == null)

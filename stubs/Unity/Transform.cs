@@ -85,6 +85,22 @@ namespace UnityEngine
 				p.children.Add(this);
 		}
 
+		/// <summary>Takes the other's place in the hierarchy, its children and its local values.</summary>
+		internal void TakePlaceOf(Transform other)
+		{
+			CopyLocalFrom(other);
+			_parent = other._parent;
+			if (_parent != null)
+				_parent.children[_parent.children.IndexOf(other)] = this;
+			other._parent = null;
+			foreach (Transform child in other.children)
+			{
+				child._parent = this;
+				children.Add(child);
+			}
+			other.children.Clear();
+		}
+
 		internal void CopyLocalFrom(Transform other)
 		{
 			_localPosition = other._localPosition;

@@ -4,6 +4,7 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
+	[RequireComponent(typeof(RectTransform))]
 	public partial class LayoutElement : UIBehaviour
 	{
 		[SerializeField] float m_MinWidth = -1f;

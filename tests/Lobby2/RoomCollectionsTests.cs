@@ -22,7 +22,7 @@ namespace Belsavel.Tests.Lobby2
 		public void TheProfileOpensTheFirstRoomsCollectionBrowsingWrapsAndALockedRoomsPlayGoesToTheLobbyWithTheReason()
 		{
 			// Two rooms in the world; the second opens at level 5, the player is at level 1.
-			var app = new LobbyApp(new AppConstantsMessage(), new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage() },
+			var app = new LobbyApp(new AppConstantsMessage { collectionIconFormat = "collectible_{0}_{1}", collectionSilhouetteIconFormat = "silhouette_{0}_{1}" }, new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage() },
 				new RoomMessage { roomId = 101, worldId = 1, minLevel = 1, displayName = "Meadow" },
 				new RoomMessage { roomId = 102, worldId = 1, minLevel = 5, displayName = "Harbour" });
 			ProfileView profile = null;

@@ -42,6 +42,8 @@ namespace Belsavel.Tests.Bingo
 		public SpecialTileTests()
 		{
 			Engine.Reset();
+			// The plain tiles a game of a room without pathfinding sets up.
+			BingoTileFactoryLocator.SetBingoTileFactory(new BingoTileFactory());
 			try
 			{
 				_previous = SpecialTileManagerFactory.GetManager();

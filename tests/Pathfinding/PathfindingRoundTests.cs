@@ -162,6 +162,8 @@ namespace Belsavel.Tests.Pathfinding
 				BingoGame.PreGameSetupHooks = setupHooks;
 				BingoRoomController.IntroTutorialIdHooks = tutorialHooks;
 				PathfindingRegistry.ClearRegisteredData();
+				// A pathfinding hook a loader left behind must find no pathfinding room in later tests.
+				PathfindingManagerFactory.SetManager(new PathfindingManager(new PathfindingRoomDataList()));
 				BingoCardFactory.TileSlotPrefab = null;
 				BingoCardFactory.TileSlotPrefabPathfinding = null;
 				BingoCardOverlayFactory.OverlayBingoedPrefab = null;

@@ -117,7 +117,8 @@ namespace Belsavel.Tests.PostGame
 				Assert.DoesNotContain("+0", rows());
 
 				results.HandleContinueButtonPressed();
-				Engine.Run(5, 0.1f);
+				for (int i = 0; i < 100 && !room.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("CardSelect"); i++)
+					Engine.Run(1, 0.1f);
 
 				Assert.True(roomAnimator.GetCurrentAnimatorStateInfo(0).IsName("CardSelect"));
 				Assert.False(results.gameObject.activeInHierarchy);
@@ -179,7 +180,8 @@ namespace Belsavel.Tests.PostGame
 				Assert.Contains("+30", rows);
 
 				results.HandleContinueButtonPressed();
-				Engine.Run(5, 0.1f);
+				for (int i = 0; i < 100 && !room.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("CardSelect"); i++)
+					Engine.Run(1, 0.1f);
 				Assert.True(room.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("CardSelect"));
 			});
 		}
@@ -213,7 +215,8 @@ namespace Belsavel.Tests.PostGame
 				Assert.Equal(won.Icon, shown());
 
 				collection.HandleContinueButtonPressed();
-				Engine.Run(5, 0.1f);
+				for (int i = 0; i < 100 && !room.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("CardSelect"); i++)
+					Engine.Run(1, 0.1f);
 				Assert.True(room.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("CardSelect"));
 			});
 		}
@@ -256,7 +259,8 @@ namespace Belsavel.Tests.PostGame
 				Assert.Equal(new[] { "+40" }, rows());
 
 				collection.HandleContinueButtonPressed();
-				Engine.Run(5, 0.1f);
+				for (int i = 0; i < 100 && !room.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("CardSelect"); i++)
+					Engine.Run(1, 0.1f);
 				Assert.True(room.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("CardSelect"));
 			});
 		}

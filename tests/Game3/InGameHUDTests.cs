@@ -1,20 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Reflection;
 using Belsavel.Core;
-using Belsavel.Core.AppConstants;
-using Belsavel.Core.ChangeEvents;
-using Belsavel.Core.GameContext;
-using Belsavel.Core.Initialization;
-using Belsavel.Core.Protobuf;
-using Belsavel.Currency;
 using Belsavel.Game;
 using Belsavel.Game.Bingo;
-using Belsavel.Game.Collectibles;
-using Belsavel.Game.Tournament;
-using Belsavel.Stubs.Server;
-using Belsavel.Tests.Start;
+using Belsavel.Tests.Bingo;
 using Belsavel.UI;
 using UnityEngine;
 using UnityEngine.UI;
@@ -29,147 +18,35 @@ namespace Belsavel.Tests.Game3
 	/// </summary>
 	public class InGameHUDTests
 	{
-		const int kCoins = 3;
-		const int kRoom = 7;
-
-		static void Push(GameContextController store, string[] keys, params ProtobufMessage[] messages)
-		{
-			var context = new GameContextMessage();
-			context.keys = keys;
-			context.values = Array.ConvertAll(messages, m => new SelfDescribingProtobufMessage(m));
-			store.UpdateFromServer(ProtobufMessage.Serialize(context));
-		}
-
-		/// <summary>The models a round reads, registered as AppGameContextModelLoader registers them, and their data.</summary>
-		static List<IDisposable> World(GameContextController store)
-		{
-			UserInfo.Instance.InitGameContextModel(store, "UserInfo", CacheDataType.User);
-			SharedConstants.Instance.InitGameContextModel(store, "AppConstants", CacheDataType.System);
-			AppConstants.Instance.InitGameContextModel(store, "AppConstants", CacheDataType.System);
-			AppUserInfo.Instance.InitGameContextModel(store, "UserInfo", CacheDataType.User);
-			BingoGameData.Instance.InitGameContextModel(store, "BingoGameData", CacheDataType.User);
-			WorldManager.Instance.InitGameContextModel(store, "WorldList", CacheDataType.System);
-			RoomList.Instance.InitGameContextModel(store, "RoomList", CacheDataType.System);
-			GameTypeList.Instance.InitGameContextModel(store, "GameTypeList", CacheDataType.System);
-			WinPatternList.Instance.InitGameContextModel(store, "WinPatternList", CacheDataType.System);
-			BingoUserAchievements.Instance.InitGameContextModel(store, "BingoUserAchievements", CacheDataType.User);
-			var wallet = new CurrencyManager();
-			wallet.InitGameContextModel(store);
-			CurrencyManagerFactory.SetCurrencyManager(wallet);
-			var collectionRewards = new CollectionRewardMap();
-			var dailyCollectionRewards = new DailyBonusCollectionRewardMap();
-			var collectibles = new UserRoomCollectionMap(25, UserRoomCollectionConstants.kInitialCollectibleIds, WinPatternList.Instance);
-			var collectibleManager = new CollectibleManager(collectibles, collectionRewards, dailyCollectionRewards);
-			CollectibleManagerFactory.SetManager(collectibleManager);
-			dailyCollectionRewards.InitGameContextModel(store, "DailyBonusCollectionReward", CacheDataType.System);
-			collectionRewards.InitGameContextModel(store, "BingoGameData", CacheDataType.System);
-			collectibles.InitGameContextModel(store, "UserRoomCollectibles", CacheDataType.User);
-			var tournaments = new TournamentRoomDataMap();
-			var userTournaments = new UserTournamentRoomMap();
-			var tournamentRewards = new UserTournamentRewardMap();
-			TournamentManagerFactory.Reset();
-			TournamentManagerFactory.SetManager(new TournamentManager(tournaments, userTournaments, tournamentRewards));
-			var specialTiles = new SpecialTileManager();
-			specialTiles.InitGameContextModel(store);
-			SpecialTileManagerFactory.SetManager(specialTiles);
-
-			var lines = new List<WinPatternMessage>();
-			for (int i = 0; i < 5; i++)
-				lines.Add(new WinPatternMessage { winPatternId = i + 1, tileIndices = new[] { i * 5, i * 5 + 1, i * 5 + 2, i * 5 + 3, i * 5 + 4 } });
-			Push(store,
-				new[] { "AppConstants", "UserInfo", "UserGameCurrencyList", "WorldList", "GameTypeList", "WinPatternList", "RoomList", "BingoUserAchievements" },
-				new AppConstantsMessage { sharedConstants = new SharedConstantsMessage(), minimumCountdownTime = 7, maximumCountdownTime = 7, gameInitialDelay = 1, postGameViewDelay = 1, extraBallsMinLevel = 99, autoDaubFeatureMinLevel = 99, defaultWorldId = 1, invalidBingoDelay = 2, powerUpChargeRequiredPerLevel = new[] { 10, 20, 30 },
-					cardsShownPerPageSettingsMessage = new CardsShownPerPageSettingsMessage { shouldShowCardsPerPageSetting = true, cardsShownPerPageMin = 1, cardsShownPerPageMax = 4 } },
-				new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { id = 10, level = 5, settings = new UserSettingsMessage { soundSettings = new SoundSettingsMessage() } }, cardsShownPerPage = 1 },
-				new UserGameCurrencyListMessage { values = new[] { new GameCurrencyAmountMessage(kCoins, 100) } },
-				new WorldListMessage { values = new[] { new WorldMessage { worldId = 1, isEnabled = true } } },
-				new GameTypeListMessage { values = new[] { new GameTypeMessage { gameTypeId = 1, name = "Classic", ballCount = 75, ballsPerRelease = 1, secondsPerRelease = 1, ballImageNames = new[] { "b", "i", "n", "g", "o" }, cardWidth = 5, cardHeight = 5 } } },
-				new WinPatternListMessage { bingoStandardWinPatterns = lines.ToArray() },
-				new RoomListMessage { values = new[] { new RoomMessage { roomId = kRoom, worldId = 1, gameTypeId = 1, displayName = "Seven", winPatternIds = new[] { 1, 2, 3, 4, 5 },
-					cardCostMessages = new[] { new CardCostMessage { cardCount = 1, currencyCostGroup = new GameCurrencyAmountGroupMessage(kCoins, 10) } } } } },
-				new BingoUserAchievementsMessage());
-			return new List<IDisposable> { wallet, collectionRewards, dailyCollectionRewards, collectibles, collectibleManager, tournaments, userTournaments, tournamentRewards, specialTiles };
-		}
-
-		/// <summary>Builds the app with its room as the program joins them, runs the body, and tears it all down.</summary>
+		/// <summary>
+		/// RoomRound's app and room with the shipped asset manifests, the app graph's way out to the lobby,
+		/// a cards-per-page setting (1 to 4, set to 1), a 2 s invalid-bingo delay and no instant buys.
+		/// </summary>
 		static void InApp(Action<ApplicationController, BingoRoomController> body)
 		{
-			ChangeEventController events = StartHelpers.StartControllers(1);
-			var models = new List<IDisposable>();
-			var server = new GameServer(Path.Combine(AppContext.BaseDirectory, "seed", "context.json"));
-			try
+			RoomRound.InApp((events, appController, room) =>
 			{
-				server.Output = null;
-				AppConfig.Instance.Domain = "127.0.0.1:" + server.Start(0);
-				new GameObject("MainCanvas").AddComponent<ViewManager>().isMainViewManager = true;
-				UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/Initialization/Managers/PreLoginInit/AssetManager"));
+				// As in Resources/AppStateMachine.controller.
+				RuntimeAnimatorController appGraph = appController.GetComponent<Animator>().runtimeAnimatorController;
+				appGraph.AddState("LoadingLobby");
+				appGraph.AddTransition("BingoRoom", "LoadingLobby").AddCondition(AnimatorConditionMode.If, 0f, ApplicationController.kGoToLobbyTrigger);
+				body(appController, room);
+			}, store =>
+			{
 				// As the pre-login initializables start it: the shipped manifests, for prefabs loaded by key.
 				AssetManager.Instance.InitializeBeforeLogin();
 				for (int i = 0; i < 100 && !AssetManager.Instance.IsInitialized; i++)
 					Engine.Run(1);
-				models = World(events.gameContext);
-				// Nothing in the code present assigns the card prefabs (the scene did): set as it would.
-				BingoCardFactory.TileSlotPrefab = Resources.Load<GameObject>(BingoCardFactory.kPrefabName);
-				BingoCardOverlayFactory.OverlayBingoedPrefab = Resources.Load<GameObject>(BingoCardOverlayFactory.kBingoedPrefabName);
-				BingoCardOverlayFactory.OverlayLockedPrefab = Resources.Load<GameObject>(BingoCardOverlayFactory.kLockedPrefabName);
-				BingoCardOverlayFactory.OverlayAutoDaubPrefab = Resources.Load<GameObject>(BingoCardOverlayFactory.kAutoDaubPrefabName);
-
-				// The app graph's way into a room and out to the lobby (as in Resources/AppStateMachine.controller).
-				var app = new GameObject("App");
-				app.SetActive(false);
-				var appGraph = new RuntimeAnimatorController();
-				appGraph.AddState("Lobby");
-				appGraph.AddState("LoadingRoom", 1f, 0, new LoadingRoomStateMachineBehaviour());
-				appGraph.AddState("BingoRoom", 1f, 0, new BingoRoomStateMachineBehaviour());
-				appGraph.AddState("LoadingLobby");
-				appGraph.AddTransition("Lobby", "LoadingRoom").AddCondition(AnimatorConditionMode.If, 0f, ApplicationController.kGoToBingoRoomTrigger);
-				appGraph.AddTransition("LoadingRoom", "BingoRoom").AddCondition(AnimatorConditionMode.If, 0f, ApplicationController.kRoomLoadedTrigger);
-				appGraph.AddTransition("BingoRoom", "LoadingLobby").AddCondition(AnimatorConditionMode.If, 0f, ApplicationController.kGoToLobbyTrigger);
-				app.AddComponent<Animator>().runtimeAnimatorController = appGraph;
-				var roomObject = new GameObject("BingoRoom");
-				roomObject.transform.SetParent(app.transform);
-				roomObject.AddComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>("BingoRoomStateMachine");
-				BingoRoomController room = roomObject.AddComponent<BingoRoomController>();
-				ApplicationController appController = app.AddComponent<ApplicationController>();
-				app.SetActive(true);
-				body(appController, room);
-			}
-			finally
+				return null;
+			}, (constants, user, gameType, lines, room) =>
 			{
-				server.Dispose();
-				models.ForEach(model => model.Dispose());
-				BingoCardFactory.TileSlotPrefab = null;
-				BingoCardOverlayFactory.OverlayBingoedPrefab = null;
-				BingoCardOverlayFactory.OverlayLockedPrefab = null;
-				BingoCardOverlayFactory.OverlayAutoDaubPrefab = null;
-				TournamentManagerFactory.Reset();
-				Engine.Reset();
-			}
-		}
-
-		static bool In(Component owner, string state)
-		{
-			return owner.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName(state);
-		}
-
-		static void EnterRoom(ApplicationController appController, BingoRoomController room)
-		{
-			appController.GoToBingoRoom(kRoom);
-			Engine.Run(10);
-			Assert.True(In(room, "CardSelect"));
-		}
-
-		/// <summary>Picks one card on the card select screen and waits until the balls roll.</summary>
-		static void PlayOneCard(BingoRoomController room)
-		{
-			var cardSelect = (CardSelectViewController)typeof(GameHUDViewController).GetField("_cardSelectViewPresenter", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(room.BingoGameHUD);
-			cardSelect.HandleCardTapped(1);
-			for (int i = 0; i < 300 && !In(room, "RaceForBingo"); i++)
-			{
-				System.Threading.Thread.Sleep(20);
-				Engine.Run(1, 0.1f);
-			}
-			Assert.True(In(room, "RaceForBingo"));
+				constants.invalidBingoDelay = 2;
+				constants.cardsShownPerPageSettingsMessage = new CardsShownPerPageSettingsMessage { shouldShowCardsPerPageSetting = true, cardsShownPerPageMin = 1, cardsShownPerPageMax = 4 };
+				user.cardsShownPerPage = 1;
+				gameType.instantPowerUpPurchaseEnabled = false;
+				room.instantBoostStartingCurrencyCostGroup = null;
+				room.instantBoostFavorCostIncrement = 0;
+			});
 		}
 
 		static T Single<T>() where T : Component
@@ -194,22 +71,22 @@ namespace Belsavel.Tests.Game3
 		{
 			InApp((appController, room) =>
 			{
-				EnterRoom(appController, room);
+				RoomRound.EnterRoom(appController, room);
 				GameHUDView hud = Single<GameHUDView>();
 				Assert.True(CardSettingOpen(hud));
 
 				// In the race the game's opening message and the quest-complete blocker hold the
 				// view queue; the HUD's dialogs show over them.
-				PlayOneCard(room);
+				RoomRound.PlayOneCard(room);
 				Assert.False(CardSettingOpen(hud));
 				hud.OnHomeButtonPressed();
 				Engine.Run(2);
 				MessageView confirm = Single<MessageView>();
-				Assert.True(In(appController, "BingoRoom"));
+				Assert.True(RoomRound.In(appController, "BingoRoom"));
 
 				confirm.OnFirstButtonPressed();
 				Engine.Run(2);
-				Assert.True(In(appController, "LoadingLobby"));
+				Assert.True(RoomRound.In(appController, "LoadingLobby"));
 			});
 		}
 
@@ -218,13 +95,13 @@ namespace Belsavel.Tests.Game3
 		{
 			InApp((appController, room) =>
 			{
-				EnterRoom(appController, room);
+				RoomRound.EnterRoom(appController, room);
 
 				Single<GameHUDView>().OnHomeButtonPressed();
 				Engine.Run(2);
 
 				Assert.Empty(UnityEngine.Object.FindObjectsOfType<MessageView>());
-				Assert.True(In(appController, "LoadingLobby"));
+				Assert.True(RoomRound.In(appController, "LoadingLobby"));
 			});
 		}
 
@@ -233,8 +110,8 @@ namespace Belsavel.Tests.Game3
 		{
 			InApp((appController, room) =>
 			{
-				EnterRoom(appController, room);
-				PlayOneCard(room);
+				RoomRound.EnterRoom(appController, room);
+				RoomRound.PlayOneCard(room);
 				Engine.Run(2, 0.1f);
 				BingoButtonView button = Single<BingoButtonView>();
 				Func<string, bool> shows = state => button.transform.Find(state).gameObject.activeSelf;
@@ -260,8 +137,8 @@ namespace Belsavel.Tests.Game3
 		{
 			InApp((appController, room) =>
 			{
-				EnterRoom(appController, room);
-				PlayOneCard(room);
+				RoomRound.EnterRoom(appController, room);
+				RoomRound.PlayOneCard(room);
 				var called = new List<string>();
 				((BingoGame)room.BingoGame).BallCaller.BallsCalled += balls => called.AddRange(Array.ConvertAll(balls, ball => ball.Number.ToString()));
 
@@ -284,8 +161,8 @@ namespace Belsavel.Tests.Game3
 		{
 			InApp((appController, room) =>
 			{
-				EnterRoom(appController, room);
-				PlayOneCard(room);
+				RoomRound.EnterRoom(appController, room);
+				RoomRound.PlayOneCard(room);
 				Engine.Run(2, 0.1f);
 				IBingoCardController card = room.BingoGame.CardCollection.GetCardForIndex(0);
 				BingoButtonView button = Single<BingoButtonView>();
@@ -296,12 +173,7 @@ namespace Belsavel.Tests.Game3
 				for (int i = 0; i < 900 && !card.CanBingo(); i++)
 				{
 					Engine.Run(1, 0.1f);
-					foreach (BingoTileView tile in room.GetComponentInChildren<BingoCardView>().GetComponentsInChildren<BingoTileView>())
-					{
-						int number = int.Parse(tile.transform.Find("NumberBefore").GetComponent<WorldSpaceFontController>().text);
-						if (card.IsNumberCalled(number) && !card.IsTileDaubed(number))
-							tile.HandleClick();
-					}
+					RoomRound.TapCalledNumbers(room);
 				}
 				button.HandleButtonClicked();
 

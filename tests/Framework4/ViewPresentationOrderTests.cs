@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using Belsavel.InputHandling;
 using Belsavel.UI;
@@ -9,20 +8,6 @@ namespace Belsavel.Tests.Framework4
 {
 	public class ViewPresentationOrderTests
 	{
-		/// <summary>A view action of a type that ranks above the default.</summary>
-		class UrgentAction : IPresentationAction
-		{
-			readonly Action _show;
-			public UrgentAction(Action show) { _show = show; }
-			public int Priority { get { return 1; } }
-			public float BackgroundDelay { get { return 0f; } }
-			public Action PresentationAction { get { return _show; } }
-			public void Process() { _show(); }
-			public bool ShouldPushAction(IViewPresentationManager viewPresentationManager) { return true; }
-			public int CompareTo(IPresentationAction other) { return Priority.CompareTo(other.Priority); }
-			public bool Equals(IPresentationAction other) { return ReferenceEquals(this, other); }
-		}
-
 		[Fact]
 		public void AHigherPriorityViewGoesAheadOfTheWaitingOnesButNotOfTheOneShowing()
 		{
@@ -30,7 +15,7 @@ namespace Belsavel.Tests.Framework4
 			var shown = new List<string>();
 			var showing = new PresentViewRequest(() => shown.Add("daily bonus"), ViewPresentation.Immediate);
 			var waiting = new PresentViewRequest(() => shown.Add("level up"), ViewPresentation.Background);
-			var urgent = new PresentViewRequest(new UrgentAction(() => shown.Add("connection lost")), ViewPresentation.Background);
+			var urgent = new PresentViewRequest(new ShowAction(() => shown.Add("connection lost"), 1), ViewPresentation.Background);
 
 			showing.Push();
 			waiting.Push();

@@ -28,10 +28,12 @@ namespace Belsavel.Tests.LimitedTimeEvents
 			return new GlobalEventLeaderboardUserMessage { userInfo = new ForeignUserInfoMessage { userId = userId }, points = points };
 		}
 
+		static Store _store;
+
 		static GlobalEventLeaderboard Load(bool skipRanksForTies, params GlobalEventLeaderboardUserMessage[] rows)
 		{
 			Engine.Reset();
-			var store = new Store();
+			var store = _store = new Store();
 			UserInfo.Instance.InitGameContextModel(store, "UserInfo", CacheDataType.User);
 			SharedConstants.Instance.InitGameContextModel(store, "AppConstants", CacheDataType.User);
 			GlobalEventLeaderboard.Instance.InitGameContextModel(store, "GlobalEventLeaderboard", CacheDataType.User);
@@ -67,6 +69,26 @@ namespace Belsavel.Tests.LimitedTimeEvents
 			board.RankUserList();
 
 			Assert.Equal(new[] { 1, 2, 2, 3, 4 }, board.UserList.Select(r => r.Rank));
+		}
+
+		[Fact]
+		public void TeamsAreOrderedByPointsAndRankedLikePlayers()
+		{
+			var board = Load(true);
+			var teams = new GlobalEventLeaderboardTeamListMessage();
+			teams.values = new[]
+			{
+				new GlobalEventLeaderboardTeamMessage { teamId = 1, points = 80 },
+				new GlobalEventLeaderboardTeamMessage { teamId = 2, points = 120 },
+				new GlobalEventLeaderboardTeamMessage { teamId = 3, points = 80 },
+				new GlobalEventLeaderboardTeamMessage { teamId = 4, points = 10 }
+			};
+			_store.Setters["GlobalEventLeaderboard"](new GlobalEventLeaderboardMessage { teamList = teams });
+
+			board.RankTeamList();
+
+			Assert.Equal(new[] { 2, 4 }, new[] { board.TeamList[0].TeamId, board.TeamList[3].TeamId });
+			Assert.Equal(new[] { 1, 2, 2, 4 }, board.TeamList.Select(t => t.Rank));
 		}
 	}
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Reflection;
 using Belsavel.PerformanceTracking;
 using UnityEngine;
 using Xunit;
@@ -67,6 +68,42 @@ namespace Belsavel.Tests.PerformanceTracking
 			Assert.Equal(16f, sample.fpsAvg, 3);
 			Assert.Equal(16f, sample.fpsMin, 3);
 			Assert.Equal(0, tracker.SamplesTaken);
+		}
+
+		/// <summary>
+		/// An animation set to pause (a prefab's serialized mode) joins the game's shared handler on
+		/// Awake; the tracked frame rate then stops its Animator in the degenerate tier and starts it
+		/// again in the medium one.
+		/// </summary>
+		[Fact]
+		public void APausingAnimationStopsItsAnimatorAtALowFrameRateAndRestartsItWhenTheRateRecovers()
+		{
+			Engine.Reset();
+			FieldInfo shared = typeof(PerformanceHandlerFactory).GetField("_performanceHandler", BindingFlags.NonPublic | BindingFlags.Static);
+			object before = shared.GetValue(null);
+			PerformanceHandlerFactory.SetHandler(new PerformanceFuzzyHandler(60));
+			try
+			{
+				var tracker = new GameObject("fps").AddComponent<FPSServerTracker>();
+				tracker.SetEnableFPSTracking(true);
+				var character = new GameObject("Character");
+				character.SetActive(false);
+				Animator animator = character.AddComponent<Animator>();
+				var listener = character.AddComponent<AnimationPerformanceListener>();
+				typeof(AnimationPerformanceListener).GetField("_optimizationMode", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(listener, AnimationPerformanceListener.OptimizationMode.PAUSE);
+				character.SetActive(true);
+
+				Engine.Run(40, 0.1f);
+				Assert.False(animator.enabled);
+
+				Engine.Run(160, 1f / 40f);
+				Assert.True(animator.enabled);
+			}
+			finally
+			{
+				Engine.Reset();
+				shared.SetValue(null, before);
+			}
 		}
 	}
 }

@@ -48,6 +48,8 @@ namespace Belsavel.S8Log
 			Register(StartupTimeTracker.CAT_STARTUP_TIME, new StartupTimeTracker());
 			Register(UptimeS8LogTracker.CAT_UPTIME, new UptimeS8LogTracker());
 			Register(Belsavel.RewardedVideoAds.S8LogRewardedVideoAdsTracker.kCatRewardedVideoAds, new Belsavel.RewardedVideoAds.S8LogRewardedVideoAdsTracker());
+			Register(Belsavel.LimitedTimeEvents.GlobalEvents.GlobalEventTracker.CAT_GLOBAL_EVENT, new Belsavel.LimitedTimeEvents.GlobalEvents.GlobalEventTracker());
+			Register(Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillTracker.CAT_KING_OF_THE_HILL, new Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillTracker());
 		}
 
 		void Register(string categoryName, S8LogTracker tracker)

@@ -3,7 +3,7 @@ using Belsavel.DisplayNotice;
 
 namespace Belsavel.Game.DisplayNotice
 {
-	public class FreePowerUpNoticeMessage : ProtobufMessage
+	public class FreePowerUpNoticeMessage : ProtobufMessage, INoticeMessage
 	{
 		public DisplayNoticeMessage displayNotice;
 		public string header;

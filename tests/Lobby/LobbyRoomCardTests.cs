@@ -3,6 +3,7 @@ using Belsavel.Core.Protobuf;
 using Belsavel.Game;
 using Belsavel.Game.Bingo;
 using Belsavel.Game.Lobby;
+using Belsavel.InputHandling;
 using Belsavel.Tests.Game;
 using Belsavel.UI;
 using UnityEngine;
@@ -50,6 +51,31 @@ namespace Belsavel.Tests.Lobby
 				Assert.Equal("Opens at level 5", view.Find("RoomName").GetComponent<FontController>().text);
 				Assert.False(view.Find("NewTag").gameObject.activeSelf);
 				Assert.False(view.Find("PlayButton").GetComponent<Button>().interactable);
+			}
+			finally
+			{
+				app.Stop();
+			}
+		}
+
+		[Fact]
+		public void SwipingTheLobbyLeftPagesToTheNextRoomAndRightBack()
+		{
+			var app = new LobbyApp(new AppConstantsMessage(), new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage() },
+				new RoomMessage { roomId = 101, worldId = 1, minLevel = 1, displayOrder = 1, displayName = "Beach" },
+				new RoomMessage { roomId = 102, worldId = 1, minLevel = 1, displayOrder = 2, displayName = "Forest" });
+			try
+			{
+				app.Start();
+				LobbyHUDView hud = Assert.Single(app.canvas.GetComponentsInChildren<LobbyHUDView>());
+				Transform card = Assert.Single(app.canvas.GetComponentsInChildren<LobbyRoomView>()).transform;
+				Assert.Equal("Beach", card.Find("RoomName").GetComponent<FontController>().text);
+
+				hud.HandleSwipeEnded(new SwipeData(new Vector2(300, 100), new Vector2(200, 100), new Vector2(100, 100)));
+				Assert.Equal("Forest", card.Find("RoomName").GetComponent<FontController>().text);
+
+				hud.HandleSwipeEnded(new SwipeData(new Vector2(100, 100), new Vector2(200, 100), new Vector2(300, 100)));
+				Assert.Equal("Beach", card.Find("RoomName").GetComponent<FontController>().text);
 			}
 			finally
 			{

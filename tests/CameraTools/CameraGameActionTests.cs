@@ -1,3 +1,4 @@
+using System.Reflection;
 using Belsavel.Actions;
 using Belsavel.CameraTools;
 using UnityEngine;
@@ -35,6 +36,39 @@ namespace Belsavel.Tests.CameraTools
 			Assert.False(animator.enabled);
 			action.Stop();
 			Assert.IsType<CameraStateLocomotionPlane>(controller.GetCurrentState());
+		}
+
+		/// <summary>
+		/// The camera, 45 degrees above the board and looking at its origin, slides so that a point
+		/// raised above the board is in the middle of the screen, then goes back to the state it
+		/// was in.
+		/// </summary>
+		[Fact]
+		public void CentringOnAPositionSlidesTheCameraUntilThePointIsInTheMiddleThenReturnsToThePreviousState()
+		{
+			Engine.Reset();
+			var rig = new GameObject("Main Camera") { tag = "MainCamera" };
+			rig.SetActive(false);
+			rig.transform.position = new Vector3(0f, 10f, -10f);
+			rig.transform.rotation = Quaternion.Euler(45f, 0f, 0f);
+			Camera camera = rig.AddComponent<Camera>();
+			rig.AddComponent<CameraStateLocomotionPlane>();
+			CameraStateCenter centre = rig.AddComponent<CameraStateCenter>();
+			typeof(CameraStateCenter).GetField("_cameraInputHandler", BindingFlags.NonPublic | BindingFlags.Instance)
+				.SetValue(centre, rig.AddComponent<CameraInputHandler>());
+			CameraController controller = rig.AddComponent<CameraController>();
+			rig.SetActive(true);
+			Engine.Run(1);
+
+			new GameActionCenterCameraOnPosition(new Vector3(3f, 2f, 0f)).Execute();
+			Engine.Run(2);
+			Assert.Same(centre, controller.GetCurrentState());
+			Engine.Run(15);
+
+			Assert.IsType<CameraStateLocomotionPlane>(controller.GetCurrentState());
+			Vector3 onScreen = camera.WorldToScreenPoint(new Vector3(3f, 2f, 0f));
+			Assert.Equal(540f, onScreen.x, 2);
+			Assert.Equal(960f, onScreen.y, 2);
 		}
 	}
 }

@@ -1,4 +1,6 @@
+using Belsavel.Game;
 using Belsavel.Game.Bingo;
+using Belsavel.Tests.Bingo;
 using Belsavel.Game.Tutorials;
 using Belsavel.UI;
 using UnityEngine;
@@ -37,6 +39,30 @@ namespace Belsavel.Tests.Tutorials
 			Engine.Run(3);
 			Assert.True(controller.IsViewDismissed);
 			Assert.False(controller.IsViewShown);
+		}
+
+		/// <summary>
+		/// In a room whose game type is not pathfinding, the HUD's info button starts the game type
+		/// intro action, which finds the rules through the current room's game type.
+		/// </summary>
+		[Fact]
+		public void TheInfoButtonOfARoomShowsTheIntroOfItsGameType()
+		{
+			RoomRound.InApp((events, appController, room) =>
+			{
+				GameTypeListMessage types = GameTypeList.Instance.Data;
+				types.values[0].displayInfoMessage = new GameTypeDisplayInfoMessage { titleKey = "Classic rules", contentKeys = new[] { "Line up five." } };
+				RoomRound.Push(events.gameContext, new[] { "GameTypeList" }, types);
+				appController.GoToBingoRoom(RoomRound.kRoom);
+				Engine.Run(10);
+
+				room.BingoGameHUD.OnInfoButtonPressed();
+				Engine.Run(3);
+
+				GameTypeIntroView view = Assert.Single(Object.FindObjectsOfType<GameTypeIntroView>());
+				Assert.Equal("Classic rules", view.transform.Find("Title").GetComponent<Text>().text);
+				Assert.Equal("Line up five.", view.transform.Find("Content").GetComponent<Text>().text);
+			});
 		}
 	}
 }

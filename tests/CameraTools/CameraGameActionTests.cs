@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Reflection;
 using Belsavel.Actions;
 using Belsavel.CameraTools;
@@ -69,6 +71,56 @@ namespace Belsavel.Tests.CameraTools
 			Vector3 onScreen = camera.WorldToScreenPoint(new Vector3(3f, 2f, 0f));
 			Assert.Equal(540f, onScreen.x, 2);
 			Assert.Equal(960f, onScreen.y, 2);
+		}
+
+		/// <summary>
+		/// Zooming eases the camera to the position over the animation's second and tells when it
+		/// got there; undoing eases it back, hands the camera to its starting state and tells a
+		/// frame later.
+		/// </summary>
+		[Fact]
+		public void ZoomingToAPositionEasesThereAndUndoingEasesBackToTheStartingState()
+		{
+			Engine.Reset();
+			var heard = new List<string>();
+			Action zoomed = () => heard.Add("zoomed");
+			Action undone = () => heard.Add("undone");
+			GameActionZoomToPosition.CameraZoomedToPositionFinished += zoomed;
+			GameActionZoomToPosition.CameraUndoZoomedToPositionFinished += undone;
+			try
+			{
+				var rig = new GameObject("Main Camera") { tag = "MainCamera" };
+				rig.SetActive(false);
+				rig.transform.position = new Vector3(0f, 10f, -10f);
+				rig.AddComponent<Camera>();
+				rig.AddComponent<CameraStateLocomotionPlane>();
+				rig.AddComponent<CameraStateAnimateTo>();
+				CameraController controller = rig.AddComponent<CameraController>();
+				rig.SetActive(true);
+				Engine.Run(1);
+				var action = new GameActionZoomToPosition(new Vector3(0f, 4f, -4f));
+
+				action.Execute();
+				Engine.Run(15);
+				Assert.Equal(7f, rig.transform.position.y, 1);
+				Assert.Empty(heard);
+				Engine.Run(16);
+				Assert.Equal(new Vector3(0f, 4f, -4f), rig.transform.position);
+				Assert.Equal(new[] { "zoomed" }, heard);
+
+				action.Undo();
+				Engine.Run(15);
+				Assert.Equal(7f, rig.transform.position.y, 1);
+				Engine.Run(16);
+				Assert.Equal(new Vector3(0f, 10f, -10f), rig.transform.position);
+				Assert.IsType<CameraStateLocomotionPlane>(controller.GetCurrentState());
+				Assert.Equal(new[] { "zoomed", "undone" }, heard);
+			}
+			finally
+			{
+				GameActionZoomToPosition.CameraZoomedToPositionFinished -= zoomed;
+				GameActionZoomToPosition.CameraUndoZoomedToPositionFinished -= undone;
+			}
 		}
 	}
 }

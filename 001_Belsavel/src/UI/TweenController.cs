@@ -15,6 +15,7 @@ namespace Belsavel.UI
 		private float _clipTime;
 		private bool _loop;
 		private Action _onComplete;
+		private Action _onStop;
 
 		public event Action OnCompleteEvent;
 		public event Action OnResetEvent;
@@ -41,31 +42,35 @@ namespace Belsavel.UI
 		}
 
 		/// <summary>
-		/// Plays the clip once from the start; onStart runs as it starts, onComplete after
-		/// OnCompleteEvent.
+		/// Plays the clip once from the start; onComplete runs after OnCompleteEvent, onStop
+		/// instead if Stop ends the play first.
 		/// </summary>
-		public override void PlayOneShot(Action onComplete = null, Action onStart = null)
+		public override void PlayOneShot(Action onComplete = null, Action onStop = null)
 		{
 			_loop = false;
 			_onComplete = onComplete;
+			_onStop = onStop;
 			StartPlaying();
-			if (onStart != null)
-			{
-				onStart();
-			}
 		}
 
 		public void Play()
 		{
 			_loop = true;
 			_onComplete = null;
+			_onStop = null;
 			StartPlaying();
 		}
 
 		public void Stop()
 		{
+			Action onStop = IsPlaying ? _onStop : null;
 			IsPlaying = false;
 			_onComplete = null;
+			_onStop = null;
+			if (onStop != null)
+			{
+				onStop();
+			}
 		}
 
 		/// <summary>
@@ -113,6 +118,7 @@ namespace Belsavel.UI
 
 			Action onComplete = _onComplete;
 			_onComplete = null;
+			_onStop = null;
 			if (OnCompleteEvent != null)
 			{
 				OnCompleteEvent();

@@ -8,6 +8,6 @@ namespace Belsavel.UI
 	/// </summary>
 	public abstract class TweenControllerBase : MonoBehaviour
 	{
-		public abstract void PlayOneShot(Action onComplete = null, Action onStart = null);
+		public abstract void PlayOneShot(Action onComplete = null, Action onStop = null);
 	}
 }

@@ -7,10 +7,18 @@ namespace Belsavel.Core
 	/// </summary>
 	public static class ResourcesUtils
 	{
-		/// <summary>The prefab at the path (null when there is none).</summary>
+		/// <summary>A copy of the prefab at the path (null when there is none).</summary>
 		public static GameObject Load(string path)
 		{
-			return Resources.Load<GameObject>(path);
+			GameObject prefab = Resources.Load<GameObject>(path);
+			if (prefab == null)
+			{
+				return null;
+			}
+
+			GameObject instance = Object.Instantiate(prefab);
+			instance.name = prefab.name;
+			return instance;
 		}
 
 		/// <summary>
@@ -19,15 +27,13 @@ namespace Belsavel.Core
 		/// </summary>
 		public static T Load<T>(string path, GameObject parent, bool worldPositionStays = true) where T : Component
 		{
-			GameObject prefab = Load(path);
-			if (prefab == null)
+			GameObject instance = Load(path);
+			if (instance == null)
 			{
 				Debug.LogError("ResourcesUtils: no prefab at Resources/" + path);
 				return null;
 			}
 
-			GameObject instance = Object.Instantiate(prefab);
-			instance.name = prefab.name;
 			if (parent != null)
 			{
 				instance.transform.SetParent(parent.transform, worldPositionStays);

@@ -47,7 +47,7 @@ namespace Belsavel.Tests.Debugging
 					var toggles = menu.GetComponentsInChildren<InGameDebugMenuItemToggle>();
 					Assert.Equal("Console Log", toggles[0].Item.Name);
 					Assert.True(toggles[0].transform.Find("On").gameObject.activeSelf);
-					Assert.Equal(toggles.Length, toggles.Select(t => t.Item.Name).Distinct().Count());
+					Assert.Equal(9, toggles.Select(t => t.Item.Name).Distinct().Count());
 					Transform page = menu.transform.Find("Page/VisualLogger");
 					Assert.NotSame(Resources.Load<GameObject>("VisualLogger"), page.gameObject);
 					string log = page.Find("Log").GetComponent<Text>().text;

@@ -34,6 +34,7 @@ namespace Belsavel.Tests.Tournament
 			var rewards = new UserFlashTournamentRewardMap();
 			rewards.InitGameContextModel(store, "UserFlashTournamentRewardData", CacheDataType.User);
 			ICurrencyManager currencies = CurrencyManagerFactory.GetCurrencyManager();
+			var flashManager = (FlashTournamentManager)FlashTournamentManagerFactory.GetManager();
 			var wallet = new CurrencyManager();
 			wallet.InitGameContextModel(store);
 			CurrencyManagerFactory.SetCurrencyManager(wallet);
@@ -69,7 +70,7 @@ namespace Belsavel.Tests.Tournament
 				rewards.Dispose();
 				wallet.Dispose();
 				CurrencyManagerFactory.SetCurrencyManager(currencies);
-				FlashTournamentManagerFactory.SetManager(null);
+				FlashTournamentManagerFactory.SetManager(flashManager);
 				Engine.Reset();
 			}
 		}

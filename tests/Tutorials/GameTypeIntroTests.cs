@@ -1,7 +1,6 @@
-using Belsavel.Game;
 using Belsavel.Game.Bingo;
-using Belsavel.Tests.Bingo;
 using Belsavel.Game.Tutorials;
+using Belsavel.Tests.Bingo;
 using Belsavel.UI;
 using UnityEngine;
 using UnityEngine.UI;

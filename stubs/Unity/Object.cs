@@ -251,7 +251,7 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Copies a serialized value as the engine does: references into the tree are remapped, other
-		/// Object references are kept, arrays, lists and [Serializable] classes are copied (their
+		/// Object references are kept, arrays, lists and [Serializable] classes and structs are copied (their
 		/// listeners added from code are not part of a UnityEvent's copy).
 		/// </summary>
 		static object CopyValue(object value, Dictionary<Object, Object> map, int depth)
@@ -279,8 +279,9 @@ namespace UnityEngine
 				return copy;
 			}
 			Type type = value == null ? null : value.GetType();
-			if (type != null && type.IsClass && type != typeof(string) && type.IsSerializable && !typeof(Delegate).IsAssignableFrom(type) && depth < 10
-				&& type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
+			bool serializableStruct = type != null && type.IsValueType && !type.IsPrimitive && !type.IsEnum && type.IsSerializable && type.Assembly != typeof(object).Assembly;
+			if (type != null && (serializableStruct || type.IsClass && type != typeof(string) && type.IsSerializable && !typeof(Delegate).IsAssignableFrom(type)
+				&& type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null) && depth < 10)
 			{
 				object copy = Activator.CreateInstance(type, true);
 				for (Type t = type; t != null && t != typeof(object); t = t.BaseType)

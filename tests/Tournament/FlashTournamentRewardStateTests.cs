@@ -62,6 +62,8 @@ namespace Belsavel.Tests.Tournament
 				FlashTournamentRewardView view = Assert.Single(UnityEngine.Object.FindObjectsOfType<FlashTournamentRewardView>());
 				Func<string, string> text = path => view.transform.Find(path).GetComponent<Text>().text;
 				Assert.Equal(new[] { "2nd", "Well played" }, new[] { text("Rank"), text("Description") });
+				Func<string, string> prize = path => view.transform.Find(path + "/Prize/Amount").GetComponent<FontController>().text;
+				Assert.Equal(new[] { "10", "5" }, new[] { prize("TeamRewards"), prize("WinRewards") });
 				Assert.True(view.GetComponent<Animator>().GetBool("IsWinningTeam"));
 			}
 			finally

@@ -101,8 +101,6 @@ namespace Belsavel.Game
                 _reusableView = reusableView;
                 
                 RefreshView();
-                // Configure also attaches listeners, so with a card set before the view loads,
-                // each handler is subscribed twice until a dismiss.
                 AttachListeners();
                 reusableView.SubscribeToViewEvents(this);
                 _reusableView.Show();

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Belsavel.Core;
 using Belsavel.Core.AppConstants;
 using Belsavel.Core.GameContext;
+using Belsavel.Currency;
 using Belsavel.Game;
 using Belsavel.Game.CrossPromo;
 using Belsavel.Game.Quests;
@@ -102,6 +104,60 @@ namespace Belsavel.Tests.Quests
 				popups.Dispose();
 				QuestUIManager.Instance.ClearCompletedQuests();
 				manager.ResetQuests(new QuestMessage[0], AppQuestTaskFactory.CreateTask);
+			}
+		}
+
+		[Fact]
+		public void AQuestWithAMandatoryIntroAnnouncesItsCompletionInTheCompletionDialogWhichMarksItSeen()
+		{
+			Engine.Reset();
+			var canvas = new GameObject("MainCanvas").AddComponent<ViewManager>();
+			canvas.isMainViewManager = true;
+			UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/Initialization/Managers/PreLoginInit/AssetManager"));
+			// The reward's icon is its currency's thumbnail, which the player's wallet names.
+			CurrencyManagerFactory.SetCurrencyManager(new CurrencyManager());
+			var store = new GameContextStore();
+			GameContextModel<AppStringsMessage, AppStrings>.Instance.InitGameContextModel(store, "AppStrings", CacheDataType.System);
+			var strings = new AppStringsMessage();
+			strings.data = new Dictionary<string, string> { { "ACHIEVEMENTS_COMPLETE_DIALOG:INFO:LABEL", "{0} done!" }, { "ACHIEVEMENTS_COMPLETE_DIALOG:REWARD:LABEL", "You get {0}" } };
+			store.models["AppStrings"](strings);
+			QuestManager manager = QuestManager.Instance;
+			manager.ResetQuests(new[]
+			{
+				new QuestMessage
+				{
+					id = 1,
+					title = "Play the sister game",
+					icon = "quest_icon.png",
+					introView = new IntroViewMessage { text = "Try the sister game", mandatory = true },
+					currencyReward = new GameCurrencyAmountGroupMessage(1, 50),
+					rewardView = new RewardViewMessage { text = "50 coins" },
+					tasks = new[] { new QuestTaskMessage { taskType = AppQuestTaskType.QuestTaskBingoXPromo.GetIntValue(), target = 1 } }
+				}
+			}, AppQuestTaskFactory.CreateTask);
+			QuestUIManager.Instance.PreInitialzeSetup();
+			IDisposable popups = QuestUIManager.Instance.Initialize();
+			try
+			{
+				Belsavel.Game.EventManager.Broadcast(new BingoCrossPromoGamePlayedEvent());
+				Engine.Run(5);
+
+				Assert.Empty(canvas.GetComponentsInChildren<QuestCompleteSliderView>());
+				QuestCompleteView dialog = Assert.Single(canvas.GetComponentsInChildren<QuestCompleteView>());
+				Assert.Equal(new[] { "Play the sister game done!", "You get 50 coins" }, new[] { "Info", "Rewards/Label" }.Select(path => dialog.transform.Find(path).GetComponent<Text>().text));
+				Assert.True(dialog.transform.Find("Rewards").gameObject.activeSelf);
+				Assert.True(Assert.Single(QuestUIManager.Instance.NewlyCompletedQuests).SeenComplete);
+
+				dialog.OnCloseButtonClicked();
+				Engine.Run(3);
+				Assert.False(dialog.gameObject.activeSelf);
+			}
+			finally
+			{
+				popups.Dispose();
+				QuestUIManager.Instance.ClearCompletedQuests();
+				manager.ResetQuests(new QuestMessage[0], AppQuestTaskFactory.CreateTask);
+				store.models["AppStrings"](new AppStringsMessage());
 			}
 		}
 	}

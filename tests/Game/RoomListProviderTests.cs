@@ -1,0 +1,43 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Belsavel.Core;
+using Belsavel.Core.GameContext;
+using Belsavel.Game;
+using Xunit;
+
+namespace Belsavel.Tests.Game
+{
+	public class RoomListProviderTests
+	{
+		class Store : IGameContextController
+		{
+			public readonly Dictionary<string, Action<object>> models = new Dictionary<string, Action<object>>();
+			public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData, bool optional) { models[key] = setData; }
+			public void UnregisterModel(string key, Action<object> setData) { models.Remove(key); }
+		}
+
+		[Fact]
+		public void AWorldsRoomsComeByLevelAndItsDefaultIsTheHighestUnlockedOne()
+		{
+			Engine.Reset();
+			var store = new Store();
+			UserInfo.Instance.InitGameContextModel(store, "UserInfo", CacheDataType.User);
+			RoomList.Instance.InitGameContextModel(store, "RoomList", CacheDataType.System);
+			store.models["UserInfo"](new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { level = 4 } });
+			store.models["RoomList"](new RoomListMessage { values = new[]
+			{
+				new RoomMessage { roomId = 12, worldId = 1, minLevel = 3 },
+				new RoomMessage { roomId = 13, worldId = 1, minLevel = 5 },
+				new RoomMessage { roomId = 21, worldId = 2, minLevel = 1 },
+				new RoomMessage { roomId = 11, worldId = 1, minLevel = 1 },
+			} });
+			var providers = new RoomListProviderMap();
+
+			IRoomListProvider world = providers.GetRoomListProvider(1);
+			Assert.Equal(new[] { 11, 12, 13 }, world.GetRooms().Select(room => room.RoomId));
+			Assert.Equal(12, world.GetDefaultRoom().RoomId);
+			Assert.Same(NullRoom.Instance, providers.GetRoomListProvider(9).GetDefaultRoom());
+		}
+	}
+}

@@ -4,7 +4,6 @@ using System.Linq;
 using Belsavel.Core;
 using Belsavel.Core.API;
 using Belsavel.Core.AppConstants;
-using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
 using Belsavel.Currency;
@@ -25,84 +24,12 @@ namespace Belsavel.Tests.Tournament
 	/// round as the pregame re-entry state presents it (the round animations, the name prompt after
 	/// the first round and the match summary after the third).
 	/// </summary>
-	public class TournamentHubScreensTests : IDisposable
+	public class TournamentHubScreensTests : TournamentApp
 	{
-		const int kCoins = 3;
-		static readonly TournamentId kTournament = new TournamentId(5);
-
-		ChangeEventController _events;
-		CurrencyManager _wallet;
-		IDisposable _hub;
-		readonly List<IDisposable> _models = new List<IDisposable>();
-
-		public void Dispose()
-		{
-			// Closing the dialogs detaches the name prompt from Facebook logins and takes them off the presentation queue.
-			foreach (Dialog dialog in UnityEngine.Object.FindObjectsOfType<Dialog>())
-				dialog.Hide();
-			// Closing the hub detaches it from the tournament events.
-			if (_hub != null)
-			{
-				_hub.Dispose();
-				Engine.Run(2);
-			}
-			_models.ForEach(model => model.Dispose());
-			TournamentManagerFactory.Reset();
-		}
-
-		static void Push(GameContextController store, string key, ProtobufMessage message)
-		{
-			var context = new GameContextMessage();
-			context.keys = new[] { key };
-			context.values = new[] { new SelfDescribingProtobufMessage(message) };
-			store.UpdateFromServer(ProtobufMessage.Serialize(context));
-		}
-
-		/// <summary>The managers joined as AppGameContextModelLoader joins them; the first match paid and the given rounds played.</summary>
+		/// <summary>The first match paid and the given rounds played.</summary>
 		ITournamentManager Load(params int[] scores)
 		{
-			_events = StartHelpers.StartControllers(1);
-			GameContextController store = _events.gameContext;
-			UserInfo.Instance.InitGameContextModel(store, "UserInfo", CacheDataType.User);
-			Push(store, "UserInfo", new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { id = 10, level = 12 } });
-			_wallet = new CurrencyManager();
-			_wallet.InitGameContextModel(store);
-			CurrencyManagerFactory.SetCurrencyManager(_wallet);
-			Push(store, "UserGameCurrencyList", new UserGameCurrencyListMessage { values = new[] { new GameCurrencyAmountMessage(kCoins, 100) } });
-
-			var schedule = new TournamentRoomDataMap();
-			schedule.InitGameContextModel(store, "TournamentData", CacheDataType.System);
-			var users = new UserTournamentRoomMap();
-			users.InitGameContextModel(store, "UserTournamentData", CacheDataType.User);
-			var rewards = new UserTournamentRewardMap();
-			rewards.InitGameContextModel(store, "UserTournamentRewardData", CacheDataType.User);
-			var leaderboards = new TournamentLeaderboardManager();
-			TournamentLeaderboardManagerLocator.SetManager(leaderboards);
-			leaderboards.InitGameContextModel(store, "TournamentLeaderboards", CacheDataType.User);
-			var bracket = new UserFlashTournamentDataMap();
-			bracket.InitGameContextModel(store, "UserFlashTournamentData", CacheDataType.User);
-			var flashRewards = new UserFlashTournamentRewardMap();
-			flashRewards.InitGameContextModel(store, "UserFlashTournamentRewardData", CacheDataType.User);
-			_models.AddRange(new IDisposable[] { _wallet, schedule, users, rewards, leaderboards, bracket, flashRewards });
-			TournamentManagerFactory.Reset();
-			TournamentManagerFactory.SetManager(new TournamentManager(schedule, users, rewards));
-			TournamentManagerFactory.SetManager(new FlashTournamentManager(bracket, flashRewards, null));
-
-			long now = TimeUtils.Now;
-			var cost = new TournamentCostScheduleMessage { keys = new[] { 1 }, values = new[] { new GameCurrencyAmountGroupMessage(kCoins, 30) } };
-			var prizes = new TournamentRewardScheduleMessage();
-			prizes.data[1] = new Belsavel.Game.Rewards.AppRewardMessage { currencyReward = new GameCurrencyAmountGroupMessage(kCoins, 500) };
-			prizes.data[2] = new Belsavel.Game.Rewards.AppRewardMessage { currencyReward = new GameCurrencyAmountGroupMessage(kCoins, 300) };
-			prizes.data[3] = new Belsavel.Game.Rewards.AppRewardMessage { currencyReward = new GameCurrencyAmountGroupMessage(kCoins, 100) };
-			Push(store, "TournamentData", new TournamentDataMessage
-			{
-				tournamentGroupData = new[] { new TournamentGroupDataMessage { tournamentGroupId = 1 } },
-				tournamentRoomData = new[] { new TournamentRoomDataMessage { tournamentId = 5, tournamentGroupId = 1, roomId = 7, startTime = now - 10, endTime = now + 600, tournamentCostSchedule = cost, rewardSchedule = prizes } },
-			});
-			Push(store, "UserTournamentData", new UserTournamentDataMessage { activeTournamentsData = new List<UserTournamentRoomDataMessage>() });
-			Push(store, "TournamentLeaderboards", new TournamentLeaderboardListMessage { values = new[] { new TournamentLeaderboardMessage { tournamentId = 5, globalLeaderboard = new List<UserTournamentLeaderboardMessage> { new UserTournamentLeaderboardMessage { userId = 11, rank = 1, scores = new[] { 300 } } }, friendLeaderboard = new List<UserTournamentLeaderboardMessage>() } } });
-
-			ITournamentManager manager = TournamentManagerFactory.GetManager();
+			ITournamentManager manager = LoadTournament(100);
 			manager.StartTournament(kTournament, 1);
 			foreach (int score in scores)
 			{
@@ -116,10 +43,7 @@ namespace Belsavel.Tests.Tournament
 		/// <summary>The hub as the pregame states of the bingo room present it (TournamentPregameReEntryStateMachineBehavior: animated).</summary>
 		TournamentHubView ShowHub(ITournamentManager manager, Action play, bool animated)
 		{
-			new GameObject("MainCanvas").AddComponent<ViewManager>().isMainViewManager = true;
-			// The round tiles come from the object pool (under the controller's pool prefix), as preloaded prefabs do.
-			for (int i = 0; i < 3; i++)
-				ObjectPoolFactory.GetObjectPool().AddObject(UnityEngine.Object.Instantiate(Resources.Load<GameObject>("TournamentRoundView")), "TournamentRoundViewTournamentRoundView", 3);
+			PoolRoundTiles();
 			_hub = manager.PresentTournamentHubDialog(kTournament, "Candy Room", play, animated);
 			Engine.Run(2);
 			return UnityEngine.Object.FindObjectOfType<TournamentHubView>();
@@ -146,7 +70,7 @@ namespace Belsavel.Tests.Tournament
 			Assert.StartsWith("TournamentGrandPrizeDialog", grandPrize.name);
 			Assert.False(seenWhileShown);
 			Assert.True(manager.LoadUserTournamentDataByTournamentId(kTournament).HasGrandPrizeShown);
-			Assert.Equal(5, _events.ChangeEvents.ToArray().OfType<MarkTournamentGrandPrizeSeenChangeEventMessage>().Single().tournamentId);
+			Assert.Equal(5, Queued<MarkTournamentGrandPrizeSeenChangeEventMessage>().tournamentId);
 		}
 
 		[Fact]
@@ -270,13 +194,13 @@ namespace Belsavel.Tests.Tournament
 		public void ReplayingWithoutTheCoinsShowsTheNeedMoreCoinsDialogUntilTheHubCloses()
 		{
 			ITournamentManager manager = Load(200, 150, 100);
-			GameContextModel<ISharedConstants, SharedConstants>.Instance.InitGameContextModel(_events.gameContext, "AppConstants", CacheDataType.System);
-			Push(_events.gameContext, "AppConstants", new AppConstantsMessage { sharedConstants = new SharedConstantsMessage() });
+			GameContextModel<ISharedConstants, SharedConstants>.Instance.InitGameContextModel(_store, "AppConstants", CacheDataType.System);
+			Push(_store, "AppConstants", new AppConstantsMessage { sharedConstants = new SharedConstantsMessage() });
 			// The type model carries no field of the shared constants, so the cash currency is set on the loaded message.
 			GameContextModel<ISharedConstants, SharedConstants>.Instance.Data.SharedConstants.cashCurrencyId = kCoins;
 			try
 			{
-				Push(_events.gameContext, "UserGameCurrencyList", new UserGameCurrencyListMessage { values = new[] { new GameCurrencyAmountMessage(kCoins, 20) } });
+				Push(_store, "UserGameCurrencyList", new UserGameCurrencyListMessage { values = new[] { new GameCurrencyAmountMessage(kCoins, 20) } });
 				manager.MarkTournamentGrandPrizeAsSeen(kTournament);
 				int played = 0;
 				TournamentHubView hub = ShowHub(manager, () => played++, false);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Belsavel.Core;
 using Belsavel.Core.API;
-using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
 using Belsavel.Currency;
@@ -18,95 +17,15 @@ using Xunit;
 namespace Belsavel.Tests.Tournament
 {
 	/// <summary>
-	/// Playing a regular tournament through the manager the model loader registers: the entry fee,
+	/// Playing regular tournament 5 through the manager the model loader registers: the entry fee,
 	/// the round results and the seen flags, with the player's coins and the queued change events.
 	/// </summary>
-	public class TournamentPlayTests : IDisposable
+	public class TournamentPlayTests : TournamentApp
 	{
-		const int kCoins = 3;
-		static readonly TournamentId kTournament = new TournamentId(5);
-
-		ChangeEventController _events;
-		CurrencyManager _wallet;
-		IDisposable _hub;
-		readonly List<IDisposable> _models = new List<IDisposable>();
-
-		public void Dispose()
-		{
-			// Closing the hub detaches it from the tournament events.
-			if (_hub != null)
-			{
-				_hub.Dispose();
-				Engine.Run(2);
-			}
-			_models.ForEach(model => model.Dispose());
-			TournamentManagerFactory.Reset();
-		}
-
-		static void Push(GameContextController store, string key, ProtobufMessage message)
-		{
-			var context = new GameContextMessage();
-			context.keys = new[] { key };
-			context.values = new[] { new SelfDescribingProtobufMessage(message) };
-			store.UpdateFromServer(ProtobufMessage.Serialize(context));
-		}
-
-		/// <summary>
-		/// Tournament 5 in room 7, 30 coins a match, the player holding the given coins and no
-		/// match played yet; the managers joined as AppGameContextModelLoader joins them.
-		/// </summary>
-		ITournamentManager Load(long coins)
-		{
-			_events = StartHelpers.StartControllers(1);
-			GameContextController store = _events.gameContext;
-
-			UserInfo.Instance.InitGameContextModel(store, "UserInfo", CacheDataType.User);
-			Push(store, "UserInfo", new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { id = 10, level = 12 } });
-
-			_wallet = new CurrencyManager();
-			_wallet.InitGameContextModel(store);
-			CurrencyManagerFactory.SetCurrencyManager(_wallet);
-			Push(store, "UserGameCurrencyList", new UserGameCurrencyListMessage { values = new[] { new GameCurrencyAmountMessage(kCoins, coins) } });
-
-			var schedule = new TournamentRoomDataMap();
-			schedule.InitGameContextModel(store, "TournamentData", CacheDataType.System);
-			var users = new UserTournamentRoomMap();
-			users.InitGameContextModel(store, "UserTournamentData", CacheDataType.User);
-			var rewards = new UserTournamentRewardMap();
-			rewards.InitGameContextModel(store, "UserTournamentRewardData", CacheDataType.User);
-			var leaderboards = new TournamentLeaderboardManager();
-			TournamentLeaderboardManagerLocator.SetManager(leaderboards);
-			leaderboards.InitGameContextModel(store, "TournamentLeaderboards", CacheDataType.User);
-			var bracket = new UserFlashTournamentDataMap();
-			bracket.InitGameContextModel(store, "UserFlashTournamentData", CacheDataType.User);
-			var flashRewards = new UserFlashTournamentRewardMap();
-			flashRewards.InitGameContextModel(store, "UserFlashTournamentRewardData", CacheDataType.User);
-			_models.AddRange(new IDisposable[] { _wallet, schedule, users, rewards, leaderboards, bracket, flashRewards });
-			TournamentManagerFactory.Reset();
-			TournamentManagerFactory.SetManager(new TournamentManager(schedule, users, rewards));
-			TournamentManagerFactory.SetManager(new FlashTournamentManager(bracket, flashRewards, null));
-
-			long now = TimeUtils.Now;
-			var cost = new TournamentCostScheduleMessage { keys = new[] { 1 }, values = new[] { new GameCurrencyAmountGroupMessage(kCoins, 30) } };
-			Push(store, "TournamentData", new TournamentDataMessage
-			{
-				tournamentGroupData = new[] { new TournamentGroupDataMessage { tournamentGroupId = 1 } },
-				tournamentRoomData = new[] { new TournamentRoomDataMessage { tournamentId = 5, tournamentGroupId = 1, roomId = 7, startTime = now - 10, endTime = now + 600, tournamentCostSchedule = cost } },
-			});
-			Push(store, "UserTournamentData", new UserTournamentDataMessage { activeTournamentsData = new List<UserTournamentRoomDataMessage>() });
-			Push(store, "TournamentLeaderboards", new TournamentLeaderboardListMessage { values = new[] { new TournamentLeaderboardMessage { tournamentId = 5, globalLeaderboard = new List<UserTournamentLeaderboardMessage> { new UserTournamentLeaderboardMessage { userId = 11, rank = 1, scores = new[] { 300 } } }, friendLeaderboard = new List<UserTournamentLeaderboardMessage>() } } });
-			return TournamentManagerFactory.GetManager();
-		}
-
-		T Queued<T>()
-		{
-			return _events.ChangeEvents.ToArray().OfType<T>().Single();
-		}
-
 		[Fact]
 		public void PayingTheEntryFeeSpendsTheCoinsMarksTheMatchPaidAndTellsTheServer()
 		{
-			ITournamentManager manager = Load(100);
+			ITournamentManager manager = LoadTournament(100);
 
 			Assert.True(manager.StartTournament(kTournament, 1));
 
@@ -120,7 +39,7 @@ namespace Belsavel.Tests.Tournament
 		[Fact]
 		public void APlayerWhoCannotPayTheEntryFeeIsTurnedAwayAndNothingChanges()
 		{
-			ITournamentManager manager = Load(20);
+			ITournamentManager manager = LoadTournament(20);
 
 			Assert.False(manager.StartTournament(kTournament, 1));
 
@@ -132,7 +51,7 @@ namespace Belsavel.Tests.Tournament
 		[Fact]
 		public void RoundResultsAreWrittenIntoThePaidMatchAndMoveThePlayerPastARival()
 		{
-			ITournamentManager manager = Load(100);
+			ITournamentManager manager = LoadTournament(100);
 			manager.StartTournament(kTournament, 1);
 
 			TournamentMatchUserData match = manager.LoadUserTournamentDataByTournamentId(kTournament).MatchData.GetLast();
@@ -153,10 +72,7 @@ namespace Belsavel.Tests.Tournament
 		TournamentHubView ShowHub(ITournamentManager manager, Action play)
 		{
 			manager.MarkTournamentGrandPrizeAsSeen(kTournament);
-			new GameObject("MainCanvas").AddComponent<ViewManager>().isMainViewManager = true;
-			// The round tiles come from the object pool (under the controller's pool prefix), as preloaded prefabs do.
-			for (int i = 0; i < 3; i++)
-				ObjectPoolFactory.GetObjectPool().AddObject(UnityEngine.Object.Instantiate(Resources.Load<GameObject>("TournamentRoundView")), "TournamentRoundViewTournamentRoundView", 3);
+			PoolRoundTiles();
 			_hub = manager.PresentTournamentHubDialog(kTournament, "Candy Room", play, false);
 			Engine.Run(5);
 			return UnityEngine.Object.FindObjectOfType<TournamentHubView>();
@@ -165,7 +81,7 @@ namespace Belsavel.Tests.Tournament
 		[Fact]
 		public void TheHubShowsThreeRoundsAndTheEntryFeeAndItsButtonPaysAndStartsTheGame()
 		{
-			ITournamentManager manager = Load(100);
+			ITournamentManager manager = LoadTournament(100);
 			int played = 0;
 
 			TournamentHubView view = ShowHub(manager, () => played++);
@@ -185,11 +101,11 @@ namespace Belsavel.Tests.Tournament
 		[Fact]
 		public void TheHubClosesWhenItsTournamentEnds()
 		{
-			ITournamentManager manager = Load(100);
+			ITournamentManager manager = LoadTournament(100);
 			bool shownBefore = ShowHub(manager, () => { }) != null;
 
 			long now = TimeUtils.Now;
-			Push(_events.gameContext, "TournamentData", new TournamentDataMessage
+			Push(_store, "TournamentData", new TournamentDataMessage
 			{
 				tournamentGroupData = new[] { new TournamentGroupDataMessage { tournamentGroupId = 1 } },
 				tournamentRoomData = new[] { new TournamentRoomDataMessage { tournamentId = 5, tournamentGroupId = 1, roomId = 7, startTime = now - 600, endTime = now - 1 } },
@@ -203,11 +119,11 @@ namespace Belsavel.Tests.Tournament
 		[Fact]
 		public void TheHubStaysOpenWhenAnotherTournamentStarts()
 		{
-			ITournamentManager manager = Load(100);
+			ITournamentManager manager = LoadTournament(100);
 			ShowHub(manager, () => { });
 
 			long now = TimeUtils.Now;
-			Push(_events.gameContext, "TournamentData", new TournamentDataMessage
+			Push(_store, "TournamentData", new TournamentDataMessage
 			{
 				tournamentGroupData = new[] { new TournamentGroupDataMessage { tournamentGroupId = 1 }, new TournamentGroupDataMessage { tournamentGroupId = 2 } },
 				tournamentRoomData = new[]
@@ -227,9 +143,9 @@ namespace Belsavel.Tests.Tournament
 		{
 			using (new FakeGameServer())
 			{
-				ITournamentManager manager = Load(100);
-				GameContextModel<AppConstantsMessage, AppConstants>.Instance.InitGameContextModel(_events.gameContext, "AppConstants", CacheDataType.System);
-				Push(_events.gameContext, "AppConstants", new AppConstantsMessage { tournamentLeaderboardsUpdateBufferTime = 60 });
+				ITournamentManager manager = LoadTournament(100);
+				GameContextModel<AppConstantsMessage, AppConstants>.Instance.InitGameContextModel(_store, "AppConstants", CacheDataType.System);
+				Push(_store, "AppConstants", new AppConstantsMessage { tournamentLeaderboardsUpdateBufferTime = 60 });
 				manager.StartTournament(kTournament, 1);
 				manager.LoadUserTournamentDataByTournamentId(kTournament).MatchData.GetLast().AddRound();
 				manager.AddRoundResult(kTournament, 200, 4);
@@ -270,9 +186,9 @@ namespace Belsavel.Tests.Tournament
 		[Fact]
 		public void TheLobbyTileShowsTheTimerThePlayersRankAndThePendingRewardCount()
 		{
-			ITournamentManager manager = Load(100);
+			ITournamentManager manager = LoadTournament(100);
 			var reward = new Belsavel.Game.Rewards.AppRewardMessage { currencyReward = new GameCurrencyAmountGroupMessage(kCoins, 40) };
-			Push(_events.gameContext, "UserTournamentRewardData", new UserTournamentRewardListMessage { values = new List<UserTournamentRewardMessage> { new UserTournamentRewardMessage { tournamentId = 4, tournamentGroupId = 1, rank = 2, rewards = reward } } });
+			Push(_store, "UserTournamentRewardData", new UserTournamentRewardListMessage { values = new List<UserTournamentRewardMessage> { new UserTournamentRewardMessage { tournamentId = 4, tournamentGroupId = 1, rank = 2, rewards = reward } } });
 			manager.StartTournament(kTournament, 1);
 			manager.LoadUserTournamentDataByTournamentId(kTournament).MatchData.GetLast().AddRound();
 			manager.AddRoundResult(kTournament, 400, 4);
@@ -297,7 +213,7 @@ namespace Belsavel.Tests.Tournament
 		[Fact]
 		public void TheWorldMapTimerCountsDownTheRunningTournament()
 		{
-			ITournamentManager manager = Load(100);
+			ITournamentManager manager = LoadTournament(100);
 			new GameObject("TournamentTimer").AddComponent<ViewManager>();
 
 			// As the world map presents it under its named view manager.
@@ -316,7 +232,7 @@ namespace Belsavel.Tests.Tournament
 		[Fact]
 		public void SeeingTheGrandPrizeIsRememberedAndTold()
 		{
-			ITournamentManager manager = Load(100);
+			ITournamentManager manager = LoadTournament(100);
 
 			manager.MarkTournamentGrandPrizeAsSeen(kTournament);
 
@@ -326,7 +242,7 @@ namespace Belsavel.Tests.Tournament
 		[Fact]
 		public void SeeingTheWinPatternsIsRememberedAndTold()
 		{
-			ITournamentManager manager = Load(100);
+			ITournamentManager manager = LoadTournament(100);
 
 			// As the bingo room marks them once it has shown the tournament's win patterns.
 			manager.MarkTournamentWinPatternsAsSeen(kTournament);

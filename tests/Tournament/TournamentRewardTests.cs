@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Belsavel.Core;
-using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
 using Belsavel.Currency;
@@ -11,7 +10,6 @@ using Belsavel.Game.PowerUps;
 using Belsavel.Game.Rewards;
 using Belsavel.Game.Tournament;
 using Belsavel.Rewards;
-using Belsavel.Tests.Start;
 using Xunit;
 
 namespace Belsavel.Tests.Tournament
@@ -20,31 +18,16 @@ namespace Belsavel.Tests.Tournament
 	/// Collecting pending tournament rewards through the manager the model loader registers, with
 	/// the power-ups, the player's items and coins joined as the loader joins them.
 	/// </summary>
-	public class TournamentRewardTests : IDisposable
+	public class TournamentRewardTests : TournamentApp
 	{
-		const int kCoins = 3;
-
 		readonly IPowerUpHandler _handler = RandomPowerUpGenerator.DefaultPowerUpHandler;
 		readonly IRewardFactory _factory = RewardFactoryManager.GetFactory();
-		readonly List<IDisposable> _models = new List<IDisposable>();
-		ChangeEventController _events;
-		CurrencyManager _wallet;
-		UserFlashTournamentRewardMap _flashRewards;
 
-		public void Dispose()
+		public override void Dispose()
 		{
-			_models.ForEach(model => model.Dispose());
+			base.Dispose();
 			RandomPowerUpGenerator.DefaultPowerUpHandler = _handler;
 			RewardFactoryManager.SetFactory(_factory);
-			TournamentManagerFactory.Reset();
-		}
-
-		static void Push(GameContextController store, string key, ProtobufMessage message)
-		{
-			var context = new GameContextMessage();
-			context.keys = new[] { key };
-			context.values = new[] { new SelfDescribingProtobufMessage(message) };
-			store.UpdateFromServer(ProtobufMessage.Serialize(context));
 		}
 
 		static AppRewardMessage Reward(long coins, int powerUps)
@@ -58,45 +41,24 @@ namespace Belsavel.Tests.Tournament
 		/// </summary>
 		ITournamentManager Load()
 		{
-			_events = StartHelpers.StartControllers(1);
-			GameContextController store = _events.gameContext;
-			UserInfo.Instance.InitGameContextModel(store, "UserInfo", CacheDataType.User);
-			AppUserInfo.Instance.InitGameContextModel(store, "UserInfo", CacheDataType.User);
-			Push(store, "UserInfo", new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { id = 10, level = 12 } });
-			Singleton<AppUserItemManager>.Instance.InitGameContextModel(store);
-			_wallet = new CurrencyManager();
-			_wallet.InitGameContextModel(store);
-			CurrencyManagerFactory.SetCurrencyManager(_wallet);
-			Push(store, "UserGameCurrencyList", new UserGameCurrencyListMessage { values = new[] { new GameCurrencyAmountMessage(kCoins, 100) } });
-			Singleton<PowerUpManager>.Instance.InitGameContextModel(store);
+			Start(100);
+			AppUserInfo.Instance.InitGameContextModel(_store, "UserInfo", CacheDataType.User);
+			Push(_store, "UserInfo", new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { id = 10, level = 12 } });
+			Singleton<AppUserItemManager>.Instance.InitGameContextModel(_store);
+			Singleton<PowerUpManager>.Instance.InitGameContextModel(_store);
 			RandomPowerUpGenerator.DefaultPowerUpHandler = Singleton<PowerUpManager>.Instance;
-			Push(store, "PowerUps", new PowerUpListMessage { values = new[]
+			Push(_store, "PowerUps", new PowerUpListMessage { values = new[]
 			{
 				new PowerUpMessage { powerUpId = 1, itemId = 101, purchaseWeight = 1 },
 				new PowerUpMessage { powerUpId = 2, itemId = 102, purchaseWeight = 1 },
 			} });
 			RewardFactoryManager.SetFactory(new AppRewardFactory(new RewardFactory()));
 
-			var schedule = new TournamentRoomDataMap();
-			schedule.InitGameContextModel(store, "TournamentData", CacheDataType.System);
-			var users = new UserTournamentRoomMap();
-			users.InitGameContextModel(store, "UserTournamentData", CacheDataType.User);
-			var rewards = new UserTournamentRewardMap();
-			rewards.InitGameContextModel(store, "UserTournamentRewardData", CacheDataType.User);
-			var bracket = new UserFlashTournamentDataMap();
-			bracket.InitGameContextModel(store, "UserFlashTournamentData", CacheDataType.User);
-			var flashRewards = _flashRewards = new UserFlashTournamentRewardMap();
-			flashRewards.InitGameContextModel(store, "UserFlashTournamentRewardData", CacheDataType.User);
-			_models.AddRange(new IDisposable[] { _wallet, schedule, users, rewards, bracket, flashRewards });
-			TournamentManagerFactory.Reset();
-			TournamentManagerFactory.SetManager(new TournamentManager(schedule, users, rewards));
-			TournamentManagerFactory.SetManager(new FlashTournamentManager(bracket, flashRewards, null));
-
-			Push(store, "UserTournamentRewardData", new UserTournamentRewardListMessage { values = new List<UserTournamentRewardMessage>
+			Push(_store, "UserTournamentRewardData", new UserTournamentRewardListMessage { values = new List<UserTournamentRewardMessage>
 			{
 				new UserTournamentRewardMessage { tournamentId = 5, tournamentGroupId = 1, rank = 2, rewards = Reward(40, 3) },
 			} });
-			Push(store, "UserFlashTournamentRewardData", new UserFlashTournamentRewardListMessage { values = new List<UserFlashTournamentRewardMessage>
+			Push(_store, "UserFlashTournamentRewardData", new UserFlashTournamentRewardListMessage { values = new List<UserFlashTournamentRewardMessage>
 			{
 				new UserFlashTournamentRewardMessage { bracketId = 4, rank = 1, teamRewards = Reward(10, 1), individualRewards = Reward(5, 2) },
 			} });
@@ -116,7 +78,7 @@ namespace Belsavel.Tests.Tournament
 			Assert.False(manager.HasTournamentRewards());
 			Assert.Equal(140, _wallet.GetUserCurrency(kCoins).Amount);
 			Assert.Equal(3, PowerUpManager.Instance.GetTotalUserPowerUpAmount() - powerUpsBefore);
-			var collected = _events.ChangeEvents.ToArray().OfType<CollectTournamentRewardChangeEventMessage>().Single();
+			var collected = Queued<CollectTournamentRewardChangeEventMessage>();
 			Assert.Equal(5, collected.tournamentId);
 			Assert.Equal(3, collected.powerUpsRewarded.data.Values.Sum());
 			Assert.Equal(40, collected.currencyRewarded.currencyAmounts[0].amount);
@@ -132,7 +94,7 @@ namespace Belsavel.Tests.Tournament
 
 			Assert.Equal(115, _wallet.GetUserCurrency(kCoins).Amount);
 			Assert.Equal(3, PowerUpManager.Instance.GetTotalUserPowerUpAmount() - powerUpsBefore);
-			var collected = _events.ChangeEvents.ToArray().OfType<CollectFlashTournamentRewardChangeEventMessage>().Single();
+			var collected = Queued<CollectFlashTournamentRewardChangeEventMessage>();
 			Assert.Equal(4, collected.bracketId);
 			Assert.Equal(15, collected.currencyRewarded.currencyAmounts[0].amount);
 			Assert.Equal(0, _flashRewards.GetNumberOfTournamentRewards());

@@ -10,6 +10,8 @@ using Belsavel.Game.PowerUps;
 using Belsavel.Game.Rewards;
 using Belsavel.Game.Tournament;
 using Belsavel.Rewards;
+using Belsavel.UI;
+using UnityEngine;
 using Xunit;
 
 namespace Belsavel.Tests.Tournament
@@ -41,7 +43,7 @@ namespace Belsavel.Tests.Tournament
 		/// </summary>
 		ITournamentManager Load()
 		{
-			Start(100);
+			LoadTournament(100);
 			AppUserInfo.Instance.InitGameContextModel(_store, "UserInfo", CacheDataType.User);
 			Push(_store, "UserInfo", new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { id = 10, level = 12 } });
 			Singleton<AppUserItemManager>.Instance.InitGameContextModel(_store);
@@ -66,14 +68,27 @@ namespace Belsavel.Tests.Tournament
 		}
 
 		[Fact]
-		public void CollectingARegularRewardAppliesItsCoinsAndRolledPowerUpsTellsTheServerAndDropsIt()
+		public void TheHubShowsTheGroupsRewardWhoseCollectAppliesItsCoinsAndRolledPowerUpsTellsTheServerAndDropsIt()
 		{
 			ITournamentManager manager = Load();
+			// The reward's voice is the tournament room's.
+			RoomList.Instance.InitGameContextModel(_store, "RoomList", CacheDataType.System);
+			Push(_store, "RoomList", new RoomListMessage { values = new[] { new RoomMessage { roomId = 7, worldId = 1 } } });
 			int powerUpsBefore = PowerUpManager.Instance.GetTotalUserPowerUpAmount();
 			bool pendingBefore = manager.HasTournamentRewardsForGroupId(1);
 
-			manager.CollectTournamentRewards(new TournamentId(5));
+			// The hub presents the group's pending rewards once it is shown.
+			manager.MarkTournamentGrandPrizeAsSeen(kTournament);
+			PoolRoundTiles();
+			_hub = manager.PresentTournamentHubDialog(kTournament, "Candy Room", () => { }, false);
+			Engine.Run(5);
+			var view = UnityEngine.Object.FindObjectOfType<TournamentRewardView>();
+			string rank = view.transform.Find("Rank").GetComponent<FontController>().text;
+			view.OnCollectPressed();
+			Engine.Run(2);
 
+			Assert.Equal("2", rank);
+			Assert.False(view.gameObject.activeInHierarchy);
 			Assert.True(pendingBefore);
 			Assert.False(manager.HasTournamentRewards());
 			Assert.Equal(140, _wallet.GetUserCurrency(kCoins).Amount);
@@ -85,13 +100,21 @@ namespace Belsavel.Tests.Tournament
 		}
 
 		[Fact]
-		public void CollectingAFlashBracketRewardAppliesTeamAndIndividualPrizesTogether()
+		public void TheFlashRewardStateShowsTheBracketRewardWhoseCollectAppliesTeamAndIndividualPrizesTogether()
 		{
-			ITournamentManager manager = Load();
+			Load();
 			int powerUpsBefore = PowerUpManager.Instance.GetTotalUserPowerUpAmount();
 
-			manager.CollectTournamentRewards(new TournamentId(null, 4));
+			// As an Animator state carrying the behaviour presents the pending flash rewards on entry.
+			new ShowFlashTournamentRewardStateMachineBehaviour().OnStateEnter(null, default(AnimatorStateInfo), 0);
+			Engine.Run(2);
+			var view = UnityEngine.Object.FindObjectOfType<FlashTournamentRewardView>();
+			string rank = view.transform.Find("Rank").GetComponent<FontController>().text;
+			view.OnCollectPressed();
+			Engine.Run(2);
 
+			Assert.Equal("1st", rank);
+			Assert.False(view.gameObject.activeInHierarchy);
 			Assert.Equal(115, _wallet.GetUserCurrency(kCoins).Amount);
 			Assert.Equal(3, PowerUpManager.Instance.GetTotalUserPowerUpAmount() - powerUpsBefore);
 			var collected = Queued<CollectFlashTournamentRewardChangeEventMessage>();

@@ -7,6 +7,7 @@ using Belsavel.Core.GameContext;
 using Belsavel.Currency;
 using Belsavel.Game;
 using Belsavel.Game.Bingo;
+using Belsavel.Game.Tournament;
 using Belsavel.UI;
 using UnityEngine;
 using Xunit;
@@ -132,6 +133,51 @@ namespace Belsavel.Tests.Bingo
 
 				Assert.Equal(new[] { "6", "12" }, items.Select(item => Text(item, "Tray/Cost")).ToArray());
 				Assert.Equal(new[] { "HighStakesInfoItemView 1-2 12", "HighStakesInfoItemView 3 30", "HighStakesInfoItemView 4-5 60", "HighStakesInfoItemView 6-7 120", "HighStakesInfoMegaBingoItemView 8 300" }, TableRows());
+			});
+		}
+
+		[Fact]
+		public void NearTheEndOfAFlashBracketAPickAsksFirstAndOnlyContinueStartsTheGame()
+		{
+			RoomRound.InApp((events, appController, room) =>
+			{
+				Animator roomAnimator = room.GetComponent<Animator>();
+				GameContextController store = events.gameContext;
+				// As AppGameContextModelLoader registers them: flash bracket 4 of room 7 ends in 30 s, within its 60 s almost-over time.
+				var bracket = new UserFlashTournamentDataMap();
+				bracket.InitGameContextModel(store, "UserFlashTournamentData", CacheDataType.User);
+				var flashRewards = new UserFlashTournamentRewardMap();
+				flashRewards.InitGameContextModel(store, "UserFlashTournamentRewardData", CacheDataType.User);
+				try
+				{
+					var flash = new FlashTournamentManager(bracket, flashRewards, null);
+					TournamentManagerFactory.SetManager(flash);
+					FlashTournamentManagerFactory.SetManager(flash);
+					long now = TimeUtils.Now;
+					RoomRound.Push(store, new[] { "UserFlashTournamentData" }, new UserFlashTournamentDataMessage { bracketId = 4, roomId = RoomRound.kRoom, tournamentGroupId = 9,
+						endTime = now + 30, bracketEndTimes = new List<int> { (int)now - 10, (int)now + 30 }, almostExpiredBeforeGameTime = 60, currentMatchNumber = 1 });
+					appController.GoToBingoRoom(RoomRound.kRoom);
+					Engine.Run(10);
+					// The room is the bracket's (as entering from a flash tournament world sets it).
+					room.SetTournamentId(new TournamentId(null, 4));
+					var cardSelect = (CardSelectViewController)typeof(GameHUDViewController).GetField("_cardSelectViewPresenter", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(room.BingoGameHUD);
+
+					cardSelect.HandleCardTapped(1);
+					Engine.Run(2);
+					MessageView message = UnityEngine.Object.FindObjectOfType<MessageView>();
+					bool waited = roomAnimator.GetCurrentAnimatorStateInfo(0).IsName("CardSelect");
+					message.OnFirstButtonPressed();
+					Engine.Run(2);
+
+					Assert.StartsWith("MessageTwoActionsDialog", message.name);
+					Assert.True(waited);
+					Assert.False(roomAnimator.GetCurrentAnimatorStateInfo(0).IsName("CardSelect"));
+				}
+				finally
+				{
+					bracket.Dispose();
+					flashRewards.Dispose();
+				}
 			});
 		}
 	}

@@ -1,11 +1,13 @@
+using Belsavel.Core;
 using UnityEngine;
 
 namespace Belsavel.UI
 {
 	/// <summary>
 	/// Tabs over pages: page i and the selected marker of tab i show only while i is the data
-	/// source's active index. Tab buttons call OnTabPressed with their index, which asks the
-	/// delegate to switch and then shows the result.
+	/// source's active index; a refresh shows the active page through its ViewShowHideHelper, so
+	/// the page's view hears its show. Tab buttons call OnTabPressed with their index, which asks
+	/// the delegate to switch and then shows the result.
 	/// </summary>
 	public class TabNavigatedView : MonoBehaviour
 	{
@@ -26,6 +28,10 @@ namespace Belsavel.UI
 			int activeIndex = _dataSource == null ? -1 : _dataSource.ActiveIndex;
 			SetActiveAt(_pages, activeIndex);
 			SetActiveAt(_selectedTabMarkers, activeIndex);
+			if (activeIndex >= 0 && activeIndex < _pages.Length && _pages[activeIndex] != null)
+			{
+				_pages[activeIndex].GetOrAddComponent<ViewShowHideHelper>().DoShowView();
+			}
 		}
 
 		/// <summary>

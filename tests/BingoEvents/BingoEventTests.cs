@@ -1,10 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using Belsavel.Core;
+using Belsavel.Core.API;
 using Belsavel.Core.AppConstants;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
+using Belsavel.Core.Initialization;
 using Belsavel.Core.Protobuf;
 using Belsavel.Currency;
 using Belsavel.Events;
@@ -276,6 +280,69 @@ namespace Belsavel.Tests.BingoEvents
 			{
 				app.Stop();
 			}
+		}
+
+		/// <summary>
+		/// The game server on 127.0.0.1: it notes the one request it gets and answers it with the
+		/// completion rewards of the event.
+		/// </summary>
+		static HttpListener CompletionRewardsServer(List<string> received)
+		{
+			var probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			var listener = new HttpListener();
+			listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+			listener.Start();
+			AppConfig.Instance.Domain = "127.0.0.1:" + port;
+			listener.BeginGetContext(result =>
+			{
+				HttpListenerContext context = listener.EndGetContext(result);
+				received.Add(context.Request.Url.AbsolutePath);
+				var answer = new CollectEventCompletedRewardsResponseMessage { eventId = kEvent };
+				byte[] bytes = ProtobufMessage.Serialize(new ResponseMessage { callResult = new CallResultMessage { returnMessage = new SelfDescribingProtobufMessage(answer) } });
+				context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+				context.Response.Close();
+			}, null);
+			return listener;
+		}
+
+		[Fact]
+		public void A_completed_event_shows_its_reward_and_closing_it_pays_the_task_tells_the_server_and_collects_the_event_rewards()
+		{
+			WithSchedule((events, canvas) =>
+			{
+				var received = new List<string>();
+				using (HttpListener server = CompletionRewardsServer(received))
+				{
+					// The player has started the event and owns every letter of it.
+					BingoEventMessage complete = WordsOfTheWeek(TimeUtils.Now - 60);
+					complete.tasks[0].payoutsOwned = new List<string>(complete.tasks[0].payoutsNeeded);
+					Push(events.gameContext, "EventProgress", new LimitedTimeEventProgressListMessage { values = new[] { new LimitedTimeEventProgressMessage { eventId = kEvent, eventDialogSeenFlag = (int)LimitedTimeEventDialogSeenState.DialogSeenStateIntro, lastEventDialogSeenTime = (int)TimeUtils.Now } } });
+					Push(events.gameContext, "BingoEventList", new BingoEventListMessage { values = new[] { complete } });
+					Engine.Run(30);
+
+					ShownDialog(canvas).OnMainButtonPressed();
+					Engine.Run(5);
+					Assert.Single(canvas.GetComponentsInChildren<ScratcherWinView>()).OnCollectPressed();
+					// The finished task's change event goes with the request for the event's rewards.
+					var finished = Assert.Single(events.PendingChangeEvents.ToArray().OfType<EventTaskFinishedChangeEventMessage>());
+					LimitedTimeEventProgress progress = LimitedTimeEventManager.Instance.EventWithId(kEvent).GetEventProgress();
+					for (int i = 0; i < 100 && !progress.HasSeenCompleteDialog(); i++)
+					{
+						System.Threading.Thread.Sleep(20);
+						Engine.Run(1);
+					}
+
+					Assert.Equal(50, CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(kGems).Amount);
+					Assert.Equal(new[] { "/CollectEventCompletedRewards" }, received);
+					Assert.Equal(new[] { kEvent, 0 }, new[] { finished.eventId, finished.taskIndex });
+					Assert.True(progress.HasSeenCompleteDialog());
+					Assert.Empty(canvas.GetComponentsInChildren<Dialog>().Where(d => d.name.StartsWith("ProcessingViewDialog")));
+					Assert.Empty(canvas.GetComponentsInChildren<WordsOfTheWeekView>());
+				}
+			});
 		}
 	}
 }

@@ -3,7 +3,7 @@ using Belsavel.DisplayNotice;
 
 namespace Belsavel.Game.Pathfinding.DisplayNotice
 {
-	public class PathfindingRoomNoticeMessage : ProtobufMessage
+	public class PathfindingRoomNoticeMessage : ProtobufMessage, INoticeMessage
 	{
 		public DisplayNoticeMessage displayNotice;
 		public string header;

@@ -344,5 +344,38 @@ namespace Belsavel.Tests.BingoEvents
 				}
 			});
 		}
+
+		[Fact]
+		public void A_solved_puzzle_shows_its_final_tableau_and_its_button_collects_the_event_rewards()
+		{
+			WithSchedule((events, canvas) =>
+			{
+				var received = new List<string>();
+				using (HttpListener server = CompletionRewardsServer(received))
+				{
+					// The player has started the event and owns every piece of it.
+					BingoEventMessage solved = MysteryPuzzle();
+					solved.tasks[0].payoutsOwned = new List<string>(solved.tasks[0].payoutsNeeded);
+					solved.bodyTextComplete = "You solved it";
+					Push(events.gameContext, "EventProgress", new LimitedTimeEventProgressListMessage { values = new[] { new LimitedTimeEventProgressMessage { eventId = kEvent, eventDialogSeenFlag = (int)LimitedTimeEventDialogSeenState.DialogSeenStateIntro, lastEventDialogSeenTime = (int)TimeUtils.Now } } });
+					Push(events.gameContext, "BingoEventList", new BingoEventListMessage { values = new[] { solved } });
+					Engine.Run(30);
+
+					MysteryPuzzleCompleteView tableau = Assert.Single(canvas.GetComponentsInChildren<MysteryPuzzleCompleteView>());
+					Assert.Equal("You solved it", tableau.transform.Find("Body").GetComponent<FontController>().text);
+					tableau.HandleMainButtonPressed();
+					LimitedTimeEventProgress progress = LimitedTimeEventManager.Instance.EventWithId(kEvent).GetEventProgress();
+					for (int i = 0; i < 100 && !progress.HasSeenCompleteDialog(); i++)
+					{
+						System.Threading.Thread.Sleep(20);
+						Engine.Run(1);
+					}
+
+					Assert.Equal(new[] { "/CollectEventCompletedRewards" }, received);
+					Assert.True(progress.HasSeenCompleteDialog());
+					Assert.Empty(canvas.GetComponentsInChildren<MysteryPuzzleCompleteView>());
+				}
+			});
+		}
 	}
 }

@@ -377,5 +377,41 @@ namespace Belsavel.Tests.BingoEvents
 				}
 			});
 		}
+
+		[Fact]
+		public void A_finished_puzzle_task_shows_its_reward_and_collecting_it_pays_the_task_and_opens_the_next_tab()
+		{
+			WithSchedule((events, canvas) =>
+			{
+				// Two puzzles: the player owns every piece of the first and none of the second.
+				BingoEventMessage puzzles = MysteryPuzzle();
+				puzzles.tasks[0].payoutsOwned = new List<string>(puzzles.tasks[0].payoutsNeeded);
+				puzzles.tasks[0].nonPayerRewards = new AppRewardMessage { currencyReward = new GameCurrencyAmountGroupMessage(kGems, 50) };
+				puzzles.tasks = new[] { puzzles.tasks[0], new BingoEventTaskMessage
+				{
+					taskMessage = new LimitedTimeEventTaskMessage { taskId = 1, taskType = (int)EventTaskType.MysteryPuzzle },
+					bodyTextIncomplete = "Look under the cards",
+					payoutsNeeded = new[] { "q1", "q2", "q3" },
+					payoutsOwned = new List<string>(),
+				} };
+				Push(events.gameContext, "EventProgress", new LimitedTimeEventProgressListMessage { values = new[] { new LimitedTimeEventProgressMessage { eventId = kEvent, eventDialogSeenFlag = (int)LimitedTimeEventDialogSeenState.DialogSeenStateIntro, lastEventDialogSeenTime = (int)TimeUtils.Now } } });
+				Push(events.gameContext, "BingoEventList", new BingoEventListMessage { values = new[] { puzzles } });
+				Engine.Run(30);
+
+				// The finished task's dialog opens with its reward over it.
+				MysteryPuzzleTaskView dialog = Assert.Single(canvas.GetComponentsInChildren<MysteryPuzzleTaskView>());
+				Assert.Single(canvas.GetComponentsInChildren<ScratcherWinView>()).OnCollectPressed();
+				Engine.Run(5);
+
+				Assert.Equal(50, CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(kGems).Amount);
+				var finished = Assert.Single(events.ChangeEvents.ToArray().OfType<EventTaskFinishedChangeEventMessage>());
+				Assert.Equal(new[] { kEvent, 0 }, new[] { finished.eventId, finished.taskIndex });
+				Func<string, bool> shown = path => dialog.transform.Find(path).gameObject.activeSelf;
+				Assert.Equal(new[] { false, true, false }, new[] { "Tabs/Tab (0)/Selected", "Tabs/Tab (1)/Selected", "Tabs/Tab (1)/Locked" }.Select(shown));
+				Assert.Equal("0/3", dialog.transform.Find("Tabs/Tab (1)/Incomplete/Progress").GetComponent<FontController>().text);
+				Assert.Equal("Look under the cards", dialog.transform.Find("Clue").GetComponent<FontController>().text);
+				Assert.True(shown("Puzzle"));
+			});
+		}
 	}
 }

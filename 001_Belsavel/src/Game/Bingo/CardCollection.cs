@@ -72,12 +72,13 @@ namespace Belsavel.Game.Bingo
 
 		public void StartGame()
 		{
+			// The first page binds the card views to their cards, once the game's ball caller is up
+			// and before the cards start, so their overlays see GameStarted.
+			_pagingModel.SetActivePage(0);
 			for (int i = 0; i < _cards.Count; i++)
 			{
 				_cards[i].StartGame();
 			}
-			// The first page binds the card views to their cards, once the game's ball caller is up.
-			_pagingModel.SetActivePage(0);
 			_viewController.StartGame();
 		}
 

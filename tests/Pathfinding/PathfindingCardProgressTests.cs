@@ -8,6 +8,7 @@ using Belsavel.Core.Protobuf;
 using Belsavel.Game;
 using Belsavel.Game.Bingo;
 using Belsavel.Game.Pathfinding;
+using Belsavel.Tests.Bingo;
 using Belsavel.UI;
 using UnityEngine;
 using Xunit;
@@ -30,51 +31,22 @@ namespace Belsavel.Tests.Pathfinding
 				events.gameContext.UpdateFromServer(ProtobufMessage.Serialize(new GameContextMessage { keys = new[] { "PathfindingRoomList" }, values = new[] { new SelfDescribingProtobufMessage(rooms) } }));
 				// The strip's item comes from the object pool as PrefabLoader hands it out.
 				ObjectPoolFactory.GetObjectPool().AddObject(UnityEngine.Object.Instantiate(Resources.Load<GameObject>("PathfindingTarget_progress")), "PathfindingTarget_progress", 1);
-				Animator roomAnimator = room.GetComponent<Animator>();
-				Func<string, bool> roomIn = state => roomAnimator.GetCurrentAnimatorStateInfo(0).IsName(state);
-				appController.GoToBingoRoom(7);
-				Engine.Run(10);
-				var cardSelect = (CardSelectViewController)typeof(GameHUDViewController).GetField("_cardSelectViewPresenter", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(room.BingoGameHUD);
-				cardSelect.HandleCardTapped(1);
-				for (int i = 0; i < 300 && !roomIn("RaceForBingo"); i++)
-				{
-					System.Threading.Thread.Sleep(20);
-					Engine.Run(1, 0.1f);
-				}
+				RoomRound.StartOneCardGame(appController, room);
 
-				// As BingoCardViewController presents the strip of its card, on the card's anchor (now shown: the
-				// card's own strip was made while the cards were hidden, so its view woke after its show began).
-				IBingoCardController card = room.BingoGame.CardCollection.GetCardForIndex(0);
+				// The card's own strip, presented by its card as the round lays the cards out.
 				BingoCardView cardView = room.GetComponentInChildren<BingoCardView>();
-				var progress = new PathfindingCardProgressViewController(cardView.transform.Find("Anchor").GetComponent<ViewManager>());
-				progress.Configure(card);
-				PathfindingCardProgressViewController.Present(progress);
-				try
-				{
-					Engine.Run(1);
-					PathfindingCardProgressView strip = cardView.GetComponentsInChildren<PathfindingCardProgressView>().Last();
-					PathfindingCardProgressItemView item = Assert.Single(strip.GetComponentsInChildren<PathfindingCardProgressItemView>());
-					Assert.Equal(new[] { true, false }, new[] { "Start", "End" }.Select(state => item.transform.Find(state).gameObject.activeSelf));
-					Assert.False(strip.transform.Find("AutoDaub").gameObject.activeSelf);
+				PathfindingCardProgressView strip = Assert.Single(cardView.GetComponentsInChildren<PathfindingCardProgressView>());
+				PathfindingCardProgressItemView item = Assert.Single(strip.GetComponentsInChildren<PathfindingCardProgressItemView>());
+				Assert.Equal(new[] { true, false }, new[] { "Start", "End" }.Select(state => item.transform.Find(state).gameObject.activeSelf));
+				Assert.False(strip.transform.Find("AutoDaub").gameObject.activeSelf);
 
-					// The player daubs the called numbers until the character reaches the target.
-					BingoTileView[] tiles = cardView.GetComponentsInChildren<BingoTileView>();
-					for (int i = 0; i < 900 && !item.transform.Find("End").gameObject.activeSelf; i++)
-					{
-						Engine.Run(1, 0.1f);
-						foreach (BingoTileView tileView in tiles)
-						{
-							int number = int.Parse(tileView.transform.Find("NumberBefore").GetComponent<WorldSpaceFontController>().text);
-							if (roomIn("RaceForBingo") && card.IsNumberCalled(number) && !card.IsTileDaubed(number))
-								tileView.HandleClick();
-						}
-					}
-					Assert.Equal(new[] { false, true }, new[] { "Start", "End" }.Select(state => item.transform.Find(state).gameObject.activeSelf));
-				}
-				finally
+				// The player daubs the called numbers until the character reaches the target.
+				for (int i = 0; i < 900 && !item.transform.Find("End").gameObject.activeSelf && RoomRound.In(room, "RaceForBingo"); i++)
 				{
-					progress.DismissProgress();
+					Engine.Run(1, 0.1f);
+					RoomRound.TapCalledNumbers(room);
 				}
+				Assert.Equal(new[] { false, true }, new[] { "Start", "End" }.Select(state => item.transform.Find(state).gameObject.activeSelf));
 			};
 			typeof(PathfindingRoundTests).GetMethod("InApp", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { body });
 		}

@@ -72,14 +72,15 @@ namespace Belsavel.Game.Bingo
 
 		public void StartGame()
 		{
-			// The first page binds the card views to their cards, once the game's ball caller is up
-			// and before the cards start, so their overlays see GameStarted.
+			// The first page binds the shown card views to their cards (views made on hidden cards
+			// wake too late for their show), once the game's ball caller is up and before the cards
+			// start, so their overlays see GameStarted.
+			_viewController.StartGame();
 			_pagingModel.SetActivePage(0);
 			for (int i = 0; i < _cards.Count; i++)
 			{
 				_cards[i].StartGame();
 			}
-			_viewController.StartGame();
 		}
 
 		public IHUDSubviewPresenter MakeWheelViewController()

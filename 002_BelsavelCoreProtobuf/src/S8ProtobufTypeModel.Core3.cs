@@ -420,6 +420,13 @@ namespace Belsavel.Core.Protobuf {
         private static void Write(Belsavel.Core.SocialSignOn.SocialSignInMessage obj, ProtoWriter writer) {
             if(obj.GetType() != typeof(Belsavel.Core.SocialSignOn.SocialSignInMessage))
                 TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Core.SocialSignOn.SocialSignInMessage), obj.GetType());
+            Belsavel.Core.API.RequestMessage val_RequestMessage = obj.RequestMessage;
+            if(val_RequestMessage != null) {
+                ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+                SubItemToken token1 = ProtoWriter.StartSubItem(val_RequestMessage, writer);
+                Write(val_RequestMessage, writer);
+                ProtoWriter.EndSubItem(token1, writer);
+            }
         }
         private static Belsavel.Core.SocialSignOn.SocialSignInMessage Read(Belsavel.Core.SocialSignOn.SocialSignInMessage obj, ProtoReader source) {
             int fieldNumber;
@@ -430,6 +437,14 @@ namespace Belsavel.Core.Protobuf {
                     obj = created;
                 }
                 switch(fieldNumber) {
+                    case 1: {
+                        SubItemToken token = ProtoReader.StartSubItem(source);
+                        Belsavel.Core.API.RequestMessage value = Read(obj.RequestMessage, source);
+                        ProtoReader.EndSubItem(token, source);
+                        if(value != null)
+                            obj.RequestMessage = value;
+                        break;
+                    }
                     default:
                         source.SkipField();
                         break;
@@ -470,6 +485,13 @@ namespace Belsavel.Core.Protobuf {
         private static void Write(Belsavel.Core.SocialSignOn.SocialSignOutAttemptRequestMessage obj, ProtoWriter writer) {
             if(obj.GetType() != typeof(Belsavel.Core.SocialSignOn.SocialSignOutAttemptRequestMessage))
                 TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Core.SocialSignOn.SocialSignOutAttemptRequestMessage), obj.GetType());
+            Belsavel.Core.API.RequestMessage val_RequestMessage = obj.RequestMessage;
+            if(val_RequestMessage != null) {
+                ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+                SubItemToken token1 = ProtoWriter.StartSubItem(val_RequestMessage, writer);
+                Write(val_RequestMessage, writer);
+                ProtoWriter.EndSubItem(token1, writer);
+            }
         }
         private static Belsavel.Core.SocialSignOn.SocialSignOutAttemptRequestMessage Read(Belsavel.Core.SocialSignOn.SocialSignOutAttemptRequestMessage obj, ProtoReader source) {
             int fieldNumber;
@@ -480,6 +502,14 @@ namespace Belsavel.Core.Protobuf {
                     obj = created;
                 }
                 switch(fieldNumber) {
+                    case 1: {
+                        SubItemToken token = ProtoReader.StartSubItem(source);
+                        Belsavel.Core.API.RequestMessage value = Read(obj.RequestMessage, source);
+                        ProtoReader.EndSubItem(token, source);
+                        if(value != null)
+                            obj.RequestMessage = value;
+                        break;
+                    }
                     default:
                         source.SkipField();
                         break;
@@ -520,6 +550,13 @@ namespace Belsavel.Core.Protobuf {
         private static void Write(Belsavel.Core.SocialSignOn.SocialSignOutMessage obj, ProtoWriter writer) {
             if(obj.GetType() != typeof(Belsavel.Core.SocialSignOn.SocialSignOutMessage))
                 TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Core.SocialSignOn.SocialSignOutMessage), obj.GetType());
+            Belsavel.Core.API.RequestMessage val_RequestMessage = obj.RequestMessage;
+            if(val_RequestMessage != null) {
+                ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+                SubItemToken token1 = ProtoWriter.StartSubItem(val_RequestMessage, writer);
+                Write(val_RequestMessage, writer);
+                ProtoWriter.EndSubItem(token1, writer);
+            }
         }
         private static Belsavel.Core.SocialSignOn.SocialSignOutMessage Read(Belsavel.Core.SocialSignOn.SocialSignOutMessage obj, ProtoReader source) {
             int fieldNumber;
@@ -530,6 +567,14 @@ namespace Belsavel.Core.Protobuf {
                     obj = created;
                 }
                 switch(fieldNumber) {
+                    case 1: {
+                        SubItemToken token = ProtoReader.StartSubItem(source);
+                        Belsavel.Core.API.RequestMessage value = Read(obj.RequestMessage, source);
+                        ProtoReader.EndSubItem(token, source);
+                        if(value != null)
+                            obj.RequestMessage = value;
+                        break;
+                    }
                     default:
                         source.SkipField();
                         break;

@@ -180,13 +180,20 @@ namespace Belsavel.Core.Protobuf
         }
 
         /// <summary>
-        /// Writes CollectEventCompletedRewardsMessage (fields 1 eventId). Scalars are always written,
-        /// zeros included; null references are left out.
+        /// Writes CollectEventCompletedRewardsMessage (fields 1 RequestMessage, 2 eventId). Scalars are
+        /// always written, zeros included; null references are left out.
         /// </summary>
         private static void Write(global::Belsavel.LimitedTimeEvents.CollectEventCompletedRewardsMessage obj, ProtoBuf.ProtoWriter dest)
         {
             if (obj.GetType() != typeof(global::Belsavel.LimitedTimeEvents.CollectEventCompletedRewardsMessage)) { ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.LimitedTimeEvents.CollectEventCompletedRewardsMessage), obj.GetType()); }
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
+            if (obj.RequestMessage != null)
+            {
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
+                ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(obj.RequestMessage, dest);
+                Write(obj.RequestMessage, dest);
+                ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+            }
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(obj.eventId, dest);
         }
 
@@ -203,6 +210,14 @@ namespace Belsavel.Core.Protobuf
                 switch (num)
                 {
                 case 1:
+                {
+                    ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
+                    global::Belsavel.Core.API.RequestMessage value = Read(obj.RequestMessage, source);
+                    ProtoBuf.ProtoReader.EndSubItem(token, source);
+                    if (value != null) { obj.RequestMessage = value; }
+                    break;
+                }
+                case 2:
                 {
                     obj.eventId = source.ReadInt32();
                     break;
@@ -373,16 +388,23 @@ namespace Belsavel.Core.Protobuf
         }
 
         /// <summary>
-        /// Writes GlobalEventGetLeaderboardMessage, which has no fields, so nothing reaches the stream.
+        /// Writes GlobalEventGetLeaderboardMessage (field 1 RequestMessage), left out when null.
         /// </summary>
         private static void Write(global::Belsavel.LimitedTimeEvents.GlobalEvents.GlobalEventGetLeaderboardMessage obj, ProtoBuf.ProtoWriter dest)
         {
             if (obj.GetType() != typeof(global::Belsavel.LimitedTimeEvents.GlobalEvents.GlobalEventGetLeaderboardMessage)) { ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.LimitedTimeEvents.GlobalEvents.GlobalEventGetLeaderboardMessage), obj.GetType()); }
+            if (obj.RequestMessage != null)
+            {
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
+                ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(obj.RequestMessage, dest);
+                Write(obj.RequestMessage, dest);
+                ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+            }
         }
 
         /// <summary>
-        /// Reads GlobalEventGetLeaderboardMessage, which has no fields: everything is skipped and a new
-        /// empty message is returned.
+        /// Reads GlobalEventGetLeaderboardMessage, merging into obj when one is passed in. Unknown
+        /// fields are skipped.
         /// </summary>
         private static global::Belsavel.LimitedTimeEvents.GlobalEvents.GlobalEventGetLeaderboardMessage Read(global::Belsavel.LimitedTimeEvents.GlobalEvents.GlobalEventGetLeaderboardMessage obj, ProtoBuf.ProtoReader source)
         {
@@ -390,7 +412,20 @@ namespace Belsavel.Core.Protobuf
             while ((num = source.ReadFieldHeader()) > 0)
             {
                 if (obj == null) { ProtoBuf.ProtoReader.NoteObject(obj = new global::Belsavel.LimitedTimeEvents.GlobalEvents.GlobalEventGetLeaderboardMessage(), source); }
-                source.SkipField();
+                switch (num)
+                {
+                case 1:
+                {
+                    ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
+                    global::Belsavel.Core.API.RequestMessage value = Read(obj.RequestMessage, source);
+                    ProtoBuf.ProtoReader.EndSubItem(token, source);
+                    if (value != null) { obj.RequestMessage = value; }
+                    break;
+                }
+                default:
+                    source.SkipField();
+                    break;
+                }
             }
             if (obj == null) { ProtoBuf.ProtoReader.NoteObject(obj = new global::Belsavel.LimitedTimeEvents.GlobalEvents.GlobalEventGetLeaderboardMessage(), source); }
             return obj;
@@ -1156,16 +1191,23 @@ namespace Belsavel.Core.Protobuf
         }
 
         /// <summary>
-        /// Writes KingOfTheHillEnthronementMessage, which has no fields, so nothing reaches the stream.
+        /// Writes KingOfTheHillEnthronementMessage (field 1 RequestMessage), left out when null.
         /// </summary>
         private static void Write(global::Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillEnthronementMessage obj, ProtoBuf.ProtoWriter dest)
         {
             if (obj.GetType() != typeof(global::Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillEnthronementMessage)) { ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillEnthronementMessage), obj.GetType()); }
+            if (obj.RequestMessage != null)
+            {
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
+                ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(obj.RequestMessage, dest);
+                Write(obj.RequestMessage, dest);
+                ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+            }
         }
 
         /// <summary>
-        /// Reads KingOfTheHillEnthronementMessage, which has no fields: everything is skipped and a new
-        /// empty message is returned.
+        /// Reads KingOfTheHillEnthronementMessage, merging into obj when one is passed in. Unknown
+        /// fields are skipped.
         /// </summary>
         private static global::Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillEnthronementMessage Read(global::Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillEnthronementMessage obj, ProtoBuf.ProtoReader source)
         {
@@ -1173,24 +1215,43 @@ namespace Belsavel.Core.Protobuf
             while ((num = source.ReadFieldHeader()) > 0)
             {
                 if (obj == null) { ProtoBuf.ProtoReader.NoteObject(obj = new global::Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillEnthronementMessage(), source); }
-                source.SkipField();
+                switch (num)
+                {
+                case 1:
+                {
+                    ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
+                    global::Belsavel.Core.API.RequestMessage value = Read(obj.RequestMessage, source);
+                    ProtoBuf.ProtoReader.EndSubItem(token, source);
+                    if (value != null) { obj.RequestMessage = value; }
+                    break;
+                }
+                default:
+                    source.SkipField();
+                    break;
+                }
             }
             if (obj == null) { ProtoBuf.ProtoReader.NoteObject(obj = new global::Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillEnthronementMessage(), source); }
             return obj;
         }
 
         /// <summary>
-        /// Writes KingOfTheHillGetPotentialBracketMessage, which has no fields, so nothing reaches the
-        /// stream.
+        /// Writes KingOfTheHillGetPotentialBracketMessage (field 1 RequestMessage), left out when null.
         /// </summary>
         private static void Write(global::Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillGetPotentialBracketMessage obj, ProtoBuf.ProtoWriter dest)
         {
             if (obj.GetType() != typeof(global::Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillGetPotentialBracketMessage)) { ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillGetPotentialBracketMessage), obj.GetType()); }
+            if (obj.RequestMessage != null)
+            {
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
+                ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(obj.RequestMessage, dest);
+                Write(obj.RequestMessage, dest);
+                ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+            }
         }
 
         /// <summary>
-        /// Reads KingOfTheHillGetPotentialBracketMessage, which has no fields: everything is skipped
-        /// and a new empty message is returned.
+        /// Reads KingOfTheHillGetPotentialBracketMessage, merging into obj when one is passed in. Unknown
+        /// fields are skipped.
         /// </summary>
         private static global::Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillGetPotentialBracketMessage Read(global::Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillGetPotentialBracketMessage obj, ProtoBuf.ProtoReader source)
         {
@@ -1198,24 +1259,43 @@ namespace Belsavel.Core.Protobuf
             while ((num = source.ReadFieldHeader()) > 0)
             {
                 if (obj == null) { ProtoBuf.ProtoReader.NoteObject(obj = new global::Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillGetPotentialBracketMessage(), source); }
-                source.SkipField();
+                switch (num)
+                {
+                case 1:
+                {
+                    ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
+                    global::Belsavel.Core.API.RequestMessage value = Read(obj.RequestMessage, source);
+                    ProtoBuf.ProtoReader.EndSubItem(token, source);
+                    if (value != null) { obj.RequestMessage = value; }
+                    break;
+                }
+                default:
+                    source.SkipField();
+                    break;
+                }
             }
             if (obj == null) { ProtoBuf.ProtoReader.NoteObject(obj = new global::Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillGetPotentialBracketMessage(), source); }
             return obj;
         }
 
         /// <summary>
-        /// Writes KingOfTheHillMatchmakeUserMessage, which has no fields, so nothing reaches the
-        /// stream.
+        /// Writes KingOfTheHillMatchmakeUserMessage (field 1 RequestMessage), left out when null.
         /// </summary>
         private static void Write(global::Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillMatchmakeUserMessage obj, ProtoBuf.ProtoWriter dest)
         {
             if (obj.GetType() != typeof(global::Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillMatchmakeUserMessage)) { ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillMatchmakeUserMessage), obj.GetType()); }
+            if (obj.RequestMessage != null)
+            {
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
+                ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(obj.RequestMessage, dest);
+                Write(obj.RequestMessage, dest);
+                ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+            }
         }
 
         /// <summary>
-        /// Reads KingOfTheHillMatchmakeUserMessage, which has no fields: everything is skipped and a
-        /// new empty message is returned.
+        /// Reads KingOfTheHillMatchmakeUserMessage, merging into obj when one is passed in. Unknown
+        /// fields are skipped.
         /// </summary>
         private static global::Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillMatchmakeUserMessage Read(global::Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillMatchmakeUserMessage obj, ProtoBuf.ProtoReader source)
         {
@@ -1223,7 +1303,20 @@ namespace Belsavel.Core.Protobuf
             while ((num = source.ReadFieldHeader()) > 0)
             {
                 if (obj == null) { ProtoBuf.ProtoReader.NoteObject(obj = new global::Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillMatchmakeUserMessage(), source); }
-                source.SkipField();
+                switch (num)
+                {
+                case 1:
+                {
+                    ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
+                    global::Belsavel.Core.API.RequestMessage value = Read(obj.RequestMessage, source);
+                    ProtoBuf.ProtoReader.EndSubItem(token, source);
+                    if (value != null) { obj.RequestMessage = value; }
+                    break;
+                }
+                default:
+                    source.SkipField();
+                    break;
+                }
             }
             if (obj == null) { ProtoBuf.ProtoReader.NoteObject(obj = new global::Belsavel.LimitedTimeEvents.KingOfTheHill.KingOfTheHillMatchmakeUserMessage(), source); }
             return obj;

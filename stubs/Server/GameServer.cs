@@ -149,7 +149,7 @@ namespace Belsavel.Stubs.Server
 
 		static string RequestTypeName(string method)
 		{
-			string[] namespaces = { "Belsavel.Core.API.", "Belsavel.Game.API.", "Belsavel.Game." };
+			string[] namespaces = { "Belsavel.Core.API.", "Belsavel.Game.API.", "Belsavel.Game.", "Belsavel.LimitedTimeEvents.", "Belsavel.LimitedTimeEvents.GlobalEvents.", "Belsavel.LimitedTimeEvents.KingOfTheHill.", "Belsavel.Core.SocialSignOn." };
 			foreach (string ns in namespaces)
 				if (typeof(IAPIRequest).Assembly.GetType(ns + method + "Message") != null)
 					return ns + method + "Message";

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -21,6 +22,7 @@ using Belsavel.Game.MysteryChest.ChangeEvents;
 using Belsavel.Game.Rewards;
 using Belsavel.LimitedTimeEvents;
 using Belsavel.Rewards;
+using Belsavel.Stubs.Server;
 using Belsavel.Tests.Start;
 using Belsavel.UI;
 using UnityEngine;
@@ -283,10 +285,10 @@ namespace Belsavel.Tests.BingoEvents
 		}
 
 		/// <summary>
-		/// The game server on 127.0.0.1: it notes the one request it gets and answers it with the
-		/// completion rewards of the event.
+		/// The game server on 127.0.0.1: the server stand-in takes the one request it gets (and the
+		/// change events on it), and the answer adds the completion rewards of the event.
 		/// </summary>
-		static HttpListener CompletionRewardsServer(List<string> received)
+		static HttpListener CompletionRewardsServer(GameServer game)
 		{
 			var probe = new TcpListener(IPAddress.Loopback, 0);
 			probe.Start();
@@ -299,9 +301,12 @@ namespace Belsavel.Tests.BingoEvents
 			listener.BeginGetContext(result =>
 			{
 				HttpListenerContext context = listener.EndGetContext(result);
-				received.Add(context.Request.Url.AbsolutePath);
+				var body = new MemoryStream();
+				context.Request.InputStream.CopyTo(body);
+				ResponseMessage response = game.Answer(context.Request.Url.AbsolutePath.Trim('/'), body.ToArray());
 				var answer = new CollectEventCompletedRewardsResponseMessage { eventId = kEvent };
-				byte[] bytes = ProtobufMessage.Serialize(new ResponseMessage { callResult = new CallResultMessage { returnMessage = new SelfDescribingProtobufMessage(answer) } });
+				response.callResult = new CallResultMessage { returnMessage = new SelfDescribingProtobufMessage(answer) };
+				byte[] bytes = ProtobufMessage.Serialize(response);
 				context.Response.OutputStream.Write(bytes, 0, bytes.Length);
 				context.Response.Close();
 			}, null);
@@ -313,8 +318,8 @@ namespace Belsavel.Tests.BingoEvents
 		{
 			WithSchedule((events, canvas) =>
 			{
-				var received = new List<string>();
-				using (HttpListener server = CompletionRewardsServer(received))
+				using (var game = new GameServer(Path.Combine(AppContext.BaseDirectory, "seed", "context.json")) { Output = null })
+				using (HttpListener server = CompletionRewardsServer(game))
 				{
 					// The player has started the event and owns every letter of it.
 					BingoEventMessage complete = WordsOfTheWeek(TimeUtils.Now - 60);
@@ -336,7 +341,8 @@ namespace Belsavel.Tests.BingoEvents
 					}
 
 					Assert.Equal(50, CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(kGems).Amount);
-					Assert.Equal(new[] { "/CollectEventCompletedRewards" }, received);
+					Assert.Equal(new[] { "CollectEventCompletedRewards" }, game.Requests);
+					Assert.Contains(finished.ChangeEventMessage.version + " EventTaskFinishedChangeEventMessage", game.ChangeEvents);
 					Assert.Equal(new[] { kEvent, 0 }, new[] { finished.eventId, finished.taskIndex });
 					Assert.True(progress.HasSeenCompleteDialog());
 					Assert.Empty(canvas.GetComponentsInChildren<Dialog>().Where(d => d.name.StartsWith("ProcessingViewDialog")));
@@ -350,8 +356,8 @@ namespace Belsavel.Tests.BingoEvents
 		{
 			WithSchedule((events, canvas) =>
 			{
-				var received = new List<string>();
-				using (HttpListener server = CompletionRewardsServer(received))
+				using (var game = new GameServer(Path.Combine(AppContext.BaseDirectory, "seed", "context.json")) { Output = null })
+				using (HttpListener server = CompletionRewardsServer(game))
 				{
 					// The player has started the event and owns every piece of it.
 					BingoEventMessage solved = MysteryPuzzle();
@@ -371,7 +377,7 @@ namespace Belsavel.Tests.BingoEvents
 						Engine.Run(1);
 					}
 
-					Assert.Equal(new[] { "/CollectEventCompletedRewards" }, received);
+					Assert.Equal(new[] { "CollectEventCompletedRewards" }, game.Requests);
 					Assert.True(progress.HasSeenCompleteDialog());
 					Assert.Empty(canvas.GetComponentsInChildren<MysteryPuzzleCompleteView>());
 				}

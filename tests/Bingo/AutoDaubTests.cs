@@ -23,7 +23,7 @@ namespace Belsavel.Tests.Bingo
 		const int kFavor = 0;
 
 		/// <summary>Level 5 meets the auto-daub level; three cards cost 30 coins, auto-daub 4 favor a card; the player holds 10 favor.</summary>
-		static void OfferAutoDaub(GameContextController store)
+		internal static void OfferAutoDaub(GameContextController store)
 		{
 			RoomRound.Push(store, new[] { "AppConstants", "RoomList", "GameCurrencyList", "UserGameCurrencyList" },
 				new AppConstantsMessage { sharedConstants = new SharedConstantsMessage(), minimumCountdownTime = 7, maximumCountdownTime = 7, gameInitialDelay = 1, postGameViewDelay = 1, extraBallsMinLevel = 99, autoDaubFeatureMinLevel = 5, defaultWorldId = 1, invalidBingoDelay = 1, powerUpChargeRequiredPerLevel = new[] { 10, 20, 30 } },

@@ -21,7 +21,7 @@ namespace Belsavel.Tests.GameRoot
 				Animator roomAnimator = room.GetComponent<Animator>();
 				Func<string, bool> roomIn = state => roomAnimator.GetCurrentAnimatorStateInfo(0).IsName(state);
 				// The room and wallet of AutoDaubTests: auto daub offered at 4 favor a card.
-				typeof(AutoDaubTests).GetMethod("OfferAutoDaub", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { events.gameContext });
+				AutoDaubTests.OfferAutoDaub(events.gameContext);
 				appController.GoToBingoRoom(RoomRound.kRoom);
 				Engine.Run(10);
 				var cardSelect = (CardSelectViewController)typeof(GameHUDViewController).GetField("_cardSelectViewPresenter", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(room.BingoGameHUD);

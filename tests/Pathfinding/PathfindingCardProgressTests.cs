@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using Belsavel.Core;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
@@ -48,7 +47,7 @@ namespace Belsavel.Tests.Pathfinding
 				}
 				Assert.Equal(new[] { false, true }, new[] { "Start", "End" }.Select(state => item.transform.Find(state).gameObject.activeSelf));
 			};
-			typeof(PathfindingRoundTests).GetMethod("InApp", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { body });
+			PathfindingRoundTests.InApp(body);
 		}
 	}
 }

@@ -33,7 +33,7 @@ namespace Belsavel.Tests.Pathfinding
 		/// card 0 a character stands on tile 0 (number 1) beside a target on tile 1 (number 2), a chest
 		/// is preset on tile 6; one arrival wins the card.
 		/// </summary>
-		static void InApp(Action<ChangeEventController, ApplicationController, BingoRoomController> body)
+		internal static void InApp(Action<ChangeEventController, ApplicationController, BingoRoomController> body)
 		{
 			HookList<IBingoGame, GameCard[]> setupHooks = BingoGame.PreGameSetupHooks;
 			HookList<IRoom, int> tutorialHooks = BingoRoomController.IntroTutorialIdHooks;

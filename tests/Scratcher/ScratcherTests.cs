@@ -26,7 +26,7 @@ namespace Belsavel.Tests.Scratcher
 		/// cash a paid play), the strings of its button and the player's cash; the free pool pays 500,
 		/// the paid pool pays nothing, each with winning fillers that are never drawn.
 		/// </summary>
-		static LobbyApp ScratcherLobby(int level, MysteryBoxDataMessage scratcher, long cash = 0)
+		internal static LobbyApp ScratcherLobby(int level, MysteryBoxDataMessage scratcher, long cash = 0)
 		{
 			var constants = new AppConstantsMessage();
 			constants.dailyBonusInterval = 1000;

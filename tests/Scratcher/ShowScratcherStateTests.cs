@@ -1,4 +1,3 @@
-using System.Reflection;
 using Belsavel.Game;
 using Belsavel.Game.MysteryBox;
 using Belsavel.Tests.Game;
@@ -13,7 +12,7 @@ namespace Belsavel.Tests.Scratcher
 		public void AFreePlayOpensTheScratcherOnceWhileTheStateLivesAndNotOnALaterEntry()
 		{
 			// The lobby of ScratcherTests: a player at level 2 with a free play.
-			var app = (LobbyApp)typeof(ScratcherTests).GetMethod("ScratcherLobby", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { 2, new MysteryBoxDataMessage { numFreeTrials = 1 }, 0L });
+			var app = ScratcherTests.ScratcherLobby(2, new MysteryBoxDataMessage { numFreeTrials = 1 });
 			var graph = new RuntimeAnimatorController();
 			graph.AddState("Idle");
 			graph.AddState("ShowScratcher", 1f, 0, new ShowScratcherStateMachineBehaviour());

@@ -1,4 +1,3 @@
-using System.Reflection;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
 using Belsavel.Game;
@@ -15,7 +14,7 @@ namespace Belsavel.Tests.Slots
 		public void EnteringTheShowSlotsStateWithTheIntroTutorialSeenOpensTheFreeSpinAtOnce()
 		{
 			// The lobby of SlotsTests: a free spin is available.
-			var app = (LobbyApp)typeof(SlotsTests).GetMethod("SlotsLobby", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { 1, 1, 0L });
+			var app = SlotsTests.SlotsLobby(1);
 			try
 			{
 				// The player has seen the slots intro tutorial (id 0 in these constants).

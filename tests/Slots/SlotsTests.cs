@@ -28,7 +28,7 @@ namespace Belsavel.Tests.Slots
 		/// a row of symbol 2, then 5 cash a spin that pays nothing), the scratcher (from level 2) and
 		/// the mystery-box strings.
 		/// </summary>
-		static LobbyApp SlotsLobby(int level, int slotsMinLevel = 1, long cash = 0)
+		internal static LobbyApp SlotsLobby(int level, int slotsMinLevel = 1, long cash = 0)
 		{
 			var constants = new AppConstantsMessage();
 			constants.dailyBonusInterval = 1000;

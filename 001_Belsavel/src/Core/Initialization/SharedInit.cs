@@ -110,6 +110,16 @@ public class SharedInit : MonoBehaviour
 
         EndTrackingLoadTimeComponent(LoadTimeTracker.LoadTimeComponents.InitializeManagers, TrackingKey.kLoginTrackingKey.Key);
 
+        ChangeEventController changeEventController = gameObject.GetComponentInChildren<ChangeEventController>();
+        if (changeEventController == null)
+        {
+            return;
+        }
+
+        // Restored before the offline cache loads: an event a model queues while it loads is cached
+        // after these instead of in their place.
+        changeEventController.RestoreCachedChangeEvents();
+
         //now try to load from the offline cache
         if( !skipLoadingFromCache ) {
             StartTrackingLoadTimeComponent(LoadTimeTracker.LoadTimeComponents.CacheLoader);
@@ -128,13 +138,6 @@ public class SharedInit : MonoBehaviour
         }
 
         StartTrackingLoadTimeComponent(LoadTimeTracker.LoadTimeComponents.CallLoginAndFinishSharedInit);
-        ChangeEventController changeEventController = gameObject.GetComponentInChildren<ChangeEventController>();
-        if (changeEventController == null)
-        {
-            return;
-        }
-
-        changeEventController.RestoreCachedChangeEvents();
 
         // Handlers are subscribed before Login is called so that a synchronous success or error is
         // not missed.

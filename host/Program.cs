@@ -39,7 +39,11 @@ namespace Belsavel.Host
 			{
 				using (var run = new StartRun(Console.WriteLine))
 				{
-					return run.Run(settings) ? 0 : 1;
+					bool reached = run.Run(settings);
+					// The player closes the way the engine closes it: the app hears OnApplicationQuit.
+					if (!UnityEngine.EngineLoop.QuitRequested)
+						UnityEngine.Application.Quit();
+					return reached ? 0 : 1;
 				}
 			}
 			finally

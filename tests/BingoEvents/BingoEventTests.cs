@@ -102,6 +102,8 @@ namespace Belsavel.Tests.BingoEvents
 				LimitedTimeEventManager.Instance.Configure(null);
 				LimitedTimeEventListFactory.SetEventsList(null);
 				BingoEventRecentRewardsRegistry.CleanUp();
+				// The recorded pieces would outlive the test: a later round's results would wait on their dialog.
+				BingoEventRecentRewardsRegistry.ClearRecentlyRewardedPayouts();
 				if (eventList != null)
 					eventList.Dispose();
 				if (wallet != null)

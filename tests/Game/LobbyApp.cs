@@ -77,6 +77,8 @@ namespace Belsavel.Tests.Game
 				ApplicationController.Instance.LobbyController.Dispose();
 			Engine.Reset();
 			_loader.CleanUpModels();
+			// The loader's clean-up leaves the event pieces won in the session, which a later round's results would wait on.
+			Belsavel.Game.BingoEvents.BingoEventRecentRewardsRegistry.ClearRecentlyRewardedPayouts();
 			RewardFactoryManager.SetFactory(_rewards);
 			// Change events queued in the lobby were cached for the next session.
 			System.IO.File.Delete(System.IO.Path.Combine(Application.persistentDataPath, "changeEvents.pb"));

@@ -78,7 +78,7 @@ namespace Belsavel.Tests.Scratcher
 		[Fact]
 		public void TheLobbyButtonShowsTheLockUntilTheLevelThenCountsDownToTheNextFreePlayAndOpensTheScratcher()
 		{
-			var app = ScratcherLobby(1, new MysteryBoxDataMessage { supportsPeriodicFreePlay = true, timeInterval = 60, lastFreePlay = TimeUtils.Now - 59 });
+			var app = ScratcherLobby(1, new MysteryBoxDataMessage { supportsPeriodicFreePlay = true, timeInterval = 60, lastFreePlay = TimeUtils.Now - 57 });
 			try
 			{
 				ScratcherHUDView hud = Hud(app);
@@ -89,9 +89,12 @@ namespace Belsavel.Tests.Scratcher
 				Assert.True(hud.GetComponent<CanvasGroup>().interactable);
 				Assert.StartsWith("00:00:0", Text(hud, "Countdown"));
 
-				// Once the countdown runs out the free play is there to collect.
-				System.Threading.Thread.Sleep(1100);
-				Engine.Run(70);
+				// Once the countdown runs out (on the real clock) the free play is there to collect.
+				for (int i = 0; i < 400 && Text(hud, "Label") != "Collect!"; i++)
+				{
+					System.Threading.Thread.Sleep(20);
+					Engine.Run(1);
+				}
 				Assert.Equal("Collect!", Text(hud, "Label"));
 
 				hud.OnButtonPressed();

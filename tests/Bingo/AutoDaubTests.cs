@@ -23,7 +23,7 @@ namespace Belsavel.Tests.Bingo
 		const int kFavor = 0;
 
 		/// <summary>Level 5 meets the auto-daub level; three cards cost 30 coins, auto-daub 4 favor a card; the player holds 10 favor.</summary>
-		internal static void OfferAutoDaub(GameContextController store)
+		static void OfferAutoDaub(GameContextController store)
 		{
 			RoomRound.Push(store, new[] { "AppConstants", "RoomList", "GameCurrencyList", "UserGameCurrencyList" },
 				new AppConstantsMessage { sharedConstants = new SharedConstantsMessage(), minimumCountdownTime = 7, maximumCountdownTime = 7, gameInitialDelay = 1, postGameViewDelay = 1, extraBallsMinLevel = 99, autoDaubFeatureMinLevel = 5, defaultWorldId = 1, invalidBingoDelay = 1, powerUpChargeRequiredPerLevel = new[] { 10, 20, 30 } },
@@ -39,7 +39,7 @@ namespace Belsavel.Tests.Bingo
 		}
 
 		[Fact]
-		public void ThePickerWaitsForTheChoiceKeepsItInRangeAndTheGameDaubsThatManyLastCards()
+		public void ThePickerWaitsForTheChoiceKeepsItInRangeAndTheGameDaubsThatManyLastCardsShowingTheirOverlay()
 		{
 			RoomRound.InApp((events, appController, room) =>
 			{
@@ -75,6 +75,10 @@ namespace Belsavel.Tests.Bingo
 				Assert.Equal(6, CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(kFavor).Amount);
 				ICardCollectionData cards = room.BingoGame.CardCollection;
 				Assert.Equal(new[] { false, false, true }, Enumerable.Range(0, 3).Select(i => cards.GetCardForIndex(i).IsAutoDaubOn).ToArray());
+				// As the game starts, the auto-daub overlay shows only on the card that daubs alone.
+				BingoAutoDaubView[] overlays = UnityEngine.Object.FindObjectsOfType<BingoAutoDaubView>();
+				Assert.Equal(3, overlays.Length);
+				Assert.Single(overlays, overlay => overlay.transform.Find("Content").gameObject.activeSelf);
 			});
 		}
 	}

@@ -89,7 +89,8 @@ namespace Belsavel.Tests.Bingo
 				Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType<CardSelectView>(), view => view.gameObject.activeInHierarchy);
 			});
 		}
-			/// <summary>The rows of the shown high-stakes table, top first: wins needed and reward.</summary>
+
+		/// <summary>The rows of the shown high-stakes table, top first: wins needed and reward.</summary>
 		static string[] TableRows()
 		{
 			Transform rows = UnityEngine.Object.FindObjectOfType<HighStakesInfoHUDView>().ItemContainer.transform;

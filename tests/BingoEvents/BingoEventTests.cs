@@ -345,7 +345,7 @@ namespace Belsavel.Tests.BingoEvents
 					Assert.Contains(finished.ChangeEventMessage.version + " EventTaskFinishedChangeEventMessage", game.ChangeEvents);
 					Assert.Equal(new[] { kEvent, 0 }, new[] { finished.eventId, finished.taskIndex });
 					Assert.True(progress.HasSeenCompleteDialog());
-					Assert.Empty(canvas.GetComponentsInChildren<Dialog>().Where(d => d.name.StartsWith("ProcessingViewDialog")));
+					Assert.DoesNotContain(canvas.GetComponentsInChildren<Dialog>(), d => d.name.StartsWith("ProcessingViewDialog"));
 					Assert.Empty(canvas.GetComponentsInChildren<WordsOfTheWeekView>());
 				}
 			});

@@ -52,8 +52,9 @@ namespace Belsavel.Tests.Pathfinding
 					PathfindingCardGenerator.Initialize(GameTypeList.Instance, RoomList.Instance);
 					// Nothing in the code present assigns the card prefab (the scene did): set as it would.
 					BingoCardFactory.TileSlotPrefabPathfinding = Resources.Load<GameObject>(BingoCardFactory.kPrefabNamePathfinding);
-					// The character comes from the object pool as PrefabLoader hands it out.
+					// The character and the target's progress item come from the object pool as PrefabLoader hands them out.
 					ObjectPoolFactory.GetObjectPool().AddObject(UnityEngine.Object.Instantiate(Resources.Load<GameObject>("PathfindingCharacter")), "PathfindingCharacter", 1);
+					ObjectPoolFactory.GetObjectPool().AddObject(UnityEngine.Object.Instantiate(Resources.Load<GameObject>("PathfindingTarget_progress")), "PathfindingTarget_progress", 1);
 					return pathfindingRooms;
 				}, (constants, user, gameType, lines, room) =>
 				{
@@ -67,7 +68,7 @@ namespace Belsavel.Tests.Pathfinding
 				}, "PathfindingRoomList", new PathfindingRoomListMessage { values = new[] { new PathfindingRoomMessage { pathfindingRoomId = RoomRound.kRoom, tutorialId = kTutorial, roomAssetData = new PathfindingRoomAssetDataMessage(),
 					pathfindingCards = new[] { new PathfindingCardMessage { cardIndex = 0, winConditionCharacterCount = 1, winConditionTargetCount = 1,
 						characterTiles = new[] { new PathfindingCardCharacterTileMessage { characterTileId = 1, pathfindingCardTileMessage = Tile(0, "PathfindingCharacter") } },
-						targetTiles = new[] { new PathfindingCardTargetTileMessage { targetTileId = 1, capacity = 1, pathfindingCardTileMessage = Tile(1, null) } },
+						targetTiles = new[] { new PathfindingCardTargetTileMessage { targetTileId = 1, capacity = 1, pathfindingCardTileMessage = Tile(1, "PathfindingTarget") } },
 						presetTiles = new[] { new PathfindingCardPresetTileMessage { tileIndex = 6, specialTileId = (int)SpecialTileType.Chest } } } } } } });
 			}
 			finally
@@ -83,7 +84,7 @@ namespace Belsavel.Tests.Pathfinding
 		}
 
 		[Fact]
-		public void Daubing_the_tiles_walks_the_character_to_the_target_and_the_arrival_bingos_the_card()
+		public void Daubing_the_tiles_walks_the_character_to_the_target_which_its_progress_strip_shows_and_the_arrival_bingos_the_card()
 		{
 			InApp((events, appController, room) =>
 			{
@@ -96,6 +97,13 @@ namespace Belsavel.Tests.Pathfinding
 				// The card's preset chest sits on the tile its data names.
 				IBingoCardController card = room.BingoGame.CardCollection.GetCardForIndex(0);
 				Assert.Equal(new[] { 6 }, Enumerable.Range(0, 25).Where(i => card.GetTileDataAtIndex(i).SpecialTiles.OfType<SpecialBingoTileChest>().Any()));
+				// The card's own progress strip, presented by its card as the round lays the cards out: an item for the target.
+				PathfindingCardProgressView strip = Assert.Single(room.GetComponentInChildren<BingoCardView>().GetComponentsInChildren<PathfindingCardProgressView>());
+				Transform item = Assert.Single(strip.GetComponentsInChildren<PathfindingCardProgressItemView>()).transform;
+				Func<bool[]> itemShows = () => new[] { "Start", "End" }.Select(state => item.Find(state).gameObject.activeSelf).ToArray();
+				Assert.Equal(new[] { true, false }, itemShows());
+				Assert.False(strip.transform.Find("AutoDaub").gameObject.activeSelf);
+				bool[] arrived = null;
 
 				// The player taps each called number of the card until the round is over.
 				BingoTileView[] tiles = room.GetComponentInChildren<BingoCardView>().GetComponentsInChildren<BingoTileView>();
@@ -108,8 +116,11 @@ namespace Belsavel.Tests.Pathfinding
 						if (card != null && roomIn("RaceForBingo") && card.IsNumberCalled(number) && !card.IsTileDaubed(number))
 							tile.HandleClick();
 					}
+					if (arrived == null && item.Find("End").gameObject.activeSelf)
+						arrived = itemShows();
 				}
 
+				Assert.Equal(new[] { false, true }, arrived);
 				Assert.True(roomIn("PostGame"));
 				var result = Assert.Single(events.ChangeEvents.ToArray().OfType<CompleteBingoGameChangeEventMessage>());
 				Assert.Equal(new[] { 1, 1 }, new[] { result.cardsPlayed, result.cardsBingoed });

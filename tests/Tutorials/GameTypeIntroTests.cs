@@ -1,3 +1,4 @@
+using Belsavel.Game;
 using Belsavel.Game.Bingo;
 using Belsavel.Game.Tutorials;
 using Belsavel.Tests.Bingo;
@@ -55,7 +56,7 @@ namespace Belsavel.Tests.Tutorials
 				appController.GoToBingoRoom(RoomRound.kRoom);
 				Engine.Run(10);
 
-				room.BingoGameHUD.OnInfoButtonPressed();
+				Assert.Single(Object.FindObjectsOfType<GameHUDView>()).OnInfoButtonPressed();
 				Engine.Run(3);
 
 				GameTypeIntroView view = Assert.Single(Object.FindObjectsOfType<GameTypeIntroView>());

@@ -12,7 +12,7 @@ using Xunit;
 namespace Belsavel.Tests.Bingo
 {
 	/// <summary>
-	/// The auto-daub choice of the room (BingoRoundTests' app and server game) for a player who has
+	/// The auto-daub choice of the room (RoomRound's app and server game) for a player who has
 	/// reached the auto-daub level: after picking several cards, how many the game daubs alone.
 	/// </summary>
 	public class AutoDaubTests

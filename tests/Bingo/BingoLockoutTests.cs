@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Belsavel.Tests.Bingo
 {
-	/// <summary>The card's lockout overlay after a bingo called too early, in BingoRoundTests' room and game.</summary>
+	/// <summary>The card's lockout overlay after a bingo called too early, in RoomRound's room and game.</summary>
 	public class BingoLockoutTests
 	{
 		[Fact]

@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Belsavel.Tests.Bingo
 {
-	/// <summary>Choosing cards on the room's card select screen (BingoRoundTests' app and room).</summary>
+	/// <summary>Choosing cards on the room's card select screen (RoomRound's app and room).</summary>
 	public class CardSelectTests
 	{
 		/// <summary>Room 7 of the round with these card counts and coin prices (and the given game type and rewards).</summary>

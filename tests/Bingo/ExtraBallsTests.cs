@@ -15,7 +15,7 @@ using Xunit;
 namespace Belsavel.Tests.Bingo
 {
 	/// <summary>
-	/// The round of BingoRoundTests (its app, room and server game) for a player who has reached the
+	/// The round of RoomRound (its app, room and server game) for a player who has reached the
 	/// extra-balls level: once the rivals take the last bingo the room offers extra balls.
 	/// </summary>
 	public class ExtraBallsTests

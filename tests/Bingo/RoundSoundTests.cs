@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Belsavel.Tests.Bingo
 {
-	/// <summary>The sounds of BingoRoundTests' round, for a player with sound effects on.</summary>
+	/// <summary>The sounds of RoomRound's round, for a player with sound effects on.</summary>
 	public class RoundSoundTests
 	{
 		const string kNotLoaded = "AudioController could not load ";

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Belsavel.Tests.Bingo
 {
-	/// <summary>Entering the rooms of a running tournament, in the room of BingoRoundTests' app.</summary>
+	/// <summary>Entering the rooms of a running tournament, in the room of RoomRound's app.</summary>
 	public class VisitedTournamentGroupsTests
 	{
 		[Fact]

@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Belsavel.Tests.Bingo
 {
-	/// <summary>Choosing cards on the room's card select screen (BingoRoundTests' app and room).</summary>
+	/// <summary>Choosing cards on the room's card select screen (RoomRound's app and room).</summary>
 	public class CardSelectTests
 	{
 		/// <summary>Room 7 of the round with these card counts and coin prices (and the given game type and rewards).</summary>
@@ -89,7 +89,8 @@ namespace Belsavel.Tests.Bingo
 				Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType<CardSelectView>(), view => view.gameObject.activeInHierarchy);
 			});
 		}
-			/// <summary>The rows of the shown high-stakes table, top first: wins needed and reward.</summary>
+
+		/// <summary>The rows of the shown high-stakes table, top first: wins needed and reward.</summary>
 		static string[] TableRows()
 		{
 			Transform rows = UnityEngine.Object.FindObjectOfType<HighStakesInfoHUDView>().ItemContainer.transform;

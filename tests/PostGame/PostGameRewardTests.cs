@@ -199,7 +199,7 @@ namespace Belsavel.Tests.PostGame
 				Engine.Run(2, 0.1f);
 				results.HandleOpenKeyMysteryChests();
 				Engine.Run(30, 0.1f);
-				ICollectible won = Assert.Single(owned().Where(c => !before.Any(b => b.CollectibleId == c.CollectibleId)));
+				ICollectible won = Assert.Single(owned(), c => !before.Any(b => b.CollectibleId == c.CollectibleId));
 
 				// Continue opens the collection dialog: the won collectible flies from its row to
 				// its tile on the board, which shows it in place of its silhouette.

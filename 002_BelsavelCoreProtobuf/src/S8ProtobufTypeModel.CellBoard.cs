@@ -872,16 +872,42 @@ namespace Belsavel.Core.Protobuf
         }
 
         /// <summary>
-        /// Writes ItemMessage, which has no fields, so nothing reaches the stream.
+        /// Writes ItemMessage (fields 1 itemId, 2 itemKey, 3 name, 4 quantity, 5 icon, 6 labelReplacement, 7 bonusAmount). Scalars are always written, zeros included; null
+        /// references are left out.
         /// </summary>
         private static void Write(global::Belsavel.Items.ItemMessage obj, ProtoBuf.ProtoWriter dest)
         {
             if (obj.GetType() != typeof(global::Belsavel.Items.ItemMessage)) { ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Items.ItemMessage), obj.GetType()); }
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
+            ProtoBuf.ProtoWriter.WriteInt32(obj.itemId, dest);
+            if (obj.itemKey != null)
+            {
+                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
+                ProtoBuf.ProtoWriter.WriteString(obj.itemKey, dest);
+            }
+            if (obj.name != null)
+            {
+                ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
+                ProtoBuf.ProtoWriter.WriteString(obj.name, dest);
+            }
+            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
+            ProtoBuf.ProtoWriter.WriteInt32(obj.quantity, dest);
+            if (obj.icon != null)
+            {
+                ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, dest);
+                ProtoBuf.ProtoWriter.WriteString(obj.icon, dest);
+            }
+            if (obj.labelReplacement != null)
+            {
+                ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.String, dest);
+                ProtoBuf.ProtoWriter.WriteString(obj.labelReplacement, dest);
+            }
+            ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
+            ProtoBuf.ProtoWriter.WriteInt32(obj.bonusAmount, dest);
         }
 
         /// <summary>
-        /// Reads ItemMessage, which has no fields: everything is skipped and a new empty message is
-        /// returned.
+        /// Reads ItemMessage, merging into obj when one is passed in. Unknown fields are skipped.
         /// </summary>
         private static global::Belsavel.Items.ItemMessage Read(global::Belsavel.Items.ItemMessage obj, ProtoBuf.ProtoReader source)
         {
@@ -889,7 +915,51 @@ namespace Belsavel.Core.Protobuf
             while ((num = source.ReadFieldHeader()) > 0)
             {
                 if (obj == null) { ProtoBuf.ProtoReader.NoteObject(obj = new global::Belsavel.Items.ItemMessage(), source); }
-                source.SkipField();
+                switch (num)
+                {
+                case 1:
+                {
+                    obj.itemId = source.ReadInt32();
+                    break;
+                }
+                case 2:
+                {
+                    string value = source.ReadString();
+                    if (value != null) { obj.itemKey = value; }
+                    break;
+                }
+                case 3:
+                {
+                    string value = source.ReadString();
+                    if (value != null) { obj.name = value; }
+                    break;
+                }
+                case 4:
+                {
+                    obj.quantity = source.ReadInt32();
+                    break;
+                }
+                case 5:
+                {
+                    string value = source.ReadString();
+                    if (value != null) { obj.icon = value; }
+                    break;
+                }
+                case 6:
+                {
+                    string value = source.ReadString();
+                    if (value != null) { obj.labelReplacement = value; }
+                    break;
+                }
+                case 7:
+                {
+                    obj.bonusAmount = source.ReadInt32();
+                    break;
+                }
+                default:
+                    source.SkipField();
+                    break;
+                }
             }
             if (obj == null) { ProtoBuf.ProtoReader.NoteObject(obj = new global::Belsavel.Items.ItemMessage(), source); }
             return obj;

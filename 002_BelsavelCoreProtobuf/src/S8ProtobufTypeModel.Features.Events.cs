@@ -711,6 +711,9 @@ namespace Belsavel.Core.Protobuf
 			return message;
 		}
 
+		/// <summary>
+		/// ReplayEventLeaderboardUserMessage: Fields 1 userId, 2 progress, 3 league. Scalars are always written; null references are left out.
+		/// </summary>
 		private static void Write(global::Belsavel.ReplayEvent.ReplayEventLeaderboardUserMessage message, ProtoWriter writer)
 		{
 			if (message.GetType() != typeof(global::Belsavel.ReplayEvent.ReplayEventLeaderboardUserMessage))
@@ -718,6 +721,12 @@ namespace Belsavel.Core.Protobuf
 
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(message.userId, writer);
+
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+			ProtoWriter.WriteInt32(message.progress, writer);
+
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+			ProtoWriter.WriteInt32(message.league, writer);
 		}
 
 		private static global::Belsavel.ReplayEvent.ReplayEventLeaderboardUserMessage Read(global::Belsavel.ReplayEvent.ReplayEventLeaderboardUserMessage message, ProtoReader reader)
@@ -734,6 +743,12 @@ namespace Belsavel.Core.Protobuf
 				{
 					case 1:
 						message.userId = reader.ReadInt32();
+						break;
+					case 2:
+						message.progress = reader.ReadInt32();
+						break;
+					case 3:
+						message.league = reader.ReadInt32();
 						break;
 					default:
 						reader.SkipField();
@@ -2079,6 +2094,9 @@ namespace Belsavel.Core.Protobuf
 			return message;
 		}
 
+		/// <summary>
+		/// TutorialSkippedChangeEventMessage: Fields 1 tutorialId, 2 ChangeEventMessage. Scalars are always written; null references are left out.
+		/// </summary>
 		private static void Write(global::Belsavel.Tutorials.TutorialSkippedChangeEventMessage message, ProtoWriter writer)
 		{
 			if (message.GetType() != typeof(global::Belsavel.Tutorials.TutorialSkippedChangeEventMessage))
@@ -2086,6 +2104,15 @@ namespace Belsavel.Core.Protobuf
 
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(message.tutorialId, writer);
+
+			global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessageValue = message.ChangeEventMessage;
+			if (ChangeEventMessageValue != null)
+			{
+				ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+				SubItemToken token = ProtoWriter.StartSubItem(ChangeEventMessageValue, writer);
+				Write(ChangeEventMessageValue, writer);
+				ProtoWriter.EndSubItem(token, writer);
+			}
 		}
 
 		private static global::Belsavel.Tutorials.TutorialSkippedChangeEventMessage Read(global::Belsavel.Tutorials.TutorialSkippedChangeEventMessage message, ProtoReader reader)
@@ -2102,6 +2129,15 @@ namespace Belsavel.Core.Protobuf
 				{
 					case 1:
 						message.tutorialId = reader.ReadInt32();
+						break;
+					case 2:
+						{
+							SubItemToken token = ProtoReader.StartSubItem(reader);
+							global::Belsavel.Core.ChangeEvents.ChangeEventMessage value = Read(message.ChangeEventMessage, reader);
+							ProtoReader.EndSubItem(token, reader);
+							if (value != null)
+								message.ChangeEventMessage = value;
+						}
 						break;
 					default:
 						reader.SkipField();
@@ -2589,12 +2625,34 @@ namespace Belsavel.Core.Protobuf
 		}
 
 		/// <summary>
-		/// IgnoreRequestChangeEventMessage carries no field the client uses; every field read is skipped.
+		/// IgnoreRequestChangeEventMessage: Fields 1 ChangeEventMessage, 2 requestIds. Scalars are always written; null references are left out.
 		/// </summary>
 		private static void Write(global::Belsavel.Social.ChangeEvents.IgnoreRequestChangeEventMessage message, ProtoWriter writer)
 		{
 			if (message.GetType() != typeof(global::Belsavel.Social.ChangeEvents.IgnoreRequestChangeEventMessage))
 				TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Social.ChangeEvents.IgnoreRequestChangeEventMessage), message.GetType());
+
+			global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessageValue = message.ChangeEventMessage;
+			if (ChangeEventMessageValue != null)
+			{
+				ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+				SubItemToken token = ProtoWriter.StartSubItem(ChangeEventMessageValue, writer);
+				Write(ChangeEventMessageValue, writer);
+				ProtoWriter.EndSubItem(token, writer);
+			}
+
+			System.Collections.Generic.List<string> requestIdsValue = message.requestIds;
+			if (requestIdsValue != null)
+			{
+				foreach (string item in requestIdsValue)
+				{
+					if (item != null)
+					{
+						ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+						ProtoWriter.WriteString(item, writer);
+					}
+				}
+			}
 		}
 
 		private static global::Belsavel.Social.ChangeEvents.IgnoreRequestChangeEventMessage Read(global::Belsavel.Social.ChangeEvents.IgnoreRequestChangeEventMessage message, ProtoReader reader)
@@ -2609,6 +2667,30 @@ namespace Belsavel.Core.Protobuf
 				}
 				switch (num)
 				{
+					case 1:
+						{
+							SubItemToken token = ProtoReader.StartSubItem(reader);
+							global::Belsavel.Core.ChangeEvents.ChangeEventMessage value = Read(message.ChangeEventMessage, reader);
+							ProtoReader.EndSubItem(token, reader);
+							if (value != null)
+								message.ChangeEventMessage = value;
+						}
+						break;
+					case 2:
+						{
+							System.Collections.Generic.List<string> list = message.requestIds;
+							if (list == null)
+							{
+								list = new System.Collections.Generic.List<string>();
+								message.requestIds = list;
+							}
+							int fieldNumber = reader.FieldNumber;
+							do
+							{
+								list.Add(reader.ReadString());
+							} while (reader.TryReadFieldHeader(fieldNumber));
+							break;
+						}
 					default:
 						reader.SkipField();
 						break;
@@ -2623,12 +2705,37 @@ namespace Belsavel.Core.Protobuf
 		}
 
 		/// <summary>
-		/// SendGiftChangeEventMessage carries no field the client uses; every field read is skipped.
+		/// SendGiftChangeEventMessage: Fields 1 ChangeEventMessage, 2 fbuids, 3 itemId. Scalars are always written; null references are left out.
 		/// </summary>
 		private static void Write(global::Belsavel.Social.ChangeEvents.SendGiftChangeEventMessage message, ProtoWriter writer)
 		{
 			if (message.GetType() != typeof(global::Belsavel.Social.ChangeEvents.SendGiftChangeEventMessage))
 				TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Social.ChangeEvents.SendGiftChangeEventMessage), message.GetType());
+
+			global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessageValue = message.ChangeEventMessage;
+			if (ChangeEventMessageValue != null)
+			{
+				ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+				SubItemToken token = ProtoWriter.StartSubItem(ChangeEventMessageValue, writer);
+				Write(ChangeEventMessageValue, writer);
+				ProtoWriter.EndSubItem(token, writer);
+			}
+
+			System.Collections.Generic.List<string> fbuidsValue = message.fbuids;
+			if (fbuidsValue != null)
+			{
+				foreach (string item in fbuidsValue)
+				{
+					if (item != null)
+					{
+						ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+						ProtoWriter.WriteString(item, writer);
+					}
+				}
+			}
+
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+			ProtoWriter.WriteInt32(message.itemId, writer);
 		}
 
 		private static global::Belsavel.Social.ChangeEvents.SendGiftChangeEventMessage Read(global::Belsavel.Social.ChangeEvents.SendGiftChangeEventMessage message, ProtoReader reader)
@@ -2643,6 +2750,33 @@ namespace Belsavel.Core.Protobuf
 				}
 				switch (num)
 				{
+					case 1:
+						{
+							SubItemToken token = ProtoReader.StartSubItem(reader);
+							global::Belsavel.Core.ChangeEvents.ChangeEventMessage value = Read(message.ChangeEventMessage, reader);
+							ProtoReader.EndSubItem(token, reader);
+							if (value != null)
+								message.ChangeEventMessage = value;
+						}
+						break;
+					case 2:
+						{
+							System.Collections.Generic.List<string> list = message.fbuids;
+							if (list == null)
+							{
+								list = new System.Collections.Generic.List<string>();
+								message.fbuids = list;
+							}
+							int fieldNumber = reader.FieldNumber;
+							do
+							{
+								list.Add(reader.ReadString());
+							} while (reader.TryReadFieldHeader(fieldNumber));
+							break;
+						}
+					case 3:
+						message.itemId = reader.ReadInt32();
+						break;
 					default:
 						reader.SkipField();
 						break;
@@ -2657,12 +2791,37 @@ namespace Belsavel.Core.Protobuf
 		}
 
 		/// <summary>
-		/// SendRequestChangeEventMessage carries no field the client uses; every field read is skipped.
+		/// SendRequestChangeEventMessage: Fields 1 ChangeEventMessage, 2 fbuids, 3 itemId. Scalars are always written; null references are left out.
 		/// </summary>
 		private static void Write(global::Belsavel.Social.ChangeEvents.SendRequestChangeEventMessage message, ProtoWriter writer)
 		{
 			if (message.GetType() != typeof(global::Belsavel.Social.ChangeEvents.SendRequestChangeEventMessage))
 				TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Social.ChangeEvents.SendRequestChangeEventMessage), message.GetType());
+
+			global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessageValue = message.ChangeEventMessage;
+			if (ChangeEventMessageValue != null)
+			{
+				ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+				SubItemToken token = ProtoWriter.StartSubItem(ChangeEventMessageValue, writer);
+				Write(ChangeEventMessageValue, writer);
+				ProtoWriter.EndSubItem(token, writer);
+			}
+
+			System.Collections.Generic.List<string> fbuidsValue = message.fbuids;
+			if (fbuidsValue != null)
+			{
+				foreach (string item in fbuidsValue)
+				{
+					if (item != null)
+					{
+						ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+						ProtoWriter.WriteString(item, writer);
+					}
+				}
+			}
+
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+			ProtoWriter.WriteInt32(message.itemId, writer);
 		}
 
 		private static global::Belsavel.Social.ChangeEvents.SendRequestChangeEventMessage Read(global::Belsavel.Social.ChangeEvents.SendRequestChangeEventMessage message, ProtoReader reader)
@@ -2677,6 +2836,33 @@ namespace Belsavel.Core.Protobuf
 				}
 				switch (num)
 				{
+					case 1:
+						{
+							SubItemToken token = ProtoReader.StartSubItem(reader);
+							global::Belsavel.Core.ChangeEvents.ChangeEventMessage value = Read(message.ChangeEventMessage, reader);
+							ProtoReader.EndSubItem(token, reader);
+							if (value != null)
+								message.ChangeEventMessage = value;
+						}
+						break;
+					case 2:
+						{
+							System.Collections.Generic.List<string> list = message.fbuids;
+							if (list == null)
+							{
+								list = new System.Collections.Generic.List<string>();
+								message.fbuids = list;
+							}
+							int fieldNumber = reader.FieldNumber;
+							do
+							{
+								list.Add(reader.ReadString());
+							} while (reader.TryReadFieldHeader(fieldNumber));
+							break;
+						}
+					case 3:
+						message.itemId = reader.ReadInt32();
+						break;
 					default:
 						reader.SkipField();
 						break;

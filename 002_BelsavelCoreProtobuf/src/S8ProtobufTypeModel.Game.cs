@@ -1533,12 +1533,18 @@ namespace Belsavel.Core.Protobuf
 		}
 
 		/// <summary>
-		/// SpecialTileDistributionMessage: no fields (the code reads none); writes nothing, and reading skips every field.
+		/// SpecialTileDistributionMessage: Fields 1 tileIndex, 2 specialTileId. Scalars are always written; null references are left out.
 		/// </summary>
 		private static void Write(global::Belsavel.Game.Bingo.SpecialTileDistributionMessage message, ProtoWriter writer)
 		{
 			if (message.GetType() != typeof(global::Belsavel.Game.Bingo.SpecialTileDistributionMessage))
 				TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.Bingo.SpecialTileDistributionMessage), message.GetType());
+
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+			ProtoWriter.WriteInt32(message.tileIndex, writer);
+
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+			ProtoWriter.WriteInt32(message.specialTileId, writer);
 		}
 
 		private static global::Belsavel.Game.Bingo.SpecialTileDistributionMessage Read(global::Belsavel.Game.Bingo.SpecialTileDistributionMessage message, ProtoReader reader)
@@ -1551,7 +1557,18 @@ namespace Belsavel.Core.Protobuf
 					message = new global::Belsavel.Game.Bingo.SpecialTileDistributionMessage();
 					ProtoReader.NoteObject(message, reader);
 				}
-				reader.SkipField();
+				switch (num)
+				{
+					case 1:
+						message.tileIndex = reader.ReadInt32();
+						break;
+					case 2:
+						message.specialTileId = reader.ReadInt32();
+						break;
+					default:
+						reader.SkipField();
+						break;
+				}
 			}
 			if (message == null)
 			{

@@ -54,7 +54,7 @@ namespace Belsavel.Core.Protobuf
         }
 
         /// <summary>
-        /// Writes IntroViewMessage (fields 1 text). Scalars are always written, zeros included; null
+        /// Writes IntroViewMessage (fields 1 text, 2 mandatory). Scalars are always written, zeros included; null
         /// references are left out.
         /// </summary>
         private static void Write(global::IntroViewMessage obj, ProtoBuf.ProtoWriter dest)
@@ -65,6 +65,8 @@ namespace Belsavel.Core.Protobuf
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
                 ProtoBuf.ProtoWriter.WriteString(obj.text, dest);
             }
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
+            ProtoBuf.ProtoWriter.WriteBoolean(obj.mandatory, dest);
         }
 
         /// <summary>
@@ -84,6 +86,11 @@ namespace Belsavel.Core.Protobuf
                     if (value != null) { obj.text = value; }
                     break;
                 }
+                case 2:
+                {
+                    obj.mandatory = source.ReadBoolean();
+                    break;
+                }
                 default:
                     source.SkipField();
                     break;
@@ -94,16 +101,21 @@ namespace Belsavel.Core.Protobuf
         }
 
         /// <summary>
-        /// Writes DetailsViewMessage, which has no fields, so nothing reaches the stream.
+        /// Writes DetailsViewMessage (fields 1 text). Scalars are always written, zeros included; null
+        /// references are left out.
         /// </summary>
         private static void Write(global::DetailsViewMessage obj, ProtoBuf.ProtoWriter dest)
         {
             if (obj.GetType() != typeof(global::DetailsViewMessage)) { ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::DetailsViewMessage), obj.GetType()); }
+            if (obj.text != null)
+            {
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
+                ProtoBuf.ProtoWriter.WriteString(obj.text, dest);
+            }
         }
 
         /// <summary>
-        /// Reads DetailsViewMessage, which has no fields: everything is skipped and a new empty message
-        /// is returned.
+        /// Reads DetailsViewMessage, merging into obj when one is passed in. Unknown fields are skipped.
         /// </summary>
         private static global::DetailsViewMessage Read(global::DetailsViewMessage obj, ProtoBuf.ProtoReader source)
         {
@@ -111,7 +123,18 @@ namespace Belsavel.Core.Protobuf
             while ((num = source.ReadFieldHeader()) > 0)
             {
                 if (obj == null) { ProtoBuf.ProtoReader.NoteObject(obj = new global::DetailsViewMessage(), source); }
-                source.SkipField();
+                switch (num)
+                {
+                case 1:
+                {
+                    string value = source.ReadString();
+                    if (value != null) { obj.text = value; }
+                    break;
+                }
+                default:
+                    source.SkipField();
+                    break;
+                }
             }
             if (obj == null) { ProtoBuf.ProtoReader.NoteObject(obj = new global::DetailsViewMessage(), source); }
             return obj;
@@ -166,16 +189,21 @@ namespace Belsavel.Core.Protobuf
         }
 
         /// <summary>
-        /// Writes RewardViewMessage, which has no fields, so nothing reaches the stream.
+        /// Writes RewardViewMessage (fields 1 text). Scalars are always written, zeros included; null
+        /// references are left out.
         /// </summary>
         private static void Write(global::RewardViewMessage obj, ProtoBuf.ProtoWriter dest)
         {
             if (obj.GetType() != typeof(global::RewardViewMessage)) { ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::RewardViewMessage), obj.GetType()); }
+            if (obj.text != null)
+            {
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
+                ProtoBuf.ProtoWriter.WriteString(obj.text, dest);
+            }
         }
 
         /// <summary>
-        /// Reads RewardViewMessage, which has no fields: everything is skipped and a new empty message
-        /// is returned.
+        /// Reads RewardViewMessage, merging into obj when one is passed in. Unknown fields are skipped.
         /// </summary>
         private static global::RewardViewMessage Read(global::RewardViewMessage obj, ProtoBuf.ProtoReader source)
         {
@@ -183,7 +211,18 @@ namespace Belsavel.Core.Protobuf
             while ((num = source.ReadFieldHeader()) > 0)
             {
                 if (obj == null) { ProtoBuf.ProtoReader.NoteObject(obj = new global::RewardViewMessage(), source); }
-                source.SkipField();
+                switch (num)
+                {
+                case 1:
+                {
+                    string value = source.ReadString();
+                    if (value != null) { obj.text = value; }
+                    break;
+                }
+                default:
+                    source.SkipField();
+                    break;
+                }
             }
             if (obj == null) { ProtoBuf.ProtoReader.NoteObject(obj = new global::RewardViewMessage(), source); }
             return obj;

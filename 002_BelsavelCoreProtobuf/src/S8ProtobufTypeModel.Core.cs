@@ -2512,6 +2512,13 @@ namespace Belsavel.Core.Protobuf {
                 Write(val_ChangeEventMessage, writer);
                 ProtoWriter.EndSubItem(token1, writer);
             }
+            Belsavel.Items.ItemQuantityListMessage val_inventory = obj.inventory;
+            if(val_inventory != null) {
+                ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+                SubItemToken token2 = ProtoWriter.StartSubItem(val_inventory, writer);
+                Write(val_inventory, writer);
+                ProtoWriter.EndSubItem(token2, writer);
+            }
         }
         private static Belsavel.Core.ChangeEvents.SendClientPuzzleInventoryStateChangeEventMessage Read(Belsavel.Core.ChangeEvents.SendClientPuzzleInventoryStateChangeEventMessage obj, ProtoReader source) {
             int fieldNumber;
@@ -2528,6 +2535,14 @@ namespace Belsavel.Core.Protobuf {
                         ProtoReader.EndSubItem(token, source);
                         if(value != null)
                             obj.ChangeEventMessage = value;
+                        break;
+                    }
+                    case 2: {
+                        SubItemToken token = ProtoReader.StartSubItem(source);
+                        Belsavel.Items.ItemQuantityListMessage value = Read(obj.inventory, source);
+                        ProtoReader.EndSubItem(token, source);
+                        if(value != null)
+                            obj.inventory = value;
                         break;
                     }
                     default:

@@ -1646,6 +1646,11 @@ namespace Belsavel.Core.Protobuf {
                 ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
                 ProtoWriter.WriteString(val_senderFBName, writer);
             }
+            string val_senderProfileId = obj.senderProfileId;
+            if(val_senderProfileId != null) {
+                ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
+                ProtoWriter.WriteString(val_senderProfileId, writer);
+            }
         }
         private static Belsavel.Core.GameContext.GiftMessage Read(Belsavel.Core.GameContext.GiftMessage obj, ProtoReader source) {
             int fieldNumber;
@@ -1671,6 +1676,12 @@ namespace Belsavel.Core.Protobuf {
                             obj.senderFBName = value;
                         break;
                     }
+                    case 4: {
+                        string value = source.ReadString();
+                        if(value != null)
+                            obj.senderProfileId = value;
+                        break;
+                    }
                     default:
                         source.SkipField();
                         break;
@@ -1694,6 +1705,11 @@ namespace Belsavel.Core.Protobuf {
             int val_itemId = obj.itemId;
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val_itemId, writer);
+            string val_senderProfileId = obj.senderProfileId;
+            if(val_senderProfileId != null) {
+                ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+                ProtoWriter.WriteString(val_senderProfileId, writer);
+            }
         }
         private static Belsavel.Core.GameContext.ReceivedRequestMessage Read(Belsavel.Core.GameContext.ReceivedRequestMessage obj, ProtoReader source) {
             int fieldNumber;
@@ -1713,6 +1729,12 @@ namespace Belsavel.Core.Protobuf {
                     case 2:
                         obj.itemId = source.ReadInt32();
                         break;
+                    case 3: {
+                        string value = source.ReadString();
+                        if(value != null)
+                            obj.senderProfileId = value;
+                        break;
+                    }
                     default:
                         source.SkipField();
                         break;
@@ -1728,6 +1750,16 @@ namespace Belsavel.Core.Protobuf {
         private static void Write(Belsavel.Core.GameContext.FacebookFriendPlayingGameMessage obj, ProtoWriter writer) {
             if(obj.GetType() != typeof(Belsavel.Core.GameContext.FacebookFriendPlayingGameMessage))
                 TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Core.GameContext.FacebookFriendPlayingGameMessage), obj.GetType());
+            string val_fbuid = obj.fbuid;
+            if(val_fbuid != null) {
+                ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+                ProtoWriter.WriteString(val_fbuid, writer);
+            }
+            string val_name = obj.name;
+            if(val_name != null) {
+                ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+                ProtoWriter.WriteString(val_name, writer);
+            }
         }
         private static Belsavel.Core.GameContext.FacebookFriendPlayingGameMessage Read(Belsavel.Core.GameContext.FacebookFriendPlayingGameMessage obj, ProtoReader source) {
             int fieldNumber;
@@ -1738,6 +1770,18 @@ namespace Belsavel.Core.Protobuf {
                     obj = created;
                 }
                 switch(fieldNumber) {
+                    case 1: {
+                        string value = source.ReadString();
+                        if(value != null)
+                            obj.fbuid = value;
+                        break;
+                    }
+                    case 2: {
+                        string value = source.ReadString();
+                        if(value != null)
+                            obj.name = value;
+                        break;
+                    }
                     default:
                         source.SkipField();
                         break;
@@ -1803,6 +1847,13 @@ namespace Belsavel.Core.Protobuf {
         private static void Write(Belsavel.Core.GameContext.PuzzleUserInfoMessage obj, ProtoWriter writer) {
             if(obj.GetType() != typeof(Belsavel.Core.GameContext.PuzzleUserInfoMessage))
                 TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Core.GameContext.PuzzleUserInfoMessage), obj.GetType());
+            Belsavel.Items.ItemQuantityListMessage val_inventory = obj.inventory;
+            if(val_inventory != null) {
+                ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+                SubItemToken token1 = ProtoWriter.StartSubItem(val_inventory, writer);
+                Write(val_inventory, writer);
+                ProtoWriter.EndSubItem(token1, writer);
+            }
         }
         private static Belsavel.Core.GameContext.PuzzleUserInfoMessage Read(Belsavel.Core.GameContext.PuzzleUserInfoMessage obj, ProtoReader source) {
             int fieldNumber;
@@ -1813,6 +1864,14 @@ namespace Belsavel.Core.Protobuf {
                     obj = created;
                 }
                 switch(fieldNumber) {
+                    case 1: {
+                        SubItemToken token = ProtoReader.StartSubItem(source);
+                        Belsavel.Items.ItemQuantityListMessage value = Read(obj.inventory, source);
+                        ProtoReader.EndSubItem(token, source);
+                        if(value != null)
+                            obj.inventory = value;
+                        break;
+                    }
                     default:
                         source.SkipField();
                         break;
@@ -1828,6 +1887,17 @@ namespace Belsavel.Core.Protobuf {
         private static void Write(Belsavel.Core.GameContext.QuestProgressMessage obj, ProtoWriter writer) {
             if(obj.GetType() != typeof(Belsavel.Core.GameContext.QuestProgressMessage))
                 TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Core.GameContext.QuestProgressMessage), obj.GetType());
+            Belsavel.Core.GameContext.UserProgressMessage[] val_quests = obj.quests;
+            if(val_quests != null) {
+                foreach(Belsavel.Core.GameContext.UserProgressMessage item in val_quests) {
+                    if(item == null)
+                        continue;
+                    ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+                    SubItemToken token1 = ProtoWriter.StartSubItem(item, writer);
+                    Write(item, writer);
+                    ProtoWriter.EndSubItem(token1, writer);
+                }
+            }
         }
         private static Belsavel.Core.GameContext.QuestProgressMessage Read(Belsavel.Core.GameContext.QuestProgressMessage obj, ProtoReader source) {
             int fieldNumber;
@@ -1838,6 +1908,19 @@ namespace Belsavel.Core.Protobuf {
                     obj = created;
                 }
                 switch(fieldNumber) {
+                    case 1: {
+                        SubItemToken token = ProtoReader.StartSubItem(source);
+                        Belsavel.Core.GameContext.UserProgressMessage item = Read((Belsavel.Core.GameContext.UserProgressMessage)null, source);
+                        ProtoReader.EndSubItem(token, source);
+                        Belsavel.Core.GameContext.UserProgressMessage[] oldValues = obj.quests;
+                        int oldLength = oldValues == null ? 0 : oldValues.Length;
+                        Belsavel.Core.GameContext.UserProgressMessage[] values = new Belsavel.Core.GameContext.UserProgressMessage[oldLength + 1];
+                        if(oldLength != 0)
+                            oldValues.CopyTo(values, 0);
+                        values[oldLength] = item;
+                        obj.quests = values;
+                        break;
+                    }
                     default:
                         source.SkipField();
                         break;
@@ -1949,6 +2032,9 @@ namespace Belsavel.Core.Protobuf {
                     ProtoWriter.EndSubItem(token5, writer);
                 }
             }
+            double val_target = obj.target;
+            ProtoWriter.WriteFieldHeader(6, WireType.Fixed64, writer);
+            ProtoWriter.WriteDouble(val_target, writer);
         }
         private static Belsavel.Core.GameContext.QuestTaskMessage Read(Belsavel.Core.GameContext.QuestTaskMessage obj, ProtoReader source) {
             int fieldNumber;
@@ -1998,6 +2084,9 @@ namespace Belsavel.Core.Protobuf {
                         obj.criteria = values;
                         break;
                     }
+                    case 6:
+                        obj.target = source.ReadDouble();
+                        break;
                     default:
                         source.SkipField();
                         break;
@@ -2054,6 +2143,32 @@ namespace Belsavel.Core.Protobuf {
                 SubItemToken token6 = ProtoWriter.StartSubItem(val_rewardView, writer);
                 Write(val_rewardView, writer);
                 ProtoWriter.EndSubItem(token6, writer);
+            }
+            int val_id = obj.id;
+            ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(val_id, writer);
+            int val_parentId = obj.parentId;
+            ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(val_parentId, writer);
+            int val_displayPriority = obj.displayPriority;
+            ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(val_displayPriority, writer);
+            long val_endTime = obj.endTime;
+            ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
+            ProtoWriter.WriteInt64(val_endTime, writer);
+            IntroViewMessage val_expiredView = obj.expiredView;
+            if(val_expiredView != null) {
+                ProtoWriter.WriteFieldHeader(11, WireType.String, writer);
+                SubItemToken token11 = ProtoWriter.StartSubItem(val_expiredView, writer);
+                Write(val_expiredView, writer);
+                ProtoWriter.EndSubItem(token11, writer);
+            }
+            Belsavel.Currency.GameCurrencyAmountGroupMessage val_currencyReward = obj.currencyReward;
+            if(val_currencyReward != null) {
+                ProtoWriter.WriteFieldHeader(12, WireType.String, writer);
+                SubItemToken token12 = ProtoWriter.StartSubItem(val_currencyReward, writer);
+                Write(val_currencyReward, writer);
+                ProtoWriter.EndSubItem(token12, writer);
             }
         }
         private static Belsavel.Core.GameContext.QuestMessage Read(Belsavel.Core.GameContext.QuestMessage obj, ProtoReader source) {
@@ -2117,6 +2232,34 @@ namespace Belsavel.Core.Protobuf {
                         ProtoReader.EndSubItem(token, source);
                         if(value != null)
                             obj.rewardView = value;
+                        break;
+                    }
+                    case 7:
+                        obj.id = source.ReadInt32();
+                        break;
+                    case 8:
+                        obj.parentId = source.ReadInt32();
+                        break;
+                    case 9:
+                        obj.displayPriority = source.ReadInt32();
+                        break;
+                    case 10:
+                        obj.endTime = source.ReadInt64();
+                        break;
+                    case 11: {
+                        SubItemToken token = ProtoReader.StartSubItem(source);
+                        IntroViewMessage value = Read(obj.expiredView, source);
+                        ProtoReader.EndSubItem(token, source);
+                        if(value != null)
+                            obj.expiredView = value;
+                        break;
+                    }
+                    case 12: {
+                        SubItemToken token = ProtoReader.StartSubItem(source);
+                        Belsavel.Currency.GameCurrencyAmountGroupMessage value = Read(obj.currencyReward, source);
+                        ProtoReader.EndSubItem(token, source);
+                        if(value != null)
+                            obj.currencyReward = value;
                         break;
                     }
                     default:
@@ -2436,6 +2579,12 @@ namespace Belsavel.Core.Protobuf {
         private static void Write(Belsavel.Core.GameContext.UserProgressMessage obj, ProtoWriter writer) {
             if(obj.GetType() != typeof(Belsavel.Core.GameContext.UserProgressMessage))
                 TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Core.GameContext.UserProgressMessage), obj.GetType());
+            int val_questId = obj.questId;
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(val_questId, writer);
+            long val_startTime = obj.startTime;
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+            ProtoWriter.WriteInt64(val_startTime, writer);
         }
         private static Belsavel.Core.GameContext.UserProgressMessage Read(Belsavel.Core.GameContext.UserProgressMessage obj, ProtoReader source) {
             int fieldNumber;
@@ -2446,6 +2595,12 @@ namespace Belsavel.Core.Protobuf {
                     obj = created;
                 }
                 switch(fieldNumber) {
+                    case 1:
+                        obj.questId = source.ReadInt32();
+                        break;
+                    case 2:
+                        obj.startTime = source.ReadInt64();
+                        break;
                     default:
                         source.SkipField();
                         break;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Belsavel.Core;
+using Belsavel.Core.AppConstants;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Initialization;
 using Belsavel.Core.Protobuf;
@@ -38,6 +39,23 @@ namespace Belsavel.Tests.AppFlow
 			list.values = new[] { new GameCurrencyAmountMessage(currencyId, amount) };
 			Send(store, "UserGameCurrencyList", list);
 			return manager;
+		}
+
+		[Fact]
+		public void TheServersSharedConstantsReachTheGameThroughTheTypeModel()
+		{
+			GameContextController store = Store();
+			new GameContextModelLoaderCore().LoadModels(store);
+			var shared = new SharedConstantsMessage { favorCurrencyId = 7, cashCurrencyId = 5, helpUrl = "help" };
+			shared.replayEventPromotions[3] = 4;
+			shared.kingOfTheHillLeaderboardPointDelimiters.Add(10);
+			Send(store, "AppConstants", new AppConstantsMessage { sharedConstants = shared });
+
+			Assert.Equal(7, SharedConstants.Instance.FavorCurrencyId);
+			Assert.Equal(5, SharedConstants.Instance.CashCurrencyId);
+			Assert.Equal("help", SharedConstants.Instance.HelpUrl);
+			Assert.Equal(4, SharedConstants.Instance.ReplayEventPromotions[3]);
+			Assert.Equal(new[] { 10 }, SharedConstants.Instance.KingOfTheHillLeaderboardPointDelimiters);
 		}
 
 		[Fact]

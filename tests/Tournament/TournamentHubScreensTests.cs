@@ -195,9 +195,7 @@ namespace Belsavel.Tests.Tournament
 		{
 			ITournamentManager manager = Load(200, 150, 100);
 			GameContextModel<ISharedConstants, SharedConstants>.Instance.InitGameContextModel(_store, "AppConstants", CacheDataType.System);
-			Push(_store, "AppConstants", new AppConstantsMessage { sharedConstants = new SharedConstantsMessage() });
-			// The type model carries no field of the shared constants, so the cash currency is set on the loaded message.
-			GameContextModel<ISharedConstants, SharedConstants>.Instance.Data.SharedConstants.cashCurrencyId = kCoins;
+			Push(_store, "AppConstants", new AppConstantsMessage { sharedConstants = new SharedConstantsMessage { cashCurrencyId = kCoins } });
 			try
 			{
 				Push(_store, "UserGameCurrencyList", new UserGameCurrencyListMessage { values = new[] { new GameCurrencyAmountMessage(kCoins, 20) } });

@@ -4,9 +4,8 @@ using Belsavel.Core.Protobuf;
 namespace Belsavel.Core.AppConstants
 {
 	/// <summary>
-	/// The server's settings for the shared code. The type model reads and writes no field of this
-	/// message, so one that comes from the server keeps every value at its default (empty
-	/// collections and version string, so callers can look things up).
+	/// The server's settings for the shared code. Collections and the version string start empty, so
+	/// callers can look things up when the server sends none.
 	/// </summary>
 	public class SharedConstantsMessage : ProtobufMessage
 	{

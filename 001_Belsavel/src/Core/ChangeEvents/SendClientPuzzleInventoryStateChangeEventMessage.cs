@@ -7,7 +7,7 @@ namespace Belsavel.Core.ChangeEvents
 	{
 		public ChangeEventMessage ChangeEventMessage;
 		/// <summary>
-		/// The player's puzzle items as the client holds them; not on the wire in this model.
+		/// The player's puzzle items as the client holds them.
 		/// </summary>
 		public ItemQuantityListMessage inventory;
 

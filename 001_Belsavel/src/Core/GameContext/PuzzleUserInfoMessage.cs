@@ -6,9 +6,6 @@ namespace Belsavel.Core.GameContext
 {
 	public class PuzzleUserInfoMessage : ProtobufMessage, IPuzzleUserInfoMessage
 	{
-		/// <summary>
-		/// Not on the wire in this model.
-		/// </summary>
 		public ItemQuantityListMessage inventory;
 
 		ItemQuantityListMessage IPuzzleUserInfoMessage.Inventory

@@ -5,8 +5,7 @@ namespace Belsavel.Core.GameContext
 	public class QuestMessage : ProtobufMessage
 	{
 		/// <summary>
-		/// id, parentId (0 for a root), displayPriority, endTime (Unix seconds, 0 for none),
-		/// expiredView and currencyReward are not on the wire in this model.
+		/// parentId is 0 for a root; endTime is in Unix seconds, 0 for none.
 		/// </summary>
 		public int id;
 		public int parentId;

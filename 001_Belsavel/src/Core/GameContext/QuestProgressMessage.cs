@@ -3,7 +3,7 @@ using Belsavel.Core.Protobuf;
 namespace Belsavel.Core.GameContext
 {
 	/// <summary>
-	/// The player's progress in every started quest; quests is not on the wire in this model.
+	/// The player's progress in every started quest.
 	/// </summary>
 	public class QuestProgressMessage : ProtobufMessage
 	{

@@ -10,7 +10,7 @@ namespace Belsavel.Core.GameContext
 		public string actionButtonText;
 		public QuestCriterionMessage[] criteria;
 		/// <summary>
-		/// The progress that completes the task (not on the wire in this model).
+		/// The progress that completes the task.
 		/// </summary>
 		public double target;
 	}

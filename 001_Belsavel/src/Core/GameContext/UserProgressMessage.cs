@@ -3,8 +3,7 @@ using Belsavel.Core.Protobuf;
 namespace Belsavel.Core.GameContext
 {
 	/// <summary>
-	/// The player's progress in one quest; questId and startTime (Unix seconds) are not on the
-	/// wire in this model.
+	/// The player's progress in one quest; startTime is in Unix seconds.
 	/// </summary>
 	public class UserProgressMessage : ProtobufMessage
 	{

@@ -19,14 +19,14 @@ namespace Belsavel.Tests.Bingo
 	{
 		const int kCoins = RoomRound.kCoins;
 		const int kRoom = RoomRound.kRoom;
-		/// <summary>Auto-daub is paid in favor; the type model carries no favor currency id, so it is currency 0.</summary>
-		const int kFavor = 0;
+		/// <summary>Auto-daub is paid in favor, the currency the shared constants name.</summary>
+		const int kFavor = 2;
 
 		/// <summary>Level 5 meets the auto-daub level; three cards cost 30 coins, auto-daub 4 favor a card; the player holds 10 favor.</summary>
 		static void OfferAutoDaub(GameContextController store)
 		{
 			RoomRound.Push(store, new[] { "AppConstants", "RoomList", "GameCurrencyList", "UserGameCurrencyList" },
-				new AppConstantsMessage { sharedConstants = new SharedConstantsMessage(), minimumCountdownTime = 7, maximumCountdownTime = 7, gameInitialDelay = 1, postGameViewDelay = 1, extraBallsMinLevel = 99, autoDaubFeatureMinLevel = 5, defaultWorldId = 1, invalidBingoDelay = 1, powerUpChargeRequiredPerLevel = new[] { 10, 20, 30 } },
+				new AppConstantsMessage { sharedConstants = new SharedConstantsMessage { favorCurrencyId = kFavor }, minimumCountdownTime = 7, maximumCountdownTime = 7, gameInitialDelay = 1, postGameViewDelay = 1, extraBallsMinLevel = 99, autoDaubFeatureMinLevel = 5, defaultWorldId = 1, invalidBingoDelay = 1, powerUpChargeRequiredPerLevel = new[] { 10, 20, 30 } },
 				new RoomListMessage { values = new[] { new RoomMessage { roomId = kRoom, worldId = 1, gameTypeId = 1, displayName = "Seven", winPatternIds = new[] { 1, 2, 3, 4, 5 },
 					roomReward = new RoomRewardMessage(), autoDaubCardFavorCost = 4,
 					cardCostMessages = new[]

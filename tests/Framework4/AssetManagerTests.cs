@@ -81,7 +81,7 @@ namespace Belsavel.Tests.Framework4
 		public void AFailedPrefabLoadGivesAStandInAndIsReportedToTheServer()
 		{
 			ChangeEventController controller = StartHelpers.StartControllers(0);
-			// The 002 model carries no SharedConstants field, so the constants are handed to the model directly.
+			// The constants are handed to the model directly, without a server.
 			var store = new GameContextStore();
 			GameContextModel<ISharedConstants, SharedConstants>.Instance.InitGameContextModel(store, "AppConstants", CacheDataType.System);
 			store.models["AppConstants"](new AppConstantsMessage { sharedConstants = new SharedConstantsMessage { shouldTrackFailures = true, shouldAlwaysTrackPrefabLoaderFailure = true } });

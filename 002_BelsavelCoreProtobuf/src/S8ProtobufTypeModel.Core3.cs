@@ -120,6 +120,13 @@ namespace Belsavel.Core.Protobuf {
         private static void Write(Belsavel.Core.LevelScheduleMessage obj, ProtoWriter writer) {
             if(obj.GetType() != typeof(Belsavel.Core.LevelScheduleMessage))
                 TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Core.LevelScheduleMessage), obj.GetType());
+            List<long> val_levelExperience = obj.levelExperience;
+            if(val_levelExperience != null) {
+                foreach(long item in val_levelExperience) {
+                    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+                    ProtoWriter.WriteInt64(item, writer);
+                }
+            }
         }
         private static Belsavel.Core.LevelScheduleMessage Read(Belsavel.Core.LevelScheduleMessage obj, ProtoReader source) {
             int fieldNumber;
@@ -130,6 +137,18 @@ namespace Belsavel.Core.Protobuf {
                     obj = created;
                 }
                 switch(fieldNumber) {
+                    case 1: {
+                        if(obj.levelExperience == null)
+                            obj.levelExperience = new List<long>();
+                        if(source.WireType == WireType.String) {
+                            SubItemToken token = ProtoReader.StartSubItem(source);
+                            while(ProtoReader.HasSubValue(WireType.Variant, source))
+                                obj.levelExperience.Add(source.ReadInt64());
+                            ProtoReader.EndSubItem(token, source);
+                        } else
+                            obj.levelExperience.Add(source.ReadInt64());
+                        break;
+                    }
                     default:
                         source.SkipField();
                         break;

@@ -8,6 +8,7 @@ using Belsavel.Game.Lobby;
 using Belsavel.UI;
 using Facebook.Unity;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Belsavel.Tests.Game
@@ -24,16 +25,17 @@ namespace Belsavel.Tests.Game
 		{
 			var constants = new AppConstantsMessage();
 			constants.dailyBonusInterval = 1000;
-			var app = new LobbyApp(constants, new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage(), prevSpecialBonusTime = TimeUtils.Now });
+			var app = new LobbyApp(constants, new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { experience = 100 }, prevSpecialBonusTime = TimeUtils.Now });
 			ProfileView profile = null;
 			try
 			{
 				var context = new GameContextMessage();
-				context.keys = new[] { "DailyBonusSchedule", "BingoUserAchievements" };
+				context.keys = new[] { "DailyBonusSchedule", "BingoUserAchievements", "LevelSchedule" };
 				context.values = new[]
 				{
 					new SelfDescribingProtobufMessage(new DailyBonusScheduleMessage { keys = new[] { 1 }, values = new[] { 100 } }),
 					new SelfDescribingProtobufMessage(new BingoUserAchievementsMessage { cardsBingoed = 3, userDaubs = 40, cardsPlayed = 12, boostsUsed = 2 }),
+					new SelfDescribingProtobufMessage(new LevelScheduleMessage { levelExperience = { 0, 200, 500 } }),
 				};
 				Object.FindObjectOfType<GameContextController>().UpdateFromServer(ProtobufMessage.Serialize(context));
 				app.Start();
@@ -43,6 +45,8 @@ namespace Belsavel.Tests.Game
 				profile = Assert.Single(app.canvas.GetComponentsInChildren<ProfileView>());
 				Assert.Equal("GENERAL_TEXT:ME", Text(profile, "UserName"));
 				Assert.Equal("1", Text(profile, "Level"));
+				// Level 1 runs from 0 to 200 experience: 100 is half way.
+				Assert.Equal(0.5f, profile.transform.Find("Experience").GetComponent<Slider>().value);
 				Assert.Equal(new[] { "3", "40", "12", "2" }, new[] { "CardsBingoed", "Daubs", "CardsPlayed", "BoostsUsed" }.Select(s => Text(profile, "Stats/" + s)));
 				Assert.Equal("PROFILE_DIALOG:NO_RANK:LABEL", Text(profile, "Stats/HighestRank"));
 				Assert.Equal("0", Text(profile, "PowerUps/Count"));

@@ -2616,6 +2616,15 @@ namespace Belsavel.Core.Protobuf {
         private static void Write(Belsavel.Core.AppVersionsMessage obj, ProtoWriter writer) {
             if(obj.GetType() != typeof(Belsavel.Core.AppVersionsMessage))
                 TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Core.AppVersionsMessage), obj.GetType());
+            List<string> val_supportedFeatures = obj.supportedFeatures;
+            if(val_supportedFeatures != null) {
+                foreach(string item in val_supportedFeatures) {
+                    if(item == null)
+                        continue;
+                    ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+                    ProtoWriter.WriteString(item, writer);
+                }
+            }
         }
         private static Belsavel.Core.AppVersionsMessage Read(Belsavel.Core.AppVersionsMessage obj, ProtoReader source) {
             int fieldNumber;
@@ -2626,6 +2635,16 @@ namespace Belsavel.Core.Protobuf {
                     obj = created;
                 }
                 switch(fieldNumber) {
+                    case 1: {
+                        List<string> list = obj.supportedFeatures;
+                        if(list == null)
+                            obj.supportedFeatures = list = new List<string>();
+                        int field = source.FieldNumber;
+                        do {
+                            list.Add(source.ReadString());
+                        } while(source.TryReadFieldHeader(field));
+                        break;
+                    }
                     default:
                         source.SkipField();
                         break;

@@ -1,14 +1,14 @@
 namespace Belsavel.Core
 {
 	/// <summary>
-	/// The client features the server supports for this app version. The message carries no
-	/// fields on the wire (the type model reads none), so no feature is supported.
+	/// The client features the server supports for this app version: a feature is supported when
+	/// its name is in the server's list. With no data from the server, none is.
 	/// </summary>
 	public class AppVersions : GameContextModel<AppVersionsMessage, AppVersions>
 	{
 		public bool SupportsFeature(string feature)
 		{
-			return false;
+			return Data != null && Data.supportedFeatures != null && Data.supportedFeatures.Contains(feature);
 		}
 	}
 }

@@ -1,8 +1,8 @@
 namespace Belsavel.Core.GameContext
 {
 	/// <summary>
-	/// Registers the framework's own models with the store: the player's profile and the shared
-	/// constants.
+	/// Registers the framework's own models with the store: the player's profile, the shared
+	/// constants and the app-version features (optional: the server may send none).
 	/// </summary>
 	public class GameContextModelLoaderCore : IGameContextModelLoader
 	{
@@ -10,6 +10,7 @@ namespace Belsavel.Core.GameContext
 		{
 			UserInfo.Instance.InitGameContextModel(gameContextController, "UserInfo", CacheDataType.User);
 			AppConstants.SharedConstants.Instance.InitGameContextModel(gameContextController, "AppConstants", CacheDataType.System);
+			AppVersions.Instance.InitGameContextModel(gameContextController, "AppVersions", CacheDataType.System, true);
 		}
 
 		public void CleanUpModels()

@@ -13,8 +13,10 @@ namespace Belsavel.Tests.Framework
 	public class PrefabGCTests
 	{
 		/// <summary>
-		/// Loads a prefab through the PrefabLoader, destroys the instance and runs some frames: true when
-		/// the asset's cached load is gone (a later load is a new request).
+		/// Loads a prefab through the PrefabLoader, destroys the instance and runs frames: true when the
+		/// asset's cached load is gone (a later load is a new request). The loop visits one tracked
+		/// prefab a fixed update, and the manager keeps those of earlier tests, so it may take many
+		/// frames: short ones, so the game clock later tests read barely moves.
 		/// </summary>
 		static bool UnusedPrefabIsCollected()
 		{
@@ -24,8 +26,13 @@ namespace Belsavel.Tests.Framework
 			Engine.Run(2);
 			AssetLoadRequest cached = AssetManager.Instance.LoadAsset("FloatingText.prefab");
 			Object.Destroy(loaded);
-			Engine.Run(10);
-			return !ReferenceEquals(cached, AssetManager.Instance.LoadAsset("FloatingText.prefab"));
+			for (int frame = 0; frame < 600; frame++)
+			{
+				Engine.Run(1, 0.001f);
+				if (!ReferenceEquals(cached, AssetManager.Instance.LoadAsset("FloatingText.prefab")))
+					return true;
+			}
+			return false;
 		}
 
 		[Fact]

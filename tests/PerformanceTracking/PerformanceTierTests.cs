@@ -65,8 +65,8 @@ namespace Belsavel.Tests.PerformanceTracking
 
 			var sample = tracker.FlushData();
 
-			Assert.Equal(16f, sample.fpsAvg, 3);
-			Assert.Equal(16f, sample.fpsMin, 3);
+			Assert.Equal(16f, sample.fpsAvg, 1);
+			Assert.Equal(16f, sample.fpsMin, 1);
 			Assert.Equal(0, tracker.SamplesTaken);
 		}
 

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
@@ -13,13 +12,6 @@ namespace Belsavel.Tests.Bingo
 	/// </summary>
 	public class CardBingoTests
 	{
-		class Store : IGameContextController
-		{
-			public readonly Dictionary<string, Action<object>> Setters = new Dictionary<string, Action<object>>();
-			public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData, bool optional) { Setters[key] = setData; }
-			public void UnregisterModel(string key, Action<object> setData) { Setters.Remove(key); }
-		}
-
 		class Game : IBingoCardControllerDataSource
 		{
 			public readonly HashSet<int> called = new HashSet<int>();
@@ -35,9 +27,9 @@ namespace Belsavel.Tests.Bingo
 		static BingoCardController Card(Game game)
 		{
 			Engine.Reset();
-			var store = new Store();
+			var store = new GameContextStore();
 			AppConstants.Instance.InitGameContextModel(store, "AppConstants", CacheDataType.System);
-			store.Setters["AppConstants"](new AppConstantsMessage { invalidBingoDelay = 500 });
+			store.Send("AppConstants", new AppConstantsMessage { invalidBingoDelay = 500 });
 			var gameType = new GameType(new GameTypeMessage { name = "Classic", cardWidth = 3, cardHeight = 3, winDaubCount = 3 });
 			return new BingoCardController(0, new[] { 11, 12, 13, 14, 15, 16, 17, 18, 19 }, new Dictionary<int, ISpecialBingoTile>(), new int[0], gameType, game);
 		}

@@ -21,13 +21,6 @@ namespace Belsavel.Tests.Bingo
 	/// </summary>
 	public class GameRequestStateTests
 	{
-		class Store : IGameContextController
-		{
-			public readonly Dictionary<string, Action<object>> Setters = new Dictionary<string, Action<object>>();
-			public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData, bool optional) { Setters[key] = setData; }
-			public void UnregisterModel(string key, Action<object> setData) { Setters.Remove(key); }
-		}
-
 		class BingoRoom : IBingoRoomStateDataSource, IBingoRoomStateDelegate
 		{
 			public readonly List<GameData> received = new List<GameData>();
@@ -58,12 +51,12 @@ namespace Belsavel.Tests.Bingo
 		{
 			StartHelpers.StartControllers(1);
 			new GameObject("MainCanvas").AddComponent<ViewManager>().isMainViewManager = true;
-			var store = new Store();
+			var store = new GameContextStore();
 			AppConstants.Instance.InitGameContextModel(store, "AppConstants", CacheDataType.System);
 			SharedConstants.Instance.InitGameContextModel(store, "SharedConstants", CacheDataType.System);
 			var constants = new AppConstantsMessage { sharedConstants = new SharedConstantsMessage(), minimumCountdownTime = 7, maximumCountdownTime = 7 };
-			store.Setters["AppConstants"](constants);
-			store.Setters["SharedConstants"](constants);
+			store.Send("AppConstants", constants);
+			store.Send("SharedConstants", constants);
 			_wallet = new CurrencyManager();
 			_wallet.GainCurrency(new GameCurrencyAmount(kCoins, 100));
 			CurrencyManagerFactory.SetCurrencyManager(_wallet);

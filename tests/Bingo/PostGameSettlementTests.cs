@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using Belsavel.Core;
@@ -22,25 +21,18 @@ namespace Belsavel.Tests.Bingo
 	/// </summary>
 	public class PostGameSettlementTests
 	{
-		class Store : IGameContextController
-		{
-			public readonly Dictionary<string, Action<object>> Setters = new Dictionary<string, Action<object>>();
-			public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData, bool optional) { Setters[key] = setData; }
-			public void UnregisterModel(string key, Action<object> setData) { Setters.Remove(key); }
-		}
-
 		const int kCash = 1;
 
 		static ChangeEventController StartPlayer(long experience)
 		{
 			ChangeEventController controller = StartHelpers.StartControllers(1);
-			var store = new Store();
+			var store = new GameContextStore();
 			UserInfo.Instance.InitGameContextModel(store, "UserInfo", CacheDataType.User);
 			SharedConstants.Instance.InitGameContextModel(store, "AppConstants", CacheDataType.User);
 			BingoUserAchievements.Instance.InitGameContextModel(store, "BingoUserAchievements", CacheDataType.User);
-			store.Setters["UserInfo"](new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { experience = experience } });
-			store.Setters["AppConstants"](new AppConstantsMessage { sharedConstants = new SharedConstantsMessage { cashCurrencyId = kCash } });
-			store.Setters["BingoUserAchievements"](new BingoUserAchievementsMessage());
+			store.Send("UserInfo", new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { experience = experience } });
+			store.Send("AppConstants", new AppConstantsMessage { sharedConstants = new SharedConstantsMessage { cashCurrencyId = kCash } });
+			store.Send("BingoUserAchievements", new BingoUserAchievementsMessage());
 			CurrencyManagerFactory.SetCurrencyManager(new CurrencyManager());
 			return controller;
 		}

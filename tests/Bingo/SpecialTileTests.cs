@@ -17,13 +17,6 @@ namespace Belsavel.Tests.Bingo
 	/// </summary>
 	public class SpecialTileTests : IDisposable
 	{
-		class Store : IGameContextController
-		{
-			public readonly Dictionary<string, Action<object>> Setters = new Dictionary<string, Action<object>>();
-			public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData, bool optional) { Setters[key] = setData; }
-			public void UnregisterModel(string key, Action<object> setData) { Setters.Remove(key); }
-		}
-
 		class Game : IBingoCardControllerDataSource
 		{
 			public readonly HashSet<int> called = new HashSet<int>();
@@ -52,19 +45,19 @@ namespace Belsavel.Tests.Bingo
 			{
 				_previous = null;
 			}
-			var store = new Store();
+			var store = new GameContextStore();
 			_manager.InitGameContextModel(store);
 			SpecialTileManagerFactory.SetManager(_manager);
 			// The list: a low bomb (2 free daubs), free daubs paying a coin, a chest and an instant
 			// bingo; the game's data raises the bomb to 8.
-			store.Setters["SpecialTileList"](new SpecialTileListMessage { values = new[]
+			store.Send("SpecialTileList", new SpecialTileListMessage { values = new[]
 			{
 				new SpecialTileMessage { specialTileId = (int)SpecialTileType.BombLow, effectAmount = 2 },
 				new SpecialTileMessage { specialTileId = (int)SpecialTileType.FreeDaub, rewardCurrencyAmountGroup = new GameCurrencyAmountGroupMessage(kCoins, 1) },
 				new SpecialTileMessage { specialTileId = (int)SpecialTileType.Chest, rewardCurrencyAmountGroup = new GameCurrencyAmountGroupMessage(kCoins, 50) },
 				new SpecialTileMessage { specialTileId = (int)SpecialTileType.InstantBingo }
 			} });
-			store.Setters["BingoGameData"](new GameDataMessage { specialTileOverrideList = new SpecialTileListMessage { values = new[]
+			store.Send("BingoGameData", new GameDataMessage { specialTileOverrideList = new SpecialTileListMessage { values = new[]
 			{
 				new SpecialTileMessage { specialTileId = (int)SpecialTileType.BombLow, effectAmount = 8 }
 			} } });
@@ -79,9 +72,9 @@ namespace Belsavel.Tests.Bingo
 		/// <summary>A 3x3 card of 11..19 (15 in the middle) that bingoes on any three correct daubs.</summary>
 		static BingoCardController Card(Game game)
 		{
-			var store = new Store();
+			var store = new GameContextStore();
 			AppConstants.Instance.InitGameContextModel(store, "AppConstants", CacheDataType.System);
-			store.Setters["AppConstants"](new AppConstantsMessage { invalidBingoDelay = 500 });
+			store.Send("AppConstants", new AppConstantsMessage { invalidBingoDelay = 500 });
 			var gameType = new GameType(new GameTypeMessage { name = "Classic", cardWidth = 3, cardHeight = 3, winDaubCount = 3 });
 			var card = new BingoCardController(0, new[] { 11, 12, 13, 14, 15, 16, 17, 18, 19 }, new Dictionary<int, ISpecialBingoTile>(), new int[0], gameType, game);
 			card.StartGame();

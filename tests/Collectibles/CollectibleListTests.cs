@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using Belsavel.Core;
@@ -12,27 +11,20 @@ namespace Belsavel.Tests.Collectibles
 {
 	public class CollectibleListTests
 	{
-		class Store : IGameContextController
-		{
-			public readonly Dictionary<string, Action<object>> Setters = new Dictionary<string, Action<object>>();
-			public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData, bool optional) { Setters[key] = setData; }
-			public void UnregisterModel(string key, Action<object> setData) { Setters.Remove(key); }
-		}
-
 		[Fact]
 		public void ARoomListsItsCollectiblesWithIconsAndCountsThoseEarnedApartFromTheInitialOne()
 		{
 			Engine.Reset();
-			var store = new Store();
+			var store = new GameContextStore();
 			GameContextModel<AppConstantsMessage, AppConstants>.Instance.InitGameContextModel(store, "AppConstants", CacheDataType.System);
-			store.Setters["AppConstants"](new AppConstantsMessage { collectionIconFormat = "collectible_{1}_{0}" });
+			store.Send("AppConstants", new AppConstantsMessage { collectionIconFormat = "collectible_{1}_{0}" });
 			// Joined as AppGameContextModelLoader joins them.
 			var collectibleMap = new UserRoomCollectionMap(25, UserRoomCollectionConstants.kInitialCollectibleIds, GameContextModel<WinPatternListMessage, WinPatternList>.Instance);
 			var manager = new CollectibleManager(collectibleMap, new CollectionRewardMap(), new DailyBonusCollectionRewardMap());
 			collectibleMap.InitGameContextModel(store, "UserRoomCollectibles", CacheDataType.User);
 			try
 			{
-				store.Setters["UserRoomCollectibles"](new UserRoomCollectionListMessage { values = new[] { new UserRoomCollectionMessage { roomId = 4, ownedCollectionMask = 3 } } });
+				store.Send("UserRoomCollectibles", new UserRoomCollectionListMessage { values = new[] { new UserRoomCollectionMessage { roomId = 4, ownedCollectionMask = 3 } } });
 
 				Assert.Equal(25, manager.GetCollectibles(4).Count());
 				Assert.Equal("collectible_4_7", manager.GetCollectible(4, 7).Icon);

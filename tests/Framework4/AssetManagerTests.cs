@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using Belsavel.Core;
 using Belsavel.Core.AppConstants;
 using Belsavel.Core.ChangeEvents;
@@ -70,12 +69,6 @@ namespace Belsavel.Tests.Framework4
 		}
 
 		/// <summary>Hands each registered model the data under its key, as the game context does.</summary>
-		class GameContextStore : IGameContextController
-		{
-			public readonly Dictionary<string, Action<object>> models = new Dictionary<string, Action<object>>();
-			public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData, bool optional) { models[key] = setData; }
-			public void UnregisterModel(string key, Action<object> setData) { models.Remove(key); }
-		}
 
 		[Fact]
 		public void AFailedPrefabLoadGivesAStandInAndIsReportedToTheServer()
@@ -84,7 +77,7 @@ namespace Belsavel.Tests.Framework4
 			// The constants are handed to the model directly, without a server.
 			var store = new GameContextStore();
 			GameContextModel<ISharedConstants, SharedConstants>.Instance.InitGameContextModel(store, "AppConstants", CacheDataType.System);
-			store.models["AppConstants"](new AppConstantsMessage { sharedConstants = new SharedConstantsMessage { shouldTrackFailures = true, shouldAlwaysTrackPrefabLoaderFailure = true } });
+			store.Send("AppConstants", new AppConstantsMessage { sharedConstants = new SharedConstantsMessage { shouldTrackFailures = true, shouldAlwaysTrackPrefabLoaderFailure = true } });
 			StartPreLoginManagers();
 			new GameObject("PerformanceTracker").AddComponent<PerformanceTracker>().EnablePerformanceTracking(true);
 			Engine.Run(1);

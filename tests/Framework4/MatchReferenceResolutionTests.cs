@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using Belsavel.Core;
 using Belsavel.Core.AppConstants;
 using Belsavel.Core.GameContext;
@@ -11,18 +9,11 @@ namespace Belsavel.Tests.Framework4
 {
 	public class MatchReferenceResolutionTests
 	{
-		class GameContextStore : IGameContextController
-		{
-			public readonly Dictionary<string, Action<object>> models = new Dictionary<string, Action<object>>();
-			public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData, bool optional) { models[key] = setData; }
-			public void UnregisterModel(string key, Action<object> setData) { models.Remove(key); }
-		}
-
 		static void Match(int referenceWidth, int referenceHeight)
 		{
 			var store = new GameContextStore();
 			GameContextModel<ISharedConstants, SharedConstants>.Instance.InitGameContextModel(store, "AppConstants", CacheDataType.System);
-			store.models["AppConstants"](new AppConstantsMessage { sharedConstants = new SharedConstantsMessage
+			store.Send("AppConstants", new AppConstantsMessage { sharedConstants = new SharedConstantsMessage
 			{
 				matchReferenceResolution = true, referenceResolutionWidth = referenceWidth, referenceResolutionHeight = referenceHeight, minDownsizePercentage = 0.5f
 			} });

@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using System.Linq;
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
@@ -10,22 +8,15 @@ namespace Belsavel.Tests.Game
 {
 	public class RoomListProviderTests
 	{
-		class Store : IGameContextController
-		{
-			public readonly Dictionary<string, Action<object>> models = new Dictionary<string, Action<object>>();
-			public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData, bool optional) { models[key] = setData; }
-			public void UnregisterModel(string key, Action<object> setData) { models.Remove(key); }
-		}
-
 		[Fact]
 		public void AWorldsRoomsComeByLevelAndItsDefaultIsTheHighestUnlockedOne()
 		{
 			Engine.Reset();
-			var store = new Store();
+			var store = new GameContextStore();
 			UserInfo.Instance.InitGameContextModel(store, "UserInfo", CacheDataType.User);
 			RoomList.Instance.InitGameContextModel(store, "RoomList", CacheDataType.System);
-			store.models["UserInfo"](new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { level = 4 } });
-			store.models["RoomList"](new RoomListMessage { values = new[]
+			store.Send("UserInfo", new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { level = 4 } });
+			store.Send("RoomList", new RoomListMessage { values = new[]
 			{
 				new RoomMessage { roomId = 12, worldId = 1, minLevel = 3 },
 				new RoomMessage { roomId = 13, worldId = 1, minLevel = 5 },

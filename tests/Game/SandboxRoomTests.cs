@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
 using Belsavel.Game;
@@ -12,20 +10,13 @@ namespace Belsavel.Tests.Game
 {
 	public class SandboxRoomTests
 	{
-		class Store : IGameContextController
-		{
-			public readonly Dictionary<string, Action<object>> Setters = new Dictionary<string, Action<object>>();
-			public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData, bool optional) { Setters[key] = setData; }
-			public void UnregisterModel(string key, Action<object> setData) { Setters.Remove(key); }
-		}
-
 		[Fact]
 		public void TheSandboxRoomPlaysTheLocalGamesCardsAndLeavesOneForThePlayerToDaub()
 		{
 			Engine.Reset();
-			var store = new Store();
+			var store = new GameContextStore();
 			GameContextModel<GameDataMessage, BingoGameData>.Instance.InitGameContextModel(store, "BingoGameData", CacheDataType.User);
-			store.Setters["BingoGameData"](new GameDataMessage { cards = new[] { new GameCardMessage(), new GameCardMessage(), new GameCardMessage() } });
+			store.Send("BingoGameData", new GameDataMessage { cards = new[] { new GameCardMessage(), new GameCardMessage(), new GameCardMessage() } });
 			var controller = new RuntimeAnimatorController();
 			controller.AddState("Idle");
 			controller.AddState("InitRoom", 1f, 0, new SandboxInitBingoRoomStateMachineBehaviour());

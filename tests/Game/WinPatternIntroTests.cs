@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
 using Belsavel.Game;
@@ -20,13 +18,6 @@ namespace Belsavel.Tests.Game
 		const int kHints = 801;
 		const int kHintsDisabled = 802;
 
-		class Store : IGameContextController
-		{
-			public readonly Dictionary<string, Action<object>> models = new Dictionary<string, Action<object>>();
-			public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData, bool optional) { models[key] = setData; }
-			public void UnregisterModel(string key, Action<object> setData) { models.Remove(key); }
-		}
-
 		/// <summary>A tutorial step's action that ends once the test lets it.</summary>
 		class Step : TutorialAction
 		{
@@ -40,11 +31,11 @@ namespace Belsavel.Tests.Game
 		static Animator Room(int level, Step step)
 		{
 			StartHelpers.StartControllers(0);
-			var store = new Store();
+			var store = new GameContextStore();
 			UserInfo.Instance.InitGameContextModel(store, "UserInfo", CacheDataType.User);
 			AppConstants.Instance.InitGameContextModel(store, "AppConstants", CacheDataType.System);
-			store.models["UserInfo"](new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { level = level } });
-			store.models["AppConstants"](new AppConstantsMessage { bingoHintsMaxLevel = 5, bingoHintsTutorialId = kHints, bingoHintsDisabledTutorialId = kHintsDisabled });
+			store.Send("UserInfo", new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { level = level } });
+			store.Send("AppConstants", new AppConstantsMessage { bingoHintsMaxLevel = 5, bingoHintsTutorialId = kHints, bingoHintsDisabledTutorialId = kHintsDisabled });
 			var tutorial = new Tutorial(kHints);
 			tutorial.AddStep(new TutorialStep(1, 0f, true));
 			tutorial.AddAction(step);

@@ -26,13 +26,6 @@ namespace Belsavel.Tests.GlobalCraftQueue
 		const int kSlowCraft = 12;
 		const int kProduct = 500;
 
-		class Store : IGameContextController
-		{
-			public readonly Dictionary<string, Action<object>> Setters = new Dictionary<string, Action<object>>();
-			public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData, bool optional) { Setters[key] = setData; }
-			public void UnregisterModel(string key, Action<object> setData) { Setters.Remove(key); }
-		}
-
 		class HarvestListener : IEventListener<HarvestGlobalCraftProductEvent>
 		{
 			public readonly List<int> ItemIds = new List<int>();
@@ -54,26 +47,26 @@ namespace Belsavel.Tests.GlobalCraftQueue
 		{
 			_server = StartHelpers.StartControllers(1);
 			CurrencyConverterFactory.SetFactory(null);
-			var store = new Store();
+			var store = new GameContextStore();
 			SharedConstants.Instance.InitGameContextModel(store, "AppConstants", CacheDataType.System);
-			store.Setters["AppConstants"](new AppConstantsMessage { sharedConstants = new SharedConstantsMessage { favorCurrencyId = kFavor } });
+			store.Send("AppConstants", new AppConstantsMessage { sharedConstants = new SharedConstantsMessage { favorCurrencyId = kFavor } });
 			_currencies = new CurrencyManager();
 			_currencies.InitGameContextModel(store);
 			CurrencyManagerFactory.SetCurrencyManager(_currencies);
-			store.Setters["UserGameCurrencyList"](new UserGameCurrencyListMessage { values = new[] { new GameCurrencyAmountMessage(kCash, 100), new GameCurrencyAmountMessage(kFavor, favor) } });
+			store.Send("UserGameCurrencyList", new UserGameCurrencyListMessage { values = new[] { new GameCurrencyAmountMessage(kCash, 100), new GameCurrencyAmountMessage(kFavor, favor) } });
 
 			CraftList.Instance.InitGameContextModel(store, "Crafts", CacheDataType.System);
 			var crafts = new CraftDictionaryMessage();
 			crafts.data[kQuickCraft] = new CraftMessage { craftId = kQuickCraft, maturity = 2, product = new CraftProductMessage { itemId = kProduct } };
 			crafts.data[kSlowCraft] = new CraftMessage { craftId = kSlowCraft, maturity = 1000, product = new CraftProductMessage { itemId = kProduct + 1 }, fertilizeCost = new CostMessage { favorCost = 10, currencyAmountGroup = new GameCurrencyAmountGroupMessage(kCash, 50) } };
-			store.Setters["Crafts"](ProtobufMessage.Deserialize<CraftDictionaryMessage>(ProtobufMessage.Serialize(crafts)));
+			store.Send("Crafts", ProtobufMessage.Deserialize<CraftDictionaryMessage>(ProtobufMessage.Serialize(crafts)));
 
 			GlobalCraftQueueList.Instance.InitGameContextModel(store, "GlobalCraftQueues", CacheDataType.System);
 			var queues = new GlobalCraftQueueDictionaryMessage();
 			queues.data[kQueue] = new GlobalCraftQueueMessage { id = kQueue, initialQueueSlots = initialSlots, maxQueueSlots = maxSlots, crafts = new[] { kQuickCraft, kSlowCraft }, queueSlotUnlockCost = new CostMessage { favorCost = 5 } };
-			store.Setters["GlobalCraftQueues"](queues);
+			store.Send("GlobalCraftQueues", queues);
 			UserGlobalCraftQueueList.Instance.InitGameContextModel(store, "UserGlobalCraftQueues", CacheDataType.User);
-			store.Setters["UserGlobalCraftQueues"](new UserGlobalCraftQueueDictionaryMessage());
+			store.Send("UserGlobalCraftQueues", new UserGlobalCraftQueueDictionaryMessage());
 
 			_manager = GlobalCraftQueueManagerFactory.GetGlobalCraftQueueManager();
 			_manager.AddIndividualGlobalCraftQueueIfMissing(kQueue);

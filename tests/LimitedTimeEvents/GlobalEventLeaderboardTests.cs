@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using System.Linq;
 using Belsavel.Core;
 using Belsavel.Core.AppConstants;
@@ -16,34 +14,27 @@ namespace Belsavel.Tests.LimitedTimeEvents
 	{
 		const int kMe = 5;
 
-		class Store : IGameContextController
-		{
-			public readonly Dictionary<string, Action<object>> Setters = new Dictionary<string, Action<object>>();
-			public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData, bool optional) { Setters[key] = setData; }
-			public void UnregisterModel(string key, Action<object> setData) { Setters.Remove(key); }
-		}
-
 		static GlobalEventLeaderboardUserMessage Row(int userId, long points)
 		{
 			return new GlobalEventLeaderboardUserMessage { userInfo = new ForeignUserInfoMessage { userId = userId }, points = points };
 		}
 
-		static Store _store;
+		static GameContextStore _store;
 
 		static GlobalEventLeaderboard Load(bool skipRanksForTies, params GlobalEventLeaderboardUserMessage[] rows)
 		{
 			Engine.Reset();
-			var store = _store = new Store();
+			var store = _store = new GameContextStore();
 			UserInfo.Instance.InitGameContextModel(store, "UserInfo", CacheDataType.User);
 			SharedConstants.Instance.InitGameContextModel(store, "AppConstants", CacheDataType.User);
 			GlobalEventLeaderboard.Instance.InitGameContextModel(store, "GlobalEventLeaderboard", CacheDataType.User);
 			GlobalEventRewards.Instance.InitGameContextModel(store, "GlobalEventRewards", CacheDataType.User);
-			store.Setters["GlobalEventRewards"](new GlobalEventRewardsMessage());
-			store.Setters["UserInfo"](new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { id = kMe } });
+			store.Send("GlobalEventRewards", new GlobalEventRewardsMessage());
+			store.Send("UserInfo", new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { id = kMe } });
 			var constants = new SharedConstantsMessage { shouldSkipRanksForTiesInGlobalEventLeaderboard = skipRanksForTies };
 			constants.globalEventLeaderboardUserPointDelimiters.AddRange(new[] { 50, 100 });
-			store.Setters["AppConstants"](new AppConstantsMessage { sharedConstants = constants });
-			store.Setters["GlobalEventLeaderboard"](new GlobalEventLeaderboardMessage { userList = new GlobalEventLeaderboardUserListMessage { values = rows } });
+			store.Send("AppConstants", new AppConstantsMessage { sharedConstants = constants });
+			store.Send("GlobalEventLeaderboard", new GlobalEventLeaderboardMessage { userList = new GlobalEventLeaderboardUserListMessage { values = rows } });
 			return GlobalEventLeaderboard.Instance;
 		}
 
@@ -83,7 +74,7 @@ namespace Belsavel.Tests.LimitedTimeEvents
 				new GlobalEventLeaderboardTeamMessage { teamId = 3, points = 80 },
 				new GlobalEventLeaderboardTeamMessage { teamId = 4, points = 10 }
 			};
-			_store.Setters["GlobalEventLeaderboard"](new GlobalEventLeaderboardMessage { teamList = teams });
+			_store.Send("GlobalEventLeaderboard", new GlobalEventLeaderboardMessage { teamList = teams });
 
 			board.RankTeamList();
 

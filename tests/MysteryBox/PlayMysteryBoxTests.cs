@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -18,13 +17,6 @@ namespace Belsavel.Tests.MysteryBox
 	{
 		const int kCash = 1;
 		const int kFavor = 2;
-
-		class Store : IGameContextController
-		{
-			public readonly Dictionary<string, Action<object>> Setters = new Dictionary<string, Action<object>>();
-			public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData, bool optional) { Setters[key] = setData; }
-			public void UnregisterModel(string key, Action<object> setData) { Setters.Remove(key); }
-		}
 
 		class Player : IUserInfoDataSource, ISharedConstantsDataSource
 		{
@@ -79,10 +71,10 @@ namespace Belsavel.Tests.MysteryBox
 		{
 			RandomPowerUpGenerator.DefaultPowerUpHandler = new NoPowerUps();
 			CurrencyManagerFactory.SetCurrencyManager(_wallet);
-			var store = new Store();
+			var store = new GameContextStore();
 			var manager = new MysteryBoxManager(MysteryBoxType.Scratcher, _player, _player, _wallet, _server);
 			manager.InitGameContextModel(store, "ScratcherData", CacheDataType.User);
-			store.Setters["ScratcherData"](new MysteryBoxDataMessage
+			store.Send("ScratcherData", new MysteryBoxDataMessage
 			{
 				mysteryBoxId = 4,
 				minLevel = minLevel,

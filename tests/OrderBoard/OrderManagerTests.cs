@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using Belsavel.CellBoard;
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
@@ -40,12 +38,6 @@ namespace Belsavel.Tests.OrderBoard
 		}
 
 		/// <summary>The game context store as the models see it: keys and their setters.</summary>
-		class Store : IGameContextController
-		{
-			public readonly Dictionary<string, Action<object>> Setters = new Dictionary<string, Action<object>>();
-			public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData, bool optional) { Setters[key] = setData; }
-			public void UnregisterModel(string key, Action<object> setData) { Setters.Remove(key); }
-		}
 
 		class Converter : ICurrencyConverter
 		{
@@ -72,17 +64,17 @@ namespace Belsavel.Tests.OrderBoard
 				_manager.AddSystem(_active);
 				_manager.AddSystem(_buffered);
 			}
-			var store = new Store();
+			var store = new GameContextStore();
 			_manager.InitGameContextModel(store);
 			SharedBoard.Instance.InitGameContextModel(store, "Board", CacheDataType.User);
-			store.Setters["Board"](new BoardMessage { boardId = 3 });
+			store.Send("Board", new BoardMessage { boardId = 3 });
 			if (withSystems)
 			{
 				var board = new ActiveOrdersDictionaryMessage();
 				board.data["a"] = new OrderMessage { hash = "a", ItemRequirements = new[] { new ItemQuantityMessage { itemId = 1, quantity = 2 } } };
 				var perBoard = new UserActiveOrdersPerBoardDictionaryMessage();
 				perBoard.data[3] = board;
-				store.Setters["ActiveOrdersPerBoard"](perBoard);
+				store.Send("ActiveOrdersPerBoard", perBoard);
 			}
 		}
 

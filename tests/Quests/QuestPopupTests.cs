@@ -19,12 +19,6 @@ namespace Belsavel.Tests.Quests
 	public class QuestPopupTests
 	{
 		/// <summary>Hands each registered model the data under its key, as the game context does.</summary>
-		class GameContextStore : IGameContextController
-		{
-			public readonly Dictionary<string, Action<object>> models = new Dictionary<string, Action<object>>();
-			public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData, bool optional) { models[key] = setData; }
-			public void UnregisterModel(string key, Action<object> setData) { models.Remove(key); }
-		}
 
 		[Fact]
 		public void ANewCrossPromoQuestWithAMandatoryIntroShowsItsNewGoalDialogAndIsThenNoLongerNew()
@@ -36,7 +30,7 @@ namespace Belsavel.Tests.Quests
 			var store = new GameContextStore();
 			GameContextModel<ISharedConstants, SharedConstants>.Instance.InitGameContextModel(store, "SharedConstants", CacheDataType.System);
 			var constants = new AppConstantsMessage { sharedConstants = new SharedConstantsMessage { cashCurrencyId = 1, favorCurrencyId = 2 } };
-			store.models["SharedConstants"](constants);
+			store.Send("SharedConstants", constants);
 			QuestManager manager = QuestManager.Instance;
 			IDisposable popups = QuestUIManager.Instance.Initialize();
 			// A cross-promo quest's intro waits for the visible quests to be reset.
@@ -120,7 +114,7 @@ namespace Belsavel.Tests.Quests
 			GameContextModel<AppStringsMessage, AppStrings>.Instance.InitGameContextModel(store, "AppStrings", CacheDataType.System);
 			var strings = new AppStringsMessage();
 			strings.data = new Dictionary<string, string> { { "ACHIEVEMENTS_COMPLETE_DIALOG:INFO:LABEL", "{0} done!" }, { "ACHIEVEMENTS_COMPLETE_DIALOG:REWARD:LABEL", "You get {0}" } };
-			store.models["AppStrings"](strings);
+			store.Send("AppStrings", strings);
 			QuestManager manager = QuestManager.Instance;
 			manager.ResetQuests(new[]
 			{
@@ -157,7 +151,7 @@ namespace Belsavel.Tests.Quests
 				popups.Dispose();
 				QuestUIManager.Instance.ClearCompletedQuests();
 				manager.ResetQuests(new QuestMessage[0], AppQuestTaskFactory.CreateTask);
-				store.models["AppStrings"](new AppStringsMessage());
+				store.Send("AppStrings", new AppStringsMessage());
 			}
 		}
 	}

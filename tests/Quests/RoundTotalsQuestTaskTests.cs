@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using Belsavel.Core;
 using Belsavel.Core.AppConstants;
 using Belsavel.Core.ChangeEvents;
@@ -26,13 +24,6 @@ namespace Belsavel.Tests.Quests
 	public class RoundTotalsQuestTaskTests
 	{
 		const int kKeys = 2;
-
-		class Store : IGameContextController
-		{
-			public readonly Dictionary<string, Action<object>> Setters = new Dictionary<string, Action<object>>();
-			public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData, bool optional) { Setters[key] = setData; }
-			public void UnregisterModel(string key, Action<object> setData) { Setters.Remove(key); }
-		}
 
 		static QuestMessage Quest(int id, QuestTaskType type, params string[] targets)
 		{
@@ -70,13 +61,13 @@ namespace Belsavel.Tests.Quests
 		{
 			// A player with one collectible of room 101 and no round played yet.
 			StartHelpers.StartControllers(1);
-			var store = new Store();
+			var store = new GameContextStore();
 			UserInfo.Instance.InitGameContextModel(store, "UserInfo", CacheDataType.User);
 			SharedConstants.Instance.InitGameContextModel(store, "AppConstants", CacheDataType.User);
 			BingoUserAchievements.Instance.InitGameContextModel(store, "BingoUserAchievements", CacheDataType.User);
-			store.Setters["UserInfo"](new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { id = 10 } });
-			store.Setters["AppConstants"](new AppConstantsMessage { sharedConstants = new SharedConstantsMessage { cashCurrencyId = 1 } });
-			store.Setters["BingoUserAchievements"](new BingoUserAchievementsMessage());
+			store.Send("UserInfo", new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { id = 10 } });
+			store.Send("AppConstants", new AppConstantsMessage { sharedConstants = new SharedConstantsMessage { cashCurrencyId = 1 } });
+			store.Send("BingoUserAchievements", new BingoUserAchievementsMessage());
 			// Joined as AppGameContextModelLoader joins them.
 			var collectibleMap = new UserRoomCollectionMap(3, new int[0], GameContextModel<WinPatternListMessage, WinPatternList>.Instance);
 			collectibleMap.InitGameContextModel(store, "UserRoomCollectibles", CacheDataType.User);
@@ -88,8 +79,8 @@ namespace Belsavel.Tests.Quests
 			QuestManager manager = QuestManager.Instance;
 			try
 			{
-				store.Setters["UserRoomCollectibles"](new UserRoomCollectionListMessage { values = new[] { new UserRoomCollectionMessage { roomId = 101, ownedCollectionMask = 1 } } });
-				store.Setters["UserGameCurrencyList"](new UserGameCurrencyListMessage { values = new[] { new GameCurrencyAmountMessage(kKeys, 2) } });
+				store.Send("UserRoomCollectibles", new UserRoomCollectionListMessage { values = new[] { new UserRoomCollectionMessage { roomId = 101, ownedCollectionMask = 1 } } });
+				store.Send("UserGameCurrencyList", new UserGameCurrencyListMessage { values = new[] { new GameCurrencyAmountMessage(kKeys, 2) } });
 				CollectibleManagerFactory.SetManager(collectibles);
 				CurrencyManagerFactory.SetCurrencyManager(wallet);
 				RewardFactoryManager.SetFactory(new AppRewardFactory(new RewardFactory()));

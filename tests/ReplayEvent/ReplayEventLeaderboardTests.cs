@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using Belsavel.Core;
@@ -12,13 +11,6 @@ namespace Belsavel.Tests.ReplayEvent
 {
 	public class ReplayEventLeaderboardTests
 	{
-		class Store : IGameContextController
-		{
-			public readonly Dictionary<string, Action<object>> Setters = new Dictionary<string, Action<object>>();
-			public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData, bool optional) { Setters[key] = setData; }
-			public void UnregisterModel(string key, Action<object> setData) { Setters.Remove(key); }
-		}
-
 		class Epoch : IReplayEvent { }
 
 		const int kMe = 5;
@@ -36,16 +28,16 @@ namespace Belsavel.Tests.ReplayEvent
 		static ReplayEventProgressLeaderboard Load(ReplayEventProgressLeaderboardMessage message, long myCachedProgress)
 		{
 			Engine.Reset();
-			var store = new Store();
+			var store = new GameContextStore();
 			UserInfo.Instance.InitGameContextModel(store, "UserInfo", CacheDataType.User);
 			SharedConstants.Instance.InitGameContextModel(store, "AppConstants", CacheDataType.User);
 			ReplayEventProgressLeaderboard.Instance.InitGameContextModel(store, "ReplayEventProgressLeaderboard", CacheDataType.User);
-			store.Setters["UserInfo"](new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { id = kMe } });
+			store.Send("UserInfo", new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { id = kMe } });
 			var constants = new SharedConstantsMessage();
 			constants.replayEventPromotions[2] = 3;
 			constants.replayEventDemotions[2] = 4;
-			store.Setters["AppConstants"](new AppConstantsMessage { sharedConstants = constants });
-			store.Setters["ReplayEventProgressLeaderboard"](message);
+			store.Send("AppConstants", new AppConstantsMessage { sharedConstants = constants });
+			store.Send("ReplayEventProgressLeaderboard", message);
 			var epoch = new Epoch();
 			ReplayEventManager.Instance.CurrentReplayEvent = epoch;
 			ReplayEventManager.Instance.CacheReplayEventProgress(epoch, myCachedProgress);

@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
 using Belsavel.Currency;
@@ -19,21 +17,14 @@ namespace Belsavel.Tests.Rewards
 		const int kRoom = 4;
 		const int kKeys = 2;
 
-		class Store : IGameContextController
-		{
-			public readonly Dictionary<string, Action<object>> Setters = new Dictionary<string, Action<object>>();
-			public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData, bool optional) { Setters[key] = setData; }
-			public void UnregisterModel(string key, Action<object> setData) { Setters.Remove(key); }
-		}
-
 		[Fact]
 		public void AChestsCollectiblePayoutGivesTheRoomsCollectiblesOneByOneAndIsDroppedOnceAllAreOwned()
 		{
-			var store = new Store();
+			var store = new GameContextStore();
 			IRewardFactory factory = RewardFactoryManager.GetFactory();
 			ICurrencyManager currencies = CurrencyManagerFactory.GetCurrencyManager();
 			UserInfo.Instance.InitGameContextModel(store, "UserInfo", CacheDataType.User);
-			store.Setters["UserInfo"](new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { id = 10 } });
+			store.Send("UserInfo", new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { id = 10 } });
 			// Joined as AppGameContextModelLoader joins them.
 			var collectibleMap = new UserRoomCollectionMap(3, new int[0], GameContextModel<WinPatternListMessage, WinPatternList>.Instance);
 			collectibleMap.InitGameContextModel(store, "UserRoomCollectibles", CacheDataType.User);
@@ -42,8 +33,8 @@ namespace Belsavel.Tests.Rewards
 			wallet.InitGameContextModel(store);
 			try
 			{
-				store.Setters["UserRoomCollectibles"](new UserRoomCollectionListMessage { values = new[] { new UserRoomCollectionMessage { roomId = kRoom, ownedCollectionMask = 1 } } });
-				store.Setters["UserGameCurrencyList"](new UserGameCurrencyListMessage { values = new[] { new GameCurrencyAmountMessage(kKeys, 3) } });
+				store.Send("UserRoomCollectibles", new UserRoomCollectionListMessage { values = new[] { new UserRoomCollectionMessage { roomId = kRoom, ownedCollectionMask = 1 } } });
+				store.Send("UserGameCurrencyList", new UserGameCurrencyListMessage { values = new[] { new GameCurrencyAmountMessage(kKeys, 3) } });
 				CollectibleManagerFactory.SetManager(collectibles);
 				CurrencyManagerFactory.SetCurrencyManager(wallet);
 				RewardFactoryManager.SetFactory(new AppRewardFactory(new RewardFactory()));

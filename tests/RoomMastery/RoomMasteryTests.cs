@@ -16,13 +16,6 @@ namespace Belsavel.Tests.RoomMastery
 	{
 		const int kRoom = 3;
 
-		class Store : IGameContextController
-		{
-			public readonly Dictionary<string, Action<object>> Setters = new Dictionary<string, Action<object>>();
-			public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData, bool optional) { Setters[key] = setData; }
-			public void UnregisterModel(string key, Action<object> setData) { Setters.Remove(key); }
-		}
-
 		/// <summary>
 		/// A quest as the quest manager builds it, with one mastery task a target (none: no mastery task).
 		/// </summary>
@@ -66,10 +59,10 @@ namespace Belsavel.Tests.RoomMastery
 			var quests = new List<IQuest> { level1, level2, level3 };
 			quests.AddRange(extraQuests);
 
-			var store = new Store();
+			var store = new GameContextStore();
 			var map = new UserRoomMasteryMap();
 			map.InitGameContextModel(store, "UserRoomMastery", CacheDataType.User);
-			store.Setters["UserRoomMastery"](new UserRoomMasteryListMessage { values = new[] { new UserRoomMasteryMessage { roomId = kRoom, mastery = masteryBefore } } });
+			store.Send("UserRoomMastery", new UserRoomMasteryListMessage { values = new[] { new UserRoomMasteryMessage { roomId = kRoom, mastery = masteryBefore } } });
 			return new RoomMasteryManager(new QuestBasedRoomMasterySchedule(new Quests(quests.ToArray())), map);
 		}
 

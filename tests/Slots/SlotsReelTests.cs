@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using Belsavel.Core;
@@ -10,13 +9,6 @@ namespace Belsavel.Tests.Slots
 {
 	public class SlotsReelTests
 	{
-		class Store : IGameContextController
-		{
-			public readonly Dictionary<string, Action<object>> Setters = new Dictionary<string, Action<object>>();
-			public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData, bool optional) { Setters[key] = setData; }
-			public void UnregisterModel(string key, Action<object> setData) { Setters.Remove(key); }
-		}
-
 		static WinningSymbolMessage Symbol(int id)
 		{
 			return new WinningSymbolMessage { symbolId = id, letter = "S" + id };
@@ -25,13 +17,13 @@ namespace Belsavel.Tests.Slots
 		[Fact]
 		public void TheStoppedReelsShowOneFullRowOfThePayoutSymbolAndNoOtherWinningRow()
 		{
-			var store = new Store();
+			var store = new GameContextStore();
 			SlotsManager slots = SlotsManager.Instance;
 			slots.InitGameContextModel(store);
 			try
 			{
-				store.Setters["SlotsWinningSymbols"](new WinningSymbolListMessage { values = new[] { Symbol(1), Symbol(2), Symbol(3) } });
-				store.Setters["SlotsWinningSymbolsForPayout"](new WinningSymbolsForPayoutListMessage { values = new[] { new WinningSymbolsForPayoutMessage { payoutId = 40, winningSymbolIds = new[] { 2 } } } });
+				store.Send("SlotsWinningSymbols", new WinningSymbolListMessage { values = new[] { Symbol(1), Symbol(2), Symbol(3) } });
+				store.Send("SlotsWinningSymbolsForPayout", new WinningSymbolsForPayoutListMessage { values = new[] { new WinningSymbolsForPayoutMessage { payoutId = 40, winningSymbolIds = new[] { 2 } } } });
 				var model = new SlotsReelViewModel(3, new[] { 6, 8, 10 });
 
 				model.RefreshWinningResult(3, slots.GetWinningSymbolsForPayout(40));

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using Belsavel.Core;
 using Belsavel.Core.ChangeEvents;
@@ -19,13 +18,6 @@ namespace Belsavel.Tests.Social
 {
 	public class FBGiftingModelTests
 	{
-		class Store : IGameContextController
-		{
-			public readonly Dictionary<string, Action<object>> Setters = new Dictionary<string, Action<object>>();
-			public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData, bool optional) { Setters[key] = setData; }
-			public void UnregisterModel(string key, Action<object> setData) { Setters.Remove(key); }
-		}
-
 		/// <summary>
 		/// The change-event controller, the friends Ann (11) and Bob (12) playing the game, and the
 		/// gifting model with the game's change-event factory, as the game-context loader sets them.
@@ -33,12 +25,12 @@ namespace Belsavel.Tests.Social
 		static ChangeEventController Start(out FBGiftingModel model)
 		{
 			ChangeEventController controller = StartHelpers.StartControllers(0);
-			var store = new Store();
+			var store = new GameContextStore();
 			GameContextModel<FacebookFriendPlayingGameDictionaryMessage, FacebookFriendsPlayingGame>.Instance.InitGameContextModel(store, "FacebookFriendsPlayingGame", CacheDataType.System, true);
 			var friends = new FacebookFriendPlayingGameDictionaryMessage();
 			friends.data["11"] = new FacebookFriendPlayingGameMessage { name = "Ann" };
 			friends.data["12"] = new FacebookFriendPlayingGameMessage { name = "Bob" };
-			store.Setters["FacebookFriendsPlayingGame"](friends);
+			store.Send("FacebookFriendsPlayingGame", friends);
 			model = FBGiftingModel.Instance;
 			model.changeEventFactory = new AppFBGiftingModelChangeEventFactory();
 			return controller;
@@ -67,7 +59,7 @@ namespace Belsavel.Tests.Social
 		{
 			FBGiftingModel model;
 			ChangeEventController controller = Start(out model);
-			var store = new Store();
+			var store = new GameContextStore();
 			var wallet = new CurrencyManager();
 			wallet.InitGameContextModel(store);
 			CurrencyManagerFactory.SetCurrencyManager(wallet);
@@ -75,7 +67,7 @@ namespace Belsavel.Tests.Social
 			ItemFactory.RegisterItemList<ISocialGiftAppItem>(gifts);
 			ItemFactory.RegisterNullObject<IAppItem>(NullAppItem.Instance);
 			gifts.InitGameContextModel(store, "SocialGiftItemList", CacheDataType.SDV);
-			store.Setters["SocialGiftItemList"](new AppItemListMessage { values = new[] {
+			store.Send("SocialGiftItemList", new AppItemListMessage { values = new[] {
 				new AppItemMessage { baseItem = new ItemMessage { itemId = 8 }, currencyRewardGroup = new GameCurrencyAmountGroupMessage(1, 100) },
 			} });
 			IPowerUpHandler powerUps = RandomPowerUpGenerator.DefaultPowerUpHandler;

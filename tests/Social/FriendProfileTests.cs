@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
 using Belsavel.Game.Collectibles;
@@ -11,21 +9,14 @@ namespace Belsavel.Tests.Social
 {
 	public class FriendProfileTests
 	{
-		class Store : IGameContextController
-		{
-			public readonly Dictionary<string, Action<object>> Setters = new Dictionary<string, Action<object>>();
-			public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData, bool optional) { Setters[key] = setData; }
-			public void UnregisterModel(string key, Action<object> setData) { Setters.Remove(key); }
-		}
-
 		[Fact]
 		public void AFriendIsFoundByFacebookOrProfileIdWithTheirStatsAndRoomCollectionProgress()
 		{
-			var store = new Store();
+			var store = new GameContextStore();
 			AppFriendProfileDataList.Instance.InitGameContextModel(store, "AppFacebookFriendData", CacheDataType.User);
 			// Collectibles 1-6 and the initial 13: six of the 24 to earn.
 			var collection = new UserRoomCollectionListMessage { values = new[] { new UserRoomCollectionMessage { roomId = 4, ownedCollectionMask = 63 | (1 << 12) } } };
-			store.Setters["AppFacebookFriendData"](new AppFriendProfileListMessage { values = new[]
+			store.Send("AppFacebookFriendData", new AppFriendProfileListMessage { values = new[]
 			{
 				new AppFriendProfileMessage { profileId = "p7", fbuid = "fb7", name = "Ann", level = 12, bingos = 40, userRoomCollectionMap = collection },
 			} });

@@ -20,13 +20,6 @@ namespace Belsavel.Tests.Social
 {
 	public class SocialGiftChooseTests : IDisposable
 	{
-		class Store : IGameContextController
-		{
-			public readonly Dictionary<string, Action<object>> Setters = new Dictionary<string, Action<object>>();
-			public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData, bool optional) { Setters[key] = setData; }
-			public void UnregisterModel(string key, Action<object> setData) { Setters.Remove(key); }
-		}
-
 		class Listener : IGiftChooseViewControllerListener
 		{
 			public readonly List<string> Heard = new List<string>();
@@ -49,18 +42,18 @@ namespace Belsavel.Tests.Social
 		{
 			ChangeEventController controller = StartHelpers.StartControllers(0);
 			new GameObject("MainCanvas").AddComponent<ViewManager>().isMainViewManager = true;
-			var store = new Store();
+			var store = new GameContextStore();
 			var gifts = new SocialGiftItemList();
 			ItemFactory.RegisterItemList<ISocialGiftAppItem>(gifts);
 			gifts.InitGameContextModel(store, "SocialGiftItemList", CacheDataType.SDV);
-			store.Setters["SocialGiftItemList"](new AppItemListMessage { values = new[] {
+			store.Send("SocialGiftItemList", new AppItemListMessage { values = new[] {
 				new AppItemMessage { baseItem = new ItemMessage { itemId = 9, name = "Gems" }, giftDisplayOrder = 2 },
 				new AppItemMessage { baseItem = new ItemMessage { itemId = 8, name = "Coins" }, giftDisplayOrder = 1 },
 			} });
 			GameContextModel<FacebookFriendPlayingGameDictionaryMessage, FacebookFriendsPlayingGame>.Instance.InitGameContextModel(store, "FacebookFriendsPlayingGame", CacheDataType.System, true);
 			var friends = new FacebookFriendPlayingGameDictionaryMessage();
 			friends.data["12"] = new FacebookFriendPlayingGameMessage { name = "Bob" };
-			store.Setters["FacebookFriendsPlayingGame"](friends);
+			store.Send("FacebookFriendsPlayingGame", friends);
 			FBGiftingModel.Instance.changeEventFactory = new AppFBGiftingModelChangeEventFactory();
 			// The gift rows come from the prefab pool, as preloaded prefabs do.
 			for (int i = 0; i < 2; i++)

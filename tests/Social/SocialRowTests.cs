@@ -27,13 +27,6 @@ namespace Belsavel.Tests.Social
 	/// </summary>
 	public class SocialRowTests
 	{
-		class Store : IGameContextController
-		{
-			public readonly Dictionary<string, Action<object>> Setters = new Dictionary<string, Action<object>>();
-			public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData, bool optional) { Setters[key] = setData; }
-			public void UnregisterModel(string key, Action<object> setData) { Setters.Remove(key); }
-		}
-
 		/// <summary>
 		/// The gift item 8 (100 coins), Ann's profile, the row strings and the gifting model with the
 		/// game's change-event factory, as the game-context loader sets them.
@@ -41,18 +34,18 @@ namespace Belsavel.Tests.Social
 		static ChangeEventController Start(CurrencyManager wallet)
 		{
 			ChangeEventController controller = StartHelpers.StartControllers(0);
-			var store = new Store();
+			var store = new GameContextStore();
 			wallet.InitGameContextModel(store);
 			CurrencyManagerFactory.SetCurrencyManager(wallet);
 			var gifts = new SocialGiftItemList();
 			ItemFactory.RegisterItemList<ISocialGiftAppItem>(gifts);
 			ItemFactory.RegisterNullObject<IAppItem>(NullAppItem.Instance);
 			gifts.InitGameContextModel(store, "SocialGiftItemList", CacheDataType.SDV);
-			store.Setters["SocialGiftItemList"](new AppItemListMessage { values = new[] {
+			store.Send("SocialGiftItemList", new AppItemListMessage { values = new[] {
 				new AppItemMessage { baseItem = new ItemMessage { itemId = 8, name = "Coins", quantity = 100 }, currencyRewardGroup = new GameCurrencyAmountGroupMessage(1, 100) },
 			} });
 			AppFriendProfileDataList.Instance.InitGameContextModel(store, "AppFacebookFriendData", CacheDataType.User);
-			store.Setters["AppFacebookFriendData"](new AppFriendProfileListMessage { values = new[] { new AppFriendProfileMessage { profileId = "p11", fbuid = "11", name = "Ann", level = 12 } } });
+			store.Send("AppFacebookFriendData", new AppFriendProfileListMessage { values = new[] { new AppFriendProfileMessage { profileId = "p11", fbuid = "11", name = "Ann", level = 12 } } });
 			GameContextModel<AppStringsMessage, AppStrings>.Instance.InitGameContextModel(store, "AppStrings", CacheDataType.System, true);
 			var strings = new AppStringsMessage();
 			strings.data["SOCIAL:GIFT_RECEIVED_DESCRIPTION:LABEL"] = "{0} sent you {1} {2}";
@@ -60,7 +53,7 @@ namespace Belsavel.Tests.Social
 			strings.data["SOCIAL:REQUEST_DESCRIPTION:LABEL"] = "Asks for {0}";
 			strings.data["SOCIAL_ROW_VIEW:DESCRIPTION_SENT:LABEL"] = "Sent";
 			strings.data["SOCIAL_ROW_VIEW:DESCRIPTION_IGNORED:LABEL"] = "Ignored";
-			store.Setters["AppStrings"](strings);
+			store.Send("AppStrings", strings);
 			FBGiftingModel.Instance.changeEventFactory = new AppFBGiftingModelChangeEventFactory();
 			return controller;
 		}

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using Belsavel.Core;
 using Belsavel.Core.AppConstants;
@@ -30,19 +29,6 @@ namespace Belsavel.Tests.Store
 		const int kCash = 1;
 		const int kGems = 2;
 
-		class Store : IGameContextController
-		{
-			public readonly Dictionary<string, List<Action<object>>> Setters = new Dictionary<string, List<Action<object>>>();
-			public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData, bool optional)
-			{
-				if (!Setters.ContainsKey(key))
-					Setters[key] = new List<Action<object>>();
-				Setters[key].Add(setData);
-			}
-			public void UnregisterModel(string key, Action<object> setData) { Setters[key].Remove(setData); }
-			public void Send(string key, object data) { Setters[key].ForEach(set => set(data)); }
-		}
-
 		static AppItemMessage CoinPackage(int itemId, int coins, int gems)
 		{
 			return new AppItemMessage
@@ -66,7 +52,7 @@ namespace Belsavel.Tests.Store
 		static void WithStore(int gems, Action<ChangeEventController, ViewManager, CurrencyManager> body)
 		{
 			ChangeEventController events = StartHelpers.StartControllers(1);
-			var store = new Store();
+			var store = new GameContextStore();
 			var wallet = new CurrencyManager();
 			try
 			{

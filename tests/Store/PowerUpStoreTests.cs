@@ -23,13 +23,6 @@ namespace Belsavel.Tests.Store
 		const int kCash = 1;
 		const int kPackageItemId = 50;
 
-		class Store : IGameContextController
-		{
-			public readonly Dictionary<string, Action<object>> Setters = new Dictionary<string, Action<object>>();
-			public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData, bool optional) { Setters[key] = setData; }
-			public void UnregisterModel(string key, Action<object> setData) { Setters.Remove(key); }
-		}
-
 		class Wallet : ICurrencyManager
 		{
 			public readonly Dictionary<int, long> Balances = new Dictionary<int, long>();
@@ -56,7 +49,7 @@ namespace Belsavel.Tests.Store
 		}
 
 		readonly Wallet _wallet = new Wallet();
-		readonly Store _store = new Store();
+		readonly GameContextStore _store = new GameContextStore();
 		ChangeEventController _server;
 
 		/// <summary>
@@ -73,21 +66,21 @@ namespace Belsavel.Tests.Store
 			ItemFactory.RegisterItemList<IItem>(new ItemList<IItem> { Items = appItems.Items.Select(i => i.Item).ToList(), Id = i => i.ItemId });
 
 			GameContextModel<AppUserInfoMessage, AppUserInfo>.Instance.InitGameContextModel(_store, "UserInfo", CacheDataType.User);
-			_store.Setters["UserInfo"](new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { id = 1001 } });
+			_store.Send("UserInfo", new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { id = 1001 } });
 			GameContextModel<AppConstantsMessage, AppConstants>.Instance.InitGameContextModel(_store, "AppConstants", CacheDataType.System);
-			_store.Setters["AppConstants"](new AppConstantsMessage { freePowerUpStartTime = freeStart, freePowerUpEndTime = freeEnd });
+			_store.Send("AppConstants", new AppConstantsMessage { freePowerUpStartTime = freeStart, freePowerUpEndTime = freeEnd });
 			Singleton<AppUserItemManager>.Instance.InitGameContextModel(_store);
 			FreePowerUpManagerFactory.RegisterManager(new FreePowerUpManager());
 
 			Singleton<PowerUpManager>.Instance.InitGameContextModel(_store);
 			RandomPowerUpGenerator.DefaultPowerUpHandler = Singleton<PowerUpManager>.Instance;
 			GameContextModel<PowerUpPackageListsMessage, PowerUpPackageManager>.Instance.InitGameContextModel(_store, "PowerUpPackagesLists", CacheDataType.SDV);
-			_store.Setters["PowerUps"](new PowerUpListMessage { values = new[]
+			_store.Send("PowerUps", new PowerUpListMessage { values = new[]
 			{
 				new PowerUpMessage { powerUpId = 1, itemId = 101, purchaseWeight = 1 },
 				new PowerUpMessage { powerUpId = 2, itemId = 102, purchaseWeight = 1 },
 			} });
-			_store.Setters["PowerUpPackagesLists"](new PowerUpPackageListsMessage { storePowerUpPackages = new[]
+			_store.Send("PowerUpPackagesLists", new PowerUpPackageListsMessage { storePowerUpPackages = new[]
 			{
 				new PowerUpPackageMessage { itemId = kPackageItemId, cost = new GameCurrencyAmountGroupMessage(kCash, 30) },
 			} });

@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using System.Linq;
 using Belsavel.BundlePacks;
 using Belsavel.Core;
@@ -25,25 +23,12 @@ namespace Belsavel.Tests.Store
 		const int kCash = 1;
 		const int kFavor = 2;
 
-		class Store : IGameContextController
-		{
-			public readonly Dictionary<string, List<Action<object>>> Setters = new Dictionary<string, List<Action<object>>>();
-			public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData, bool optional)
-			{
-				if (!Setters.ContainsKey(key))
-					Setters[key] = new List<Action<object>>();
-				Setters[key].Add(setData);
-			}
-			public void UnregisterModel(string key, Action<object> setData) { Setters[key].Remove(setData); }
-			public void Send(string key, object data) { Setters[key].ForEach(set => set(data)); }
-		}
-
 		[Fact]
 		public void ACashPackageBoughtWithGemsSpendsTheGemsGrantsTheCashAndTellsTheServer()
 		{
 			ChangeEventController server = StartHelpers.StartControllers(1);
 			var wallet = new CurrencyManager();
-			var store = new Store();
+			var store = new GameContextStore();
 			wallet.InitGameContextModel(store);
 			CurrencyManagerFactory.SetCurrencyManager(wallet);
 			GameContextModel<ISharedConstants, SharedConstants>.Instance.InitGameContextModel(store, "AppConstants", CacheDataType.System);

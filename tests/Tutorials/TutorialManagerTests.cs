@@ -31,12 +31,6 @@ namespace Belsavel.Tests.Tutorials
 		}
 
 		/// <summary>Hands the registered model the data under its key, as the game context does.</summary>
-		class GameContextStore : IGameContextController
-		{
-			public readonly Dictionary<string, Action<object>> models = new Dictionary<string, Action<object>>();
-			public void RegisterModel(string key, CacheDataType cacheDataType, Action<object> setData, bool optional) { models[key] = setData; }
-			public void UnregisterModel(string key, Action<object> setData) { models.Remove(key); }
-		}
 
 		static Tutorial TwoSteps(int id, ScriptedAction first, ScriptedAction second)
 		{
@@ -156,7 +150,7 @@ namespace Belsavel.Tests.Tutorials
 			var progress = new UserTutorialProgressDictionaryMessage();
 			progress.data[9] = new UserTutorialProgressMessage();
 
-			store.models["UserTutorialProgress"](progress);
+			store.Send("UserTutorialProgress", progress);
 
 			Assert.True(manager.IsTutorialComplete(9));
 			Assert.False(manager.CanPlayTutorial(9));

@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
 using Belsavel.Core.API;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
@@ -17,6 +21,7 @@ namespace Belsavel.Host
 	{
 		readonly Action<string> _output;
 		readonly List<string> _states = new List<string>();
+		readonly Stopwatch _clock = new Stopwatch();
 		string _state;
 		bool _modelsLoaded;
 		int _changeEventBatches;
@@ -51,18 +56,10 @@ namespace Belsavel.Host
 			NotificationsPlugin.AndroidNotifications.token = settings.deviceToken;
 			MainScene.Build();
 			Say("protobuf type model installed: " + (ProtobufMessage.Model != null ? ProtobufMessage.Model.GetType().Name : "none"));
-			float deltaTime = 1f / settings.frameRate;
-			var clock = System.Diagnostics.Stopwatch.StartNew();
+			_clock.Start();
 			while (Frames < settings.maxFrames && !EngineLoop.QuitRequested)
 			{
-				if (settings.realTime)
-				{
-					int wait = (int)(Frames * deltaTime * 1000 - clock.ElapsedMilliseconds);
-					if (wait > 0)
-						System.Threading.Thread.Sleep(wait);
-				}
-				EngineLoop.RunFrame(deltaTime);
-				Frames++;
+				RunFrames(settings, 1);
 				WatchModels();
 				WatchAppState(settings.untilState);
 				if (!string.IsNullOrEmpty(settings.untilState) && _state == settings.untilState
@@ -71,6 +68,55 @@ namespace Belsavel.Host
 			}
 			Say(EngineLoop.QuitRequested ? "the app quit" : "stopped after " + Frames + " frames");
 			return false;
+		}
+
+		/// <summary>Runs frames at the settings' frame rate (on the wall clock when it keeps real time).</summary>
+		public void RunFrames(Settings settings, int count)
+		{
+			float deltaTime = 1f / settings.frameRate;
+			for (int i = 0; i < count && !EngineLoop.QuitRequested; i++)
+			{
+				if (settings.realTime)
+				{
+					int wait = (int)(Frames * deltaTime * 1000 - _clock.ElapsedMilliseconds);
+					if (wait > 0)
+						Thread.Sleep(wait);
+				}
+				EngineLoop.RunFrame(deltaTime);
+				Frames++;
+			}
+		}
+
+		/// <summary>
+		/// After the run: frames go on, with the user's commands (<see cref="UserInput"/>) read from the
+		/// input between them, until the user quits, the input ends or the app quits.
+		/// </summary>
+		public void TakeInput(Settings settings, TextReader input)
+		{
+			var lines = new BlockingCollection<string>();
+			var reader = new Thread(() =>
+			{
+				string line;
+				while ((line = input.ReadLine()) != null)
+					lines.Add(line);
+				lines.CompleteAdding();
+			}) { IsBackground = true };
+			reader.Start();
+			var user = new UserInput(_output);
+			while (!EngineLoop.QuitRequested)
+			{
+				string line;
+				if (user.Wait > 0)
+					user.Wait--;
+				else if (lines.TryTake(out line))
+				{
+					if (!user.Execute(line))
+						return;
+				}
+				else if (lines.IsCompleted)
+					return;
+				RunFrames(settings, 1);
+			}
 		}
 
 		/// <summary>Notes once the game's models have registered with the game-context store.</summary>

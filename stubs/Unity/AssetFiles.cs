@@ -22,7 +22,11 @@
 // quaternions, rects and colours; else arrays and lists), objects for serializable classes, and the
 // references {"ref": "Child/Path"} (an object of the same tree, "" for the root; "component": type
 // name picks a component, else the field's type does) and {"resource": "path"} (Resources.Load, or the
-// same bundle for an asset of a bundle).
+// same bundle for an asset of a bundle). A UnityEvent (a Button's onClick, a Toggle's or Slider's
+// onValueChanged) holds its persistent calls: {"calls": [{"target": {"ref": "", "component": type
+// name}, "method": public method name}]}; the method gets the event's own value where it takes it,
+// else none, unless "mode" (Void, Object, Int, Float, String, Bool) names the one argument given in
+// "objectArgument", "intArgument", "floatArgument", "stringArgument" or "boolArgument".
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,7 +1,5 @@
-using Belsavel.Core.GameContext;
 using Belsavel.Game;
-using Belsavel.Game.Lobby;
-using Belsavel.UI;
+using Belsavel.Tests.Start;
 using UnityEngine;
 using Xunit;
 
@@ -10,38 +8,22 @@ namespace Belsavel.Tests.Game
 	public class EnterRoomTests
 	{
 		[Fact]
-		public void PlayInALockedRoomExplainsTheLevelAndPlayInAnOpenRoomGoesToIt()
+		public void PlayInALockedRoomCannotBeTappedAndPlayInAnOpenRoomGoesToIt()
 		{
-			var app = new LobbyApp(new AppConstantsMessage(), new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage() },
-				new RoomMessage { roomId = 101, worldId = 1, minLevel = 1, displayOrder = 1 },
-				new RoomMessage { roomId = 102, worldId = 1, minLevel = 5, displayOrder = 2 });
-			try
+			using (var app = new StartedApp())
 			{
-				app.Start();
 				Animator states = ApplicationController.Instance.GetComponent<Animator>();
-				LobbyRoomView room = Assert.Single(app.canvas.GetComponentsInChildren<LobbyRoomView>());
-				// Any dialog the lobby opened on entry (the daily bonus) is out of the way.
-				foreach (DailyBonusView bonus in app.canvas.GetComponentsInChildren<DailyBonusView>())
-					bonus.GetComponent<ReusableDialog>().Hide();
-				Engine.Run(2);
 
+				// A locked room's Play button can't be tapped.
 				ApplicationController.Instance.LobbyController.OnRightButtonPressed();
-				room.HandlePlayButtonTapped();
-				Engine.Run(3);
-
-				Assert.Single(app.canvas.GetComponentsInChildren<MessageView>());
+				Assert.False(app.TryPress("LobbyRoomView/PlayButton", 3));
 				Assert.True(states.GetCurrentAnimatorStateInfo(0).IsName("Lobby"));
 
 				ApplicationController.Instance.LobbyController.OnLeftButtonPressed();
-				room.HandlePlayButtonTapped();
-				Engine.Run(1);
+				app.Press("LobbyRoomView/PlayButton", 1);
 
-				Assert.Equal(101, ApplicationController.Instance.GetCurrentRoomId());
+				Assert.Equal(1, ApplicationController.Instance.GetCurrentRoomId());
 				Assert.True(states.GetCurrentAnimatorStateInfo(0).IsName("LoadingRoom"));
-			}
-			finally
-			{
-				app.Stop();
 			}
 		}
 	}

@@ -1,9 +1,3 @@
-using System.Collections.Generic;
-using System.IO;
-using Belsavel.Core.Initialization;
-using Belsavel.Game;
-using Belsavel.Host;
-using Belsavel.Stubs.Server;
 using Xunit;
 
 namespace Belsavel.Tests.Start
@@ -19,36 +13,13 @@ namespace Belsavel.Tests.Start
 		[Fact]
 		public void TheStartLogsInSendsAChangeEventBatchAndReachesTheLobby()
 		{
-			Engine.Reset();
-			StartHelpers.CleanInstall();
-			var settings = new Settings { realTime = true, maxFrames = 3000, untilState = "Lobby", untilChangeEventBatch = true };
-			var lines = new List<string>();
-			string domain = AppConfig.Instance.Domain;
-			try
+			using (var app = new StartedApp("Lobby", true))
 			{
-				using (var server = new GameServer(settings.SeedPath))
-				using (var run = new StartRun(lines.Add))
-				{
-					server.Output = lines.Add;
-					AppConfig.Instance.Domain = "127.0.0.1:" + server.Start(0);
-
-					Assert.True(run.Run(settings), string.Join("\n", lines));
-					Assert.Equal(new[] { "Lobby" }, run.States);
-					Assert.Contains("Login", server.Requests);
-					Assert.Contains("1 ShownPackChangeEventMessage", server.ChangeEvents);
-					int batch = lines.FindIndex(l => l.StartsWith("[server] change-event batch"));
-					Assert.True(batch >= 0 && batch < lines.IndexOf("[host] app state: Lobby"), string.Join("\n", lines));
-				}
-			}
-			finally
-			{
-				// The lobby's controllers listen to static events until the lobby is left.
-				if (ApplicationController.Instance != null && ApplicationController.Instance.LobbyController != null)
-					ApplicationController.Instance.LobbyController.Dispose();
-				AppConfig.Instance.Domain = domain;
-				NotificationsPlugin.AndroidNotifications.token = "";
-				Engine.Reset();
-				StartHelpers.CleanInstall();
+				Assert.Equal(new[] { "Lobby" }, app.Run.States);
+				Assert.Contains("Login", app.Server.Requests);
+				Assert.Contains("1 ShownPackChangeEventMessage", app.Server.ChangeEvents);
+				int batch = app.Lines.FindIndex(l => l.StartsWith("[server] change-event batch"));
+				Assert.True(batch >= 0 && batch < app.Lines.IndexOf("[host] app state: Lobby"), string.Join("\n", app.Lines));
 			}
 		}
 	}

@@ -502,9 +502,8 @@ namespace Belsavel.Core.Protobuf {
             }
         }
         /// <summary>
-        /// Unlike the other readers here, this one never constructs the type itself. Every path
-        /// that finds the instance null calls ThrowCannotCreateInstance, so callers must always
-        /// supply an instance, even for an empty payload.
+        /// Like the other readers here, this one constructs the type when no instance is supplied,
+        /// also for an empty payload.
         /// </summary>
         private static global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage Read(global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage instance, global::ProtoBuf.ProtoReader source) {
             int num;
@@ -512,10 +511,9 @@ namespace Belsavel.Core.Protobuf {
                 switch(num) {
                     case 1: {
                         if((object)instance == null) {
-                            // ThrowCannotCreateInstance raises an exception, so the following
-                            // lines are reached only when an instance was supplied.
-                            TypeModel.ThrowCannotCreateInstance(typeof(global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage));
-                            instance = null;
+                            global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage local0 = new global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage();
+                            global::ProtoBuf.ProtoReader.NoteObject(local0, source);
+                            instance = local0;
                         }
                         global::Belsavel.Core.ChangeEvents.ChangeEventMessage field = instance.ChangeEventMessage;
                         global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -528,32 +526,36 @@ namespace Belsavel.Core.Protobuf {
                     }
                     case 2: {
                         if((object)instance == null) {
-                            TypeModel.ThrowCannotCreateInstance(typeof(global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage));
-                            instance = null;
+                            global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage local = new global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage();
+                            global::ProtoBuf.ProtoReader.NoteObject(local, source);
+                            instance = local;
                         }
                         instance.powerUpId = source.ReadInt32();
                         break;
                     }
                     case 3: {
                         if((object)instance == null) {
-                            TypeModel.ThrowCannotCreateInstance(typeof(global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage));
-                            instance = null;
+                            global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage local = new global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage();
+                            global::ProtoBuf.ProtoReader.NoteObject(local, source);
+                            instance = local;
                         }
                         instance.instantPowerUpUsedCount = source.ReadInt32();
                         break;
                     }
                     case 4: {
                         if((object)instance == null) {
-                            TypeModel.ThrowCannotCreateInstance(typeof(global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage));
-                            instance = null;
+                            global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage local = new global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage();
+                            global::ProtoBuf.ProtoReader.NoteObject(local, source);
+                            instance = local;
                         }
                         instance.roomId = source.ReadInt32();
                         break;
                     }
                     case 5: {
                         if((object)instance == null) {
-                            TypeModel.ThrowCannotCreateInstance(typeof(global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage));
-                            instance = null;
+                            global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage local = new global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage();
+                            global::ProtoBuf.ProtoReader.NoteObject(local, source);
+                            instance = local;
                         }
                         // Field 5 is read as Int64 to match WriteInt64 in the writer.
                         instance.secondsFromStartOfGame = source.ReadInt64();
@@ -561,8 +563,9 @@ namespace Belsavel.Core.Protobuf {
                     }
                     case 6: {
                         if((object)instance == null) {
-                            TypeModel.ThrowCannotCreateInstance(typeof(global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage));
-                            instance = null;
+                            global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage local = new global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage();
+                            global::ProtoBuf.ProtoReader.NoteObject(local, source);
+                            instance = local;
                         }
                         global::Belsavel.Currency.GameCurrencyAmountGroupMessage field2 = instance.cost;
                         global::ProtoBuf.SubItemToken subItemToken2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -575,19 +578,19 @@ namespace Belsavel.Core.Protobuf {
                     }
                     default: {
                         if((object)instance == null) {
-                            TypeModel.ThrowCannotCreateInstance(typeof(global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage));
-                            instance = null;
+                            global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage local = new global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage();
+                            global::ProtoBuf.ProtoReader.NoteObject(local, source);
+                            instance = local;
                         }
                         source.SkipField();
                         break;
                     }
                 }
             }
-            // An empty payload with no supplied instance also throws here, rather than returning
-            // null.
             if((object)instance == null) {
-                TypeModel.ThrowCannotCreateInstance(typeof(global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage));
-                instance = null;
+                global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage local = new global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage();
+                global::ProtoBuf.ProtoReader.NoteObject(local, source);
+                instance = local;
             }
             return instance;
         }

@@ -3,7 +3,8 @@
 // step a frame (EngineLoop calls Update while it is enabled): a layer enters its default state, its
 // state's time goes on, and the first transition whose conditions hold (and exit time, if it has one,
 // is reached) switches state at once, consuming the triggers it tested. The state's behaviours get
-// OnStateEnter, OnStateUpdate and OnStateExit. A transition to a sub-state machine enters its first
+// OnStateEnter, OnStateUpdate and OnStateExit; the events of its clip call the object's functions
+// (SendMessage) when the state's time passes them. A transition to a sub-state machine enters its first
 // state and sends the machine's behaviours OnStateMachineEnter first. Parameters start at their
 // controller defaults. Nothing is animated.
 using System;
@@ -193,6 +194,11 @@ namespace UnityEngine
 			Send(layer, index, (b, info) => b.OnStateUpdate(this, info, index));
 			if (destroyed || layer.pending != null)
 				return;
+			foreach (KeyValuePair<float, string> e in layer.state.events)
+				if (e.Key > layer.time - deltaTime && e.Key <= layer.time)
+					gameObject.SendMessage(e.Value, null, SendMessageOptions.DontRequireReceiver);
+			if (destroyed || !isActiveAndEnabled)
+				return;
 			float normalized = layer.state.length > 0f ? layer.time / layer.state.length : 1f;
 			foreach (RuntimeAnimatorController.Transition t in _controller.transitions.OrderBy(tr => tr.from == null ? 0 : 1))
 			{
@@ -341,6 +347,8 @@ namespace UnityEngine
 			/// <summary>Seconds of one pass of the state (its normalizedTime reaches 1 then).</summary>
 			public float length = 1f;
 			public readonly List<StateMachineBehaviour> behaviours = new List<StateMachineBehaviour>();
+			/// <summary>The events of the state's animation clip: at that many seconds into the state, the function is sent to the Animator's object.</summary>
+			public readonly List<KeyValuePair<float, string>> events = new List<KeyValuePair<float, string>>();
 		}
 
 		/// <summary>A sub-state machine: states of a layer and its own behaviours; its first state is its entry.</summary>

@@ -7,7 +7,8 @@
 //                hidden inactive root, never awake; Object.Instantiate makes the live copy.
 //   .asset       {"type": full type name, "fields": {...}}: a ScriptableObject (or other object).
 //   .controller  an Animator state graph: {"layers": [names after the base layer], "states": [{"name",
-//                "length", "tag", "layer", "behaviours": [type name or {"type", "fields"}]}],
+//                "length", "tag", "layer", "behaviours": [type name or {"type", "fields"}], "events": [{"time"
+//                (seconds into the state), "function" (sent to the Animator's object)}]}],
 //                "transitions": [{"from" (absent: any state), "to", "layer", "exitTime",
 //                "conditions": [{"parameter", "mode" (If, IfNot, Greater, Less, Equals, NotEqual), "threshold"}]}],
 //                "stateMachines": [{"name", "layer", "states": [state names], "behaviours": [as for states]}]
@@ -267,6 +268,8 @@ namespace UnityEngine
 			{
 				RuntimeAnimatorController.State state = controller.AddState((string)s["name"], (float?)s["length"] ?? 1f, (int?)s["layer"] ?? 0, readBehaviours(s["behaviours"]));
 				state.tag = (string)s["tag"];
+				foreach (JObject e in s["events"] ?? new JArray())
+					state.events.Add(new KeyValuePair<float, string>((float)e["time"], (string)e["function"]));
 			}
 			foreach (JObject m in json["stateMachines"] ?? new JArray())
 				controller.AddStateMachine((string)m["name"], m["states"].Select(n => (string)n), (int?)m["layer"] ?? 0, readBehaviours(m["behaviours"]));

@@ -130,22 +130,16 @@ namespace Belsavel.Tests.Bingo
 				RoomRound.StartOneCardGame(appController, room);
 				Engine.Run(600, 0.1f);
 				Assert.True(roomIn("RaceForBingo"));
-				Engine.Run(300, 0.1f);
+				for (int i = 0; i < 300 && !roomIn("BingoTransition"); i++)
+					Engine.Run(1, 0.1f);
 				Assert.True(roomIn("BingoTransition"));
 
-				// The "no more bingos" dialog shows; once it hides (nothing in the code present hides
-				// it or the game's opening message, their prefabs' animations did) the round goes on
-				// to the results.
-				Engine.Run(2, 0.1f);
-				BingoGameMessageView opening = UnityEngine.Object.FindObjectOfType<BingoGameMessageView>();
-				opening.GetComponent<ReusableView>().Hide();
+				// The "no more bingos" message shows; it hides at the end of its animation and the
+				// round goes on to the results.
 				Engine.Run(2, 0.1f);
 				BingoGameMessageView message = UnityEngine.Object.FindObjectOfType<BingoGameMessageView>();
 				Assert.Equal(AppSharedStrings.NoMoreBingoMessageString, message.GetComponentInChildren<FontController>().text);
-				message.GetComponent<ReusableDialog>().Hide();
-				Engine.Run(1, 0.1f);
-				Assert.True(roomIn("PostGameViewDelay"));
-				Engine.Run(30, 0.1f);
+				Engine.Run(40, 0.1f);
 				Assert.True(roomIn("PostGame"));
 			});
 		}

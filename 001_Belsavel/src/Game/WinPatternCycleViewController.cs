@@ -44,7 +44,7 @@ namespace Belsavel.Game
 
 		void ShowView()
 		{
-			ViewManagerRegistry.NamedViewManager(_dataSource.WinPatternContainerName).ReuseOrCreate<ReusableView>(_dataSource.ViewPrefabName,
+			ViewManagerRegistry.NamedViewManager(_dataSource.WinPatternContainerName).FindReuseOrCreate<ReusableView>(_dataSource.ViewPrefabName,
 				delegate (ReusableView popup) {
 					_reusableView = popup;
 

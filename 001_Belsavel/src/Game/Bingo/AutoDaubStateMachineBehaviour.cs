@@ -77,6 +77,8 @@ namespace Belsavel.Game.Bingo
 
         public void GoBack()
         {
+            // The card count is cleared first, or CardSelect would go straight back to AutoDaub.
+            AnimatorWrapper.SetInteger(BingoRoomController.kCardCountParameter, 0);
             AnimatorWrapper.SetTrigger(kBackTrigger);
         }
 

@@ -56,7 +56,8 @@ public class EndOfGameUpsellView : MonoBehaviour, IConfigurable<EndOfGameUpsellC
     public void Configure(EndOfGameUpsellConfig config)
     {
         // Configure must run before either button is pressed; until then the callbacks are null.
-        _countdownLabel.SetupCountdown(config.totalSeconds, config.formatter, config.onCountingDownCallback);
+        // The offer declines itself when its countdown runs out.
+        _countdownLabel.SetupCountdown(config.totalSeconds, config.formatter, config.onCountingDownCallback, HandleDeclinedUpsellButton);
         _extraBallsCountLabel.text = config.extraBallsCount.ToString();
         _upsellButtonCallback = config.upsellButtonCallback;
         _declinedUpsellButtonCallback = config.declinedUpsellButtonCallback;

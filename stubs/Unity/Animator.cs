@@ -5,7 +5,8 @@
 // is reached) switches state at once, consuming the triggers it tested. The state's behaviours get
 // OnStateEnter, OnStateUpdate and OnStateExit. A transition to a sub-state machine enters its first
 // state and sends the machine's behaviours OnStateMachineEnter first. Parameters start at their
-// controller defaults. Nothing is animated.
+// controller defaults. Disabled (or its GameObject deactivated), it drops its state and parameters and
+// starts over from its default state when enabled again, as the engine's does. Nothing is animated.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -47,6 +48,26 @@ namespace UnityEngine
 					foreach (KeyValuePair<string, float> parameter in value.defaults)
 						_values[StringToHash(parameter.Key)] = parameter.Value;
 			}
+		}
+
+		/// <summary>
+		/// Drops the layers' state and the parameters (the Animator was disabled or its GameObject
+		/// deactivated); the state machine behaviours stay.
+		/// </summary>
+		internal void Rewind()
+		{
+			if (_layers != null)
+				foreach (Layer layer in _layers)
+				{
+					layer.state = layer.pending = null;
+					layer.time = 0f;
+					layer.entered = false;
+				}
+			_values.Clear();
+			_triggers.Clear();
+			if (_controller != null)
+				foreach (KeyValuePair<string, float> parameter in _controller.defaults)
+					_values[StringToHash(parameter.Key)] = parameter.Value;
 		}
 
 		/// <summary>The layers' state, made afresh (with this Animator's own behaviours) for each controller.</summary>

@@ -119,6 +119,8 @@ namespace UnityEngine
 				MonoBehaviour mb = this as MonoBehaviour;
 				if (mb != null && gameObject.activeInHierarchy && mb.awakened)
 					mb.Call(value ? "OnEnable" : "OnDisable");
+				else if (!value && this is Animator)
+					((Animator)this).Rewind();
 			}
 		}
 

@@ -117,6 +117,8 @@ namespace UnityEngine
 			foreach (Component c in gameObject.components.ToArray())
 			{
 				MonoBehaviour mb = c as MonoBehaviour;
+				if (!active && c is Animator)
+					((Animator)c).Rewind();
 				if (mb == null || mb.destroyed)
 					continue;
 				if (active)

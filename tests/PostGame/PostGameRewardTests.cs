@@ -71,7 +71,10 @@ namespace Belsavel.Tests.PostGame
 		static void PlayToTheResults(ApplicationController appController, BingoRoomController room, Action<IBingoCardController> beforeBingo = null)
 		{
 			Animator roomAnimator = room.GetComponent<Animator>();
-			RoomRound.StartOneCardGame(appController, room);
+			if (RoomRound.In(room, "CardSelect"))
+				RoomRound.PlayOneCard(room);
+			else
+				RoomRound.StartOneCardGame(appController, room);
 			IBingoCardController card = room.BingoGame.CardCollection.GetCardForIndex(0);
 			if (beforeBingo != null)
 				beforeBingo(card);
@@ -122,6 +125,15 @@ namespace Belsavel.Tests.PostGame
 
 				Assert.True(roomAnimator.GetCurrentAnimatorStateInfo(0).IsName("CardSelect"));
 				Assert.False(results.gameObject.activeInHierarchy);
+
+				// The next round's results are the same dialog again; its Continue goes on as well.
+				PlayToTheResults(appController, room);
+				Engine.Run(35, 0.1f);
+				Assert.Same(results, UnityEngine.Object.FindObjectOfType<PostGameRewardView>());
+				results.HandleContinueButtonPressed();
+				for (int i = 0; i < 100 && !room.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("CardSelect"); i++)
+					Engine.Run(1, 0.1f);
+				Assert.True(roomAnimator.GetCurrentAnimatorStateInfo(0).IsName("CardSelect"));
 			});
 		}
 

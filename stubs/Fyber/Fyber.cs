@@ -1,5 +1,6 @@
 // Stand-in for the Fyber ads SDK (FyberPlugin) that the rewarded-video playback manager calls.
-// No ad network is reached and no video plays: a request reports that no ad is available.
+// No ad network is reached and no video plays: a request reports, on a later frame as the SDK
+// answers, that no ad is available.
 using System.Collections.Generic;
 
 namespace FyberPlugin
@@ -97,7 +98,7 @@ namespace FyberPlugin
 		}
 	}
 
-	/// <summary>Requests a rewarded video; the stand-in answers at once that none is available.</summary>
+	/// <summary>Requests a rewarded video; the stand-in answers on the next frame that none is available.</summary>
 	public class RewardedVideoRequester
 	{
 		public static RewardedVideoRequester Create()
@@ -112,7 +113,7 @@ namespace FyberPlugin
 
 		public void Request()
 		{
-			FyberCallback.RaiseAdNotAvailable(AdFormat.REWARDED_VIDEO);
+			UnityEngine.EngineLoop.NextFrame(() => FyberCallback.RaiseAdNotAvailable(AdFormat.REWARDED_VIDEO));
 		}
 	}
 }

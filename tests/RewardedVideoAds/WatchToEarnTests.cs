@@ -61,6 +61,25 @@ namespace Belsavel.Tests.RewardedVideoAds
 			return new RewardedVideoAdsRewardSequenceEntryMessage { sequenceId = 7, sequenceIndex = index, rewardType = "Currency", rewardId = 3, quantity = amount, currencyRewardGroup = new GameCurrencyAmountGroupMessage(3, amount) };
 		}
 
+		/// <summary>The app's watch-to-earn data: the daily bonus placement's sequence of coin rewards, 100 coins in the wallet.</summary>
+		static void PushDailyBonusSequence(RewardedVideoAdsConfigMessage config)
+		{
+			var placements = new RewardedVideoAdsRewardPlacementToSequenceDictionaryMessage();
+			placements.data[(int)RewardedVideoAdsPlacement.RewardedVideoAdsPlacementDailyBonus] = new RewardedVideoAdsRewardPlacementToSequenceMessage { sequenceId = 7 };
+			var sequences = new RewardedVideoAdsRewardSequenceIdToSequenceDictionaryMessage();
+			sequences.data[7] = new RewardedVideoAdsRewardSequenceMessage { sequenceId = 7, cooldown = 3600, rewards = new List<RewardedVideoAdsRewardSequenceEntryMessage> { Coins(1, 5), Coins(2, 10) } };
+			config.placements = placements;
+			config.sequences = sequences;
+			var context = new GameContextMessage();
+			context.keys = new[] { "RewardedVideoAdsConfig", "UserGameCurrencyList" };
+			context.values = new[]
+			{
+				new SelfDescribingProtobufMessage(config),
+				new SelfDescribingProtobufMessage(new UserGameCurrencyListMessage { values = new[] { new GameCurrencyAmountMessage(3, 100) } })
+			};
+			Object.FindObjectOfType<GameContextController>().UpdateFromServer(ProtobufMessage.Serialize(context));
+		}
+
 		[Fact]
 		public void TheLobbyIconOffersTheSequencesNextRewardAndAWatchedVideoMutesTheMusicPaysTheRewardAndMovesOn()
 		{
@@ -70,18 +89,7 @@ namespace Belsavel.Tests.RewardedVideoAds
 			var app = new LobbyApp(new AppConstantsMessage(), new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage() });
 			try
 			{
-				var placements = new RewardedVideoAdsRewardPlacementToSequenceDictionaryMessage();
-				placements.data[(int)RewardedVideoAdsPlacement.RewardedVideoAdsPlacementDailyBonus] = new RewardedVideoAdsRewardPlacementToSequenceMessage { sequenceId = 7 };
-				var sequences = new RewardedVideoAdsRewardSequenceIdToSequenceDictionaryMessage();
-				sequences.data[7] = new RewardedVideoAdsRewardSequenceMessage { sequenceId = 7, cooldown = 3600, rewards = new List<RewardedVideoAdsRewardSequenceEntryMessage> { Coins(1, 5), Coins(2, 10) } };
-				var context = new GameContextMessage();
-				context.keys = new[] { "RewardedVideoAdsConfig", "UserGameCurrencyList" };
-				context.values = new[]
-				{
-					new SelfDescribingProtobufMessage(new RewardedVideoAdsConfigMessage { placements = placements, sequences = sequences }),
-					new SelfDescribingProtobufMessage(new UserGameCurrencyListMessage { values = new[] { new GameCurrencyAmountMessage(3, 100) } })
-				};
-				Object.FindObjectOfType<GameContextController>().UpdateFromServer(ProtobufMessage.Serialize(context));
+				PushDailyBonusSequence(new RewardedVideoAdsConfigMessage());
 				app.Start();
 				RewardedVideoAdsIcon icon = Assert.Single(app.canvas.GetComponentsInChildren<RewardedVideoAdsIcon>());
 				Assert.True(icon.IsVisible);
@@ -105,6 +113,28 @@ namespace Belsavel.Tests.RewardedVideoAds
 			{
 				app.Stop();
 				System.Environment.SetEnvironmentVariable("UNITY_PLATFORM", platform);
+			}
+		}
+
+		[Fact]
+		public void OnADeviceWithNoAdTheBusyDialogClosesWhenTheAdsSdkAnswersAndTheFailureMessageShows()
+		{
+			// On Android the app asks the ads SDK (with the server's credentials) for a video; it has none.
+			var app = new LobbyApp(new AppConstantsMessage(), new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage() });
+			try
+			{
+				PushDailyBonusSequence(new RewardedVideoAdsConfigMessage { appId = "app", clientSecurityToken = "token", userId = "10", bucketId = 1 });
+				app.Start();
+				var model = new RewardedVideoAdsModel(new RewardedVideoAdsModelConfig { placement = RewardedVideoAdsPlacement.RewardedVideoAdsPlacementDailyBonus });
+				model.PlayVideo(false);
+				Engine.Run(10);
+
+				Assert.DoesNotContain(app.canvas.GetComponentsInChildren<Dialog>(), d => d.name.StartsWith("ProcessingViewDialog"));
+				Assert.Contains(app.canvas.GetComponentsInChildren<Dialog>(), d => d.name.StartsWith("MessageDialog"));
+			}
+			finally
+			{
+				app.Stop();
 			}
 		}
 	}

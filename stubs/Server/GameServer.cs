@@ -2,8 +2,10 @@
 // requests StormAPI posts to /{request name} and answers each with a ResponseMessage. Login
 // answers with the player and the game context read from a seed file; the change events that
 // ride on any request are applied to that player and acknowledged with the new change-event
-// version. A GenerateAndStartBingoGame request is answered with a game drawn for it
-// (BingoGameGenerator). It keeps everything in memory and says what it saw on its Output.
+// version; a batch with an event it cannot apply (of unknown type, unreadable, or refused by
+// Seed.Apply) is answered with the sync error (UnknownFieldsError) and the version reached. A
+// GenerateAndStartBingoGame request is answered with a game drawn for it (BingoGameGenerator).
+// It keeps everything in memory and says what it saw on its Output.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -120,10 +122,13 @@ namespace Belsavel.Stubs.Server
 				}
 				Say("request " + method + (request != null && request.changeEvents != null ? " with " + request.changeEvents.Length + " change events" : ""));
 
-				if (request != null && request.changeEvents != null && request.changeEvents.Length > 0)
-					ApplyChangeEvents(request.changeEvents);
-
 				var response = new ResponseMessage();
+				if (request != null && request.changeEvents != null && request.changeEvents.Length > 0 && !ApplyChangeEvents(request.changeEvents))
+				{
+					response.ErrorMessage = new ErrorMessage("change events cannot be applied", 0) { errorType = ErrorMessage.ErrorType.UnknownFieldsError };
+					response.gameContext = ProtobufMessage.Serialize(_seed.VersionOnly(ChangeEventVersion));
+					return response;
+				}
 				if (method == "Login")
 				{
 					response.gameContext = ProtobufMessage.Serialize(_seed.GameContext(ChangeEventVersion));
@@ -156,23 +161,45 @@ namespace Belsavel.Stubs.Server
 			return method + "Message";
 		}
 
-		void ApplyChangeEvents(SelfDescribingProtobufMessage[] batch)
+		/// <summary>Applies the batch in order; false at the first event it cannot apply (that one and the rest left unapplied).</summary>
+		bool ApplyChangeEvents(SelfDescribingProtobufMessage[] batch)
 		{
 			ChangeEventBatches++;
 			foreach (SelfDescribingProtobufMessage wrapped in batch)
 			{
-				var changeEvent = wrapped.GetContainedMessage() as IChangeEvent;
+				IChangeEvent changeEvent = Read(wrapped);
 				if (changeEvent == null || changeEvent.ChangeEventMessage == null)
-					continue;
+					return Refuse(changeEvent);
 				uint version = changeEvent.ChangeEventMessage.version;
 				// A batch resent after a lost answer carries versions already applied: skipped.
 				if (version <= ChangeEventVersion)
 					continue;
-				_seed.Apply(changeEvent);
+				if (!_seed.Apply(changeEvent))
+					return Refuse(changeEvent);
 				ChangeEventVersion = version;
 				_changeEvents.Add(version + " " + changeEvent.GetType().Name);
 			}
 			Say("change-event batch of " + batch.Length + " applied, player at version " + ChangeEventVersion);
+			return true;
+		}
+
+		bool Refuse(IChangeEvent changeEvent)
+		{
+			Say("change event " + (changeEvent == null ? "of unknown type" : changeEvent.GetType().Name) + " cannot be applied: sync error at version " + ChangeEventVersion);
+			return false;
+		}
+
+		/// <summary>The change event a batch holds, or null when its type is unknown or its bytes unreadable.</summary>
+		static IChangeEvent Read(SelfDescribingProtobufMessage wrapped)
+		{
+			try
+			{
+				return wrapped.GetContainedMessage() as IChangeEvent;
+			}
+			catch (ProtoBuf.ProtoException)
+			{
+				return null;
+			}
 		}
 
 		void Say(string line)

@@ -77,12 +77,12 @@ namespace Belsavel.Stubs.Server
 			return context;
 		}
 
-		/// <summary>What a change event does to the player; events of other kinds leave it as it is.</summary>
-		public void Apply(IChangeEvent changeEvent)
+		/// <summary>What a change event does to the player; events of other kinds leave it as it is. False when it cannot be applied.</summary>
+		public bool Apply(IChangeEvent changeEvent)
 		{
 			IUserInfoMessage player = Model("UserInfo") as IUserInfoMessage;
 			if (player == null || player.UserInfo == null)
-				return;
+				return true;
 			var setLevel = changeEvent as DebugSetUserLevelChangeEventMessage;
 			if (setLevel != null)
 				player.UserInfo.level = setLevel.level;
@@ -99,7 +99,10 @@ namespace Belsavel.Stubs.Server
 					foreach (UserBundlePackOfferCountMessage count in offerCounts.values)
 						if (count.bundleId == shownPack.packId)
 							count.offerCount++;
+				return true;
 			}
+			// A pack the server does not have cannot have been shown.
+			return shownPack == null;
 		}
 	}
 }

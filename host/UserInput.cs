@@ -90,6 +90,9 @@ namespace Belsavel.Host
 			foreach (TMPro.TMP_Text text in Object.FindObjectsOfType<TMPro.TMP_Text>())
 				if (!string.IsNullOrEmpty(text.text))
 					yield return "[text] " + PathOf(text.transform) + ": " + text.text;
+			foreach (Belsavel.UI.WorldSpaceFontController text in Object.FindObjectsOfType<Belsavel.UI.WorldSpaceFontController>())
+				if (!string.IsNullOrEmpty(text.text))
+					yield return "[text] " + PathOf(text.transform) + ": " + text.text;
 		}
 
 		static bool EndsWith(string path, string end)

@@ -343,6 +343,9 @@ namespace Belsavel.Game.Bingo
 
 			if (_hudViewController != null)
 			{
+				// Leaving the room hides its HUD, whose dismissal lets go of the game's subviews
+				// (ball train, bingos left, win patterns) and closes its dialogs.
+				_hudViewController.Dismiss();
 				_hudViewController.DisposePreGameSubviewControllers();
 			}
 

@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using Belsavel.BundlePacks;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
+using Belsavel.Game.MysteryChest;
 using Newtonsoft.Json.Linq;
 
 namespace Belsavel.Stubs.Server
@@ -13,6 +15,12 @@ namespace Belsavel.Stubs.Server
 	/// The models the server hands out at login, read from a JSON seed file: for each model key the
 	/// message class (its full name) and its field values. The "UserInfo" model is the player, to
 	/// which the change events are applied (with its bundle-pack offer, "BundlePacksInfo", and offer counts).
+	/// Times are given relative to the moment the seed is loaded (the server stand-in's start), so the
+	/// seed never goes stale: in place of a number, the string "now", "now+N" or "now-N" stands for that
+	/// moment plus or minus N seconds (every time the messages hold is in Unix seconds), e.g. an event
+	/// window "startTime": "now-3600", "endTime": "now+86400". A string that starts with "now+" or "now-"
+	/// and is not such a value stops the load. "MysteryChestPayoutList" holds the chest payouts sent
+	/// with each game (BingoGameGenerator).
 	/// </summary>
 	public sealed class Seed
 	{
@@ -36,6 +44,7 @@ namespace Belsavel.Stubs.Server
 		public static Seed Load(string path)
 		{
 			var seed = new Seed();
+			long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 			JObject root = JObject.Parse(File.ReadAllText(path));
 			foreach (JObject model in root["models"])
 			{
@@ -44,10 +53,28 @@ namespace Belsavel.Stubs.Server
 				if (type == null)
 					throw new InvalidDataException("seed: no message class " + typeName);
 				JToken data = model["data"] ?? new JObject();
+				Times(data, now);
 				seed._keys.Add((string)model["key"]);
 				seed._values.Add((ProtobufMessage)data.ToObject(type));
 			}
+			var chests = seed.Model("MysteryChestPayoutList") as MysteryChestPayoutListMessage;
+			if (chests != null)
+				BingoGameGenerator.MysteryChestPayouts = chests.values;
 			return seed;
+		}
+
+		/// <summary>Replaces each "now", "now+N" and "now-N" string under token by now plus or minus N.</summary>
+		public static void Times(JToken token, long now)
+		{
+			foreach (JToken child in token.Children())
+				Times(child, now);
+			string text = token.Type == JTokenType.String ? (string)token : null;
+			if (text == null || !(text == "now" || text.StartsWith("now+") || text.StartsWith("now-")))
+				return;
+			long offset = 0;
+			if (text.Length > 3 && !long.TryParse(text.Substring(3), NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out offset))
+				throw new InvalidDataException("seed: not a time: " + text + " at " + token.Path);
+			((JValue)token).Value = now + offset;
 		}
 
 		ProtobufMessage Model(string key)

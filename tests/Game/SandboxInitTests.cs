@@ -11,6 +11,7 @@ using Belsavel.Game;
 using Belsavel.Rewards;
 using Belsavel.Stubs.Server;
 using Belsavel.Tests.Start;
+using Belsavel.UI;
 using UnityEngine;
 using Xunit;
 
@@ -27,6 +28,8 @@ namespace Belsavel.Tests.Game
 			{
 				// A previous session left the server's game context and a queued change event in the cache.
 				ChangeEventController previous = StartHelpers.StartControllers(0);
+				// The main canvas, on which the context's event dialog shows.
+				new GameObject("MainCanvas").AddComponent<ViewManager>().isMainViewManager = true;
 				Belsavel.Quests.QuestManager.Instance.Initialize();
 				var loader = new AppGameContextModelLoader();
 				loader.LoadModels(previous.gameContext);

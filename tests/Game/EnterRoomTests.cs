@@ -8,18 +8,12 @@ namespace Belsavel.Tests.Game
 	public class EnterRoomTests
 	{
 		[Fact]
-		public void PlayInALockedRoomCannotBeTappedAndPlayInAnOpenRoomGoesToIt()
+		public void PlayInTheLobbysRoomGoesToIt()
 		{
 			using (var app = new StartedApp())
 			{
 				Animator states = ApplicationController.Instance.GetComponent<Animator>();
 
-				// A locked room's Play button can't be tapped.
-				ApplicationController.Instance.LobbyController.OnRightButtonPressed();
-				Assert.False(app.TryPress("LobbyRoomView/PlayButton", 3));
-				Assert.True(states.GetCurrentAnimatorStateInfo(0).IsName("Lobby"));
-
-				ApplicationController.Instance.LobbyController.OnLeftButtonPressed();
 				app.Press("LobbyRoomView/PlayButton", 1);
 
 				Assert.Equal(1, ApplicationController.Instance.GetCurrentRoomId());

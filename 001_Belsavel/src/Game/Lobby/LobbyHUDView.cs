@@ -156,6 +156,11 @@ namespace Belsavel.Game.Lobby
 			_userLevelLabel.text = userLevel;
 		}
 
+		public void RefreshMoreTicketAmount(string moreTicketAmount)
+		{
+			_moreTicketAmount.text = moreTicketAmount;
+		}
+
 		public void RefreshMoreTicketTimer(long moreTicketRemainingTime)
 		{
 			// When the countdown finishes, the daily bonus view opens by itself.

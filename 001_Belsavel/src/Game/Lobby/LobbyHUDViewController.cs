@@ -62,6 +62,7 @@ namespace Belsavel.Game.Lobby
 				});
 				UserInfo.OnUserInfoChanged += HandleUserInfoChanged;
 				PowerUpManager.PowerUpInventoryChanged += HandlePowerUpInventoryChanged;
+				DailyBonusModel.OnClaimBonus += HandleClaimBonus;
 				_view.Show();
 				// Shown, the HUD stays on screen but no longer holds the head of the queue, so the
 				// lobby's dialogs can follow.
@@ -91,6 +92,7 @@ namespace Belsavel.Game.Lobby
 		{
 			UserInfo.OnUserInfoChanged -= HandleUserInfoChanged;
 			PowerUpManager.PowerUpInventoryChanged -= HandlePowerUpInventoryChanged;
+			DailyBonusModel.OnClaimBonus -= HandleClaimBonus;
 			DismissSubviews();
 			if (_view != null)
 			{
@@ -361,6 +363,18 @@ namespace Belsavel.Game.Lobby
 			if (keyType == UserInfo.UserInfoKeyType.Level || keyType == UserInfo.UserInfoKeyType.Experience)
 			{
 				_hudView.RefreshExperienceProgress(ExperienceProgress);
+			}
+		}
+
+		/// <summary>
+		/// A claimed bonus starts the wait for the next one, whose amount follows the level.
+		/// </summary>
+		private void HandleClaimBonus()
+		{
+			if (_hudView != null)
+			{
+				_hudView.RefreshMoreTicketAmount(new DailyBonusModel().RewardAmount.ToString("n0"));
+				_hudView.RefreshMoreTicketTimer(MoreTicketRemainingTime);
 			}
 		}
 

@@ -54,6 +54,7 @@ namespace Belsavel.Host
 		public bool Run(Settings settings)
 		{
 			NotificationsPlugin.AndroidNotifications.token = settings.deviceToken;
+			ListStoreProducts(Path.Combine(Path.GetDirectoryName(settings.SeedPath), "store.json"));
 			MainScene.Build();
 			Say("protobuf type model installed: " + (ProtobufMessage.Model != null ? ProtobufMessage.Model.GetType().Name : "none"));
 			_clock.Start();
@@ -68,6 +69,15 @@ namespace Belsavel.Host
 			}
 			Say(EngineLoop.QuitRequested ? "the app quit" : "stopped after " + Frames + " frames");
 			return false;
+		}
+
+		/// <summary>The device's app store lists the products of the catalogue beside the seed (the billing stand-in's).</summary>
+		static void ListStoreProducts(string catalogue)
+		{
+			Billing.BillingStore.Reset();
+			if (File.Exists(catalogue))
+				foreach (Billing.BillingProduct product in Newtonsoft.Json.JsonConvert.DeserializeObject<Billing.BillingProduct[]>(File.ReadAllText(catalogue)))
+					Billing.BillingStore.AddProduct(product);
 		}
 
 		/// <summary>Runs frames at the settings' frame rate (on the wall clock when it keeps real time).</summary>

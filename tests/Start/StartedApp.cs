@@ -71,6 +71,7 @@ namespace Belsavel.Tests.Start
 			Server.Dispose();
 			AppConfig.Instance.Domain = _domain;
 			NotificationsPlugin.AndroidNotifications.token = "";
+			Billing.BillingStore.Reset();
 			Engine.Reset();
 			StartHelpers.CleanInstall();
 		}

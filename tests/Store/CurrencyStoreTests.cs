@@ -95,26 +95,28 @@ namespace Belsavel.Tests.Store
 		}
 
 		[Fact]
-		public void The_coins_tab_lists_the_coin_packages_and_one_the_player_cannot_pay_for_switches_to_the_gems_tab_with_the_app_store_packages()
+		public void The_coins_button_opens_the_coins_tab_where_gems_buy_coins_until_one_the_player_cannot_pay_for_switches_to_the_gems_tab()
 		{
-			WithStore(3, (events, canvas, wallet) =>
+			using (var app = new StartedApp())
 			{
-				CurrencyStoreViewController.ReuseOrMakeViewController(kCash).Present();
-				Engine.Run(5);
-
-				CurrencyStoreView store = Assert.Single(canvas.GetComponentsInChildren<CurrencyStoreView>());
+				app.Press("DailyBonusDialog/ClaimButton");
+				app.Press("LobbyHUDView/Coins", 5);
+				ICurrencyManager wallet = CurrencyManagerFactory.GetCurrencyManager();
+				long coins = wallet.GetUserCurrency(kCash).Amount;
+				CurrencyStoreView store = UnityEngine.Object.FindObjectOfType<CurrencyStoreView>();
 				Assert.Equal(new[] { "500", "1,200" }, Labels(store, "Coins", "Amount"));
 				Assert.Equal(new[] { "5", "10" }, Labels(store, "Coins", "Price"));
 
-				store.transform.Find("Pages/Coins").GetComponentsInChildren<AppStoreItemView>()[0].OnBuyButtonPressed();
-				Engine.Run(5);
+				app.Press("Coins/Slot (0)/CurrencyStorePackageNormal/Buy", 5);
 
-				Assert.Equal(3, wallet.GetUserCurrency(kGems).Amount);
-				Assert.Empty(events.ChangeEvents.ToArray().OfType<BuyCurrencyPackageChangeEventMessage>());
+				Assert.Equal(coins + 500, wallet.GetUserCurrency(kCash).Amount);
+				Assert.Equal(0, wallet.GetUserCurrency(kGems).Amount);
+				Assert.Single(ChangeEventController.Instance.ChangeEvents.ToArray().OfType<BuyCurrencyPackageChangeEventMessage>());
+				app.Press("Coins/Slot (1)/CurrencyStorePackageSpecial/Buy", 5);
 				Assert.Equal(new[] { false, true, false }, new[] { "Coins", "Gems", "Tickets" }.Select(page => store.transform.Find("Pages/" + page).gameObject.activeSelf));
-				Assert.Equal(new[] { "10", "50" }, Labels(store, "Gems", "Amount"));
-				Assert.Equal(new[] { "$0.99", "$4.99" }, Labels(store, "Gems", "Price"));
-			});
+				app.Press("CurrencyStoreDialog/Close", 5);
+				Assert.Null(UnityEngine.Object.FindObjectOfType<CurrencyStoreView>());
+			}
 		}
 
 		[Fact]

@@ -156,42 +156,29 @@ namespace Belsavel.Tests.Store
 			Assert.True(PowerUpManager.Instance.ConsumePowerUp(1));
 			Assert.Equal(0, Singleton<AppUserItemManager>.Instance.GetItemCount(101));
 		}
-			/// <summary>
-		/// The store dialog's item views come from the object pool as PrefabLoader hands them out.
-		/// </summary>
-		static void Pool(string prefabName, int count)
-		{
-			for (int i = 0; i < count; i++)
-				ObjectPoolFactory.GetObjectPool().AddObject(UnityEngine.Object.Instantiate(Resources.Load<GameObject>(prefabName)), prefabName, count);
-		}
-
 		[Fact]
-		public void TheStoreDialogShowsTheInventoryAndPackagesAndABuyFillsTheInventoryAndConfirms()
+		public void ThePowerUpsButtonOpensTheStoreWhereABuyFillsTheInventoryAndTheConfirmationFollowsTheStore()
 		{
-			StartStore();
-			_wallet.Balances[kCash] = 100;
-			var canvas = new GameObject("MainCanvas").AddComponent<ViewManager>();
-			canvas.isMainViewManager = true;
-			Pool("PowerUpStoreInventoryView", 2);
-			Pool("PowerUpStorePackageRegular", 1);
+			using (var app = new StartedApp())
+			{
+				app.Press("DailyBonusDialog/ClaimButton");
+				app.Press("LobbyHUDView/PowerUps", 5);
+				var store = UnityEngine.Object.FindObjectOfType<PowerUpStoreView>();
+				Func<int> inventory = () => store.GetComponentsInChildren<PowerUpInventoryItemView>().Sum(v => int.Parse(v.GetComponentInChildren<FontController>().text));
+				Assert.Equal(0, inventory());
+				long coins = CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(kCash).Amount;
 
-			PowerUpStoreViewController.Present(new PowerUpStoreViewController());
-			Engine.Run(5);
-			var store = canvas.GetComponentInChildren<PowerUpStoreView>();
-			Assert.Equal(new[] { "0", "0" }, store.GetComponentsInChildren<PowerUpInventoryItemView>().Select(v => v.GetComponentInChildren<FontController>().text));
-			var slot = Assert.Single(store.GetComponentsInChildren<AppStoreItemView>());
+				app.Press("PowerUpStoreDialog/Packages/Slot0/PowerUpStorePackageRegular/Buy", 30);
 
-			slot.OnBuyButtonPressed();
-			Engine.Run(30);
-
-			Assert.Equal(3, store.GetComponentsInChildren<PowerUpInventoryItemView>().Sum(v => int.Parse(v.GetComponentInChildren<FontController>().text)));
-			Assert.Equal(70, _wallet.Balances[kCash]);
-
-			// The confirmation waits in the presentation queue behind the store dialog.
-			store.GetComponent<ReusableDialog>().Hide();
-			Engine.Run(10);
-			var confirmation = canvas.GetComponentInChildren<Belsavel.Game.CurrencyShop.PurchaseConfirmationView>();
-			Assert.Contains("3", confirmation.GetComponentsInChildren<FontController>().Select(f => f.text));
+				Assert.Equal(3, inventory());
+				Assert.Equal(coins - 30, CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(kCash).Amount);
+				// The confirmation waits in the presentation queue behind the store dialog.
+				app.Press("PowerUpStoreDialog/Close", 10);
+				var confirmation = UnityEngine.Object.FindObjectOfType<Belsavel.Game.CurrencyShop.PurchaseConfirmationView>();
+				Assert.Contains("3", confirmation.GetComponentsInChildren<FontController>().Select(f => f.text));
+				app.Press("PurchaseConfirmationDialog/Close", 5);
+				Assert.Null(UnityEngine.Object.FindObjectOfType<Belsavel.Game.CurrencyShop.PurchaseConfirmationView>());
+			}
 		}
 	}
 }

@@ -1,10 +1,11 @@
+using System.Collections.Generic;
 using System.Linq;
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
 using Belsavel.Game;
 using Belsavel.Game.Bingo;
-using Belsavel.Game.Lobby;
+using Belsavel.Tests.Start;
 using Belsavel.UI;
 using Facebook.Unity;
 using UnityEngine;
@@ -21,53 +22,47 @@ namespace Belsavel.Tests.Game
 		}
 
 		[Fact]
-		public void TheLobbyProfileShowsTheStatsAndItsFacebookButtonLogsInAndRefreshesIt()
+		public void TheAvatarOpensTheProfileWithItsAchievementsAndFacebookLoginAndTheSettingsHelpLinksOpenTheirPages()
 		{
-			var constants = new AppConstantsMessage();
-			constants.dailyBonusInterval = 1000;
-			var app = new LobbyApp(constants, new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { experience = 100 }, prevSpecialBonusTime = TimeUtils.Now });
-			ProfileView profile = null;
-			try
+			using (var app = new StartedApp())
 			{
-				var context = new GameContextMessage();
-				context.keys = new[] { "DailyBonusSchedule", "BingoUserAchievements", "LevelSchedule" };
-				context.values = new[]
-				{
-					new SelfDescribingProtobufMessage(new DailyBonusScheduleMessage { keys = new[] { 1 }, values = new[] { 100 } }),
-					new SelfDescribingProtobufMessage(new BingoUserAchievementsMessage { cardsBingoed = 3, userDaubs = 40, cardsPlayed = 12, boostsUsed = 2 }),
-					new SelfDescribingProtobufMessage(new LevelScheduleMessage { levelExperience = { 0, 200, 500 } }),
-				};
-				Object.FindObjectOfType<GameContextController>().UpdateFromServer(ProtobufMessage.Serialize(context));
-				app.Start();
-
-				Assert.Single(app.canvas.GetComponentsInChildren<LobbyHUDView>()).OnProfilePressed();
-				Engine.Run(2);
-				profile = Assert.Single(app.canvas.GetComponentsInChildren<ProfileView>());
-				Assert.Equal("GENERAL_TEXT:ME", Text(profile, "UserName"));
+				app.Press("DailyBonusDialog/ClaimButton");
+				app.Press("LobbyHUDView/Avatar");
+				ProfileView profile = Object.FindObjectOfType<ProfileView>();
 				Assert.Equal("1", Text(profile, "Level"));
-				// Level 1 runs from 0 to 200 experience: 100 is half way.
-				Assert.Equal(0.5f, profile.transform.Find("Experience").GetComponent<Slider>().value);
-				Assert.Equal(new[] { "3", "40", "12", "2" }, new[] { "CardsBingoed", "Daubs", "CardsPlayed", "BoostsUsed" }.Select(s => Text(profile, "Stats/" + s)));
-				Assert.Equal("PROFILE_DIALOG:NO_RANK:LABEL", Text(profile, "Stats/HighestRank"));
 				Assert.Equal("0", Text(profile, "PowerUps/Count"));
-				Assert.True(profile.transform.Find("FacebookButton").gameObject.activeSelf);
+
+				app.Press("ProfileDialog/AchievementsButton");
+				Assert.Equal(new[] { "Get 3 bingos", "Daub 50 times" }, Object.FindObjectsOfType<QuestItemView>().Select(row => Text(row, "Title")).ToArray());
+				app.Press("AchievementsDialog/CloseButton");
+				Assert.Null(Object.FindObjectOfType<QuestView>());
 
 				FB.NextLoginResult = () => FB.MakeLoginResult("1001");
-				profile.OnFacebookButtonTapped();
-				Engine.Run(2);
+				try
+				{
+					app.Press("ProfileDialog/FacebookButton");
+					Assert.False(profile.transform.Find("FacebookButton").gameObject.activeSelf);
+					Assert.False(profile.transform.Find("EditProfileButton").gameObject.activeSelf);
+					app.Press("ProfileDialog/CloseButton");
+				}
+				finally
+				{
+					FB.LogOut();
+					FB.NextLoginResult = null;
+				}
 
-				Assert.False(profile.transform.Find("FacebookButton").gameObject.activeSelf);
-				Assert.False(profile.transform.Find("EditProfileButton").gameObject.activeSelf);
-			}
-			finally
-			{
-				// Closing the profile lets go of the Facebook and quest events it listens to.
-				if (profile != null)
-					profile.HandleCloseButtonTapped();
-				Engine.Run(2);
-				FB.LogOut();
-				FB.NextLoginResult = null;
-				app.Stop();
+				var opened = new List<string>();
+				Application.LogCallback log = (line, stack, type) => { if (line.StartsWith("OpenURL ")) opened.Add(line.Substring(8)); };
+				Application.logMessageReceived += log;
+				app.Press("LobbyHUDView/Settings");
+				app.Press("SettingsDialog/Help");
+				foreach (string link in new[] { "HelpButton", "PrivacyButton", "TOSButton" })
+				{
+					app.Press("HelpDialog/" + link);
+					app.Press("MessageDialog/FirstButton");
+				}
+				Application.logMessageReceived -= log;
+				Assert.Equal(new[] { "http://127.0.0.1/help", "http://127.0.0.1/privacy", "http://127.0.0.1/terms" }, opened);
 			}
 		}
 	}

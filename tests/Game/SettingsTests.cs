@@ -5,7 +5,7 @@ using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
 using Belsavel.Game;
 using Belsavel.Game.ChangeEvents;
-using Belsavel.Game.Lobby;
+using Belsavel.Tests.Start;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -14,54 +14,32 @@ namespace Belsavel.Tests.Game
 {
 	public class SettingsTests
 	{
-		/// <summary>The lobby with today's bonus already claimed, so no bonus dialog stands in front.</summary>
-		static LobbyApp ClaimedLobby(AppConstantsMessage constants)
-		{
-			constants.dailyBonusInterval = 1000;
-			var app = new LobbyApp(constants, new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage(), cardsShownPerPage = 1, prevSpecialBonusTime = TimeUtils.Now });
-			var schedule = new GameContextMessage();
-			schedule.keys = new[] { "DailyBonusSchedule" };
-			schedule.values = new[] { new SelfDescribingProtobufMessage(new DailyBonusScheduleMessage { keys = new[] { 1 }, values = new[] { 100 } }) };
-			Object.FindObjectOfType<GameContextController>().UpdateFromServer(ProtobufMessage.Serialize(schedule));
-			return app;
-		}
-
-		static SettingsView OpenSettings(LobbyApp app)
-		{
-			app.Start();
-			Assert.Single(app.canvas.GetComponentsInChildren<LobbyHUDView>()).OnSettingPressed();
-			Engine.Run(2);
-			return Assert.Single(app.canvas.GetComponentsInChildren<SettingsView>());
-		}
-
 		[Fact]
-		public void TheLobbySettingsButtonOpensSettingsAndClosingSendsTheChangedCardAndTileSettings()
+		public void TheLobbySettingsButtonOpensSettingsAndTheBackButtonClosesThemSendingTheChangedCardAndTileSettings()
 		{
-			var constants = new AppConstantsMessage();
-			constants.shouldShowFlashingTilesToggle = true;
-			constants.cardsShownPerPageSettingsMessage = new CardsShownPerPageSettingsMessage { shouldShowCardsPerPageSetting = true, cardsShownPerPageMin = 1, cardsShownPerPageMax = 4 };
-			var app = ClaimedLobby(constants);
-			try
+			using (var app = new StartedApp())
 			{
-				SettingsView dialog = OpenSettings(app);
+				app.Press("DailyBonusDialog/ClaimButton");
+				app.Press("LobbyHUDView/Settings");
+				Assert.True(AppUserInfo.Instance.CardsShownPerPage > 1);
 
-				dialog.transform.Find("MaxCards/Toggle").GetComponent<Toggle>().isOn = true;
-				dialog.OnMaxCardsPerPagePressed();
-				dialog.transform.Find("FlashingTiles/Toggle").GetComponent<Toggle>().isOn = true;
-				dialog.OnShowFlashingTilesPressed();
+				app.Press("SettingsDialog/MaxCards/Toggle");
+				app.Press("SettingsDialog/FlashingTiles/Toggle");
 				Assert.Empty(ChangeEventController.Instance.ChangeEvents.ToArray().OfType<ShowFlashingTilesChangeEventMessage>());
-				dialog.OnClosePressed();
-				Engine.Run(2);
+				// The Android back button hides the dialog on top, not the lobby's exit prompt.
+				Input.QueueKeyDown((KeyCode)27);
+				app.Frames(3);
 
+				Assert.Null(Object.FindObjectOfType<SettingsView>());
+				Assert.Null(Object.FindObjectOfType<Belsavel.UI.MessageView>());
 				var sent = ChangeEventController.Instance.ChangeEvents.ToArray();
 				Assert.Single(sent.OfType<CardsShownPerPageChangeEventMessage>());
 				Assert.Single(sent.OfType<ShowFlashingTilesChangeEventMessage>());
-				Assert.Equal(4, AppUserInfo.Instance.CardsShownPerPage);
+				Assert.Equal(1, AppUserInfo.Instance.CardsShownPerPage);
 				Assert.True(AppUserInfo.Instance.ShowFlashingTiles);
-			}
-			finally
-			{
-				app.Stop();
+				app.Press("LobbyHUDView/Settings");
+				app.Press("SettingsDialog/Close");
+				Assert.Null(Object.FindObjectOfType<SettingsView>());
 			}
 		}
 	}

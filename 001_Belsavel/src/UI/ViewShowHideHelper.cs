@@ -35,6 +35,8 @@ namespace Belsavel.UI
 
         public void DoShowView()
         {
+            if (State == ViewState.Hidden)
+                JoinAndroidBackButton(true);
             gameObject.SetActive(true);
             State = ViewState.Showing;
             _subscribers.BroadcastEvent<IViewShowBeginSubscriber>(gameObject);
@@ -55,10 +57,28 @@ namespace Belsavel.UI
         /// </summary>
         public void ViewDismiss()
         {
+            if (State != ViewState.Hidden)
+                JoinAndroidBackButton(false);
             State = ViewState.Hidden;
             _subscribers.BroadcastEvent<IViewDismissSubscriber>(gameObject);
             if (this != null)
                 gameObject.SetActive(false);
+        }
+
+        /// <summary>
+        /// While the view is up, its Android back button behaviours (IAndroidBackButtonCallback) take
+        /// the button, the last view shown first.
+        /// </summary>
+        private void JoinAndroidBackButton(bool join)
+        {
+            foreach (IAndroidBackButtonCallback callback in GetComponents<IAndroidBackButtonCallback>())
+            {
+                callback.Parent = this;
+                if (join)
+                    AndroidBackButtonManager.Instance.AndroidBackButtonPressedStack += callback.Invoke;
+                else
+                    AndroidBackButtonManager.Instance.AndroidBackButtonPressedStack -= callback.Invoke;
+            }
         }
 
         private void RunDelegates(bool show)

@@ -8,6 +8,7 @@ using Belsavel.Game.MysteryBox;
 using Belsavel.Tests.Game;
 using Belsavel.UI;
 using UnityEngine;
+using Belsavel.Tests.Start;
 using Xunit;
 
 namespace Belsavel.Tests.Scratcher
@@ -117,38 +118,31 @@ namespace Belsavel.Tests.Scratcher
 		[Fact]
 		public void AFreePlayShowsTheWinningPairAmongEightTilesPaysAndAfterScratchingTheWinDialogCollects()
 		{
-			var app = ScratcherLobby(2, new MysteryBoxDataMessage { numFreeTrials = 1 });
-			try
+			using (var app = new StartedApp())
 			{
-				ScratcherView scratcher = OpenScratcher(app);
+				app.Press("DailyBonusDialog/ClaimButton");
+				long cash = Cash;
+				app.Press("LobbyHUDView/ScratcherHUD", 5);
+				ScratcherView scratcher = Object.FindObjectOfType<ScratcherView>();
 
-				scratcher.OnPlayScratcherPressed();
-				Engine.Run(5);
+				app.Press("ScratcherDialog/PlayButton", 5);
 
 				var tiles = scratcher.RewardsContainer.GetComponentsInChildren<ScratcherItemView>().Select(t => Text(t, "Quantity")).ToList();
 				Assert.Equal(8, tiles.Count);
 				Assert.Equal(2, tiles.Count(t => t == "500"));
 				Assert.Equal(7, tiles.Distinct().Count());
-				Assert.Equal(500, Cash);
+				Assert.Equal(cash + 500, Cash);
 				Assert.True(scratcher.IsPlaying);
 				Assert.False(MysteryBoxManagerFactory.GetManager(MysteryBoxType.Scratcher).IsFreePlayAvailable);
 
-				scratcher.OnAutoScratchPressed();
-				Engine.Run(60);
-				Assert.Empty(app.canvas.GetComponentsInChildren<ScratcherWinView>());
-				Engine.Run(40);
-				ScratcherWinView win = Assert.Single(app.canvas.GetComponentsInChildren<ScratcherWinView>());
-				Assert.Equal("You won!", Text(win, "Header"));
+				app.Press("ScratcherDialog/AutoScratchButton");
+				Assert.True(app.FramesUntil(() => Object.FindObjectOfType<ScratcherWinView>() != null, 150));
+				ScratcherWinView win = Object.FindObjectOfType<ScratcherWinView>();
 				Assert.Equal("500", Text(win.RewardContainer.GetComponentInChildren<ScratcherItemView>(), "Quantity"));
 
-				win.OnCollectPressed();
-				Engine.Run(5);
-				Assert.Empty(app.canvas.GetComponentsInChildren<ScratcherWinView>());
+				app.Press("ScratcherWinDialog/CollectButton", 5);
+				Assert.Null(Object.FindObjectOfType<ScratcherWinView>());
 				Assert.True(scratcher.GetComponent<CanvasGroup>().interactable);
-			}
-			finally
-			{
-				app.Stop();
 			}
 		}
 

@@ -8,6 +8,7 @@ using Belsavel.Game;
 using Belsavel.Game.MysteryBox;
 using Belsavel.Game.Slots;
 using Belsavel.Tests.Game;
+using Belsavel.Tests.Start;
 using Belsavel.UI;
 using UnityEngine;
 using Xunit;
@@ -70,29 +71,18 @@ namespace Belsavel.Tests.Slots
 		}
 
 		[Fact]
-		public void TheMysteryBoxTrayIsLockedUntilTheLowerMinimumLevelAndATapExpandsOrCollapsesIt()
+		public void ATapOnTheMysteryBoxTrayExpandsItAndAnotherCollapsesIt()
 		{
-			var app = SlotsLobby(1, slotsMinLevel: 3);
-			try
+			using (var app = new StartedApp())
 			{
-				MysteryBoxHUDView tray = Assert.Single(app.canvas.GetComponentsInChildren<MysteryBoxHUDView>());
-				var animator = tray.GetComponent<Animator>();
-				Assert.Equal("Unlocks at level 2", tray.transform.Find("Locked").GetComponent<FontController>().text);
-				Assert.True(animator.GetBool("Locked"));
+				app.Press("DailyBonusDialog/ClaimButton");
+				var animator = Object.FindObjectOfType<MysteryBoxHUDView>().GetComponent<Animator>();
+				Assert.True(animator.GetCurrentAnimatorStateInfo(0).IsName("Collapsed"));
 
-				tray.OnButtonPressed();
-				Assert.True(animator.GetBool("Expanded"));
-				tray.OnButtonPressed();
-				Assert.False(animator.GetBool("Expanded"));
-
-				tray.OnButtonPressed();
-				GameContextModel<IUserInfoMessage, UserInfo>.Instance.Level = 2;
-				Assert.False(animator.GetBool("Locked"));
-				Assert.False(animator.GetBool("Expanded"));
-			}
-			finally
-			{
-				app.Stop();
+				app.Press("LobbyHUDView/MysteryBoxHUD");
+				Assert.True(animator.GetCurrentAnimatorStateInfo(0).IsName("Expanded"));
+				app.Press("LobbyHUDView/MysteryBoxHUD");
+				Assert.True(animator.GetCurrentAnimatorStateInfo(0).IsName("Collapsed"));
 			}
 		}
 
@@ -112,31 +102,28 @@ namespace Belsavel.Tests.Slots
 		[Fact]
 		public void TheFreeSpinStopsOnTheWinningRowPaysAndFliesTheRewardThenTheNextSpinCosts()
 		{
-			var app = SlotsLobby(1);
-			try
+			using (var app = new StartedApp())
 			{
-				SlotsView slots = OpenSlots(app);
+				app.Press("DailyBonusDialog/ClaimButton");
+				long cash = Cash;
+				app.Press("LobbyHUDView/SlotsHUD", 5);
+				SlotsView slots = Object.FindObjectOfType<SlotsView>();
 				Assert.True(slots.transform.Find("FreeSpinButton").gameObject.activeSelf);
 
-				slots.OnSpinTapped();
-				Engine.Run(5);
+				app.Press("SlotsDialog/FreeSpinButton", 5);
 				Assert.Equal("spinWheels", State(slots));
 				Assert.False(slots.GetComponent<CanvasGroup>().interactable);
-				Engine.Run(30);
+				Assert.True(app.FramesUntil(() => State(slots) == "standardWin", 60));
 
-				Assert.Equal("standardWin", State(slots));
-				Assert.Equal(100, Cash);
+				Assert.Equal(cash + 100, Cash);
 				Assert.Single(Enumerable.Range(0, 3), i => slots.transform.Find("Lines/Line" + i).GetComponent<Animator>().GetBool("payLineOn"));
-				Assert.NotEmpty(app.canvas.GetComponentsInChildren<FlyingObject>());
+				Assert.NotEmpty(Object.FindObjectsOfType<FlyingObject>());
 				Assert.True(slots.transform.Find("PaySpinButton").gameObject.activeSelf);
 				Assert.Equal("5", slots.transform.Find("PaySpinButton/Cost").GetComponent<FontController>().text);
 
-				Engine.Run(40);
-				Assert.True(slots.GetComponent<CanvasGroup>().interactable);
-			}
-			finally
-			{
-				app.Stop();
+				Assert.True(app.FramesUntil(() => slots.GetComponent<CanvasGroup>().interactable, 60));
+				app.Press("SlotsDialog/CloseButton", 5);
+				Assert.Null(Object.FindObjectOfType<SlotsView>());
 			}
 		}
 

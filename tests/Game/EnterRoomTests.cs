@@ -15,11 +15,11 @@ namespace Belsavel.Tests.Game
 				Animator states = ApplicationController.Instance.GetComponent<Animator>();
 
 				// A locked room's Play button can't be tapped.
-				ApplicationController.Instance.LobbyController.OnRightButtonPressed();
+				app.Press("LobbyHUDView/RightButton");
 				Assert.False(app.TryPress("LobbyRoomView/PlayButton", 3));
 				Assert.True(states.GetCurrentAnimatorStateInfo(0).IsName("Lobby"));
 
-				ApplicationController.Instance.LobbyController.OnLeftButtonPressed();
+				app.Press("LobbyHUDView/LeftButton");
 				app.Press("LobbyRoomView/PlayButton", 1);
 
 				Assert.Equal(1, ApplicationController.Instance.GetCurrentRoomId());

@@ -13,9 +13,9 @@ namespace Belsavel.Host
 	/// <summary>
 	/// The game's main scene as the scene file holds it: the Shared Init object (ProtobufInit, the
 	/// server client, the game-context store, the change-event controller and SharedInit itself),
-	/// with their serialized settings; SharedInit advances to the game by loading the post-login
-	/// scene, which holds the main canvas and the App object (the app's Animator and its
-	/// controller). Like the engine, it wires every object of a scene while it is inactive and then
+	/// with their serialized settings, and the main canvas, whose view manager shows the app's views
+	/// from the login on; SharedInit advances to the game by loading the post-login scene, which
+	/// holds the App object (the app's Animator and its controller). Like the engine, it wires every object of a scene while it is inactive and then
 	/// wakes them all; a script the build lacks is left out with the engine's warning.
 	/// </summary>
 	public static class MainScene
@@ -46,6 +46,9 @@ namespace Belsavel.Host
 				"destroyOnPreLogin", new GameObject[0],
 				"destroyOnPostLogin", new GameObject[0],
 				"skipLoadingFromCache", false);
+			var canvas = new GameObject(MainCanvasName);
+			canvas.SetActive(false);
+			canvas.AddComponent<ViewManager>().isMainViewManager = true;
 			EngineLoop.SceneBuilder = name =>
 			{
 				if (name == PostLoginScene)
@@ -54,15 +57,12 @@ namespace Belsavel.Host
 
 			// Loaded, the scene's objects wake together.
 			sharedInit.SetActive(true);
+			canvas.SetActive(true);
 		}
 
-		/// <summary>The post-login scene: the main canvas, whose view manager shows the app's views, and the App object.</summary>
+		/// <summary>The post-login scene: the App object.</summary>
 		static void BuildApp()
 		{
-			var canvas = new GameObject(MainCanvasName);
-			canvas.SetActive(false);
-			canvas.AddComponent<ViewManager>().isMainViewManager = true;
-			canvas.SetActive(true);
 
 			var app = new GameObject(AppName);
 			app.SetActive(false);

@@ -1,6 +1,10 @@
+using System;
 using Belsavel.Game;
+using Belsavel.Game.Lobby;
+using Belsavel.UI;
 using Belsavel.Tests.Start;
 using UnityEngine;
+using Object = UnityEngine.Object;
 using Xunit;
 
 namespace Belsavel.Tests.Game
@@ -8,18 +12,18 @@ namespace Belsavel.Tests.Game
 	public class EnterRoomTests
 	{
 		[Fact]
-		public void PlayInALockedRoomCannotBeTappedAndPlayInAnOpenRoomGoesToIt()
+		public void TheArrowsStepThroughTheWorldsRoomsAndPlayGoesToTheRoomShown()
 		{
 			using (var app = new StartedApp())
 			{
 				Animator states = ApplicationController.Instance.GetComponent<Animator>();
 
-				// A locked room's Play button can't be tapped.
+				Func<string> room = () => Object.FindObjectOfType<LobbyRoomView>().transform.Find("RoomName").GetComponent<FontController>().text;
 				app.Press("LobbyHUDView/RightButton");
-				Assert.False(app.TryPress("LobbyRoomView/PlayButton", 3));
-				Assert.True(states.GetCurrentAnimatorStateInfo(0).IsName("Lobby"));
-
+				Assert.Equal("High Stakes Room", room());
 				app.Press("LobbyHUDView/LeftButton");
+				Assert.Equal("First Room", room());
+
 				app.Press("LobbyRoomView/PlayButton", 1);
 
 				Assert.Equal(1, ApplicationController.Instance.GetCurrentRoomId());

@@ -30,16 +30,16 @@ namespace Belsavel.Tests.BundlePacks
 		{
 			using (var app = new StartedApp())
 			{
-				app.Press("DailyBonusDialog/ClaimButton");
+				app.CloseStartDialogs();
 				BundlePackButton button = Object.FindObjectOfType<BundlePackButton>();
 				Assert.True(button.transform.Find("Timer/Countdown").gameObject.activeSelf);
 
 				app.Press("LobbyHUDView/BundlePack", 5);
 				BundlePackView dialog = Object.FindObjectOfType<BundlePackView>();
-				Assert.Equal("Starter bundle", Label(dialog, "Title"));
-				Assert.Equal("$9.99", Label(dialog, "OldPrice/Label"));
-				Assert.Equal("$4.99", Label(dialog, "NewPrice"));
-				Assert.Equal(new[] { "Power pack", "Key" }, dialog.GetComponentsInChildren<BundlePackItemView>().Select(v => Label(v, "Name")));
+				Assert.Equal("Second bundle", Label(dialog, "Title"));
+				Assert.Equal("$4.99", Label(dialog, "OldPrice/Label"));
+				Assert.Equal("$2.99", Label(dialog, "NewPrice"));
+				Assert.Equal(new[] { "x1" }, dialog.GetComponentsInChildren<BundlePackItemView>().Select(v => Label(v, "Quantity")));
 
 				// The store answers unpaid: the dialog stays and the pack is still on sale.
 				app.Press("BundlePackDialog/BuyButton", 5);
@@ -47,14 +47,14 @@ namespace Belsavel.Tests.BundlePacks
 				Assert.True(BundlePacksManager.Instance.ShouldShowBundlePack());
 				Assert.True(button.gameObject.activeSelf);
 
-				BillingStore.SetPurchaseResult("starter_bundle", PurchaseResult.Paid);
+				BillingStore.SetPurchaseResult("second_bundle", PurchaseResult.Paid);
 				app.Press("BundlePackDialog/BuyButton", 10);
 
 				Assert.False(BundlePacksManager.Instance.ShouldShowBundlePack());
 				Assert.False(button.gameObject.activeSelf);
 				Assert.False(dialog.gameObject.activeInHierarchy);
 				BundlePackPurchasedView purchased = Object.FindObjectOfType<BundlePackPurchasedView>();
-				Assert.Equal(new[] { "Power pack", "Key" }, purchased.GetComponentsInChildren<BundlePackItemView>().Select(v => Label(v, "Name")));
+				Assert.Equal(new[] { "x1" }, purchased.GetComponentsInChildren<BundlePackItemView>().Select(v => Label(v, "Quantity")));
 
 				// Closing the rewards frees the presentation queue for the next view.
 				app.Press("BundlePackPurchasedDialog/Close", 10);

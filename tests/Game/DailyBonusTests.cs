@@ -21,6 +21,9 @@ namespace Belsavel.Tests.Game
 		{
 			using (var app = new StartedApp())
 			{
+				// The week's event and the new goal show first; the bonus waits behind them.
+				app.Press("WordsOfTheWeekDialog/Close");
+				app.Press("AchievementNewGoalDialog/CloseButton");
 				DailyBonusView dialog = Object.FindObjectOfType<DailyBonusView>();
 				Assert.NotNull(dialog);
 				int bonus = int.Parse(dialog.transform.Find("Reward/Amount").GetComponent<FontController>().text);
@@ -28,7 +31,7 @@ namespace Belsavel.Tests.Game
 				long before = tickets.Amount;
 				long claimed = TimeUtils.Now;
 
-				app.Press("DailyBonusDialog/ClaimButton");
+				app.Press("DailyBonusWatchtoEarnDialog/ClaimButton");
 
 				Assert.Equal(before + bonus, CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(AppConstants.Instance.TicketsCurrencyId).Amount);
 				Assert.Single(ChangeEventController.Instance.ChangeEvents.ToArray().OfType<ClaimDailyBonusChangeEventMessage>());

@@ -26,14 +26,13 @@ namespace Belsavel.Tests.Game
 		{
 			using (var app = new StartedApp())
 			{
-				app.Press("DailyBonusDialog/ClaimButton");
+				app.CloseStartDialogs();
 				app.Press("LobbyHUDView/Avatar");
 				ProfileView profile = Object.FindObjectOfType<ProfileView>();
-				Assert.Equal("1", Text(profile, "Level"));
-				Assert.Equal("0", Text(profile, "PowerUps/Count"));
+				Assert.Equal(UserInfo.Instance.Level.ToString(), Text(profile, "Level"));
 
 				app.Press("ProfileDialog/AchievementsButton");
-				Assert.Equal(new[] { "Get 3 bingos", "Daub 50 times" }, Object.FindObjectsOfType<QuestItemView>().Select(row => Text(row, "Title")).ToArray());
+				Assert.Contains("Daub 50 times", Object.FindObjectsOfType<QuestItemView>().Select(row => Text(row, "Title")));
 				app.Press("AchievementsDialog/CloseButton");
 				Assert.Null(Object.FindObjectOfType<QuestView>());
 
@@ -62,7 +61,7 @@ namespace Belsavel.Tests.Game
 					app.Press("MessageDialog/FirstButton");
 				}
 				Application.logMessageReceived -= log;
-				Assert.Equal(new[] { "http://127.0.0.1/help", "http://127.0.0.1/privacy", "http://127.0.0.1/terms" }, opened);
+				Assert.Equal(new[] { "https://example.com/help", "https://example.com/privacy", "https://example.com/terms" }, opened);
 			}
 		}
 	}

@@ -19,7 +19,7 @@ namespace Belsavel.Tests.Game
 		{
 			using (var app = new StartedApp())
 			{
-				app.Press("DailyBonusDialog/ClaimButton");
+				app.CloseStartDialogs();
 				app.Press("LobbyHUDView/Settings");
 				Assert.True(AppUserInfo.Instance.CardsShownPerPage > 1);
 

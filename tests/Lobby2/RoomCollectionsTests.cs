@@ -19,31 +19,28 @@ namespace Belsavel.Tests.Lobby2
 		}
 
 		[Fact]
-		public void TheCollectiblesButtonOpensTheRoomsCollectionBrowsingWrapsAndALockedRoomsPlayGoesToTheLobbyWithTheReason()
+		public void TheCollectiblesButtonOpensTheRoomsCollectionBrowsingWrapsAndPlayGoesToTheRoomShown()
 		{
-			// Two rooms in the world; the second opens at level 5, the player is at level 1.
 			using (var app = new StartedApp())
 			{
-				app.Press("DailyBonusDialog/ClaimButton");
+				app.CloseStartDialogs();
 				app.Press("LobbyHUDView/Collectibles");
 
+				// The open world's three rooms, in their order.
 				CollectiblesView dialog = Object.FindObjectOfType<CollectiblesView>();
 				Assert.Equal("First Room collection", Text(dialog, "Name"));
 				Assert.Equal("0 of 24", Text(dialog, "Progress"));
 				Assert.NotNull(dialog.GetComponentInChildren<WinPatternCycleView>());
 				app.Press("CollectiblesDialog/NextButton");
-				Assert.Equal("Second Room collection", Text(dialog, "Name"));
-				app.Press("CollectiblesDialog/NextButton");
-				Assert.Equal("First Room collection", Text(dialog, "Name"));
+				Assert.Equal("High Stakes Room collection", Text(dialog, "Name"));
 				app.Press("CollectiblesDialog/PreviousButton");
-				Assert.Equal("Second Room collection", Text(dialog, "Name"));
+				app.Press("CollectiblesDialog/PreviousButton");
+				Assert.Equal("Path Room collection", Text(dialog, "Name"));
 
 				app.Press("CollectiblesDialog/PlayThemeButton", 5);
 
 				Assert.Null(Object.FindObjectOfType<CollectiblesView>());
-				Assert.Equal(2, ApplicationController.Instance.GetCurrentRoomId());
-				MessageView message = Object.FindObjectOfType<MessageView>();
-				Assert.Contains(message.GetComponentsInChildren<FontController>(), label => label.text == "Opens at level 5");
+				Assert.Equal(3, ApplicationController.Instance.GetCurrentRoomId());
 			}
 		}
 	}

@@ -120,7 +120,7 @@ namespace Belsavel.Tests.Scratcher
 		{
 			using (var app = new StartedApp())
 			{
-				app.Press("DailyBonusDialog/ClaimButton");
+				app.CloseStartDialogs();
 				long cash = Cash;
 				app.Press("LobbyHUDView/ScratcherHUD", 5);
 				ScratcherView scratcher = Object.FindObjectOfType<ScratcherView>();

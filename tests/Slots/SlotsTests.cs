@@ -75,7 +75,7 @@ namespace Belsavel.Tests.Slots
 		{
 			using (var app = new StartedApp())
 			{
-				app.Press("DailyBonusDialog/ClaimButton");
+				app.CloseStartDialogs();
 				var animator = Object.FindObjectOfType<MysteryBoxHUDView>().GetComponent<Animator>();
 				Assert.True(animator.GetCurrentAnimatorStateInfo(0).IsName("Collapsed"));
 
@@ -104,7 +104,7 @@ namespace Belsavel.Tests.Slots
 		{
 			using (var app = new StartedApp())
 			{
-				app.Press("DailyBonusDialog/ClaimButton");
+				app.CloseStartDialogs();
 				long cash = Cash;
 				app.Press("LobbyHUDView/SlotsHUD", 5);
 				SlotsView slots = Object.FindObjectOfType<SlotsView>();

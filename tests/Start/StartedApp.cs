@@ -35,6 +35,14 @@ namespace Belsavel.Tests.Start
 			Assert.True(Run.Run(_settings), string.Join("\n", Lines));
 		}
 
+		/// <summary>Closes what the start shows in front of the lobby: the week's event, the new goal, then the daily bonus, claimed.</summary>
+		public void CloseStartDialogs()
+		{
+			Press("WordsOfTheWeekDialog/Close");
+			Press("AchievementNewGoalDialog/CloseButton");
+			Press("DailyBonusWatchtoEarnDialog/ClaimButton");
+		}
+
 		/// <summary>Taps the live Button or Toggle whose path ends with the path, then lets the frames pass.</summary>
 		public void Press(string path, int frames = 2)
 		{

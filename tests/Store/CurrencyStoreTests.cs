@@ -99,7 +99,7 @@ namespace Belsavel.Tests.Store
 		{
 			using (var app = new StartedApp())
 			{
-				app.Press("DailyBonusDialog/ClaimButton");
+				app.CloseStartDialogs();
 				app.Press("LobbyHUDView/Coins", 5);
 				ICurrencyManager wallet = CurrencyManagerFactory.GetCurrencyManager();
 				long coins = wallet.GetUserCurrency(kCash).Amount;
@@ -110,8 +110,10 @@ namespace Belsavel.Tests.Store
 				app.Press("Coins/Slot (0)/CurrencyStorePackageNormal/Buy", 5);
 
 				Assert.Equal(coins + 500, wallet.GetUserCurrency(kCash).Amount);
-				Assert.Equal(0, wallet.GetUserCurrency(kGems).Amount);
+				Assert.Equal(15, wallet.GetUserCurrency(kGems).Amount);
 				Assert.Single(ChangeEventController.Instance.ChangeEvents.ToArray().OfType<BuyCurrencyPackageChangeEventMessage>());
+				app.Press("Coins/Slot (1)/CurrencyStorePackageSpecial/Buy", 5);
+				Assert.Equal(5, wallet.GetUserCurrency(kGems).Amount);
 				app.Press("Coins/Slot (1)/CurrencyStorePackageSpecial/Buy", 5);
 				Assert.Equal(new[] { false, true, false }, new[] { "Coins", "Gems", "Tickets" }.Select(page => store.transform.Find("Pages/" + page).gameObject.activeSelf));
 				app.Press("CurrencyStoreDialog/Close", 5);

@@ -27,7 +27,7 @@ namespace Belsavel.Tests.Store
 		{
 			using (var app = new StartedApp())
 			{
-				app.Press("DailyBonusDialog/ClaimButton");
+				app.CloseStartDialogs();
 				app.Press("LobbyHUDView/Keys", 5);
 				ICurrencyManager wallet = CurrencyManagerFactory.GetCurrencyManager();
 				KeysStoreView keysStore = Object.FindObjectOfType<KeysStoreView>();
@@ -37,7 +37,7 @@ namespace Belsavel.Tests.Store
 
 				app.Press("KeysStorePackageRegular/Buy", 5);
 				Assert.Equal(7, wallet.GetUserCurrency(kKeys).Amount);
-				Assert.Equal(1, wallet.GetUserCurrency(kGems).Amount);
+				Assert.Equal(16, wallet.GetUserCurrency(kGems).Amount);
 				app.Press("KeysStorePackageSpecial/Buy", 5);
 				Assert.Equal(7, wallet.GetUserCurrency(kKeys).Amount);
 				Assert.Single(ChangeEventController.Instance.ChangeEvents.ToArray().OfType<BuyCurrencyPackageChangeEventMessage>());

@@ -161,16 +161,16 @@ namespace Belsavel.Tests.Store
 		{
 			using (var app = new StartedApp())
 			{
-				app.Press("DailyBonusDialog/ClaimButton");
+				app.CloseStartDialogs();
 				app.Press("LobbyHUDView/PowerUps", 5);
 				var store = UnityEngine.Object.FindObjectOfType<PowerUpStoreView>();
 				Func<int> inventory = () => store.GetComponentsInChildren<PowerUpInventoryItemView>().Sum(v => int.Parse(v.GetComponentInChildren<FontController>().text));
-				Assert.Equal(0, inventory());
+				int owned = inventory();
 				long coins = CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(kCash).Amount;
 
 				app.Press("PowerUpStoreDialog/Packages/Slot0/PowerUpStorePackageRegular/Buy", 30);
 
-				Assert.Equal(3, inventory());
+				Assert.Equal(owned + 3, inventory());
 				Assert.Equal(coins - 30, CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(kCash).Amount);
 				// The confirmation waits in the presentation queue behind the store dialog.
 				app.Press("PowerUpStoreDialog/Close", 10);

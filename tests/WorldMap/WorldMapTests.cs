@@ -16,7 +16,7 @@ namespace Belsavel.Tests.WorldMap
 		{
 			using (var app = new StartedApp())
 			{
-				app.Press("DailyBonusDialog/ClaimButton");
+				app.CloseStartDialogs();
 				Animator states = ApplicationController.Instance.GetComponent<Animator>();
 				app.Press("LobbyHUDView/WorldMapButton", 5);
 

@@ -31,6 +31,9 @@ namespace Belsavel.Tests.Quests
 			GameContextModel<ISharedConstants, SharedConstants>.Instance.InitGameContextModel(store, "SharedConstants", CacheDataType.System);
 			var constants = new AppConstantsMessage { sharedConstants = new SharedConstantsMessage { cashCurrencyId = 1, favorCurrencyId = 2 } };
 			store.Send("SharedConstants", constants);
+			// The popups read the app's constants (the intro cut-off) as they start.
+			GameContextModel<AppConstantsMessage, AppConstants>.Instance.InitGameContextModel(store, "AppConstants", CacheDataType.System);
+			store.Send("AppConstants", constants);
 			QuestManager manager = QuestManager.Instance;
 			IDisposable popups = QuestUIManager.Instance.Initialize();
 			// A cross-promo quest's intro waits for the visible quests to be reset.

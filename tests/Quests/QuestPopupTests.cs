@@ -31,7 +31,7 @@ namespace Belsavel.Tests.Quests
 			GameContextModel<ISharedConstants, SharedConstants>.Instance.InitGameContextModel(store, "SharedConstants", CacheDataType.System);
 			var constants = new AppConstantsMessage { sharedConstants = new SharedConstantsMessage { cashCurrencyId = 1, favorCurrencyId = 2 } };
 			store.Send("SharedConstants", constants);
-			// The intro's time cutoff is an app constant.
+			// The popups read the app's constants (the intro cut-off) as they start.
 			GameContextModel<AppConstantsMessage, AppConstants>.Instance.InitGameContextModel(store, "AppConstants", CacheDataType.System);
 			store.Send("AppConstants", constants);
 			QuestManager manager = QuestManager.Instance;

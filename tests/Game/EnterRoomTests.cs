@@ -1,6 +1,10 @@
+using System;
 using Belsavel.Game;
+using Belsavel.Game.Lobby;
+using Belsavel.UI;
 using Belsavel.Tests.Start;
 using UnityEngine;
+using Object = UnityEngine.Object;
 using Xunit;
 
 namespace Belsavel.Tests.Game
@@ -8,11 +12,17 @@ namespace Belsavel.Tests.Game
 	public class EnterRoomTests
 	{
 		[Fact]
-		public void PlayInTheLobbysRoomGoesToIt()
+		public void TheArrowsStepThroughTheWorldsRoomsAndPlayGoesToTheRoomShown()
 		{
 			using (var app = new StartedApp())
 			{
 				Animator states = ApplicationController.Instance.GetComponent<Animator>();
+
+				Func<string> room = () => Object.FindObjectOfType<LobbyRoomView>().transform.Find("RoomName").GetComponent<FontController>().text;
+				app.Press("LobbyHUDView/RightButton");
+				Assert.Equal("High Stakes Room", room());
+				app.Press("LobbyHUDView/LeftButton");
+				Assert.Equal("First Room", room());
 
 				app.Press("LobbyRoomView/PlayButton", 1);
 

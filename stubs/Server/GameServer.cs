@@ -141,6 +141,7 @@ namespace Belsavel.Stubs.Server
 				else
 				{
 					response.gameContext = ProtobufMessage.Serialize(_seed.VersionOnly(ChangeEventVersion));
+					response.callResult = EventService.Answer(message);
 					Say(method + " acknowledged at change-event version " + ChangeEventVersion);
 				}
 				return response;

@@ -50,7 +50,7 @@ namespace Belsavel.Stubs.Server
 			return seed;
 		}
 
-		ProtobufMessage Model(string key)
+		internal ProtobufMessage Model(string key)
 		{
 			int index = _keys.IndexOf(key);
 			return index < 0 ? null : _values[index];
@@ -80,6 +80,7 @@ namespace Belsavel.Stubs.Server
 		/// <summary>What a change event does to the player; events of other kinds leave it as it is.</summary>
 		public void Apply(IChangeEvent changeEvent)
 		{
+			EventService.Apply(this, changeEvent);
 			IUserInfoMessage player = Model("UserInfo") as IUserInfoMessage;
 			if (player == null || player.UserInfo == null)
 				return;

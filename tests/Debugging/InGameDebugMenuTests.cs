@@ -1,12 +1,9 @@
-using System.Collections.Generic;
 using System.Linq;
 using Belsavel.Core;
-using Belsavel.Core.Initialization;
+using Belsavel.Core.GameContext;
 using Belsavel.UI;
-using Belsavel.Game;
-using Belsavel.Host;
-using Belsavel.Stubs.Server;
 using Belsavel.Tests.Start;
+using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -18,56 +15,49 @@ namespace Belsavel.Tests.Debugging
 		/// <summary>
 		/// In a debug build that has started up to the lobby, G opens the debug menu on the main
 		/// canvas with a toggle per page, the console first, showing the log since start-up and
-		/// each new line (on a copy of the page's prefab); G again closes it.
+		/// each new line (on a copy of the page's prefab); a tap on a toggle opens its page, the
+		/// user-level page's Apply sets the player's level; G again closes the menu.
 		/// </summary>
 		[Fact]
-		public void AfterStartUpGOpensTheDebugMenuOnTheConsoleOfTheLogAndClosesIt()
+		public void AfterStartUpGOpensTheDebugMenuOnTheConsoleOfTheLogItsPagesOpenOnTheirTogglesAndGClosesIt()
 		{
-			Engine.Reset();
-			StartHelpers.CleanInstall();
-			var settings = new Settings { realTime = true, maxFrames = 3000, untilState = "Lobby" };
-			var lines = new List<string>();
-			string domain = AppConfig.Instance.Domain;
-			try
+			using (var app = new StartedApp())
 			{
-				using (var server = new GameServer(settings.SeedPath))
-				using (var run = new StartRun(lines.Add))
+				Input.QueueKeyDown(KeyCode.G);
+				app.Frames(1);
+				Debug.Log("menu open");
+				app.Frames(1);
+
+				InGameDebugMenu menu = Assert.Single(Object.FindObjectsOfType<InGameDebugMenu>());
+				Assert.Same(ViewManagerRegistry.MainViewManager.transform, menu.transform.parent);
+				var toggles = menu.GetComponentsInChildren<InGameDebugMenuItemToggle>();
+				Assert.Equal("Console Log", toggles[0].Item.Name);
+				Assert.True(toggles[0].transform.Find("On").gameObject.activeSelf);
+				Assert.Equal(9, toggles.Select(t => t.Item.Name).Distinct().Count());
+				Transform page = menu.transform.Find("Page/VisualLogger");
+				Assert.NotSame(Resources.Load<GameObject>("VisualLogger"), page.gameObject);
+				string log = page.Find("Log").GetComponent<Text>().text;
+				Assert.Contains("menu open", log);
+				Assert.True(log.IndexOf("menu open") > 0);
+
+				foreach (InGameDebugMenuItemToggle toggle in toggles.Reverse())
 				{
-					server.Output = lines.Add;
-					AppConfig.Instance.Domain = "127.0.0.1:" + server.Start(0);
-					Assert.True(run.Run(settings), string.Join("\n", lines));
-
-					Input.QueueKeyDown(KeyCode.G);
-					Engine.Run(1);
-					Debug.Log("menu open");
-					Engine.Run(1);
-
-					InGameDebugMenu menu = Assert.Single(Object.FindObjectsOfType<InGameDebugMenu>());
-					Assert.Same(ViewManagerRegistry.MainViewManager.transform, menu.transform.parent);
-					var toggles = menu.GetComponentsInChildren<InGameDebugMenuItemToggle>();
-					Assert.Equal("Console Log", toggles[0].Item.Name);
-					Assert.True(toggles[0].transform.Find("On").gameObject.activeSelf);
-					Assert.Equal(9, toggles.Select(t => t.Item.Name).Distinct().Count());
-					Transform page = menu.transform.Find("Page/VisualLogger");
-					Assert.NotSame(Resources.Load<GameObject>("VisualLogger"), page.gameObject);
-					string log = page.Find("Log").GetComponent<Text>().text;
-					Assert.Contains("menu open", log);
-					Assert.True(log.IndexOf("menu open") > 0);
-
-					Input.QueueKeyUp(KeyCode.G);
-					Input.QueueKeyDown(KeyCode.G);
-					Engine.Run(1);
-					Assert.False(menu.gameObject.activeSelf);
+					toggle.GetComponent<Button>().Press();
+					app.Frames(1);
+					Assert.True(toggle.transform.Find("On").gameObject.activeSelf, toggle.Item.Name);
 				}
-			}
-			finally
-			{
-				if (ApplicationController.Instance != null && ApplicationController.Instance.LobbyController != null)
-					ApplicationController.Instance.LobbyController.Dispose();
-				AppConfig.Instance.Domain = domain;
-				NotificationsPlugin.AndroidNotifications.token = "";
-				Engine.Reset();
-				StartHelpers.CleanInstall();
+				Assert.Equal(9, menu.transform.Find("Page").childCount);
+				InGameDebugMenuItemToggle userLevel = toggles.Single(t => t.Item.Name == "User Level");
+				userLevel.GetComponent<Button>().Press();
+				app.Frames(1);
+				menu.transform.Find("Page/DebugUserLevelView/UserLevelInput").GetComponent<TMP_InputField>().text = "7";
+				app.Press("DebugUserLevelView/ApplyButton");
+				Assert.Equal(7, GameContextModel<IUserInfoMessage, UserInfo>.Instance.Level);
+
+				Input.QueueKeyUp(KeyCode.G);
+				Input.QueueKeyDown(KeyCode.G);
+				app.Frames(1);
+				Assert.False(menu.gameObject.activeSelf);
 			}
 		}
 	}

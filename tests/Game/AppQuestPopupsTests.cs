@@ -7,6 +7,7 @@ using Belsavel.Quests;
 using Belsavel.UI;
 using UnityEngine;
 using UnityEngine.UI;
+using Belsavel.Tests.Start;
 using Xunit;
 
 namespace Belsavel.Tests.Game
@@ -16,7 +17,7 @@ namespace Belsavel.Tests.Game
 		[Fact]
 		public void TheAppShowsQuestCompletionsWhileItRunsAndStopsWhenItGoes()
 		{
-			Engine.Reset();
+			StartHelpers.StartControllers(1);
 			var canvas = new GameObject("MainCanvas").AddComponent<ViewManager>();
 			canvas.isMainViewManager = true;
 			UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/Initialization/Managers/PreLoginInit/AssetManager"));

@@ -7,6 +7,7 @@ using Belsavel.Game.Quests;
 using Belsavel.Quests;
 using Belsavel.UI;
 using UnityEngine;
+using Belsavel.Tests.Start;
 using Xunit;
 
 namespace Belsavel.Tests.Quests
@@ -27,7 +28,7 @@ namespace Belsavel.Tests.Quests
 		[Fact]
 		public void TheAchievementsListHoldsTheVisibleQuestsAndClosesWhenOneCompletes()
 		{
-			Engine.Reset();
+			StartHelpers.StartControllers(1);
 			var canvas = new GameObject("MainCanvas").AddComponent<ViewManager>();
 			canvas.isMainViewManager = true;
 			Object.Instantiate(Resources.Load<GameObject>("Prefabs/Initialization/Managers/PreLoginInit/AssetManager"));

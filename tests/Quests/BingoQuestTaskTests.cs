@@ -4,6 +4,7 @@ using Belsavel.Game;
 using Belsavel.Game.Events;
 using Belsavel.Game.Quests;
 using Belsavel.Quests;
+using Belsavel.Tests.Start;
 using Xunit;
 
 namespace Belsavel.Tests.Quests
@@ -25,7 +26,7 @@ namespace Belsavel.Tests.Quests
 		public void ARoundsEventsAdvanceEachTaskByItsOwnRule()
 		{
 			// A new player: no totals for the tasks to start from (an earlier test's player goes with the scene).
-			Engine.Reset();
+			StartHelpers.StartControllers(1);
 			QuestManager manager = QuestManager.Instance;
 			manager.ResetQuests(new QuestMessage[0], AppQuestTaskFactory.CreateTask);
 			manager.ResetQuests(new[]

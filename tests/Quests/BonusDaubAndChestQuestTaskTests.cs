@@ -4,6 +4,7 @@ using Belsavel.Game;
 using Belsavel.Game.Events;
 using Belsavel.Game.Quests;
 using Belsavel.Quests;
+using Belsavel.Tests.Start;
 using Xunit;
 
 namespace Belsavel.Tests.Quests
@@ -13,6 +14,7 @@ namespace Belsavel.Tests.Quests
 		/// <summary>The quest manager holding only quest 1 with the one task given.</summary>
 		static IQuestTask Start(QuestTaskMessage task)
 		{
+			StartHelpers.StartControllers(1);
 			// The event hub outlives the scene: the quests of an earlier test stop listening first.
 			QuestManager.Instance.ResetQuests(new QuestMessage[0], AppQuestTaskFactory.CreateTask);
 			QuestManager.Instance.ResetQuests(new[] { new QuestMessage { id = 1, tasks = new[] { task } } }, AppQuestTaskFactory.CreateTask);

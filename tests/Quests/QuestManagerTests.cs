@@ -6,6 +6,7 @@ using Belsavel.Game.CrossPromo;
 using Belsavel.Game.Quests;
 using Belsavel.Quests;
 using Belsavel.Quests.Collections;
+using Belsavel.Tests.Start;
 using Xunit;
 
 namespace Belsavel.Tests.Quests
@@ -26,6 +27,7 @@ namespace Belsavel.Tests.Quests
 
 		static QuestManager Reset(params QuestMessage[] quests)
 		{
+			StartHelpers.StartControllers(1);
 			// The event hub outlives the scene: the quests of an earlier test stop listening first.
 			QuestManager manager = QuestManager.Instance;
 			manager.ResetQuests(new QuestMessage[0], AppQuestTaskFactory.CreateTask);

@@ -12,6 +12,7 @@ using Belsavel.Quests;
 using Belsavel.UI;
 using UnityEngine;
 using UnityEngine.UI;
+using Belsavel.Tests.Start;
 using Xunit;
 
 namespace Belsavel.Tests.Quests
@@ -23,7 +24,7 @@ namespace Belsavel.Tests.Quests
 		[Fact]
 		public void ANewCrossPromoQuestWithAMandatoryIntroShowsItsNewGoalDialogAndIsThenNoLongerNew()
 		{
-			Engine.Reset();
+			StartHelpers.StartControllers(1);
 			var canvas = new GameObject("MainCanvas").AddComponent<ViewManager>();
 			canvas.isMainViewManager = true;
 			UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/Initialization/Managers/PreLoginInit/AssetManager"));
@@ -63,7 +64,7 @@ namespace Belsavel.Tests.Quests
 		[Fact]
 		public void AQuestWithoutAMandatoryIntroAnnouncesItsCompletionInABanner()
 		{
-			Engine.Reset();
+			StartHelpers.StartControllers(1);
 			var canvas = new GameObject("MainCanvas").AddComponent<ViewManager>();
 			canvas.isMainViewManager = true;
 			UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/Initialization/Managers/PreLoginInit/AssetManager"));
@@ -104,7 +105,7 @@ namespace Belsavel.Tests.Quests
 		[Fact]
 		public void AQuestWithAMandatoryIntroAnnouncesItsCompletionInTheCompletionDialogWhichMarksItSeen()
 		{
-			Engine.Reset();
+			StartHelpers.StartControllers(1);
 			var canvas = new GameObject("MainCanvas").AddComponent<ViewManager>();
 			canvas.isMainViewManager = true;
 			UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/Initialization/Managers/PreLoginInit/AssetManager"));

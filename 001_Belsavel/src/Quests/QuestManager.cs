@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Quests.Collections;
 
@@ -10,7 +11,7 @@ namespace Belsavel.Quests
 	/// ResetQuests rebuilds it from the quest messages (a quest whose parentId names another quest
 	/// follows that one). A quest is started when it is a root or its parent is complete; the tasks
 	/// of started, incomplete quests listen to the game events. When the last task of a quest
-	/// completes, the quest completes (OnQuestComplete) and its children start (OnQuestStarted).
+	/// completes, the quest completes: its rewards are applied, the server told, OnQuestComplete raised and its children start (OnQuestStarted).
 	/// </summary>
 	public class QuestManager : Singleton<QuestManager>, IQuestManager
 	{
@@ -106,6 +107,12 @@ namespace Belsavel.Quests
 			}
 
 			DetachTasks(quest);
+			// The quest's rewards are given once it completes, and the server told.
+			for (int i = 0; i < quest.Rewards.Count; i++)
+			{
+				quest.Rewards[i].Apply();
+			}
+			ChangeEventController.Instance.AddChangeEvent(new QuestCompleteChangeEventMessage());
 			OnQuestComplete(quest);
 			for (int i = 0; i < quest.Children.Count; i++)
 			{

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Belsavel.Core;
+using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Events;
 using Belsavel.Game;
@@ -9,8 +10,8 @@ namespace Belsavel.Quests
 	/// <summary>
 	/// A quest task that advances on events of type TEvent. An event counts only if it matches the
 	/// task's criteria (all of them, or any of them with CriterionType OR; a task with no criteria
-	/// takes every event). Progress never goes past the target; a complete task ignores events, and
-	/// the task that completes tells the QuestManager, which completes the quest once all its tasks are.
+	/// takes every event). Progress never goes past the target; a complete task ignores events; a change
+	/// of progress is sent to the server as its mode says; the task that completes tells the QuestManager, which completes the quest once all its tasks are.
 	/// </summary>
 	public abstract class QuestTaskBase<TEvent> : IQuestTask, IEventListener<TEvent>
 	{
@@ -115,7 +116,9 @@ namespace Belsavel.Quests
 		{
 			if (IsComplete || !MatchesCriteria(eventReceived as IMatchable))
 				return;
-			HandleReceivedEvent(eventReceived);
+			// The server hears of the progress as the task's mode says: each change, or the completion.
+			if (HandleReceivedEvent(eventReceived) && (_sendMode == SendQTChangeEventMode.AlwaysSend || IsComplete))
+				ChangeEventController.Instance.AddChangeEvent(new QuestTaskChangeEventMessage());
 			if (IsComplete)
 				QuestManager.Instance.HandleTaskComplete(_quest);
 		}

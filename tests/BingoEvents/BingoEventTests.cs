@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using Belsavel.Core;
 using Belsavel.Core.API;
 using Belsavel.Core.AppConstants;
@@ -286,33 +284,12 @@ namespace Belsavel.Tests.BingoEvents
 			}
 		}
 
-		/// <summary>
-		/// The game server on 127.0.0.1: the server stand-in takes the one request it gets (and the
-		/// change events on it), and the answer adds the completion rewards of the event.
-		/// </summary>
-		static HttpListener CompletionRewardsServer(GameServer game)
+		/// <summary>The server stand-in on 127.0.0.1, on the project's seed, for the app's requests.</summary>
+		static GameServer Server()
 		{
-			var probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-			probe.Stop();
-			var listener = new HttpListener();
-			listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-			listener.Start();
-			AppConfig.Instance.Domain = "127.0.0.1:" + port;
-			listener.BeginGetContext(result =>
-			{
-				HttpListenerContext context = listener.EndGetContext(result);
-				var body = new MemoryStream();
-				context.Request.InputStream.CopyTo(body);
-				ResponseMessage response = game.Answer(context.Request.Url.AbsolutePath.Trim('/'), body.ToArray());
-				var answer = new CollectEventCompletedRewardsResponseMessage { eventId = kEvent };
-				response.callResult = new CallResultMessage { returnMessage = new SelfDescribingProtobufMessage(answer) };
-				byte[] bytes = ProtobufMessage.Serialize(response);
-				context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-				context.Response.Close();
-			}, null);
-			return listener;
+			var game = new GameServer(Path.Combine(AppContext.BaseDirectory, "seed", "context.json")) { Output = null };
+			AppConfig.Instance.Domain = "127.0.0.1:" + game.Start(0);
+			return game;
 		}
 
 		[Fact]
@@ -320,8 +297,7 @@ namespace Belsavel.Tests.BingoEvents
 		{
 			WithSchedule((events, canvas) =>
 			{
-				using (var game = new GameServer(Path.Combine(AppContext.BaseDirectory, "seed", "context.json")) { Output = null })
-				using (HttpListener server = CompletionRewardsServer(game))
+				using (GameServer game = Server())
 				{
 					// The player has started the event and owns every letter of it.
 					BingoEventMessage complete = WordsOfTheWeek(TimeUtils.Now - 60);
@@ -358,8 +334,7 @@ namespace Belsavel.Tests.BingoEvents
 		{
 			WithSchedule((events, canvas) =>
 			{
-				using (var game = new GameServer(Path.Combine(AppContext.BaseDirectory, "seed", "context.json")) { Output = null })
-				using (HttpListener server = CompletionRewardsServer(game))
+				using (GameServer game = Server())
 				{
 					// The player has started the event and owns every piece of it.
 					BingoEventMessage solved = MysteryPuzzle();

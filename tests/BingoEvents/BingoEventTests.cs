@@ -117,47 +117,28 @@ namespace Belsavel.Tests.BingoEvents
 			return canvas.GetComponentsInChildren<WordsOfTheWeekView>().SingleOrDefault();
 		}
 
+		/// <summary>
+		/// From the start, the lobby shows the running Words of the Week event's notice; its button
+		/// closes it, the seen state goes to the server with the next batch, and the server keeps it
+		/// in the player's event progress (the next login does not show the notice again).
+		/// </summary>
 		[Fact]
-		public void The_schedule_introduces_an_active_event_once_after_a_game_and_the_seen_intro_goes_to_the_server()
+		public void From_the_start_the_events_notice_closes_on_its_button_and_the_server_keeps_it_seen()
 		{
-			WithSchedule((events, canvas) =>
+			using (var app = new StartedApp())
 			{
-				// The event is upcoming when it arrives; it starts during a bingo game, when no notice
-				// pops up. The first tick after the game queues its intro.
-				long start = TimeUtils.Now + 2;
-				Push(events.gameContext, "BingoEventList", new BingoEventListMessage { values = new[] { WordsOfTheWeek(start) } });
-				Engine.Run(30);
-				Assert.Null(ShownDialog(canvas));
-				EventManager.Broadcast(new BingoGameBeginEvent());
-				while (TimeUtils.Now <= start)
-					System.Threading.Thread.Sleep(50);
-				Engine.Run(30);
-				Assert.Null(ShownDialog(canvas));
-				EventManager.Broadcast(new BingoGameEndEvent());
-				Engine.Run(30);
+				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<WordsOfTheWeekView>() != null, 60));
+				app.Press("WordsOfTheWeekDialog/MainButton", 5);
+				Assert.Null(UnityEngine.Object.FindObjectOfType<WordsOfTheWeekView>());
 
-				WordsOfTheWeekView dialog = ShownDialog(canvas);
-				Assert.NotNull(dialog);
-				Func<string, string> label = path => dialog.transform.Find(path).GetComponent<FontController>().text;
-				Func<int, string> row = index => string.Concat(dialog.transform.Find("Words/Row (" + index + ")").GetComponentsInChildren<FontController>().Select(letter => letter.text));
-				Assert.Equal("B___O", row(0));
-				Assert.Equal("D__", row(1));
-				Assert.Equal("50", label("Reward/Amount"));
-				Assert.Equal("Play now", label("MainButton/Text"));
-				Assert.True(dialog.transform.Find("InstructionsBubble").gameObject.activeSelf);
-
-				// While the intro is on screen the ticks go on; once it is closed it counts as seen,
-				// and within the main dialog's cool-down nothing else shows.
-				Engine.Run(60);
-				dialog.GetComponent<ReusableDialog>().Hide();
-				Engine.Run(90);
-
-				Assert.Null(ShownDialog(canvas));
-				// (The open dialog marks its notice seen again on each tick.)
-				var seen = events.ChangeEvents.ToArray().OfType<EventStateFinishedChangeEventMessage>().ToArray();
-				Assert.NotEmpty(seen);
-				Assert.All(seen, state => Assert.Equal(new[] { kEvent, (int)LimitedTimeEventDialogSeenState.DialogSeenStateIntro }, new[] { state.eventId, state.eventDialogSeenState }));
-			});
+				ChangeEventController.Instance.FlushChangeEvents();
+				Assert.True(app.FramesUntil(() => app.Server.ChangeEvents.Any(e => e.EndsWith(" EventStateFinishedChangeEventMessage")), 90));
+				ResponseMessage login = app.Server.Answer("Login", ProtobufMessage.Serialize(new LoginMessage { RequestMessage = new RequestMessage() }));
+				var context = (GameContextMessage)ProtobufMessage.Model.Deserialize(new MemoryStream(login.gameContext), null, typeof(GameContextMessage));
+				var progress = (LimitedTimeEventProgressListMessage)context.values[Array.IndexOf(context.keys, "EventProgress")].GetContainedMessage();
+				int seen = progress.values.Single(p => p.eventId == kEvent).eventDialogSeenFlag;
+				Assert.NotEqual(0, seen & (int)LimitedTimeEventDialogSeenState.DialogSeenStateIntro);
+			}
 		}
 
 		/// <summary>A Mystery Puzzle event the player has started: four pieces, the first owned; every chest may drop one, two a game at most.</summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Belsavel.Core;
 using Belsavel.Core.AppConstants;
+using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Currency;
 using Belsavel.Game;
@@ -105,7 +106,7 @@ namespace Belsavel.Tests.Quests
 		[Fact]
 		public void AQuestWithAMandatoryIntroAnnouncesItsCompletionInTheCompletionDialogWhichMarksItSeen()
 		{
-			StartHelpers.StartControllers(1);
+			ChangeEventController events = StartHelpers.StartControllers(1);
 			var canvas = new GameObject("MainCanvas").AddComponent<ViewManager>();
 			canvas.isMainViewManager = true;
 			UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/Initialization/Managers/PreLoginInit/AssetManager"));
@@ -142,8 +143,11 @@ namespace Belsavel.Tests.Quests
 				Assert.Equal(new[] { "Play the sister game done!", "You get 50 coins" }, new[] { "Info", "Rewards/Label" }.Select(path => dialog.transform.Find(path).GetComponent<Text>().text));
 				Assert.True(dialog.transform.Find("Rewards").gameObject.activeSelf);
 				Assert.True(Assert.Single(QuestUIManager.Instance.NewlyCompletedQuests).SeenComplete);
+				// The completed quest has paid its reward and told the server (after its task's progress).
+				Assert.Equal(50, CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(1).Amount);
+				Assert.Equal(new[] { "QuestTaskChangeEventMessage", "QuestCompleteChangeEventMessage" }, events.ChangeEvents.Select(e => e.GetType().Name).Where(n => n.StartsWith("Quest")));
 
-				dialog.OnCloseButtonClicked();
+				dialog.transform.Find("CloseButton").GetComponent<Button>().Press();
 				Engine.Run(3);
 				Assert.False(dialog.gameObject.activeSelf);
 			}

@@ -25,7 +25,7 @@ namespace Belsavel.Tests.Quests
 		[Fact]
 		public void ANewCrossPromoQuestWithAMandatoryIntroShowsItsNewGoalDialogAndIsThenNoLongerNew()
 		{
-			StartHelpers.StartControllers(1);
+			Engine.Reset();
 			var canvas = new GameObject("MainCanvas").AddComponent<ViewManager>();
 			canvas.isMainViewManager = true;
 			UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/Initialization/Managers/PreLoginInit/AssetManager"));

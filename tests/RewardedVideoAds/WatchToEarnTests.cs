@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Belsavel.Audio;
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
@@ -10,8 +11,10 @@ using Belsavel.Game.RewardedVideoAds;
 using Belsavel.RewardedVideoAds;
 using Belsavel.S8Log;
 using Belsavel.Tests.Game;
+using Belsavel.Tests.Start;
 using Belsavel.UI;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Belsavel.Tests.RewardedVideoAds
@@ -116,25 +119,26 @@ namespace Belsavel.Tests.RewardedVideoAds
 			}
 		}
 
+		/// <summary>
+		/// From the start, on a device (the ads SDK with the server's credentials, which has no video):
+		/// the lobby's watch-to-earn opens its dialog offering the next reward; Watch now asks the SDK,
+		/// the busy dialog closes when it answers and the failure message shows with its texts.
+		/// </summary>
 		[Fact]
-		public void OnADeviceWithNoAdTheBusyDialogClosesWhenTheAdsSdkAnswersAndTheFailureMessageShows()
+		public void FromTheStartOnADeviceWithNoAdTheWatchDialogsButtonEndsInTheFailureMessage()
 		{
-			// On Android the app asks the ads SDK (with the server's credentials) for a video; it has none.
-			var app = new LobbyApp(new AppConstantsMessage(), new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage() });
-			try
+			using (var app = new StartedApp())
 			{
-				PushDailyBonusSequence(new RewardedVideoAdsConfigMessage { appId = "app", clientSecurityToken = "token", userId = "10", bucketId = 1 });
-				app.Start();
-				var model = new RewardedVideoAdsModel(new RewardedVideoAdsModelConfig { placement = RewardedVideoAdsPlacement.RewardedVideoAdsPlacementDailyBonus });
-				model.PlayVideo(false);
-				Engine.Run(10);
+				Object.FindObjectOfType<Belsavel.Game.Lobby.LobbyHUDView>().OnWatchToEarnButtonPressed();
+				app.Frames(2);
+				Transform dialog = Assert.Single(Object.FindObjectsOfType<RewardedVideoAdsView>()).transform;
+				Assert.Equal("x5", dialog.Find("Reward/Amount").GetComponent<Text>().text);
+				app.Press("WatchToEarnDialog/WatchNowButton", 10);
 
-				Assert.DoesNotContain(app.canvas.GetComponentsInChildren<Dialog>(), d => d.name.StartsWith("ProcessingViewDialog"));
-				Assert.Contains(app.canvas.GetComponentsInChildren<Dialog>(), d => d.name.StartsWith("MessageDialog"));
-			}
-			finally
-			{
-				app.Stop();
+				ViewManager canvas = ViewManagerRegistry.MainViewManager;
+				Assert.DoesNotContain(canvas.GetComponentsInChildren<Dialog>(), d => d.name.StartsWith("ProcessingViewDialog"));
+				Transform message = canvas.GetComponentsInChildren<Dialog>().Single(d => d.name.StartsWith("MessageDialog")).transform;
+				Assert.Equal(new[] { "Sorry", "No video is available right now." }, new[] { "Header", "Body" }.Select(path => message.Find(path).GetComponent<Text>().text));
 			}
 		}
 	}

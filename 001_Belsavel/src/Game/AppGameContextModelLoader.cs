@@ -312,7 +312,18 @@ namespace Belsavel.Game
 			RewardedVideoAdsUserViewsFactory.SetRewardedVideoAdsUserViews(rewardAdViews);
 			_disposableModels.Add(rewardAdViews);
 			RewardedVideoAdsRewardsManagerFactory.SetRewardedVideoAdsRewardsManager(RewardedVideoAdsRewardsManagerFactory.CURRENCY_REWARD, new Belsavel.Game.RewardedVideoAds.AppRewardedVideoAdsCurrencyRewardManager());
-			RewardedVideoAdsPlaybackManagerFactory.SetRewardedVideoAdsPlaybackManager(DeviceUtils.Instance.SupportsRewardedVideoAds ? (IRewardedVideoAdsPlaybackManager)new FyberRewardedAdsPlaybackManager(rewardAdConfig) : new EditorRewardedAdsPlaybackManager());
+			var fyberPlaybackManager = DeviceUtils.Instance.SupportsRewardedVideoAds ? new FyberRewardedAdsPlaybackManager(rewardAdConfig) : null;
+			RewardedVideoAdsPlaybackManagerFactory.SetRewardedVideoAdsPlaybackManager(fyberPlaybackManager != null ? (IRewardedVideoAdsPlaybackManager)fyberPlaybackManager : new EditorRewardedAdsPlaybackManager());
+			// The texts of its failure dialog are the app's strings, which come with the game context.
+			if (fyberPlaybackManager != null)
+			{
+				GameContextController.OnGameContextUpdated += (updatedKeys) =>
+				{
+					fyberPlaybackManager.failedMessageDialogHeader = AppSharedStrings.GeneralErrorMessageHeader;
+					fyberPlaybackManager.failedMessageDialogMessage = AppStrings.Instance.StringForKey("REWARDED_VIDEO_ADS:ERROR_MESSAGE");
+					fyberPlaybackManager.sdkFailedMessageDialogMessage = AppStrings.Instance.StringForKey("REWARDED_VIDEO_ADS:SDK_FAILED");
+				};
+			}
 			_disposableModels.Add(new RewardedVideoAdsBGMMuter(RewardedVideoAdsPlaybackManagerFactory.GetRewardedVideoAdsPlaybackManager()));
 			Belsavel.Rewards.RewardFactoryManager.SetFactory(new Belsavel.Game.Rewards.AppRewardFactory(new Belsavel.Rewards.RewardFactory()));
 			

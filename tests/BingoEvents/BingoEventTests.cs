@@ -24,6 +24,7 @@ using Belsavel.Stubs.Server;
 using Belsavel.Tests.Start;
 using Belsavel.UI;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Belsavel.Tests.BingoEvents
@@ -219,7 +220,7 @@ namespace Belsavel.Tests.BingoEvents
 				Assert.Equal("Continue", label("MainButton/Text"));
 				Assert.Equal("Find the pieces", label("Body"));
 
-				dialog.HandleMainButtonPressed();
+				dialog.transform.Find("MainButton").GetComponent<Button>().Press();
 				Engine.Run(60);
 
 				Assert.Empty(canvas.GetComponentsInChildren<MysteryPuzzleEventView>());
@@ -287,7 +288,7 @@ namespace Belsavel.Tests.BingoEvents
 					Push(events.gameContext, "BingoEventList", new BingoEventListMessage { values = new[] { complete } });
 					Engine.Run(30);
 
-					ShownDialog(canvas).OnMainButtonPressed();
+					ShownDialog(canvas).transform.Find("MainButton").GetComponent<Button>().Press();
 					Engine.Run(5);
 					Assert.Single(canvas.GetComponentsInChildren<ScratcherWinView>()).OnCollectPressed();
 					// The finished task's change event goes with the request for the event's rewards.
@@ -327,7 +328,7 @@ namespace Belsavel.Tests.BingoEvents
 
 					MysteryPuzzleCompleteView tableau = Assert.Single(canvas.GetComponentsInChildren<MysteryPuzzleCompleteView>());
 					Assert.Equal("You solved it", tableau.transform.Find("Body").GetComponent<FontController>().text);
-					tableau.HandleMainButtonPressed();
+					tableau.transform.Find("MainButton").GetComponent<Button>().Press();
 					LimitedTimeEventProgress progress = LimitedTimeEventManager.Instance.EventWithId(kEvent).GetEventProgress();
 					for (int i = 0; i < 100 && !progress.HasSeenCompleteDialog(); i++)
 					{
@@ -375,6 +376,11 @@ namespace Belsavel.Tests.BingoEvents
 				Assert.Equal("0/3", dialog.transform.Find("Tabs/Tab (1)/Incomplete/Progress").GetComponent<FontController>().text);
 				Assert.Equal("Look under the cards", dialog.transform.Find("Clue").GetComponent<FontController>().text);
 				Assert.True(shown("Puzzle"));
+
+				// A tap on the first tab goes back to the finished puzzle.
+				dialog.transform.Find("Tabs/Tab (0)").GetComponent<Toggle>().Press();
+				Engine.Run(2);
+				Assert.Equal(new[] { true, false }, new[] { "Tabs/Tab (0)/Selected", "Tabs/Tab (1)/Selected" }.Select(shown));
 			});
 		}
 	}

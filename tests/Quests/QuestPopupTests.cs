@@ -22,46 +22,25 @@ namespace Belsavel.Tests.Quests
 	{
 		/// <summary>Hands each registered model the data under its key, as the game context does.</summary>
 
+		/// <summary>
+		/// From the start, once the event's notice is closed, the new quest with a mandatory intro
+		/// shows its new-goal dialog; its button closes it and the quest is no longer new.
+		/// </summary>
 		[Fact]
-		public void ANewCrossPromoQuestWithAMandatoryIntroShowsItsNewGoalDialogAndIsThenNoLongerNew()
+		public void FromTheStartANewQuestWithAMandatoryIntroShowsItsNewGoalDialogWhichClosesOnItsButton()
 		{
-			Engine.Reset();
-			var canvas = new GameObject("MainCanvas").AddComponent<ViewManager>();
-			canvas.isMainViewManager = true;
-			UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/Initialization/Managers/PreLoginInit/AssetManager"));
-			var store = new GameContextStore();
-			GameContextModel<ISharedConstants, SharedConstants>.Instance.InitGameContextModel(store, "SharedConstants", CacheDataType.System);
-			var constants = new AppConstantsMessage { sharedConstants = new SharedConstantsMessage { cashCurrencyId = 1, favorCurrencyId = 2 } };
-			store.Send("SharedConstants", constants);
-			// The popups read the app's constants (the intro cut-off) as they start.
-			GameContextModel<AppConstantsMessage, AppConstants>.Instance.InitGameContextModel(store, "AppConstants", CacheDataType.System);
-			store.Send("AppConstants", constants);
-			QuestManager manager = QuestManager.Instance;
-			IDisposable popups = QuestUIManager.Instance.Initialize();
-			// A cross-promo quest's intro waits for the visible quests to be reset.
-			manager.ResetQuests(new[]
+			using (var app = new StartedApp())
 			{
-				new QuestMessage
-				{
-					id = 1,
-					icon = "goal.png",
-					introView = new IntroViewMessage { text = "Try the sister game", mandatory = true },
-					tasks = new[] { new QuestTaskMessage { taskType = AppQuestTaskType.QuestTaskBingoXPromo.GetIntValue(), target = 1, text = "Play one round there" } }
-				}
-			}, AppQuestTaskFactory.CreateTask);
-			try
-			{
-				Engine.Run(5);
+				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<Belsavel.Game.BingoEvents.WordsOfTheWeekView>() != null, 60));
+				app.Press("WordsOfTheWeekDialog/MainButton", 5);
+				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<QuestIntroView>() != null, 60));
+				QuestIntroView intro = UnityEngine.Object.FindObjectOfType<QuestIntroView>();
+				Assert.Equal("Play your first card!", intro.transform.Find("GoalMessage").GetComponent<Text>().text);
+				Assert.Equal("Play 1 card", intro.transform.Find("GoalInstructions").GetComponent<Text>().text);
 
-				QuestIntroView intro = Assert.Single(canvas.GetComponentsInChildren<QuestIntroView>());
-				Assert.Equal("Try the sister game", intro.transform.Find("GoalMessage").GetComponent<Text>().text);
-				Assert.Equal("Play one round there", intro.transform.Find("GoalInstructions").GetComponent<Text>().text);
-				Assert.False(manager.LoadQuestById(1).IsNew);
-			}
-			finally
-			{
-				popups.Dispose();
-				manager.ResetQuests(new QuestMessage[0], AppQuestTaskFactory.CreateTask);
+				app.Press("AchievementNewGoalDialog/CloseButton", 10);
+				Assert.False(intro.gameObject.activeInHierarchy);
+				Assert.False(QuestManager.Instance.LoadQuestById(1).IsNew);
 			}
 		}
 

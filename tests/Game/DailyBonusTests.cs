@@ -7,6 +7,7 @@ using Belsavel.Currency;
 using Belsavel.Game;
 using Belsavel.Game.ChangeEvents;
 using Belsavel.Game.Collectibles;
+using Belsavel.Tests.Start;
 using Belsavel.UI;
 using UnityEngine;
 using Xunit;
@@ -15,18 +16,43 @@ namespace Belsavel.Tests.Game
 {
 	public class DailyBonusTests
 	{
+		[Fact]
+		public void TheDueBonusShowsAtTheStartAndClaimingPaysTheTicketsAndTellsTheServer()
+		{
+			using (var app = new StartedApp())
+			{
+				// The week's event and the new goal show first; the bonus waits behind them.
+				app.Press("WordsOfTheWeekDialog/Close");
+				app.Press("AchievementNewGoalDialog/CloseButton");
+				DailyBonusView dialog = Object.FindObjectOfType<DailyBonusView>();
+				Assert.NotNull(dialog);
+				int bonus = int.Parse(dialog.transform.Find("Reward/Amount").GetComponent<FontController>().text);
+				ICurrencyAmount tickets = CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(AppConstants.Instance.TicketsCurrencyId);
+				long before = tickets.Amount;
+				long claimed = TimeUtils.Now;
+
+				app.Press("DailyBonusWatchtoEarnDialog/ClaimButton");
+
+				Assert.Equal(before + bonus, CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(AppConstants.Instance.TicketsCurrencyId).Amount);
+				Assert.Single(ChangeEventController.Instance.ChangeEvents.ToArray().OfType<ClaimDailyBonusChangeEventMessage>());
+				Assert.InRange(AppUserInfo.Instance.PrevSpecialBonusTime, claimed, TimeUtils.Now);
+				// The reward items fly to the ticket icon and close the dialog; the HUD waits for the next bonus.
+				Assert.True(app.FramesUntil(() => Object.FindObjectOfType<DailyBonusView>() == null, 60));
+				Assert.NotEqual("00:00:00", Object.FindObjectOfType<Belsavel.Game.Lobby.LobbyHUDView>().transform.Find("MoreTickets/Timer").GetComponent<FontController>().text);
+			}
+		}
+
 		static CollectionRewardMessage DailyTickets(int roomId, int tickets)
 		{
 			return new CollectionRewardMessage { roomId = roomId, isDailyReward = true, currencyRewardAmountGroup = new GameCurrencyAmountGroupMessage(4, tickets) };
 		}
 
 		[Fact]
-		public void TheDueBonusWithTheDailyRewardsOfCompleteCollectionsShowsInTheLobbyAndClaimingPaysTheTicketsAndTellsTheServer()
+		public void TheDailyRewardsOfCompleteCollectionsAddToTheBonus()
 		{
 			var constants = new AppConstantsMessage();
 			constants.ticketsCurrencyId = 4;
 			constants.initialDailyBonus = 500;
-			constants.dailyBonusInterval = 1000;
 			var app = new LobbyApp(constants, new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage() });
 			try
 			{
@@ -44,17 +70,9 @@ namespace Belsavel.Tests.Game
 					new SelfDescribingProtobufMessage(new CollectionRewardListMessage { values = new[] { DailyTickets(4, 200), DailyTickets(5, 300) } }),
 				};
 				Object.FindObjectOfType<GameContextController>().UpdateFromServer(ProtobufMessage.Serialize(context));
-				app.Start();
-				DailyBonusView dialog = Assert.Single(app.canvas.GetComponentsInChildren<DailyBonusView>());
-				Assert.Equal("700", dialog.transform.Find("Reward/Amount").GetComponent<FontController>().text);
 
-				long claimed = TimeUtils.Now;
-				dialog.OnClaimTapped();
-				Engine.Run(2);
-
-				Assert.Equal(700, CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(4).Amount);
-				Assert.Single(ChangeEventController.Instance.ChangeEvents.ToArray().OfType<ClaimDailyBonusChangeEventMessage>());
-				Assert.InRange(AppUserInfo.Instance.PrevSpecialBonusTime, claimed, TimeUtils.Now);
+				Assert.Equal(200, new DailyBonusModel().CollectionBonusAmount);
+				Assert.Equal(700, new DailyBonusModel().RewardAmount);
 			}
 			finally
 			{

@@ -251,7 +251,7 @@ namespace Belsavel.Tests.BingoEvents
 				Assert.True(icon.transform.Find("Container").gameObject.activeSelf);
 				Assert.StartsWith("23:5", icon.transform.Find("Container/Countdown").GetComponent<FontController>().text);
 				// The lobby opens on the daily bonus; once it is closed the tap's dialog shows.
-				icon.OnButtonPressed();
+				icon.GetComponent<Button>().Press();
 				Assert.Single(app.canvas.GetComponentsInChildren<DailyBonusView>()).GetComponent<ReusableDialog>().Hide();
 				Engine.Run(5);
 

@@ -129,8 +129,7 @@ namespace Belsavel.Tests.RewardedVideoAds
 		{
 			using (var app = new StartedApp())
 			{
-				Object.FindObjectOfType<Belsavel.Game.Lobby.LobbyHUDView>().OnWatchToEarnButtonPressed();
-				app.Frames(2);
+				app.Press("AdTray/WatchToEarn");
 				Transform dialog = Assert.Single(Object.FindObjectsOfType<RewardedVideoAdsView>()).transform;
 				Assert.Equal("x5", dialog.Find("Reward/Amount").GetComponent<Text>().text);
 				app.Press("WatchToEarnDialog/WatchNowButton", 10);

@@ -1,3 +1,4 @@
+// Part of the stand-in for the game's server (Storm, see GameServer): what it does for the bingo events.
 using System.Collections.Generic;
 using Belsavel.Core.API;
 using Belsavel.Core.ChangeEvents;

@@ -4,8 +4,8 @@
 // ride on any request are applied to that player and acknowledged with the new change-event
 // version; a batch with an event it cannot apply (of unknown type, unreadable, or refused by
 // Seed.Apply) is answered with the sync error (UnknownFieldsError) and the version reached. A
-// GenerateAndStartBingoGame request is answered with a game drawn for it (BingoGameGenerator).
-// It keeps everything in memory and says what it saw on its Output.
+// GenerateAndStartBingoGame request is answered with a game drawn for it (BingoGameGenerator);
+// the bingo events' requests and change events go through EventService. It keeps everything in memory and says what it saw on its Output.
 using System;
 using System.Collections.Generic;
 using System.IO;

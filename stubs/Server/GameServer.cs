@@ -3,7 +3,8 @@
 // answers with the player and the game context read from a seed file; the change events that
 // ride on any request are applied to that player and acknowledged with the new change-event
 // version. A GenerateAndStartBingoGame request is answered with a game drawn for it
-// (BingoGameGenerator). It keeps everything in memory and says what it saw on its Output.
+// (BingoGameGenerator); the tournament requests and change events go to TournamentService. It
+// keeps everything in memory and says what it saw on its Output.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -23,6 +24,7 @@ namespace Belsavel.Stubs.Server
 		readonly HttpListener _listener = new HttpListener();
 		readonly object _lock = new object();
 		readonly Seed _seed;
+		readonly TournamentService _tournaments;
 		readonly List<string> _requests = new List<string>();
 		readonly List<string> _changeEvents = new List<string>();
 		Thread _thread;
@@ -38,6 +40,7 @@ namespace Belsavel.Stubs.Server
 		public GameServer(string seedPath)
 		{
 			_seed = Seed.Load(seedPath);
+			_tournaments = new TournamentService(_seed);
 		}
 
 		/// <summary>The request names in the order they came.</summary>
@@ -124,6 +127,7 @@ namespace Belsavel.Stubs.Server
 					ApplyChangeEvents(request.changeEvents);
 
 				var response = new ResponseMessage();
+				GameContextMessage tournamentContext = _seed.VersionOnly(ChangeEventVersion);
 				if (method == "Login")
 				{
 					response.gameContext = ProtobufMessage.Serialize(_seed.GameContext(ChangeEventVersion));
@@ -137,6 +141,11 @@ namespace Belsavel.Stubs.Server
 					context.values = new[] { new SelfDescribingProtobufMessage(game) };
 					response.gameContext = ProtobufMessage.Serialize(context);
 					Say(method + " answered: a game of " + game.cards.Length + " cards");
+				}
+				else if (_tournaments.Answer(message, tournamentContext))
+				{
+					response.gameContext = ProtobufMessage.Serialize(tournamentContext);
+					Say(method + " answered: " + string.Join(", ", tournamentContext.keys));
 				}
 				else
 				{
@@ -169,6 +178,7 @@ namespace Belsavel.Stubs.Server
 				if (version <= ChangeEventVersion)
 					continue;
 				_seed.Apply(changeEvent);
+				_tournaments.Apply(changeEvent);
 				ChangeEventVersion = version;
 				_changeEvents.Add(version + " " + changeEvent.GetType().Name);
 			}

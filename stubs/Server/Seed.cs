@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Belsavel.BundlePacks;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
@@ -50,7 +51,7 @@ namespace Belsavel.Stubs.Server
 			return seed;
 		}
 
-		ProtobufMessage Model(string key)
+		public ProtobufMessage Model(string key)
 		{
 			int index = _keys.IndexOf(key);
 			return index < 0 ? null : _values[index];
@@ -60,11 +61,18 @@ namespace Belsavel.Stubs.Server
 		public GameContextMessage GameContext(uint changeEventVersion)
 		{
 			var context = VersionOnly(changeEventVersion);
-			context.keys = _keys.ToArray();
-			context.values = new SelfDescribingProtobufMessage[_values.Count];
-			for (int i = 0; i < _values.Count; i++)
-				context.values[i] = new SelfDescribingProtobufMessage(_values[i]);
+			// A key starting with "@" is a model the server keeps for later, not the player's yet.
+			context.keys = _keys.Where(key => !key.StartsWith("@")).ToArray();
+			context.values = new SelfDescribingProtobufMessage[context.keys.Length];
+			for (int i = 0; i < context.keys.Length; i++)
+				context.values[i] = new SelfDescribingProtobufMessage(Model(context.keys[i]));
 			return context;
+		}
+
+		/// <summary>Puts the message in the place of the key's model.</summary>
+		public void Set(string key, ProtobufMessage message)
+		{
+			_values[_keys.IndexOf(key)] = message;
 		}
 
 		/// <summary>No models, only the change-event version (the answer that acknowledges a batch).</summary>

@@ -92,6 +92,9 @@ namespace Belsavel.Game.Bingo
 					tileIndex,
 					numbers [tileIndex]
 				);
+				// A factory's preset special tiles act on this card, as those set later do (SetSpecialTileForTile).
+				foreach (ISpecialBingoTile specialTile in bingoTile.SpecialTiles)
+					specialTile.CardContext = this;
 
 				_numberToTileMap.Add (numbers [tileIndex], bingoTile);
 			}

@@ -339,8 +339,8 @@ namespace Belsavel.Game.Tournament
         /// </summary>
         void ITournamentLeaderboardViewDelegate.HandleConnectToFacebookButtonPressed()
         {
-            FacebookManager.Instance.Login();
             StartLoadingData();
+            FacebookManager.Instance.Login();
             Refresh();
         }
 

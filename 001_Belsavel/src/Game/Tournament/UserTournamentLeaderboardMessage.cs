@@ -9,7 +9,7 @@ namespace Belsavel.Game.Tournament
 		public string fbuid;
 		public string userName;
 		public int level;
-		public int[] scores;
+		public int[] scores = new int[0];
 		public int cardsPlayed;
 		public int roundsPlayed;
 		public int rank;

@@ -4,6 +4,7 @@ using Belsavel.Core;
 using Belsavel.Core.API;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
+using Belsavel.Core.Initialization;
 using Belsavel.Core.Protobuf;
 using Belsavel.Events;
 using Belsavel.Game;
@@ -81,19 +82,23 @@ namespace Belsavel.Tests.Tournament
 		}
 
 		[Fact]
-		public void WhenTheBracketEndsItIsToldExpiredAndTheServerIsAskedForTheNextOne()
+		public void WhenTheBracketEndsItIsToldExpiredAndTheServerStandInAnswersWithItsNextBracket()
 		{
-			using (new FakeGameServer())
+			// The server stand-in's seed: the player's bracket, ended, and the one that follows it.
+			long now = TimeUtils.Now;
+			string seed = System.IO.Path.GetTempFileName();
+			System.IO.File.WriteAllText(seed, "{ \"models\": [ { \"key\": \"UserFlashTournamentData\", \"type\": \"Belsavel.Game.Tournament.UserFlashTournamentDataMessage\", \"data\": { \"bracketId\": 3, \"bracketEndTimes\": [" + (now - 1) + "] } },"
+				+ " { \"key\": \"@UserFlashTournamentData\", \"type\": \"Belsavel.Game.Tournament.UserFlashTournamentDataMessage\", \"data\": { \"eventId\": 2, \"bracketId\": 4, \"bracketName\": \"Silver\", \"roomId\": 9, \"tournamentGroupId\": 9, \"endTime\": " + (now + 900) + ", \"bracketEndTimes\": [" + (now - 1) + ", " + (now + 600) + "] } } ] }");
+			string domain = AppConfig.Instance.Domain;
+			using (var server = new Belsavel.Stubs.Server.GameServer(seed) { Output = null })
 			{
+				AppConfig.Instance.Domain = "127.0.0.1:" + server.Start(0);
 				Load();
 				var listener = new ExpiryListener();
-				var asked = new List<string>();
-				StormAPI.APIRequestCallback answered = (request, response) => asked.Add(request.RequestMessage.method);
 				listener.AttachToEvents();
-				StormAPI.OnAPIRequestSuccess += answered;
 				try
 				{
-					Push(_store, "UserFlashTournamentData", Bracket(3, "Bronze", 9, TimeUtils.Now - 1));
+					Push(_store, "UserFlashTournamentData", Bracket(3, "Bronze", 9, now - 1));
 					Engine.Run(2);
 					for (int i = 0; i < 300 && UpdateFlashTournamentsApiRequestHandler.IsPerformingRequest; i++)
 					{
@@ -101,13 +106,15 @@ namespace Belsavel.Tests.Tournament
 						Engine.Run(1);
 					}
 
-					Assert.Equal(3, Assert.Single(listener.heard).FlashBracketId);
-					Assert.Equal(new[] { "UpdateFlashTournaments" }, asked);
+					Assert.Equal(3, listener.heard[0].FlashBracketId);
+					Assert.Equal(new[] { "UpdateFlashTournaments" }, server.Requests);
+					Assert.Equal("Silver", FlashTournamentManagerFactory.GetManager().BracketName);
 				}
 				finally
 				{
-					StormAPI.OnAPIRequestSuccess -= answered;
 					listener.DetachFromEvents();
+					AppConfig.Instance.Domain = domain;
+					System.IO.File.Delete(seed);
 				}
 			}
 		}

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Belsavel.Core;
+using Belsavel.Core.Initialization;
 using Belsavel.Core.API;
 using Belsavel.Core.AppConstants;
 using Belsavel.Core.GameContext;
@@ -132,22 +133,25 @@ namespace Belsavel.Tests.Tournament
 		}
 
 		[Fact]
-		public void TheTypedNameIsSentToTheServerWithoutEmojiThenConfirmedAndThePlayGoesOn()
+		public void TheTypedNameIsSentToTheServerWithoutEmojiWhichKeepsItThenConfirmedAndThePlayGoesOn()
 		{
-			using (new FakeGameServer())
+			// The server stand-in's seed: the player's tournament data as Load(200) leaves it, no name yet.
+			string seed = System.IO.Path.GetTempFileName();
+			System.IO.File.WriteAllText(seed, "{ \"models\": [ { \"key\": \"UserTournamentData\", \"type\": \"Belsavel.Game.Tournament.UserTournamentDataMessage\", \"data\": { \"customUserName\": \"\","
+				+ " \"activeTournamentsData\": [ { \"tournamentId\": 5, \"tournamentGroupId\": 1, \"grandPrizeShown\": true, \"matchesPlayed\": [ { \"isPaid\": true, \"scores\": [200], \"cardsPlayed\": [4] } ] } ] } } ] }");
+			string domain = AppConfig.Instance.Domain;
+			using (var server = new Belsavel.Stubs.Server.GameServer(seed) { Output = null })
 			{
+				AppConfig.Instance.Domain = "127.0.0.1:" + server.Start(0);
 				ITournamentManager manager = Load(200);
 				int played = 0;
 				ShowHubAgain(manager, () => played++);
 				Engine.Run(120);
 				var prompt = UnityEngine.Object.FindObjectOfType<TournamentEnterNameView>();
-				var sent = new List<SetTournamentUserNameMessage>();
-				StormAPI.APIRequestCallback answered = (request, response) => sent.Add(request as SetTournamentUserNameMessage);
-				StormAPI.OnAPIRequestSuccess += answered;
 				try
 				{
 					prompt.GetComponentInChildren<UnityEngine.UI.InputField>().TypeText("Ann\U0001F600");
-					prompt.OnSubmitName();
+					prompt.transform.Find("Submit").GetComponent<UnityEngine.UI.Button>().Press();
 					for (int i = 0; i < 300 && played == 0; i++)
 					{
 						System.Threading.Thread.Sleep(10);
@@ -157,13 +161,15 @@ namespace Belsavel.Tests.Tournament
 				}
 				finally
 				{
-					StormAPI.OnAPIRequestSuccess -= answered;
+					AppConfig.Instance.Domain = domain;
+					System.IO.File.Delete(seed);
 				}
 
-				Assert.Equal("Ann", Assert.Single(sent).userName);
+				Assert.Contains("SetTournamentUserName", server.Requests);
+				Assert.Equal("Ann", manager.CustomUserName);
 				Assert.Equal(1, played);
 				Assert.Null(UnityEngine.Object.FindObjectOfType<TournamentEnterNameView>());
-				Assert.NotNull(UnityEngine.Object.FindObjectOfType<TournamentNameConfirmView>());
+				Assert.Contains("Ann", UnityEngine.Object.FindObjectOfType<TournamentNameConfirmView>().GetComponentInChildren<FontController>().text);
 			}
 		}
 

@@ -8,6 +8,7 @@ using Belsavel.Currency;
 using Belsavel.Game;
 using Belsavel.Game.ChangeEvents;
 using Belsavel.Game.Tournament;
+using Belsavel.Tests.Start;
 using Belsavel.UI;
 using UnityEngine;
 using Xunit;
@@ -84,27 +85,33 @@ namespace Belsavel.Tests.Tournament
 			Assert.Null(UnityEngine.Object.FindObjectOfType<FlashTournamentLeaderboardView>());
 		}
 		[Fact]
-		public void TheFlashHubShowsTheTeamScoresAndRankAndFirstThePrizesOfTheRewardedPlacesSeenOnceClosed()
+		public void FromTheStartTheFlashHubShowsThePrizesOfTheRewardedPlacesWhoseRankButtonPagesTheRankRewards()
 		{
-			Load();
-			ITournamentManager manager = TournamentManagerFactory.GetManager();
-			TournamentId bracket = manager.LoadTournamentDataByRoomId(9).TournamentId;
-			PoolRoundTiles();
+			using (var app = new StartedApp())
+			{
+				ApplicationController.Instance.GoToBingoRoom(8);
+				// The prizes of the rewarded places, from the header's payout button.
+				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<TournamentHubView>() != null));
+				app.Press("TournamentHubDialog/Info/FlashTournamentInfoContainer/Payout");
+				app.Press("FlashTournamentRewardDialog/Second/RankButton");
+				var view = UnityEngine.Object.FindObjectOfType<FlashTournamentRankRewardsView>();
+				Func<string> rank = () => view.transform.Find("Rank").GetComponent<FontController>().text;
+				var ranks = new List<string> { rank() };
+				for (int page = 0; page < 3; page++)
+				{
+					app.Press("FlashTournamentRankRewardsDialog/NextButton");
+					ranks.Add(rank());
+				}
+				app.Press("FlashTournamentRankRewardsDialog/PreviousButton");
+				ranks.Add(rank());
+				app.Press("FlashTournamentRankRewardsDialog/Close");
+				app.Press("FlashTournamentRewardDialog/Close");
 
-			// As the pregame state of the flash room presents the hub on the first entry.
-			_hub = manager.PresentTournamentHubDialog(bracket, "Bronze Room", () => { }, false);
-			Engine.Run(5);
-			var scoreBar = UnityEngine.Object.FindObjectOfType<FlashTournamentHubScoreBarView>();
-			Func<string, string> label = path => scoreBar.transform.Find(path).GetComponent<FontController>().text;
-			var payout = UnityEngine.Object.FindObjectOfType<FlashTournamentPayoutView>();
-			string[] places = new[] { "First", "Second", "Third" }.Select(place => payout.transform.Find(place + "/Rank").GetComponent<FontController>().text).ToArray();
-			payout.OnCloseButtonPressed();
-			Engine.Run(2);
-
-			Assert.Equal(new[] { "2nd", "90", "50" }, new[] { label("Rank"), label("UserTeamScore"), label("OtherTeamScore") });
-			Assert.Equal(new[] { "1st", "4th", "11th" }, places);
-			Assert.True(manager.LoadUserTournamentDataByTournamentId(bracket).HasGrandPrizeShown);
-			Assert.Equal(3, Queued<MarkFlashTournamentGrandPrizeSeenChangeEventMessage>().bracketId);
+				Assert.Equal(new[] { "2nd", "3rd", "1st", "2nd", "1st" }, ranks.Select(label => label.Split(' ').Last()));
+				Assert.Null(UnityEngine.Object.FindObjectOfType<FlashTournamentRankRewardsView>());
+				Assert.True(TournamentManagerFactory.GetManager().LoadUserTournamentDataByTournamentId(TournamentManagerFactory.GetManager().LoadTournamentDataByRoomId(8).TournamentId).HasGrandPrizeShown);
+				app.Press("TournamentHubDialog/Close", 10);
+			}
 		}
 		[Fact]
 		public void AfterTheThirdRoundTheFlashHubShowsTheTeamSummaryWhoseReplayStartsTheNextMatchUnpaid()

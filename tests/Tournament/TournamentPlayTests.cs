@@ -12,6 +12,7 @@ using Belsavel.Game.Tournament;
 using Belsavel.Tests.Start;
 using Belsavel.UI;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Belsavel.Tests.Tournament
@@ -79,23 +80,30 @@ namespace Belsavel.Tests.Tournament
 		}
 
 		[Fact]
-		public void TheHubShowsThreeRoundsAndTheEntryFeeAndItsButtonPaysAndStartsTheGame()
+		public void FromTheStartTheHubShowsThreeRoundsAndItsButtonPaysTheFeeAndTheServerDrawsTheRoundsGame()
 		{
-			ITournamentManager manager = LoadTournament(100);
-			int played = 0;
+			using (var app = new StartedApp())
+			{
+				const int coins = 1; // the seed's cash currency, in which the fee is set
+				ICurrencyManager wallet = CurrencyManagerFactory.GetCurrencyManager();
+				ApplicationController.Instance.GoToBingoRoom(7);
+				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectsOfType<TournamentRoundItemView>().Length == 3));
+				long before = wallet.GetUserCurrency(coins).Amount;
+				app.Press("TournamentHubDialog/Replay");
+				// The card picker's card (as its button does).
+				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<CardSelectItemView>() != null));
+				UnityEngine.Object.FindObjectOfType<CardSelectItemView>().OnTapCardItem();
+				Assert.True(app.FramesUntil(() => app.Lines.Any(line => line.StartsWith("[server] GenerateAndStartBingoTournamentGame answered: BingoGameData"))));
 
-			TournamentHubView view = ShowHub(manager, () => played++);
-			string[] labels = view.GetComponentsInChildren<FontController>().Select(label => label.text).ToArray();
-			TournamentRoundItemView[] rounds = view.GetComponentsInChildren<TournamentRoundItemView>();
-			view.OnReplayButtonPressed();
-
-			Assert.Equal(3, rounds.Length);
-			Assert.Contains("Candy Room", labels);
-			Assert.Contains("30", labels);
-			Assert.NotNull(view.GetComponentInChildren<TournamentHubHeaderView>());
-			Assert.NotNull(view.GetComponentInChildren<TournamentHubScoreBarView>());
-			Assert.Equal(1, played);
-			Assert.Equal(70, _wallet.GetUserCurrency(kCoins).Amount);
+				// The fee (30) and the card (10).
+				Assert.Equal(before - 40, wallet.GetUserCurrency(coins).Amount);
+				TournamentMatchUserData match = Assert.Single(TournamentManagerFactory.GetManager().LoadUserTournamentDataByTournamentId(kTournament).MatchData);
+				Assert.True(match.IsPaid);
+				Assert.Single(match.RoundData);
+				// Back to the lobby, as the room's Home does: the room stops listening to the tournaments.
+				ApplicationController.Instance.GoToLobby();
+				app.Frames(10);
+			}
 		}
 
 		[Fact]
@@ -139,47 +147,33 @@ namespace Belsavel.Tests.Tournament
 		}
 
 		[Fact]
-		public void TheHubsLeaderboardButtonAsksTheServerForFreshBoardsAndShowsThemWithThePlayersRowPinned()
+		public void FromTheStartTheHubsLeaderboardButtonShowsTheBoardsTabsAndACancelledFacebookConnect()
 		{
-			using (new FakeGameServer())
+			using (var app = new StartedApp())
 			{
-				ITournamentManager manager = LoadTournament(100);
-				GameContextModel<AppConstantsMessage, AppConstants>.Instance.InitGameContextModel(_store, "AppConstants", CacheDataType.System);
-				Push(_store, "AppConstants", new AppConstantsMessage { tournamentLeaderboardsUpdateBufferTime = 60 });
-				manager.StartTournament(kTournament, 1);
-				manager.LoadUserTournamentDataByTournamentId(kTournament).MatchData.GetLast().AddRound();
-				manager.AddRoundResult(kTournament, 200, 4);
-				ObjectPoolFactory.GetObjectPool().AddObject(UnityEngine.Object.Instantiate(Resources.Load<GameObject>("LeaderboardUserRow")), "LeaderboardUserRow", 1);
-				TournamentHubView hub = ShowHub(manager, () => { });
-
-				var asked = new List<string>();
-				StormAPI.APIRequestCallback answered = (request, response) => asked.Add(request.RequestMessage.method);
-				StormAPI.OnAPIRequestSuccess += answered;
-				hub.OnLeaderboardButtonPressed();
-				Engine.Run(2);
+				ApplicationController.Instance.GoToBingoRoom(7);
+				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<TournamentHubView>() != null));
+				// Before any round of the player's.
+				app.Press("TournamentHubDialog/Leaderboard");
 				var view = UnityEngine.Object.FindObjectOfType<TournamentLeaderboardView>();
-				Func<string, bool> shown = path => view.transform.Find(path).gameObject.activeSelf;
-				try
-				{
-					for (int i = 0; i < 300 && (asked.Count == 0 || !shown("Available")); i++)
-					{
-						System.Threading.Thread.Sleep(10);
-						Engine.Run(1);
-					}
+				Func<string, bool> shown = path => view.transform.Find(path).gameObject.activeInHierarchy;
+				Func<string[]> names = () => view.GetComponentsInChildren<TournamentLeaderboardItemView>().Select(row => row.transform.Find("Front/Name").GetComponent<FontController>().text).ToArray();
+				Assert.True(app.FramesUntil(() => shown("Available") && names().Length > 0));
+				Assert.Contains("Rival One", names());
 
-					Assert.Equal(new[] { "GetTournamentLeaderboards" }, asked);
-					Assert.False(shown("Loading"));
-					TournamentLeaderboardItemView pinned = view.transform.Find("Available/UserRow").GetComponentInChildren<TournamentLeaderboardItemView>();
-					Assert.Equal("2", pinned.transform.Find("Front/Rank").GetComponent<FontController>().text);
-					Assert.Equal("200", pinned.transform.Find("Back/Round1").GetComponent<FontController>().text);
-				}
-				finally
-				{
-					StormAPI.OnAPIRequestSuccess -= answered;
-					// Closing the leaderboard detaches it from the Facebook and tournament events.
-					view.OnClosePressed();
-					Engine.Run(2);
-				}
+				// The previous tournament's board, then the friends' one, which asks for Facebook first.
+				app.Press("Tabs/Previous");
+				Assert.True(app.FramesUntil(() => names().Contains("Old Champ")));
+				Assert.False(view.transform.Find("Tabs/Current").GetComponent<Toggle>().isOn);
+				app.Press("Tabs/Friends");
+				Assert.True(shown("ConnectToFacebook"));
+				// The Facebook login ends cancelled (the stand-in's default): the board asks again.
+				app.Press("ConnectToFacebook/Connect");
+				Assert.False(shown("Loading"));
+				Assert.True(shown("ConnectToFacebook"));
+				app.Press("LeaderboardDialog/Close");
+				Assert.Null(UnityEngine.Object.FindObjectOfType<TournamentLeaderboardView>());
+				app.Press("TournamentHubDialog/Close", 10);
 			}
 		}
 

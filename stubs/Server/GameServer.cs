@@ -135,8 +135,9 @@ namespace Belsavel.Stubs.Server
 				GameContextMessage tournamentContext = _seed.VersionOnly(ChangeEventVersion);
 				if (method == "Login")
 				{
-					response.gameContext = ProtobufMessage.Serialize(_seed.GameContext(ChangeEventVersion));
-					Say("login answered: user " + _seed.UserName + ", game context with " + _seed.Keys.Length + " models");
+					GameContextMessage login = _seed.GameContext(ChangeEventVersion);
+					response.gameContext = ProtobufMessage.Serialize(login);
+					Say("login answered: user " + _seed.UserName + ", game context with " + login.keys.Length + " models");
 				}
 				else if (message is GenerateAndStartBingoGameMessage)
 				{

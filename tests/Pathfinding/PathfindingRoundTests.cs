@@ -97,6 +97,8 @@ namespace Belsavel.Tests.Pathfinding
 				// The card's preset chest sits on the tile its data names.
 				IBingoCardController card = room.BingoGame.CardCollection.GetCardForIndex(0);
 				Assert.Equal(new[] { 6 }, Enumerable.Range(0, 25).Where(i => card.GetTileDataAtIndex(i).SpecialTiles.OfType<SpecialBingoTileChest>().Any()));
+				// It acts on this card, as the special tiles set during the round do.
+				Assert.IsNotType<NullSpecialTileCardContext>(card.GetTileDataAtIndex(6).SpecialTiles[0].CardContext);
 				// The card's own progress strip, presented by its card as the round lays the cards out: an item for the target.
 				PathfindingCardProgressView strip = Assert.Single(room.GetComponentInChildren<BingoCardView>().GetComponentsInChildren<PathfindingCardProgressView>());
 				Transform item = Assert.Single(strip.GetComponentsInChildren<PathfindingCardProgressItemView>()).transform;

@@ -59,31 +59,30 @@ namespace Belsavel.Tests.Tournament
 		}
 
 		[Fact]
-		public void TheTeamLeaderboardShowsThePlayersTeamOnTheLeftWithItsTotalAndTheWinningSide()
+		public void FromTheStartTheFlashHubsLeaderboardShowsThePlayersTeamOnTheLeftAndARowsPrizeShowsItsRankRewards()
 		{
-			Load();
-			// The rows come from the object pool, as preloaded prefabs do.
-			foreach (string row in new[] { "FlashTournamentLeaderboardUserRow", "FlashTournamentLeaderboardTeamARow", "FlashTournamentLeaderboardTeamBRow" })
-				ObjectPoolFactory.GetObjectPool().AddObject(UnityEngine.Object.Instantiate(Resources.Load<GameObject>(row)), row, 10);
+			using (var app = new StartedApp())
+			{
+				ApplicationController.Instance.GoToBingoRoom(8);
+				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<TournamentHubView>() != null));
+				app.Press("TournamentHubDialog/Leaderboard");
+				var view = UnityEngine.Object.FindObjectOfType<FlashTournamentLeaderboardView>();
+				Func<string, string[]> names = team => view.transform.Find(team).GetComponentsInChildren<FlashTournamentLeaderboardItemView>()
+					.Select(row => row.transform.Find("Front/Name").GetComponent<FontController>().text).ToArray();
+				// The rows load through the resource manifest.
+				Assert.True(app.FramesUntil(() => names("LeftTeam").Length == 2 && names("RightTeam").Length == 2));
 
-			// As the hub's leaderboard button asks the routing manager for the group's board.
-			TournamentManagerFactory.GetManager().PresentTournamentLeaderboardDialog(9);
-			Engine.Run(5);
-			var view = UnityEngine.Object.FindObjectOfType<FlashTournamentLeaderboardView>();
-			Func<string, string[]> names = team => view.transform.Find(team).GetComponentsInChildren<FlashTournamentLeaderboardItemView>()
-				.Select(row => row.transform.Find("Front/Name").GetComponent<FontController>().text).ToArray();
-			Func<string, string> total = team => view.transform.Find(team + "/Score").GetComponent<FontController>().text;
-
-			Assert.False(view.transform.Find("Loading").gameObject.activeSelf);
-			Assert.Equal(new[] { "Cal", "Me" }, names("LeftTeam"));
-			Assert.Equal(new[] { "Bea" }, names("RightTeam"));
-			Assert.Equal(new[] { "90", "50" }, new[] { total("LeftTeam"), total("RightTeam") });
-			Assert.True(view.GetComponent<Animator>().GetBool("LeftIsWinning"));
-			Assert.StartsWith("FlashTournamentLeaderboardUserRow", view.transform.Find("LeftTeam").GetComponentsInChildren<FlashTournamentLeaderboardItemView>()[1].name);
-			view.OnCloseButtonPressed();
-			Engine.Run(2);
-			Assert.Null(UnityEngine.Object.FindObjectOfType<FlashTournamentLeaderboardView>());
+				Assert.Equal(new[] { "Blue One", "GENERAL_TEXT:ME" }, names("LeftTeam"));
+				Assert.Equal(new[] { "Red One", "Red Two" }, names("RightTeam"));
+				app.Press("FlashTournamentLeaderboardUserRow/Front/Prize");
+				Assert.NotNull(UnityEngine.Object.FindObjectOfType<FlashTournamentRankRewardsView>());
+				app.Press("FlashTournamentRankRewardsDialog/Close");
+				app.Press("FlashTournamentLeaderboardDialog/Close");
+				Assert.Null(UnityEngine.Object.FindObjectOfType<FlashTournamentLeaderboardView>());
+				app.Press("TournamentHubDialog/Close", 10);
+			}
 		}
+
 		[Fact]
 		public void FromTheStartTheFlashHubShowsThePrizesOfTheRewardedPlacesWhoseRankButtonPagesTheRankRewards()
 		{

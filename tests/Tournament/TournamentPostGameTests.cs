@@ -1,8 +1,11 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Belsavel.Core;
+using Belsavel.Core.API;
 using Belsavel.Core.AppConstants;
 using Belsavel.Core.GameContext;
+using Belsavel.Core.Protobuf;
 using Belsavel.Game;
 using Belsavel.Game.Bingo;
 using Belsavel.Game.ChangeEvents;
@@ -79,6 +82,18 @@ namespace Belsavel.Tests.Tournament
 			var sent = Queued<CompleteTournamentRoundChangeEventMessage>();
 			Assert.Equal(new[] { 5, 1, 1, 165 }, new[] { sent.tournamentId, sent.matchNumber, sent.roundNumber, sent.score });
 			Assert.Equal(new[] { 165 }, manager.LoadUserTournamentDataByTournamentId(kTournament).MatchData.GetLast().Scores);
+
+			// The server stand-in, on the project's seed (rivals at 900, 600 and 300), applies the queued events and answers with the score and rank.
+			using (var server = new Belsavel.Stubs.Server.GameServer(new Belsavel.Host.Settings().SeedPath) { Output = null })
+			{
+				var request = new ApplyChangesMessage { RequestMessage = new RequestMessage { method = "ApplyChanges", changeEvents = _events.ChangeEvents.ToArray().Select(change => new SelfDescribingProtobufMessage((ProtobufMessage)change)).ToArray() } };
+				var answer = ProtobufMessage.Deserialize<GameContextMessage>(server.Answer("ApplyChanges", ProtobufMessage.Serialize(request)).gameContext);
+				Func<string, object> model = key => answer.values[Array.IndexOf(answer.keys, key)].GetContainedMessage();
+
+				var user = (UserTournamentDataMessage)model("UserTournamentData");
+				Assert.Equal(new[] { 165 }, user.activeTournamentsData.Single(room => room.tournamentId == 5).matchesPlayed.Single().scores);
+				Assert.Equal(4, ((TournamentLeaderboardListMessage)model("TournamentLeaderboards")).values.Single(board => board.tournamentId == 5).playerGlobalInfo.rank);
+			}
 		}
 
 		[Fact]

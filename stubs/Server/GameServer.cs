@@ -5,7 +5,8 @@
 // version; a batch with an event it cannot apply (of unknown type, unreadable, or refused by
 // Seed.Apply) is answered with the sync error (UnknownFieldsError) and the version reached. A
 // GenerateAndStartBingoGame request is answered with a game drawn for it (BingoGameGenerator);
-// the bingo events' requests and change events go through EventService. It keeps everything in memory and says what it saw on its Output.
+// the bingo events' requests and change events go through EventService, the tournament requests
+// and change events to TournamentService. It keeps everything in memory and says what it saw on its Output.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -25,6 +26,7 @@ namespace Belsavel.Stubs.Server
 		readonly HttpListener _listener = new HttpListener();
 		readonly object _lock = new object();
 		readonly Seed _seed;
+		readonly TournamentService _tournaments;
 		readonly List<string> _requests = new List<string>();
 		readonly List<string> _changeEvents = new List<string>();
 		Thread _thread;
@@ -40,6 +42,7 @@ namespace Belsavel.Stubs.Server
 		public GameServer(string seedPath)
 		{
 			_seed = Seed.Load(seedPath);
+			_tournaments = new TournamentService(_seed);
 		}
 
 		/// <summary>The request names in the order they came.</summary>
@@ -129,10 +132,12 @@ namespace Belsavel.Stubs.Server
 					response.gameContext = ProtobufMessage.Serialize(_seed.VersionOnly(ChangeEventVersion));
 					return response;
 				}
+				GameContextMessage tournamentContext = _seed.VersionOnly(ChangeEventVersion);
 				if (method == "Login")
 				{
-					response.gameContext = ProtobufMessage.Serialize(_seed.GameContext(ChangeEventVersion));
-					Say("login answered: user " + _seed.UserName + ", game context with " + _seed.Keys.Length + " models");
+					GameContextMessage login = _seed.GameContext(ChangeEventVersion);
+					response.gameContext = ProtobufMessage.Serialize(login);
+					Say("login answered: user " + _seed.UserName + ", game context with " + login.keys.Length + " models");
 				}
 				else if (message is GenerateAndStartBingoGameMessage)
 				{
@@ -142,6 +147,11 @@ namespace Belsavel.Stubs.Server
 					context.values = new[] { new SelfDescribingProtobufMessage(game) };
 					response.gameContext = ProtobufMessage.Serialize(context);
 					Say(method + " answered: a game of " + game.cards.Length + " cards");
+				}
+				else if (_tournaments.Answer(message, tournamentContext))
+				{
+					response.gameContext = ProtobufMessage.Serialize(tournamentContext);
+					Say(method + " answered: " + string.Join(", ", tournamentContext.keys));
 				}
 				else
 				{
@@ -177,6 +187,7 @@ namespace Belsavel.Stubs.Server
 					continue;
 				if (!_seed.Apply(changeEvent))
 					return Refuse(changeEvent);
+				_tournaments.Apply(changeEvent);
 				ChangeEventVersion = version;
 				_changeEvents.Add(version + " " + changeEvent.GetType().Name);
 			}

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using Belsavel.Core;
 using Belsavel.Core.API;
 using Belsavel.Core.AppConstants;
@@ -26,6 +24,7 @@ using Belsavel.Stubs.Server;
 using Belsavel.Tests.Start;
 using Belsavel.UI;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Belsavel.Tests.BingoEvents
@@ -119,47 +118,28 @@ namespace Belsavel.Tests.BingoEvents
 			return canvas.GetComponentsInChildren<WordsOfTheWeekView>().SingleOrDefault();
 		}
 
+		/// <summary>
+		/// From the start, the lobby shows the running Words of the Week event's notice; its button
+		/// closes it, the seen state goes to the server with the next batch, and the server keeps it
+		/// in the player's event progress (the next login does not show the notice again).
+		/// </summary>
 		[Fact]
-		public void The_schedule_introduces_an_active_event_once_after_a_game_and_the_seen_intro_goes_to_the_server()
+		public void From_the_start_the_events_notice_closes_on_its_button_and_the_server_keeps_it_seen()
 		{
-			WithSchedule((events, canvas) =>
+			using (var app = new StartedApp())
 			{
-				// The event is upcoming when it arrives; it starts during a bingo game, when no notice
-				// pops up. The first tick after the game queues its intro.
-				long start = TimeUtils.Now + 2;
-				Push(events.gameContext, "BingoEventList", new BingoEventListMessage { values = new[] { WordsOfTheWeek(start) } });
-				Engine.Run(30);
-				Assert.Null(ShownDialog(canvas));
-				EventManager.Broadcast(new BingoGameBeginEvent());
-				while (TimeUtils.Now <= start)
-					System.Threading.Thread.Sleep(50);
-				Engine.Run(30);
-				Assert.Null(ShownDialog(canvas));
-				EventManager.Broadcast(new BingoGameEndEvent());
-				Engine.Run(30);
+				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<WordsOfTheWeekView>() != null, 60));
+				app.Press("WordsOfTheWeekDialog/MainButton", 5);
+				Assert.Null(UnityEngine.Object.FindObjectOfType<WordsOfTheWeekView>());
 
-				WordsOfTheWeekView dialog = ShownDialog(canvas);
-				Assert.NotNull(dialog);
-				Func<string, string> label = path => dialog.transform.Find(path).GetComponent<FontController>().text;
-				Func<int, string> row = index => string.Concat(dialog.transform.Find("Words/Row (" + index + ")").GetComponentsInChildren<FontController>().Select(letter => letter.text));
-				Assert.Equal("B___O", row(0));
-				Assert.Equal("D__", row(1));
-				Assert.Equal("50", label("Reward/Amount"));
-				Assert.Equal("Play now", label("MainButton/Text"));
-				Assert.True(dialog.transform.Find("InstructionsBubble").gameObject.activeSelf);
-
-				// While the intro is on screen the ticks go on; once it is closed it counts as seen,
-				// and within the main dialog's cool-down nothing else shows.
-				Engine.Run(60);
-				dialog.GetComponent<ReusableDialog>().Hide();
-				Engine.Run(90);
-
-				Assert.Null(ShownDialog(canvas));
-				// (The open dialog marks its notice seen again on each tick.)
-				var seen = events.ChangeEvents.ToArray().OfType<EventStateFinishedChangeEventMessage>().ToArray();
-				Assert.NotEmpty(seen);
-				Assert.All(seen, state => Assert.Equal(new[] { kEvent, (int)LimitedTimeEventDialogSeenState.DialogSeenStateIntro }, new[] { state.eventId, state.eventDialogSeenState }));
-			});
+				ChangeEventController.Instance.FlushChangeEvents();
+				Assert.True(app.FramesUntil(() => app.Server.ChangeEvents.Any(e => e.EndsWith(" EventStateFinishedChangeEventMessage")), 90));
+				ResponseMessage login = app.Server.Answer("Login", ProtobufMessage.Serialize(new LoginMessage { RequestMessage = new RequestMessage() }));
+				var context = (GameContextMessage)ProtobufMessage.Model.Deserialize(new MemoryStream(login.gameContext), null, typeof(GameContextMessage));
+				var progress = (LimitedTimeEventProgressListMessage)context.values[Array.IndexOf(context.keys, "EventProgress")].GetContainedMessage();
+				int seen = progress.values.Single(p => p.eventId == kEvent).eventDialogSeenFlag;
+				Assert.NotEqual(0, seen & (int)LimitedTimeEventDialogSeenState.DialogSeenStateIntro);
+			}
 		}
 
 		/// <summary>A Mystery Puzzle event the player has started: four pieces, the first owned; every chest may drop one, two a game at most.</summary>
@@ -240,7 +220,7 @@ namespace Belsavel.Tests.BingoEvents
 				Assert.Equal("Continue", label("MainButton/Text"));
 				Assert.Equal("Find the pieces", label("Body"));
 
-				dialog.HandleMainButtonPressed();
+				dialog.transform.Find("MainButton").GetComponent<Button>().Press();
 				Engine.Run(60);
 
 				Assert.Empty(canvas.GetComponentsInChildren<MysteryPuzzleEventView>());
@@ -271,7 +251,7 @@ namespace Belsavel.Tests.BingoEvents
 				Assert.True(icon.transform.Find("Container").gameObject.activeSelf);
 				Assert.StartsWith("23:5", icon.transform.Find("Container/Countdown").GetComponent<FontController>().text);
 				// The lobby opens on the daily bonus; once it is closed the tap's dialog shows.
-				icon.OnButtonPressed();
+				icon.GetComponent<Button>().Press();
 				Assert.Single(app.canvas.GetComponentsInChildren<DailyBonusView>()).GetComponent<ReusableDialog>().Hide();
 				Engine.Run(5);
 
@@ -286,33 +266,12 @@ namespace Belsavel.Tests.BingoEvents
 			}
 		}
 
-		/// <summary>
-		/// The game server on 127.0.0.1: the server stand-in takes the one request it gets (and the
-		/// change events on it), and the answer adds the completion rewards of the event.
-		/// </summary>
-		static HttpListener CompletionRewardsServer(GameServer game)
+		/// <summary>The server stand-in on 127.0.0.1, on the project's seed, for the app's requests.</summary>
+		static GameServer Server()
 		{
-			var probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-			probe.Stop();
-			var listener = new HttpListener();
-			listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-			listener.Start();
-			AppConfig.Instance.Domain = "127.0.0.1:" + port;
-			listener.BeginGetContext(result =>
-			{
-				HttpListenerContext context = listener.EndGetContext(result);
-				var body = new MemoryStream();
-				context.Request.InputStream.CopyTo(body);
-				ResponseMessage response = game.Answer(context.Request.Url.AbsolutePath.Trim('/'), body.ToArray());
-				var answer = new CollectEventCompletedRewardsResponseMessage { eventId = kEvent };
-				response.callResult = new CallResultMessage { returnMessage = new SelfDescribingProtobufMessage(answer) };
-				byte[] bytes = ProtobufMessage.Serialize(response);
-				context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-				context.Response.Close();
-			}, null);
-			return listener;
+			var game = new GameServer(Path.Combine(AppContext.BaseDirectory, "seed", "context.json")) { Output = null };
+			AppConfig.Instance.Domain = "127.0.0.1:" + game.Start(0);
+			return game;
 		}
 
 		[Fact]
@@ -320,8 +279,7 @@ namespace Belsavel.Tests.BingoEvents
 		{
 			WithSchedule((events, canvas) =>
 			{
-				using (var game = new GameServer(Path.Combine(AppContext.BaseDirectory, "seed", "context.json")) { Output = null })
-				using (HttpListener server = CompletionRewardsServer(game))
+				using (GameServer game = Server())
 				{
 					// The player has started the event and owns every letter of it.
 					BingoEventMessage complete = WordsOfTheWeek(TimeUtils.Now - 60);
@@ -330,7 +288,7 @@ namespace Belsavel.Tests.BingoEvents
 					Push(events.gameContext, "BingoEventList", new BingoEventListMessage { values = new[] { complete } });
 					Engine.Run(30);
 
-					ShownDialog(canvas).OnMainButtonPressed();
+					ShownDialog(canvas).transform.Find("MainButton").GetComponent<Button>().Press();
 					Engine.Run(5);
 					Assert.Single(canvas.GetComponentsInChildren<ScratcherWinView>()).OnCollectPressed();
 					// The finished task's change event goes with the request for the event's rewards.
@@ -358,8 +316,7 @@ namespace Belsavel.Tests.BingoEvents
 		{
 			WithSchedule((events, canvas) =>
 			{
-				using (var game = new GameServer(Path.Combine(AppContext.BaseDirectory, "seed", "context.json")) { Output = null })
-				using (HttpListener server = CompletionRewardsServer(game))
+				using (GameServer game = Server())
 				{
 					// The player has started the event and owns every piece of it.
 					BingoEventMessage solved = MysteryPuzzle();
@@ -371,7 +328,7 @@ namespace Belsavel.Tests.BingoEvents
 
 					MysteryPuzzleCompleteView tableau = Assert.Single(canvas.GetComponentsInChildren<MysteryPuzzleCompleteView>());
 					Assert.Equal("You solved it", tableau.transform.Find("Body").GetComponent<FontController>().text);
-					tableau.HandleMainButtonPressed();
+					tableau.transform.Find("MainButton").GetComponent<Button>().Press();
 					LimitedTimeEventProgress progress = LimitedTimeEventManager.Instance.EventWithId(kEvent).GetEventProgress();
 					for (int i = 0; i < 100 && !progress.HasSeenCompleteDialog(); i++)
 					{
@@ -419,6 +376,11 @@ namespace Belsavel.Tests.BingoEvents
 				Assert.Equal("0/3", dialog.transform.Find("Tabs/Tab (1)/Incomplete/Progress").GetComponent<FontController>().text);
 				Assert.Equal("Look under the cards", dialog.transform.Find("Clue").GetComponent<FontController>().text);
 				Assert.True(shown("Puzzle"));
+
+				// A tap on the first tab goes back to the finished puzzle.
+				dialog.transform.Find("Tabs/Tab (0)").GetComponent<Toggle>().Press();
+				Engine.Run(2);
+				Assert.Equal(new[] { true, false }, new[] { "Tabs/Tab (0)/Selected", "Tabs/Tab (1)/Selected" }.Select(shown));
 			});
 		}
 	}

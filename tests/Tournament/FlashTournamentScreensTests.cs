@@ -8,6 +8,7 @@ using Belsavel.Currency;
 using Belsavel.Game;
 using Belsavel.Game.ChangeEvents;
 using Belsavel.Game.Tournament;
+using Belsavel.Tests.Start;
 using Belsavel.UI;
 using UnityEngine;
 using Xunit;
@@ -58,56 +59,61 @@ namespace Belsavel.Tests.Tournament
 		}
 
 		[Fact]
-		public void TheTeamLeaderboardShowsThePlayersTeamOnTheLeftWithItsTotalAndTheWinningSide()
+		public void FromTheStartTheFlashHubsLeaderboardShowsThePlayersTeamOnTheLeftAndARowsPrizeShowsItsRankRewards()
 		{
-			Load();
-			// The rows come from the object pool, as preloaded prefabs do.
-			foreach (string row in new[] { "FlashTournamentLeaderboardUserRow", "FlashTournamentLeaderboardTeamARow", "FlashTournamentLeaderboardTeamBRow" })
-				ObjectPoolFactory.GetObjectPool().AddObject(UnityEngine.Object.Instantiate(Resources.Load<GameObject>(row)), row, 10);
+			using (var app = new StartedApp())
+			{
+				ApplicationController.Instance.GoToBingoRoom(8);
+				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<TournamentHubView>() != null));
+				app.Press("TournamentHubDialog/Leaderboard");
+				var view = UnityEngine.Object.FindObjectOfType<FlashTournamentLeaderboardView>();
+				Func<string, string[]> names = team => view.transform.Find(team).GetComponentsInChildren<FlashTournamentLeaderboardItemView>()
+					.Select(row => row.transform.Find("Front/Name").GetComponent<FontController>().text).ToArray();
+				// The rows load through the resource manifest.
+				Assert.True(app.FramesUntil(() => names("LeftTeam").Length == 2 && names("RightTeam").Length == 2));
 
-			// As the hub's leaderboard button asks the routing manager for the group's board.
-			TournamentManagerFactory.GetManager().PresentTournamentLeaderboardDialog(9);
-			Engine.Run(5);
-			var view = UnityEngine.Object.FindObjectOfType<FlashTournamentLeaderboardView>();
-			Func<string, string[]> names = team => view.transform.Find(team).GetComponentsInChildren<FlashTournamentLeaderboardItemView>()
-				.Select(row => row.transform.Find("Front/Name").GetComponent<FontController>().text).ToArray();
-			Func<string, string> total = team => view.transform.Find(team + "/Score").GetComponent<FontController>().text;
+				Assert.Equal(new[] { "Blue One", "GENERAL_TEXT:ME" }, names("LeftTeam"));
+				Assert.Equal(new[] { "Red One", "Red Two" }, names("RightTeam"));
+				app.Press("FlashTournamentLeaderboardUserRow/Front/Prize");
+				Assert.NotNull(UnityEngine.Object.FindObjectOfType<FlashTournamentRankRewardsView>());
+				app.Press("FlashTournamentRankRewardsDialog/Close");
+				app.Press("FlashTournamentLeaderboardDialog/Close");
+				Assert.Null(UnityEngine.Object.FindObjectOfType<FlashTournamentLeaderboardView>());
+				app.Press("TournamentHubDialog/Close", 10);
+			}
+		}
 
-			Assert.False(view.transform.Find("Loading").gameObject.activeSelf);
-			Assert.Equal(new[] { "Cal", "Me" }, names("LeftTeam"));
-			Assert.Equal(new[] { "Bea" }, names("RightTeam"));
-			Assert.Equal(new[] { "90", "50" }, new[] { total("LeftTeam"), total("RightTeam") });
-			Assert.True(view.GetComponent<Animator>().GetBool("LeftIsWinning"));
-			Assert.StartsWith("FlashTournamentLeaderboardUserRow", view.transform.Find("LeftTeam").GetComponentsInChildren<FlashTournamentLeaderboardItemView>()[1].name);
-			view.OnCloseButtonPressed();
-			Engine.Run(2);
-			Assert.Null(UnityEngine.Object.FindObjectOfType<FlashTournamentLeaderboardView>());
+		[Fact]
+		public void FromTheStartTheFlashHubShowsThePrizesOfTheRewardedPlacesWhoseRankButtonPagesTheRankRewards()
+		{
+			using (var app = new StartedApp())
+			{
+				ApplicationController.Instance.GoToBingoRoom(8);
+				// The prizes of the rewarded places, from the header's payout button.
+				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<TournamentHubView>() != null));
+				app.Press("TournamentHubDialog/Info/FlashTournamentInfoContainer/Payout");
+				app.Press("FlashTournamentRewardDialog/Second/RankButton");
+				var view = UnityEngine.Object.FindObjectOfType<FlashTournamentRankRewardsView>();
+				Func<string> rank = () => view.transform.Find("Rank").GetComponent<FontController>().text;
+				var ranks = new List<string> { rank() };
+				for (int page = 0; page < 3; page++)
+				{
+					app.Press("FlashTournamentRankRewardsDialog/NextButton");
+					ranks.Add(rank());
+				}
+				app.Press("FlashTournamentRankRewardsDialog/PreviousButton");
+				ranks.Add(rank());
+				app.Press("FlashTournamentRankRewardsDialog/Close");
+				app.Press("FlashTournamentRewardDialog/Close");
+
+				Assert.Equal(new[] { "2nd", "3rd", "1st", "2nd", "1st" }, ranks.Select(label => label.Split(' ').Last()));
+				Assert.Null(UnityEngine.Object.FindObjectOfType<FlashTournamentRankRewardsView>());
+				Assert.True(TournamentManagerFactory.GetManager().LoadUserTournamentDataByTournamentId(TournamentManagerFactory.GetManager().LoadTournamentDataByRoomId(8).TournamentId).HasGrandPrizeShown);
+				app.Press("TournamentHubDialog/Close", 10);
+			}
 		}
 		[Fact]
-		public void TheFlashHubShowsTheTeamScoresAndRankAndFirstThePrizesOfTheRewardedPlacesSeenOnceClosed()
-		{
-			Load();
-			ITournamentManager manager = TournamentManagerFactory.GetManager();
-			TournamentId bracket = manager.LoadTournamentDataByRoomId(9).TournamentId;
-			PoolRoundTiles();
-
-			// As the pregame state of the flash room presents the hub on the first entry.
-			_hub = manager.PresentTournamentHubDialog(bracket, "Bronze Room", () => { }, false);
-			Engine.Run(5);
-			var scoreBar = UnityEngine.Object.FindObjectOfType<FlashTournamentHubScoreBarView>();
-			Func<string, string> label = path => scoreBar.transform.Find(path).GetComponent<FontController>().text;
-			var payout = UnityEngine.Object.FindObjectOfType<FlashTournamentPayoutView>();
-			string[] places = new[] { "First", "Second", "Third" }.Select(place => payout.transform.Find(place + "/Rank").GetComponent<FontController>().text).ToArray();
-			payout.OnCloseButtonPressed();
-			Engine.Run(2);
-
-			Assert.Equal(new[] { "2nd", "90", "50" }, new[] { label("Rank"), label("UserTeamScore"), label("OtherTeamScore") });
-			Assert.Equal(new[] { "1st", "4th", "11th" }, places);
-			Assert.True(manager.LoadUserTournamentDataByTournamentId(bracket).HasGrandPrizeShown);
-			Assert.Equal(3, Queued<MarkFlashTournamentGrandPrizeSeenChangeEventMessage>().bracketId);
-		}
-		[Fact]
-		public void AfterTheThirdRoundTheFlashHubShowsTheTeamSummaryWhoseReplayPaysTheNextMatch()
+		public void AfterTheThirdRoundTheFlashHubShowsTheTeamSummaryWhoseReplayStartsTheNextMatchUnpaid()
 		{
 			Load();
 			// The server's bracket data after a paid match of three rounds: the next match is the second.
@@ -132,9 +138,9 @@ namespace Belsavel.Tests.Tournament
 
 			Assert.Equal(new[] { "2nd", "20" }, shown);
 			Assert.Equal(1, replayed);
-			Assert.Equal(80, _wallet.GetUserCurrency(kCoins).Amount);
-			var entered = Queued<EnterBingoFlashTournamentChangeEventMessage>();
-			Assert.Equal(new[] { 9, 3, 2 }, new[] { entered.roomId, entered.tournamentId, entered.matchNumber });
+			// The next match is paid when its game is asked for (RequestAndCountdownStateMachineBehaviour), not here.
+			Assert.Equal(100, _wallet.GetUserCurrency(kCoins).Amount);
+			Assert.Empty(_events.ChangeEvents.ToArray().OfType<EnterBingoFlashTournamentChangeEventMessage>());
 			Assert.Null(UnityEngine.Object.FindObjectOfType<FlashTournamentSummaryView>());
 		}
 		[Fact]

@@ -6,7 +6,7 @@
 // Seed.Apply) is answered with the sync error (UnknownFieldsError) and the version reached. A
 // GenerateAndStartBingoGame request is answered with a game drawn for it (BingoGameGenerator);
 // the bingo events' requests and change events go through EventService, the tournament requests
-// and change events to TournamentService. It keeps everything in memory and says what it saw on its Output.
+// and change events to TournamentService, the global events' and King of the Hill's to GlobalEventService. It keeps everything in memory and says what it saw on its Output.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -148,7 +148,7 @@ namespace Belsavel.Stubs.Server
 					response.gameContext = ProtobufMessage.Serialize(context);
 					Say(method + " answered: a game of " + game.cards.Length + " cards");
 				}
-				else if (_tournaments.Answer(message, tournamentContext))
+				else if (_tournaments.Answer(message, tournamentContext) || GlobalEventService.Answer(_seed, message, tournamentContext))
 				{
 					response.gameContext = ProtobufMessage.Serialize(tournamentContext);
 					Say(method + " answered: " + string.Join(", ", tournamentContext.keys));
@@ -188,6 +188,7 @@ namespace Belsavel.Stubs.Server
 				if (!_seed.Apply(changeEvent))
 					return Refuse(changeEvent);
 				_tournaments.Apply(changeEvent);
+				GlobalEventService.Apply(_seed, changeEvent);
 				ChangeEventVersion = version;
 				_changeEvents.Add(version + " " + changeEvent.GetType().Name);
 			}

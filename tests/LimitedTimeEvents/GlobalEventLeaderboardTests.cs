@@ -5,6 +5,8 @@ using Belsavel.Core.GameContext;
 using Belsavel.Game;
 using Belsavel.LimitedTimeEvents;
 using Belsavel.LimitedTimeEvents.GlobalEvents;
+using Belsavel.LimitedTimeEvents.KingOfTheHill;
+using Belsavel.Tests.Start;
 using Belsavel.Social;
 using Xunit;
 
@@ -80,6 +82,32 @@ namespace Belsavel.Tests.LimitedTimeEvents
 
 			Assert.Equal(new[] { 2, 4 }, new[] { board.TeamList[0].TeamId, board.TeamList[3].TeamId });
 			Assert.Equal(new[] { 1, 2, 2, 4 }, board.TeamList.Select(t => t.Rank));
+		}
+
+		[Fact]
+		public void FromTheStartTheWeeksEventIsTheGlobalEventAndItsLeaderboardComesFromTheServer()
+		{
+			using (var app = new StartedApp())
+			{
+				Assert.Equal(5, GlobalEventManager.Instance.GetCurrentGlobalEventId());
+
+				GlobalEventManager.Instance.ShowGlobalEventDialog();
+
+				Assert.True(app.FramesUntil(() => app.Lines.Contains("[server] GlobalEventGetLeaderboard answered: GlobalEventLeaderboard, GlobalEventProgress"), 60));
+				GlobalEventLeaderboard.Instance.RankUserList();
+				Assert.Equal(new[] { "Rival", "Player" }, GlobalEventLeaderboard.Instance.UserList.Select(r => r.LeaderboardUserInfo.Message().name));
+				Assert.Equal(10, GlobalEventLeaderboard.Instance.UserList[1].Points);
+			}
+		}
+
+		[Fact]
+		public void FromTheStartThePuzzleEventIsKingOfTheHillWithTheSeedsBracket()
+		{
+			using (new StartedApp())
+			{
+				Assert.Equal(1, KingOfTheHillEventManager.Instance.GetCurrentBracket().Id);
+				Assert.False(KingOfTheHillEventManager.Instance.IsCurrentKing());
+			}
 		}
 	}
 }

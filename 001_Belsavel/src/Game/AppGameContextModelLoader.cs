@@ -23,6 +23,8 @@ using Belsavel.Social;
 using Belsavel.Quests;
 using Belsavel.RewardedVideoAds;
 using Belsavel.LimitedTimeEvents;
+using Belsavel.LimitedTimeEvents.GlobalEvents;
+using Belsavel.LimitedTimeEvents.KingOfTheHill;
 using Belsavel.BundlePacks;
 using Belsavel.Ads;
 using Belsavel.Core.Initialization;
@@ -435,6 +437,18 @@ namespace Belsavel.Game
 			LimitedTimeEventProgressDictionary.Instance.InitGameContextModel(gameContextController, 
 			                                                                 "EventProgress",
 			                                                                 CacheDataType.User);
+
+			// The global events and King of the Hill are events of the same list, told apart by
+			// the progress the server sends the player for them.
+			GlobalEventProgressDictionary.Instance.InitGameContextModel(gameContextController, "GlobalEventProgress", CacheDataType.User);
+			GlobalEventRewards.Instance.InitGameContextModel(gameContextController, "GlobalEventRewards", CacheDataType.System);
+			GlobalEventLeaderboard.Instance.InitGameContextModel(gameContextController, "GlobalEventLeaderboard", CacheDataType.User);
+			GlobalEventManager.Instance.Configure(new GlobalEventDelegate());
+
+			KingOfTheHillEventProgressDictionary.Instance.InitGameContextModel(gameContextController, "KingOfTheHillEventProgress", CacheDataType.User);
+			KingOfTheHillBracketDictionary.Instance.InitGameContextModel(gameContextController, "KingOfTheHillBracketList", CacheDataType.User);
+			KingOfTheHillLeaderboard.Instance.InitGameContextModel(gameContextController, "KingOfTheHillLeaderboard", CacheDataType.User);
+			KingOfTheHillEventManager.Instance.Configure(new KingOfTheHillEventDelegate());
 
 			var pathfindingRoomDataList = new PathfindingRoomDataList();
 			var pathfindinManager = new PathfindingManager(pathfindingRoomDataList);

@@ -5,6 +5,7 @@ using Belsavel.Core.AppConstants;
 using Belsavel.Core.GameContext;
 using Belsavel.Game;
 using Belsavel.ReplayEvent;
+using Belsavel.Tests.Start;
 using Xunit;
 
 namespace Belsavel.Tests.ReplayEvent
@@ -81,6 +82,18 @@ namespace Belsavel.Tests.ReplayEvent
 			board.RankAllLists();
 
 			Assert.Empty(board.FriendList);
+		}
+
+		[Fact]
+		public void FromTheStartTheLeagueBoardHoldsTheSeedsRows()
+		{
+			using (new StartedApp())
+			{
+				ReplayEventProgressLeaderboard.Instance.RankAllLists();
+
+				Assert.Equal(new[] { 1001, 2001 }, ReplayEventProgressLeaderboard.Instance.BucketedList.Select(r => r.userMessage.userId).OrderBy(id => id));
+				Assert.Equal(30, ReplayEventProgressLeaderboard.Instance.BucketedList.Single(r => r.userMessage.userId == 2001).userMessage.progress);
+			}
 		}
 	}
 }

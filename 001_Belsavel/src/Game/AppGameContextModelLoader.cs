@@ -21,6 +21,7 @@ using Belsavel.Items;
 using Belsavel.Currency;
 using Belsavel.Social;
 using Belsavel.Quests;
+using Belsavel.ReplayEvent;
 using Belsavel.RewardedVideoAds;
 using Belsavel.LimitedTimeEvents;
 using Belsavel.LimitedTimeEvents.GlobalEvents;
@@ -449,6 +450,8 @@ namespace Belsavel.Game
 			KingOfTheHillBracketDictionary.Instance.InitGameContextModel(gameContextController, "KingOfTheHillBracketList", CacheDataType.User);
 			KingOfTheHillLeaderboard.Instance.InitGameContextModel(gameContextController, "KingOfTheHillLeaderboard", CacheDataType.User);
 			KingOfTheHillEventManager.Instance.Configure(new KingOfTheHillEventDelegate());
+
+			ReplayEventProgressLeaderboard.Instance.InitGameContextModel(gameContextController, "ReplayEventProgressLeaderboard", CacheDataType.User);
 
 			var pathfindingRoomDataList = new PathfindingRoomDataList();
 			var pathfindinManager = new PathfindingManager(pathfindingRoomDataList);

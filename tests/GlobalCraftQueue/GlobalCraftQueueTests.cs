@@ -163,5 +163,19 @@ namespace Belsavel.Tests.GlobalCraftQueue
 			Assert.False(_manager.UnlockNextSlot(kQueue));
 			Assert.Equal(100, Balance(kFavor));
 		}
+
+		[Fact]
+		public void FromTheStartTheSeedsQueueMakesItsCraft()
+		{
+			using (new StartedApp())
+			{
+				IGlobalCraftQueueManager manager = GlobalCraftQueueManagerFactory.GetGlobalCraftQueueManager();
+				Assert.Equal(new[] { 1 }, manager.GlobalCraftQueueIdForProductItemId(1).Select(q => q.QueueId));
+				manager.AddIndividualGlobalCraftQueueIfMissing(1);
+
+				Assert.True(manager.EnqueueGlobalCraft(1, 1));
+				Assert.True(manager.IsCraftQueued(1, 1));
+			}
+		}
 	}
 }

@@ -21,6 +21,8 @@ using Belsavel.Items;
 using Belsavel.Currency;
 using Belsavel.Social;
 using Belsavel.Quests;
+using Belsavel.Crafting;
+using Belsavel.GlobalCraftQueue;
 using Belsavel.ReplayEvent;
 using Belsavel.RewardedVideoAds;
 using Belsavel.LimitedTimeEvents;
@@ -452,6 +454,11 @@ namespace Belsavel.Game
 			KingOfTheHillEventManager.Instance.Configure(new KingOfTheHillEventDelegate());
 
 			ReplayEventProgressLeaderboard.Instance.InitGameContextModel(gameContextController, "ReplayEventProgressLeaderboard", CacheDataType.User);
+
+			CraftList.Instance.InitGameContextModel(gameContextController, "Crafts", CacheDataType.System);
+			GlobalCraftQueueList.Instance.InitGameContextModel(gameContextController, "GlobalCraftQueues", CacheDataType.System);
+			UserGlobalCraftQueueList.Instance.InitGameContextModel(gameContextController, "UserGlobalCraftQueues", CacheDataType.User);
+			GlobalCraftQueueManagerFactory.GetGlobalCraftQueueManager();
 
 			var pathfindingRoomDataList = new PathfindingRoomDataList();
 			var pathfindinManager = new PathfindingManager(pathfindingRoomDataList);

@@ -11,10 +11,10 @@ namespace Belsavel.Stubs.Server
 {
 	/// <summary>
 	/// The server's part in the global events and King of the Hill: a global event's leaderboard
-	/// request is answered with the seed's leaderboard and the player's progress, the King of the Hill
-	/// requests (matchmaking, potential bracket, enthronement, dethronement poll) with the player's
-	/// progress, the brackets and the leaderboard; the progress the client sends
-	/// (SendClientGlobalEventProgressState) becomes the player's.
+	/// request is answered with the seed's leaderboard and the player's progress; King of the Hill's
+	/// matchmaking and potential bracket with the player's progress, the brackets and the
+	/// leaderboard (with no other player, a crowning and a dethronement poll are only acknowledged).
+	/// The progress the client sends (SendClientGlobalEventProgressState) becomes the player's.
 	/// </summary>
 	public static class GlobalEventService
 	{
@@ -36,8 +36,7 @@ namespace Belsavel.Stubs.Server
 		public static bool Answer(Seed seed, IAPIRequest request, GameContextMessage context)
 		{
 			string[] keys = request is GlobalEventGetLeaderboardMessage ? kGlobalEventKeys
-				: request is KingOfTheHillGetPotentialBracketMessage || request is KingOfTheHillMatchmakeUserMessage
-					|| request is KingOfTheHillEnthronementMessage || request is KingOfTheHillDethronementPollMessage ? kKingOfTheHillKeys
+				: request is KingOfTheHillGetPotentialBracketMessage || request is KingOfTheHillMatchmakeUserMessage ? kKingOfTheHillKeys
 				: null;
 			if (keys == null)
 				return false;

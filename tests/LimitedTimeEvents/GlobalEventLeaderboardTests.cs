@@ -101,12 +101,16 @@ namespace Belsavel.Tests.LimitedTimeEvents
 		}
 
 		[Fact]
-		public void FromTheStartThePuzzleEventIsKingOfTheHillWithTheSeedsBracket()
+		public void FromTheStartThePuzzleEventIsKingOfTheHillWithTheSeedsBracketAndTheServerSendsItsLeaderboard()
 		{
-			using (new StartedApp())
+			using (var app = new StartedApp())
 			{
 				Assert.Equal(1, KingOfTheHillEventManager.Instance.GetCurrentBracket().Id);
 				Assert.False(KingOfTheHillEventManager.Instance.IsCurrentKing());
+
+				KingOfTheHillEventManager.Instance.LoadLeaderboard(null, true);
+
+				Assert.True(app.FramesUntil(() => app.Lines.Contains("[server] KingOfTheHillGetPotentialBracket answered: KingOfTheHillEventProgress, KingOfTheHillBracketList, KingOfTheHillLeaderboard"), 60));
 			}
 		}
 	}

@@ -85,11 +85,18 @@ namespace Belsavel.Game.BingoEvents
 		{
 		}
 
+		/// <summary>
+		/// Each match earns the current multiplier's points; the data holds no other value for a
+		/// special match.
+		/// </summary>
 		public void IncrementGlobalEventPointsEarnedInMatch(bool isNormalMatchedWithSpecial)
 		{
 			_pointsEarnedInMatch += _pointsMultiplier;
 		}
 
+		/// <summary>
+		/// The data holds no multiplier per tier: every tier has the current one.
+		/// </summary>
 		public int GetGlobalEventMultiplierForTier(int tier)
 		{
 			return _pointsMultiplier;

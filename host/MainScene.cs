@@ -1,10 +1,14 @@
 using System;
 using System.IO;
 using System.Reflection;
+using Belsavel.Core;
 using Belsavel.Core.API;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Initialization;
+using Belsavel.Game;
+using Belsavel.Game.Bingo;
+using Belsavel.PerformanceTracking;
 using Belsavel.UI;
 using UnityEngine;
 
@@ -13,10 +17,15 @@ namespace Belsavel.Host
 	/// <summary>
 	/// The game's main scene as the scene file holds it: the Shared Init object (ProtobufInit, the
 	/// server client, the game-context store, the change-event controller and SharedInit itself),
-	/// with their serialized settings; SharedInit advances to the game by loading the post-login
-	/// scene, which holds the main canvas and the App object (the app's Animator and its
-	/// controller). Like the engine, it wires every object of a scene while it is inactive and then
-	/// wakes them all; a script the build lacks is left out with the engine's warning.
+	/// with their serialized settings; the main canvas, whose view manager shows the app's views
+	/// from the login on (a dialog the login's game context queues); and the managers the code finds
+	/// in the scene (local notifications with the app's collector and its lapse reminders, the debug
+	/// settings, the asset-bundle cache cleaner). SharedInit advances to the game by loading the
+	/// post-login scene, which holds the App object (the app's Animator and its controller), the
+	/// bingo room beneath it, the room's card prefabs and the performance tracker (it reads the
+	/// server's constants as it wakes). Like the engine, it wires every object of a scene while it
+	/// is inactive and then wakes them all; a script the build lacks is left out with the engine's
+	/// warning.
 	/// </summary>
 	public static class MainScene
 	{
@@ -46,6 +55,15 @@ namespace Belsavel.Host
 				"destroyOnPreLogin", new GameObject[0],
 				"destroyOnPostLogin", new GameObject[0],
 				"skipLoadingFromCache", false);
+			var canvas = new GameObject(MainCanvasName);
+			canvas.SetActive(false);
+			canvas.AddComponent<ViewManager>().isMainViewManager = true;
+
+			var notifications = new GameObject("LocalNotificationManager");
+			notifications.SetActive(false);
+			notifications.AddComponent<LocalNotificationManager>().notificationCollector = new TypeReferences.ClassTypeReference(typeof(AppLocalNotificationCollector));
+			notifications.AddComponent<AppLapseNotificationDataSource>();
+			var managers = new[] { notifications, Manager<DebugSettings>(), Manager<CleanClientAssetBundleCache>() };
 			EngineLoop.SceneBuilder = name =>
 			{
 				if (name == PostLoginScene)
@@ -54,15 +72,34 @@ namespace Belsavel.Host
 
 			// Loaded, the scene's objects wake together.
 			sharedInit.SetActive(true);
+			canvas.SetActive(true);
+			foreach (GameObject manager in managers)
+				manager.SetActive(true);
 		}
 
-		/// <summary>The post-login scene: the main canvas, whose view manager shows the app's views, and the App object.</summary>
+		/// <summary>An inactive object of the scene named after the one script it carries.</summary>
+		static GameObject Manager<T>() where T : Component
+		{
+			var go = new GameObject(typeof(T).Name);
+			go.SetActive(false);
+			go.AddComponent<T>();
+			return go;
+		}
+
+		/// <summary>The card prefabs the bingo room's factories make cards and their overlays from, as the scene assigns them.</summary>
+		public static void AssignCardPrefabs()
+		{
+			BingoCardFactory.TileSlotPrefab = Resources.Load<GameObject>(BingoCardFactory.kPrefabName);
+			BingoCardFactory.TileSlotPrefabPathfinding = Resources.Load<GameObject>(BingoCardFactory.kPrefabNamePathfinding);
+			BingoCardOverlayFactory.OverlayBingoedPrefab = Resources.Load<GameObject>(BingoCardOverlayFactory.kBingoedPrefabName);
+			BingoCardOverlayFactory.OverlayLockedPrefab = Resources.Load<GameObject>(BingoCardOverlayFactory.kLockedPrefabName);
+			BingoCardOverlayFactory.OverlayAutoDaubPrefab = Resources.Load<GameObject>(BingoCardOverlayFactory.kAutoDaubPrefabName);
+		}
+
+		/// <summary>The post-login scene: the App object, with the bingo room and its card prefabs, and the performance tracker.</summary>
 		static void BuildApp()
 		{
-			var canvas = new GameObject(MainCanvasName);
-			canvas.SetActive(false);
-			canvas.AddComponent<ViewManager>().isMainViewManager = true;
-			canvas.SetActive(true);
+			AssignCardPrefabs();
 
 			var app = new GameObject(AppName);
 			app.SetActive(false);
@@ -84,6 +121,13 @@ namespace Belsavel.Host
 			room.AddComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(RoomStateGraph);
 			Script(room, "Belsavel.Game.Bingo.BingoRoomController");
 			Script(app, "Belsavel.Game.ApplicationController");
+
+			// The performance tracker, tracking from its wake (the server's constants switch it at
+			// their next update); it switches its own object on and off with tracking.
+			var tracker = new GameObject(typeof(PerformanceTracker).Name);
+			tracker.SetActive(false);
+			Script(tracker, typeof(PerformanceTracker).FullName, "_enableTrackingOnAwake", true);
+			tracker.SetActive(true);
 			app.SetActive(true);
 		}
 

@@ -39,18 +39,16 @@ namespace Belsavel.Tests.Bingo
 				Engine.Run(30, 0.1f);
 
 				Assert.True(roomIn("PostGame"));
-				var result = Assert.Single(events.ChangeEvents.ToArray().OfType<CompleteBingoGameChangeEventMessage>());
+				var result = Assert.Single(RoomRound.ChangeEvents(events).OfType<CompleteBingoGameChangeEventMessage>());
 				Assert.Equal(RoomRound.kRoom, result.roomId);
 				Assert.Equal(new[] { 1, 1, 1 }, new[] { result.cardsPlayed, result.cardsBingoed, result.numberBingos });
 				Assert.Equal(taps, result.userDaubs);
 			});
 		}
 
-		/// <summary>The power-up models registered as AppGameContextModelLoader registers them; the player holds two crystal balls (item 40).</summary>
+		/// <summary>The player holds two crystal balls (item 40).</summary>
 		static void HoldTwoCrystalBalls(GameContextController store)
 		{
-			Singleton<AppUserItemManager>.Instance.InitGameContextModel(store);
-			Singleton<PowerUpManager>.Instance.InitGameContextModel(store);
 			var steps = new PowerUpBehaviourPerLevelDictionaryMessage();
 			steps.data[1] = new PowerUpBehaviourMessage { behaviour = "CrystalBall", amount = 3 };
 			RoomRound.Push(store, new[] { "PowerUps", "AppUserItemList" },
@@ -69,7 +67,7 @@ namespace Belsavel.Tests.Bingo
 
 				instant.HandleInstantPowerUpButtonPressed();
 
-				var buy = Assert.Single(events.ChangeEvents.ToArray().OfType<BuyInstantPowerUpChangeEventMessage>());
+				var buy = Assert.Single(RoomRound.ChangeEvents(events).OfType<BuyInstantPowerUpChangeEventMessage>());
 				Assert.Equal(new[] { 4, 0, RoomRound.kRoom }, new[] { buy.powerUpId, buy.instantPowerUpUsedCount, buy.roomId });
 				Assert.Equal(85, CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(RoomRound.kCoins).Amount);
 				Assert.Equal(1, Singleton<AppUserItemManager>.Instance.GetItemCount(40));
@@ -106,15 +104,13 @@ namespace Belsavel.Tests.Bingo
 		{
 			RoomRound.InApp((events, appController, room) =>
 			{
-				// As AppGameContextModelLoader registers it.
-				VisitedRooms.Instance.InitGameContextModel(events.gameContext, "VisitedRoomIdList", CacheDataType.User);
 				appController.GoToBingoRoom(RoomRound.kRoom);
 				Engine.Run(10);
 				room.Reset();
 				room.SetCurrentRoomId(RoomRound.kRoom);
 
 				Assert.True(VisitedRooms.Instance.HasRoomBeenVisited(RoomRound.kRoom));
-				Assert.Equal(RoomRound.kRoom, Assert.Single(events.ChangeEvents.ToArray().OfType<VisitRoomChangeEventMessage>()).roomId);
+				Assert.Equal(RoomRound.kRoom, Assert.Single(RoomRound.ChangeEvents(events).OfType<VisitRoomChangeEventMessage>()).roomId);
 			});
 		}
 

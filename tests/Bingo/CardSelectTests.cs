@@ -25,14 +25,6 @@ namespace Belsavel.Tests.Bingo
 				cardCostMessages = cardCounts.Select((count, i) => new CardCostMessage { cardCount = count, currencyCostGroup = new GameCurrencyAmountGroupMessage(RoomRound.kCoins, prices[i]) }).ToArray() } } };
 		}
 
-		/// <summary>As the pre-login initializables start it: the shipped manifests, for the item prefabs loaded by key.</summary>
-		static void StartAssetManager()
-		{
-			AssetManager.Instance.InitializeBeforeLogin();
-			for (int i = 0; i < 100 && !AssetManager.Instance.IsInitialized; i++)
-				Engine.Run(1);
-		}
-
 		/// <summary>The items of the shown card picker, in order, once all have loaded.</summary>
 		static CardSelectItemView[] ShownItems(int count)
 		{
@@ -57,8 +49,6 @@ namespace Belsavel.Tests.Bingo
 			RoomRound.InApp((events, appController, room) =>
 			{
 				Animator roomAnimator = room.GetComponent<Animator>();
-				StartAssetManager();
-				CardCapSchedule.Instance.InitGameContextModel(events.gameContext, "CardCapSchedule", CacheDataType.System);
 				var caps = new CardCapScheduleMessage { cardCapSchedule = new IntToIntDictionaryMessage() };
 				caps.cardCapSchedule.data[1] = 3;
 				RoomRound.Push(events.gameContext, new[] { "CardCapSchedule", "RoomList" }, caps, Room(new[] { 1, 2, 3, 4 }, new[] { 10, 20, 150, 40 }));
@@ -106,8 +96,6 @@ namespace Belsavel.Tests.Bingo
 		{
 			RoomRound.InApp((events, appController, room) =>
 			{
-				StartAssetManager();
-				GameContextModel<AppStringsMessage, AppStrings>.Instance.InitGameContextModel(events.gameContext, "AppStrings", CacheDataType.System, true);
 				var strings = new AppStringsMessage();
 				strings.data = new Dictionary<string, string> { { "HIGH_STAKES:INFO:WINS_TEXT", "{0}" }, { "HIGH_STAKES:INFO:WINS_RANGE_TEXT", "{0}-{1}" } };
 				var reward = new RoomRewardMessage { energyBetPayoutMultipliers = new IntToIntDictionaryMessage() };
@@ -144,41 +132,26 @@ namespace Belsavel.Tests.Bingo
 			{
 				Animator roomAnimator = room.GetComponent<Animator>();
 				GameContextController store = events.gameContext;
-				// As AppGameContextModelLoader registers them: flash bracket 4 of room 7 ends in 30 s, within its 60 s almost-over time.
-				var bracket = new UserFlashTournamentDataMap();
-				bracket.InitGameContextModel(store, "UserFlashTournamentData", CacheDataType.User);
-				var flashRewards = new UserFlashTournamentRewardMap();
-				flashRewards.InitGameContextModel(store, "UserFlashTournamentRewardData", CacheDataType.User);
-				try
-				{
-					var flash = new FlashTournamentManager(bracket, flashRewards, null);
-					TournamentManagerFactory.SetManager(flash);
-					FlashTournamentManagerFactory.SetManager(flash);
-					long now = TimeUtils.Now;
-					RoomRound.Push(store, new[] { "UserFlashTournamentData" }, new UserFlashTournamentDataMessage { bracketId = 4, roomId = RoomRound.kRoom, tournamentGroupId = 9,
-						endTime = now + 30, bracketEndTimes = new List<int> { (int)now - 10, (int)now + 30 }, almostExpiredBeforeGameTime = 60, currentMatchNumber = 1 });
-					appController.GoToBingoRoom(RoomRound.kRoom);
-					Engine.Run(10);
-					// The room is the bracket's (as entering from a flash tournament world sets it).
-					room.SetTournamentId(new TournamentId(null, 4));
-					var cardSelect = (CardSelectViewController)typeof(GameHUDViewController).GetField("_cardSelectViewPresenter", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(room.BingoGameHUD);
+				// Flash bracket 4 of room 7 ends in 30 s, within its 60 s almost-over time.
+				long now = TimeUtils.Now;
+				RoomRound.Push(store, new[] { "UserFlashTournamentData" }, new UserFlashTournamentDataMessage { bracketId = 4, roomId = RoomRound.kRoom, tournamentGroupId = 9,
+					endTime = now + 30, bracketEndTimes = new List<int> { (int)now - 10, (int)now + 30 }, almostExpiredBeforeGameTime = 60, currentMatchNumber = 1 });
+				appController.GoToBingoRoom(RoomRound.kRoom);
+				Engine.Run(10);
+				// The room is the bracket's (as entering from a flash tournament world sets it).
+				room.SetTournamentId(new TournamentId(null, 4));
+				var cardSelect = (CardSelectViewController)typeof(GameHUDViewController).GetField("_cardSelectViewPresenter", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(room.BingoGameHUD);
 
-					cardSelect.HandleCardTapped(1);
-					Engine.Run(2);
-					MessageView message = UnityEngine.Object.FindObjectOfType<MessageView>();
-					bool waited = roomAnimator.GetCurrentAnimatorStateInfo(0).IsName("CardSelect");
-					message.OnFirstButtonPressed();
-					Engine.Run(2);
+				cardSelect.HandleCardTapped(1);
+				Engine.Run(2);
+				MessageView message = UnityEngine.Object.FindObjectOfType<MessageView>();
+				bool waited = roomAnimator.GetCurrentAnimatorStateInfo(0).IsName("CardSelect");
+				message.OnFirstButtonPressed();
+				Engine.Run(2);
 
-					Assert.StartsWith("MessageTwoActionsDialog", message.name);
-					Assert.True(waited);
-					Assert.False(roomAnimator.GetCurrentAnimatorStateInfo(0).IsName("CardSelect"));
-				}
-				finally
-				{
-					bracket.Dispose();
-					flashRewards.Dispose();
-				}
+				Assert.StartsWith("MessageTwoActionsDialog", message.name);
+				Assert.True(waited);
+				Assert.False(roomAnimator.GetCurrentAnimatorStateInfo(0).IsName("CardSelect"));
 			});
 		}
 	}

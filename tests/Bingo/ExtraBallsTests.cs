@@ -67,7 +67,7 @@ namespace Belsavel.Tests.Bingo
 				offer.HandleUpsellButtonPressed();
 
 				Assert.Equal(70, CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(kCoins).Amount);
-				var buy = Assert.Single(events.ChangeEvents.ToArray().OfType<BuyExtraBallsChangeEventMessage>());
+				var buy = Assert.Single(RoomRound.ChangeEvents(events).OfType<BuyExtraBallsChangeEventMessage>());
 				Assert.Equal(new[] { kRoom, 1 }, new[] { buy.roomId, buy.promptCount });
 				Assert.True(RunUntil(() => roomIn("ExtraBalls"), 100));
 

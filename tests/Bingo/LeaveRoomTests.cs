@@ -77,58 +77,33 @@ namespace Belsavel.Tests.Bingo
 			{
 				GameContextController store = events.gameContext;
 				Animator states = appController.GetComponent<Animator>();
-				// The app graph's way out of a room to the lobby (as in Resources/AppStateMachine.controller).
-				RuntimeAnimatorController appGraph = states.runtimeAnimatorController;
-				appGraph.AddState("LoadingLobby");
-				appGraph.AddTransition("BingoRoom", "LoadingLobby").AddCondition(AnimatorConditionMode.If, 0f, ApplicationController.kGoToLobbyTrigger);
-				// As AppGameContextModelLoader registers them; tournament 5 runs in the room's world.
-				var schedule = new TournamentRoomDataMap();
-				schedule.InitGameContextModel(store, "TournamentData", CacheDataType.System);
-				var users = new UserTournamentRoomMap();
-				users.InitGameContextModel(store, "UserTournamentData", CacheDataType.User);
-				var rewards = new UserTournamentRewardMap();
-				rewards.InitGameContextModel(store, "UserTournamentRewardData", CacheDataType.User);
-				var bracket = new UserFlashTournamentDataMap();
-				bracket.InitGameContextModel(store, "UserFlashTournamentData", CacheDataType.User);
-				var flashRewards = new UserFlashTournamentRewardMap();
-				flashRewards.InitGameContextModel(store, "UserFlashTournamentRewardData", CacheDataType.User);
-				var models = new List<IDisposable> { schedule, users, rewards, bracket, flashRewards };
-				try
+				// Tournament 5 runs in the room's world.
+				long now = TimeUtils.Now;
+				Func<long, TournamentDataMessage> tournament = end => new TournamentDataMessage
 				{
-					TournamentManagerFactory.Reset();
-					TournamentManagerFactory.SetManager(new TournamentManager(schedule, users, rewards));
-					TournamentManagerFactory.SetManager(new FlashTournamentManager(bracket, flashRewards, null));
-					long now = TimeUtils.Now;
-					Func<long, TournamentDataMessage> tournament = end => new TournamentDataMessage
-					{
-						tournamentGroupData = new[] { new TournamentGroupDataMessage { tournamentGroupId = 2 } },
-						tournamentRoomData = new[] { new TournamentRoomDataMessage { tournamentId = 5, tournamentGroupId = 2, roomId = RoomRound.kRoom, startTime = now - 10, endTime = end } }
-					};
-					RoomRound.Push(store, new[] { "WorldList", "TournamentData", "UserTournamentData" },
-						new WorldListMessage { values = new[] { new WorldMessage { worldId = 1, isEnabled = true, isTournament = true } } },
-						tournament(now + 600),
-						new UserTournamentDataMessage { activeTournamentsData = new List<UserTournamentRoomDataMessage>() });
-					appController.GoToBingoRoom(RoomRound.kRoom);
-					Engine.Run(10);
-					Assert.True(room.IsTournament);
-					Assert.True(room.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("TournamentPregame"));
-					foreach (ReusableDialog dialog in UnityEngine.Object.FindObjectsOfType<ReusableDialog>())
-						dialog.Hide();
-					Engine.Run(2);
+					tournamentGroupData = new[] { new TournamentGroupDataMessage { tournamentGroupId = 2 } },
+					tournamentRoomData = new[] { new TournamentRoomDataMessage { tournamentId = 5, tournamentGroupId = 2, roomId = RoomRound.kRoom, startTime = now - 10, endTime = end } }
+				};
+				RoomRound.Push(store, new[] { "WorldList", "TournamentData", "UserTournamentData" },
+					new WorldListMessage { values = new[] { new WorldMessage { worldId = 1, isEnabled = true, isTournament = true } } },
+					tournament(now + 600),
+					new UserTournamentDataMessage { activeTournamentsData = new List<UserTournamentRoomDataMessage>() });
+				appController.GoToBingoRoom(RoomRound.kRoom);
+				Engine.Run(10);
+				Assert.True(room.IsTournament);
+				Assert.True(room.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("TournamentPregame"));
+				foreach (ReusableDialog dialog in UnityEngine.Object.FindObjectsOfType<ReusableDialog>())
+					dialog.Hide();
+				Engine.Run(2);
 
-					RoomRound.Push(store, new[] { "TournamentData" }, tournament(now - 1));
-					Engine.Run(2);
+				RoomRound.Push(store, new[] { "TournamentData" }, tournament(now - 1));
+				Engine.Run(2);
 
-					MessageView message = UnityEngine.Object.FindObjectOfType<MessageView>();
-					Assert.Contains(message.GetComponentsInChildren<FontController>(), label => label.text == AppSharedStrings.TournamentHasExpired);
-					message.OnFirstButtonPressed();
-					Engine.Run(2);
-					Assert.True(states.GetCurrentAnimatorStateInfo(0).IsName("LoadingLobby"));
-				}
-				finally
-				{
-					models.ForEach(model => model.Dispose());
-				}
+				MessageView message = UnityEngine.Object.FindObjectOfType<MessageView>();
+				Assert.Contains(message.GetComponentsInChildren<FontController>(), label => label.text == AppSharedStrings.TournamentHasExpired);
+				message.OnFirstButtonPressed();
+				Engine.Run(2);
+				Assert.True(states.GetCurrentAnimatorStateInfo(0).IsName("Lobby"));
 			});
 		}
 

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Reflection;
-using Belsavel.Core;
+using Belsavel.Core.API;
 using Belsavel.Core.AppConstants;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
@@ -11,8 +10,8 @@ using Belsavel.Core.Protobuf;
 using Belsavel.Currency;
 using Belsavel.Game;
 using Belsavel.Game.Bingo;
-using Belsavel.Game.Collectibles;
 using Belsavel.Game.Tournament;
+using Belsavel.Host;
 using Belsavel.Stubs.Server;
 using Belsavel.Tests.Start;
 using Belsavel.UI;
@@ -22,13 +21,16 @@ using Xunit;
 namespace Belsavel.Tests.Bingo
 {
 	/// <summary>
-	/// The app and room of a round, for the room tests: the App object with its Animator and the bingo
-	/// room beneath it, the models the loader registers, and the server stand-in drawing the game.
+	/// The app and room of a round, for the room tests: the program's start (the host's main scene,
+	/// the server stand-in on the project's seed) run to the lobby, with the round's world as the
+	/// server's data; the server stand-in draws the game.
 	/// </summary>
 	static class RoomRound
 	{
 		public const int kCoins = 3;
 		public const int kRoom = 7;
+
+		static readonly List<object> _sent = new List<object>();
 
 		public static void InApp(Action<ChangeEventController, ApplicationController, BingoRoomController> body)
 		{
@@ -36,98 +38,78 @@ namespace Belsavel.Tests.Bingo
 		}
 
 		/// <summary>
-		/// Builds the app with its room as the program joins them, runs the body, and tears it all down.
-		/// join runs before the models are registered (what it returns is disposed with them); edit changes
-		/// the world's data before it is pushed, extra goes with it under extraKey.
+		/// The program's start from a clean install (the host's main scene, the server stand-in on the
+		/// project's seed) run to the lobby; runs the body in the started app, then quits it.
 		/// </summary>
-		internal static void InApp(Action<ChangeEventController, ApplicationController, BingoRoomController> body, Func<GameContextController, IDisposable> join,
-			Action<AppConstantsMessage, AppUserInfoMessage, GameTypeMessage, WinPatternListMessage, RoomMessage> edit, string extraKey = null, ProtobufMessage extra = null)
+		public static void InStart(Action<ChangeEventController> body)
 		{
-			ChangeEventController events = StartHelpers.StartControllers(1);
-			var models = new List<IDisposable>();
-			var server = new GameServer(Path.Combine(AppContext.BaseDirectory, "seed", "context.json"));
+			Engine.Reset();
+			StartHelpers.CleanInstall();
+			var settings = new Settings { realTime = true, maxFrames = 3000, untilState = "Lobby", untilChangeEventBatch = false };
+			var lines = new List<string>();
+			string domain = AppConfig.Instance.Domain;
+			var server = new GameServer(settings.SeedPath);
+			_sent.Clear();
+			StormAPI.APIRequestCallback onSent = (request, response) =>
+			{
+				if (request.RequestMessage != null && request.RequestMessage.changeEvents != null)
+					_sent.AddRange(Array.ConvertAll(request.RequestMessage.changeEvents, e => e.GetContainedMessage()));
+			};
+			StormAPI.OnAPIRequestSuccess += onSent;
 			try
 			{
-				server.Output = null;
+				server.Output = lines.Add;
 				AppConfig.Instance.Domain = "127.0.0.1:" + server.Start(0);
-				new GameObject("MainCanvas").AddComponent<ViewManager>().isMainViewManager = true;
-				UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/Initialization/Managers/PreLoginInit/AssetManager"));
-				IDisposable joined = join == null ? null : join(events.gameContext);
-				models = World(events.gameContext, edit, extraKey, extra);
-				if (joined != null)
-					models.Add(joined);
-				// Nothing in the code present assigns the card prefabs (the scene did): set as it would.
-				BingoCardFactory.TileSlotPrefab = Resources.Load<GameObject>(BingoCardFactory.kPrefabName);
-				BingoCardOverlayFactory.OverlayBingoedPrefab = Resources.Load<GameObject>(BingoCardOverlayFactory.kBingoedPrefabName);
-				BingoCardOverlayFactory.OverlayLockedPrefab = Resources.Load<GameObject>(BingoCardOverlayFactory.kLockedPrefabName);
-				BingoCardOverlayFactory.OverlayAutoDaubPrefab = Resources.Load<GameObject>(BingoCardOverlayFactory.kAutoDaubPrefabName);
-
-				// The App object: its Animator takes the app graph's way into a room (as in
-				// Resources/AppStateMachine.controller), and the bingo room hangs beneath it.
-				var app = new GameObject("App");
-				app.SetActive(false);
-				var appGraph = new RuntimeAnimatorController();
-				appGraph.AddState("Lobby");
-				appGraph.AddState("LoadingRoom", 1f, 0, new LoadingRoomStateMachineBehaviour());
-				appGraph.AddState("BingoRoom", 1f, 0, new BingoRoomStateMachineBehaviour());
-				appGraph.AddTransition("Lobby", "LoadingRoom").AddCondition(AnimatorConditionMode.If, 0f, ApplicationController.kGoToBingoRoomTrigger);
-				appGraph.AddTransition("LoadingRoom", "BingoRoom").AddCondition(AnimatorConditionMode.If, 0f, ApplicationController.kRoomLoadedTrigger);
-				app.AddComponent<Animator>().runtimeAnimatorController = appGraph;
-				var roomObject = new GameObject("BingoRoom");
-				roomObject.transform.SetParent(app.transform);
-				roomObject.AddComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>("BingoRoomStateMachine");
-				BingoRoomController room = roomObject.AddComponent<BingoRoomController>();
-				ApplicationController appController = app.AddComponent<ApplicationController>();
-				app.SetActive(true);
-				body(events, appController, room);
+				using (var run = new StartRun(lines.Add))
+					Assert.True(run.Run(settings), string.Join("\n", lines));
+				body(ChangeEventController.Instance);
 			}
 			finally
 			{
+				StormAPI.OnAPIRequestSuccess -= onSent;
 				server.Dispose();
-				models.ForEach(model => model.Dispose());
-				BingoCardFactory.TileSlotPrefab = null;
-				BingoCardOverlayFactory.OverlayBingoedPrefab = null;
-				BingoCardOverlayFactory.OverlayLockedPrefab = null;
-				BingoCardOverlayFactory.OverlayAutoDaubPrefab = null;
+				// The lobby's controllers listen to static events until the lobby is left.
+				if (ApplicationController.Instance != null && ApplicationController.Instance.LobbyController != null)
+					ApplicationController.Instance.LobbyController.Dispose();
+				// The engine destroys the state behaviours with their Animator, and one in a state leaves it
+				// (a room's stops listening to the app's events): the stand-in does not tell them.
+				foreach (Animator animator in UnityEngine.Object.FindObjectsOfType<Animator>())
+					foreach (StateMachineBehaviour state in animator.GetBehaviours<StateMachineBehaviour>())
+					{
+						MethodInfo onDestroy = state.GetType().GetMethod("OnDestroy", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+						if (onDestroy != null)
+							onDestroy.Invoke(state, null);
+					}
+				AppConfig.Instance.Domain = domain;
+				NotificationsPlugin.AndroidNotifications.token = "";
 				TournamentManagerFactory.Reset();
 				Engine.Reset();
+				StartHelpers.CleanInstall();
 			}
 		}
 
-		/// <summary>The models a round reads, registered as AppGameContextModelLoader registers them, and their data.</summary>
-		static List<IDisposable> World(GameContextController store, Action<AppConstantsMessage, AppUserInfoMessage, GameTypeMessage, WinPatternListMessage, RoomMessage> edit,
+		/// <summary>
+		/// The started app (InStart) with the round's world: join runs first, edit changes the round's
+		/// data before it is pushed, extra goes with it under extraKey; then the body, in the app and
+		/// its room.
+		/// </summary>
+		internal static void InApp(Action<ChangeEventController, ApplicationController, BingoRoomController> body, Action<GameContextController> join,
+			Action<AppConstantsMessage, AppUserInfoMessage, GameTypeMessage, WinPatternListMessage, RoomMessage> edit, string extraKey = null, ProtobufMessage extra = null)
+		{
+			InStart(events =>
+			{
+				if (join != null)
+					join(events.gameContext);
+				World(events.gameContext, edit, extraKey, extra);
+				ApplicationController app = ApplicationController.Instance;
+				body(events, app, app.GetComponentInChildren<BingoRoomController>());
+			});
+		}
+
+		/// <summary>The round's world, as the server sends it: one room of 5 rows in world 1, paid in coins the player has 100 of.</summary>
+		static void World(GameContextController store, Action<AppConstantsMessage, AppUserInfoMessage, GameTypeMessage, WinPatternListMessage, RoomMessage> edit,
 			string extraKey, ProtobufMessage extra)
 		{
-			UserInfo.Instance.InitGameContextModel(store, "UserInfo", CacheDataType.User);
-			SharedConstants.Instance.InitGameContextModel(store, "AppConstants", CacheDataType.System);
-			AppConstants.Instance.InitGameContextModel(store, "AppConstants", CacheDataType.System);
-			AppUserInfo.Instance.InitGameContextModel(store, "UserInfo", CacheDataType.User);
-			BingoGameData.Instance.InitGameContextModel(store, "BingoGameData", CacheDataType.User);
-			WorldManager.Instance.InitGameContextModel(store, "WorldList", CacheDataType.System);
-			RoomList.Instance.InitGameContextModel(store, "RoomList", CacheDataType.System);
-			GameTypeList.Instance.InitGameContextModel(store, "GameTypeList", CacheDataType.System);
-			WinPatternList.Instance.InitGameContextModel(store, "WinPatternList", CacheDataType.System);
-			BingoUserAchievements.Instance.InitGameContextModel(store, "BingoUserAchievements", CacheDataType.User);
-			var wallet = new CurrencyManager();
-			wallet.InitGameContextModel(store);
-			CurrencyManagerFactory.SetCurrencyManager(wallet);
-			var collectionRewards = new CollectionRewardMap();
-			var dailyCollectionRewards = new DailyBonusCollectionRewardMap();
-			var collectibles = new UserRoomCollectionMap(25, UserRoomCollectionConstants.kInitialCollectibleIds, WinPatternList.Instance);
-			var collectibleManager = new CollectibleManager(collectibles, collectionRewards, dailyCollectionRewards);
-			CollectibleManagerFactory.SetManager(collectibleManager);
-			dailyCollectionRewards.InitGameContextModel(store, "DailyBonusCollectionReward", CacheDataType.System);
-			collectionRewards.InitGameContextModel(store, "BingoGameData", CacheDataType.System);
-			collectibles.InitGameContextModel(store, "UserRoomCollectibles", CacheDataType.User);
-			var tournaments = new TournamentRoomDataMap();
-			var userTournaments = new UserTournamentRoomMap();
-			var tournamentRewards = new UserTournamentRewardMap();
-			TournamentManagerFactory.Reset();
-			TournamentManagerFactory.SetManager(new TournamentManager(tournaments, userTournaments, tournamentRewards));
-			var specialTiles = new SpecialTileManager();
-			specialTiles.InitGameContextModel(store);
-			SpecialTileManagerFactory.SetManager(specialTiles);
-
 			var lines = new List<WinPatternMessage>();
 			for (int i = 0; i < 5; i++)
 				lines.Add(new WinPatternMessage { winPatternId = i + 1, tileIndices = new[] { i * 5, i * 5 + 1, i * 5 + 2, i * 5 + 3, i * 5 + 4 } });
@@ -151,7 +133,15 @@ namespace Belsavel.Tests.Bingo
 				values.Add(extra);
 			}
 			Push(store, keys.ToArray(), values.ToArray());
-			return new List<IDisposable> { wallet, collectionRewards, dailyCollectionRewards, collectibles, collectibleManager, tournaments, userTournaments, tournamentRewards, specialTiles };
+		}
+
+		/// <summary>The round's change events: those the server has acknowledged, those on their way to it, then those still queued.</summary>
+		internal static object[] ChangeEvents(ChangeEventController events)
+		{
+			var all = new List<object>(_sent);
+			all.AddRange(events.PendingChangeEvents.ToArray());
+			all.AddRange(events.ChangeEvents.ToArray());
+			return all.ToArray();
 		}
 
 		internal static bool In(Component owner, string state)

@@ -76,8 +76,7 @@ namespace Belsavel.Tests.Bingo
 			{
 				var heard = new BingoHeard();
 				heard.AttachToEvents();
-				// As AppGameContextModelLoader registers it: a voice line for the first three bingo ranks.
-				SoundDefinitionList.Instance.InitGameContextModel(events.gameContext, "SoundDefinitionList", CacheDataType.System);
+				// A voice line for the first three bingo ranks.
 				RoomRound.Push(events.gameContext, new[] { "SoundDefinitionList" }, new SoundDefinitionListMessage { soundDefinitions = new[] { 1, 2, 3 }
 					.Select(rank => new SoundDefinitionMessage { key = "calledBingoRank" + rank, fileSuffixes = new[] { "rank" + rank } }).ToArray() });
 				try

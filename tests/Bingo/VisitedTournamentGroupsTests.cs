@@ -19,40 +19,23 @@ namespace Belsavel.Tests.Bingo
 			RoomRound.InApp((events, appController, room) =>
 			{
 				GameContextController store = events.gameContext;
-				// As AppGameContextModelLoader registers them.
-				var schedule = new TournamentRoomDataMap();
-				schedule.InitGameContextModel(store, "TournamentData", CacheDataType.System);
-				var users = new UserTournamentRoomMap();
-				users.InitGameContextModel(store, "UserTournamentData", CacheDataType.User);
-				var rewards = new UserTournamentRewardMap();
-				rewards.InitGameContextModel(store, "UserTournamentRewardData", CacheDataType.User);
-				var models = new List<IDisposable> { schedule, users, rewards };
-				try
-				{
-					TournamentManagerFactory.Reset();
-					TournamentManagerFactory.SetManager(new TournamentManager(schedule, users, rewards));
-					VisitedTournamentGroups.Instance.InitGameContextModel(store, "VisitedTournamentGroupIdList", CacheDataType.User);
-					long now = TimeUtils.Now;
-					RoomRound.Push(store, new[] { "TournamentData", "UserTournamentData", "VisitedTournamentGroupIdList" },
-						new TournamentDataMessage
-						{
-							tournamentGroupData = new[] { new TournamentGroupDataMessage { tournamentGroupId = 2 } },
-							tournamentRoomData = new[] { new TournamentRoomDataMessage { tournamentId = 5, tournamentGroupId = 2, roomId = RoomRound.kRoom, startTime = now - 10, endTime = now + 600 } }
-						},
-						new UserTournamentDataMessage { activeTournamentsData = new List<UserTournamentRoomDataMessage>() },
-						new VisitedTournamentGroupIdListMessage());
+				// Tournament 5 runs in the room's world.
+				long now = TimeUtils.Now;
+				RoomRound.Push(store, new[] { "TournamentData", "UserTournamentData", "VisitedTournamentGroupIdList" },
+					new TournamentDataMessage
+					{
+						tournamentGroupData = new[] { new TournamentGroupDataMessage { tournamentGroupId = 2 } },
+						tournamentRoomData = new[] { new TournamentRoomDataMessage { tournamentId = 5, tournamentGroupId = 2, roomId = RoomRound.kRoom, startTime = now - 10, endTime = now + 600 } }
+					},
+					new UserTournamentDataMessage { activeTournamentsData = new List<UserTournamentRoomDataMessage>() },
+					new VisitedTournamentGroupIdListMessage());
 
-					room.SetCurrentRoomId(RoomRound.kRoom);
-					room.Reset();
-					room.SetCurrentRoomId(RoomRound.kRoom);
+				room.SetCurrentRoomId(RoomRound.kRoom);
+				room.Reset();
+				room.SetCurrentRoomId(RoomRound.kRoom);
 
-					Assert.True(VisitedTournamentGroups.Instance.HasTournamentGroupBeenVisited(2));
-					Assert.Equal(2, Assert.Single(events.ChangeEvents.ToArray().OfType<VisitTournamentGroupChangeEventMessage>()).tournamentGroupId);
-				}
-				finally
-				{
-					models.ForEach(model => model.Dispose());
-				}
+				Assert.True(VisitedTournamentGroups.Instance.HasTournamentGroupBeenVisited(2));
+				Assert.Equal(2, Assert.Single(RoomRound.ChangeEvents(events).OfType<VisitTournamentGroupChangeEventMessage>()).tournamentGroupId);
 			});
 		}
 	}

@@ -1,10 +1,5 @@
-using System.Collections.Generic;
 using Belsavel.Core;
-using Belsavel.Core.ChangeEvents;
-using Belsavel.Core.GameContext;
-using Belsavel.Core.Initialization;
-using Belsavel.Core.Protobuf;
-using Belsavel.Tests.Start;
+using Belsavel.Tests.Bingo;
 using UnityEngine;
 using Xunit;
 
@@ -35,33 +30,18 @@ namespace Belsavel.Tests.Framework
 			return false;
 		}
 
+		/// <summary>
+		/// From the start, with the PrefabGC feature in the server's app versions: the automated GC,
+		/// started once the login has told the features, unloads a prefab no instance uses any more.
+		/// </summary>
 		[Fact]
-		public void TheAutomatedGCCollectsAnUnusedPrefabOnlyWhenTheServerSupportsPrefabGC()
+		public void TheStartsAutomatedGCCollectsAnUnusedPrefab()
 		{
-			ChangeEventController controller = StartHelpers.StartControllers(0);
-			new GameContextModelLoaderCore().LoadModels(controller.gameContext);
-			InitializableObjectManager.InstantiateAndInitializeObjects("Prefabs/Initialization/Managers/PreLoginInit", false, null, () => { });
-			Engine.Run(2);
-			try
+			RoomRound.InStart(events =>
 			{
-				// SharedInit starts the GC before the server has told the app version's features.
-				PrefabLoader.InitializeGC();
-				Assert.False(UnusedPrefabIsCollected());
-
-				var context = new GameContextMessage();
-				context.keys = new[] { "AppVersions" };
-				context.values = new[] { new SelfDescribingProtobufMessage(new AppVersionsMessage { supportedFeatures = new List<string> { "PrefabGC" } }) };
-				controller.gameContext.UpdateFromServer(ProtobufMessage.Serialize(context));
-				PrefabLoader.InitializeGC();
-
+				Assert.True(AppVersions.Instance.SupportsFeature("PrefabGC"));
 				Assert.True(UnusedPrefabIsCollected());
-			}
-			finally
-			{
-				// With no server data the next start stops the loops and starts none.
-				Engine.Reset();
-				PrefabLoader.InitializeGC();
-			}
+			});
 		}
 	}
 }

@@ -1,11 +1,8 @@
-using System.Collections.Generic;
+using System.Linq;
 using Belsavel.Core;
-using Belsavel.Core.AppConstants;
 using Belsavel.Core.ChangeEvents;
-using Belsavel.Core.GameContext;
-using Belsavel.Core.Protobuf;
 using Belsavel.Game;
-using Belsavel.Tests.Start;
+using Belsavel.Tests.Bingo;
 using NotificationsPlugin;
 using UnityEngine;
 using Xunit;
@@ -14,56 +11,27 @@ namespace Belsavel.Tests.Framework3
 {
 	public class LocalNotificationTests
 	{
-		class Reminder : ILocalNotification
-		{
-			public string NotificationMessage { get { return "Come back"; } }
-			public int TimeRemaining { get { return 3600; } }
-			public string Header { get { return "Bingo"; } }
-			public int Type { get { return 0; } }
-			public int Category { get { return LocalNotificationCategory.kAppLapsed; } }
-			public string SummaryText { get { return "summary"; } }
-			public string Name { get { return "lapse_1"; } }
-		}
-
-		class ReminderSource : MonoBehaviour, IAppNotificationDataSource
-		{
-			public List<ILocalNotification> GetScheduledNotification()
-			{
-				return new List<ILocalNotification> { new Reminder() };
-			}
-		}
-
+		/// <summary>
+		/// From the start: pausing the app cancels what the device had scheduled and schedules the app's
+		/// lapse reminders (the server's lapse schedule with its messages), tracked as one change event.
+		/// </summary>
 		[Fact]
-		public void PauseSchedulesTheCollectedNotificationsAndTracksThem()
+		public void PausingTheAppSchedulesItsLapseRemindersAndTracksThem()
 		{
-			ChangeEventController controller = StartHelpers.StartControllers(0);
-			GameContextController store = controller.gameContext;
-			new GameContextModelLoaderCore().LoadModels(store);
-			var user = new UserInfoMessage { settings = new UserSettingsMessage { notificationSettings = new NotificationSettingsMessage { isAllLocalNotificationEnabled = true } } };
-			var constants = new AppConstantsMessage { sharedConstants = new SharedConstantsMessage() };
-			var context = new GameContextMessage();
-			context.keys = new[] { "UserInfo", "AppConstants" };
-			context.values = new[] { new SelfDescribingProtobufMessage(new AppUserInfoMessage { baseUserInfoMessage = user }), new SelfDescribingProtobufMessage(constants) };
-			store.UpdateFromServer(ProtobufMessage.Serialize(context));
-			AndroidNotifications.Schedule(60, "stale", "", 0, "", "old");
+			RoomRound.InStart(events =>
+			{
+				long[] schedule = AppConstants.Instance.LapseNotificationSchedule;
+				string[] messages = AppConstants.Instance.LapseMessageNotifications;
+				Assert.NotEmpty(schedule);
+				AndroidNotifications.Schedule(60, "stale", "", 0, "", "old");
 
-			new GameObject("features").AddComponent<ReminderSource>();
-			ApplicationLifecycleUtils.Initialize();
-			var go = new GameObject("LocalNotificationManager");
-			go.SetActive(false);
-			go.AddComponent<LocalNotificationManager>().notificationCollector = new TypeReferences.ClassTypeReference(typeof(AppLocalNotificationCollector));
-			go.SetActive(true);
-			Assert.Empty(AndroidNotifications.scheduled);
+				EngineLoop.Broadcast("OnApplicationPause", true);
 
-			EngineLoop.Broadcast("OnApplicationPause", true);
-
-			ScheduledNotification scheduled = Assert.Single(AndroidNotifications.scheduled);
-			Assert.Equal(3600, scheduled.seconds);
-			Assert.Equal("Come back", scheduled.message);
-			Assert.Equal("lapse_1", scheduled.name);
-			Assert.Equal(LocalNotificationCategory.kAppLapsed, scheduled.category);
-			var tracked = Assert.IsType<LocalNotificationsScheduledChangeEventMessage>(Assert.Single(controller.ChangeEvents.ToArray()));
-			Assert.InRange(tracked.notifications.data["lapse_1"] - (int)TimeUtils.Now, 3598, 3600);
+				Assert.Equal(schedule.Select((seconds, i) => seconds + " " + messages[i] + " lapse_" + (i + 1) + " " + LocalNotificationCategory.kAppLapsed).OrderBy(n => n),
+					AndroidNotifications.scheduled.Select(n => n.seconds + " " + n.message + " " + n.name + " " + n.category).OrderBy(n => n));
+				var tracked = Assert.Single(RoomRound.ChangeEvents(events).OfType<LocalNotificationsScheduledChangeEventMessage>());
+				Assert.InRange(tracked.notifications.data["lapse_1"] - (int)TimeUtils.Now, schedule[0] - 2, schedule[0]);
+			});
 		}
 	}
 }

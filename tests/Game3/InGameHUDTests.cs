@@ -19,26 +19,12 @@ namespace Belsavel.Tests.Game3
 	public class InGameHUDTests
 	{
 		/// <summary>
-		/// RoomRound's app and room with the shipped asset manifests, the app graph's way out to the lobby,
-		/// a cards-per-page setting (1 to 4, set to 1), a 2 s invalid-bingo delay and no instant buys.
+		/// RoomRound's app and room with a cards-per-page setting (1 to 4, set to 1), a 2 s invalid-bingo
+		/// delay and no instant buys.
 		/// </summary>
 		static void InApp(Action<ApplicationController, BingoRoomController> body)
 		{
-			RoomRound.InApp((events, appController, room) =>
-			{
-				// As in Resources/AppStateMachine.controller.
-				RuntimeAnimatorController appGraph = appController.GetComponent<Animator>().runtimeAnimatorController;
-				appGraph.AddState("LoadingLobby");
-				appGraph.AddTransition("BingoRoom", "LoadingLobby").AddCondition(AnimatorConditionMode.If, 0f, ApplicationController.kGoToLobbyTrigger);
-				body(appController, room);
-			}, store =>
-			{
-				// As the pre-login initializables start it: the shipped manifests, for prefabs loaded by key.
-				AssetManager.Instance.InitializeBeforeLogin();
-				for (int i = 0; i < 100 && !AssetManager.Instance.IsInitialized; i++)
-					Engine.Run(1);
-				return null;
-			}, (constants, user, gameType, lines, room) =>
+			RoomRound.InApp((events, appController, room) => body(appController, room), null, (constants, user, gameType, lines, room) =>
 			{
 				constants.invalidBingoDelay = 2;
 				constants.cardsShownPerPageSettingsMessage = new CardsShownPerPageSettingsMessage { shouldShowCardsPerPageSetting = true, cardsShownPerPageMin = 1, cardsShownPerPageMax = 4 };
@@ -86,7 +72,7 @@ namespace Belsavel.Tests.Game3
 
 				confirm.OnFirstButtonPressed();
 				Engine.Run(2);
-				Assert.True(RoomRound.In(appController, "LoadingLobby"));
+				Assert.True(RoomRound.In(appController, "Lobby"));
 			});
 		}
 
@@ -101,7 +87,7 @@ namespace Belsavel.Tests.Game3
 				Engine.Run(2);
 
 				Assert.Empty(UnityEngine.Object.FindObjectsOfType<MessageView>());
-				Assert.True(RoomRound.In(appController, "LoadingLobby"));
+				Assert.True(RoomRound.In(appController, "Lobby"));
 			});
 		}
 

@@ -35,9 +35,6 @@ namespace Belsavel.Tests.Game4
 					new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage { id = 10, level = 5, settings = new UserSettingsMessage { soundSettings = new SoundSettingsMessage() } }, cardsShownPerPage = 1 },
 					new RoomListMessage { values = new[] { new RoomMessage { roomId = RoomRound.kRoom, worldId = 1, gameTypeId = 1, displayName = "Seven", winPatternIds = new[] { 1, 2, 3, 4, 5 },
 						cardCostMessages = new[] { new CardCostMessage { cardCount = 2, currencyCostGroup = new GameCurrencyAmountGroupMessage(RoomRound.kCoins, 20) } } } } });
-				AssetManager.Instance.InitializeBeforeLogin();
-				for (int i = 0; i < 100 && !AssetManager.Instance.IsInitialized; i++)
-					Engine.Run(1);
 				Animator roomAnimator = room.GetComponent<Animator>();
 				appController.GoToBingoRoom(RoomRound.kRoom);
 				Engine.Run(10);

@@ -61,10 +61,6 @@ namespace Belsavel.Tests.Game4
 		{
 			RoomRound.InApp((events, appController, room) =>
 			{
-				// The table's cells load by key from the shipped manifest, as after the pre-login init.
-				AssetManager.Instance.InitializeBeforeLogin();
-				for (int i = 0; i < 100 && !AssetManager.Instance.IsInitialized; i++)
-					Engine.Run(1);
 				RoomRound.StartOneCardGame(appController, room);
 				Engine.Run(20, 0.1f);
 				var caller = (IBallCallerViewDelegate)((BingoGame)room.BingoGame).BallCaller;

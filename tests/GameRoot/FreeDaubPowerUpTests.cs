@@ -19,9 +19,6 @@ namespace Belsavel.Tests.GameRoot
 		{
 			RoomRound.InApp((events, appController, room) =>
 			{
-				// The power-up models as AppGameContextModelLoader registers them.
-				Singleton<AppUserItemManager>.Instance.InitGameContextModel(events.gameContext);
-				Singleton<PowerUpManager>.Instance.InitGameContextModel(events.gameContext);
 				var steps = new PowerUpBehaviourPerLevelDictionaryMessage();
 				steps.data[1] = new PowerUpBehaviourMessage { behaviour = "FreeDaub", amount = 25, specialTileId = (int)SpecialTileType.FreeDaub };
 				RoomRound.Push(events.gameContext, new[] { "SpecialTileList", "PowerUps", "AppUserItemList" },

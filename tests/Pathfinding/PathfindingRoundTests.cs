@@ -43,19 +43,9 @@ namespace Belsavel.Tests.Pathfinding
 				BingoRoomController.IntroTutorialIdHooks = new HookList<IRoom, int>();
 				RoomRound.InApp(body, store =>
 				{
-					// As the loader joins the pathfinding room list, its manager and hooks.
-					var pathfindingRooms = new PathfindingRoomDataList();
-					PathfindingManagerFactory.SetManager(new PathfindingManager(pathfindingRooms));
-					BingoGame.PreGameSetupHooks.AddHook(new PathfindingPreGameSetupHook());
-					BingoRoomController.IntroTutorialIdHooks.AddHook(new PathfindingIntroTutorialIdHook());
-					pathfindingRooms.InitGameContextModel(store, "PathfindingRoomList", CacheDataType.System);
-					PathfindingCardGenerator.Initialize(GameTypeList.Instance, RoomList.Instance);
-					// Nothing in the code present assigns the card prefab (the scene did): set as it would.
-					BingoCardFactory.TileSlotPrefabPathfinding = Resources.Load<GameObject>(BingoCardFactory.kPrefabNamePathfinding);
 					// The character and the target's progress item come from the object pool as PrefabLoader hands them out.
 					ObjectPoolFactory.GetObjectPool().AddObject(UnityEngine.Object.Instantiate(Resources.Load<GameObject>("PathfindingCharacter")), "PathfindingCharacter", 1);
 					ObjectPoolFactory.GetObjectPool().AddObject(UnityEngine.Object.Instantiate(Resources.Load<GameObject>("PathfindingTarget_progress")), "PathfindingTarget_progress", 1);
-					return pathfindingRooms;
 				}, (constants, user, gameType, lines, room) =>
 				{
 					gameType.name = "Pathfinding";
@@ -78,7 +68,6 @@ namespace Belsavel.Tests.Pathfinding
 				PathfindingRegistry.ClearRegisteredData();
 				// A pathfinding hook a loader left behind must find no pathfinding room in later tests.
 				PathfindingManagerFactory.SetManager(new PathfindingManager(new PathfindingRoomDataList()));
-				BingoCardFactory.TileSlotPrefabPathfinding = null;
 				BingoTileFactoryLocator.SetBingoTileFactory(new BingoTileFactory());
 			}
 		}
@@ -122,7 +111,7 @@ namespace Belsavel.Tests.Pathfinding
 
 				Assert.Equal(new[] { false, true }, arrived);
 				Assert.True(roomIn("PostGame"));
-				var result = Assert.Single(events.ChangeEvents.ToArray().OfType<CompleteBingoGameChangeEventMessage>());
+				var result = Assert.Single(RoomRound.ChangeEvents(events).OfType<CompleteBingoGameChangeEventMessage>());
 				Assert.Equal(new[] { 1, 1 }, new[] { result.cardsPlayed, result.cardsBingoed });
 			});
 		}
@@ -134,7 +123,6 @@ namespace Belsavel.Tests.Pathfinding
 			{
 				var strings = new AppStringsMessage();
 				strings.data["PATHFINDING:INTRO_TUTORIAL_BODY"] = "Lead the way";
-				GameContextModel<AppStringsMessage, AppStrings>.Instance.InitGameContextModel(events.gameContext, "AppStrings", CacheDataType.System, true);
 				RoomRound.Push(events.gameContext, new[] { "AppStrings" }, strings);
 				appController.GoToBingoRoom(RoomRound.kRoom);
 				Engine.Run(10);

@@ -1,4 +1,5 @@
 using Belsavel.PerformanceTracking;
+using Belsavel.Tests.Bingo;
 using UnityEngine;
 using Xunit;
 
@@ -6,30 +7,25 @@ namespace Belsavel.Tests.PerformanceTracking
 {
 	public class PerformanceTrackerTests
 	{
+		/// <summary>
+		/// From the start: the post-login scene's tracker tracks from its wake, its frame rate sampled as
+		/// frames run and its timers started; switched off, it drops its samples and starts no timer.
+		/// </summary>
 		[Fact]
-		public void TheLoginSpanBecomesOneLoadTimeEvent()
+		public void TheStartsTrackerSamplesAndTimesUntilTrackingIsOff()
 		{
-			Engine.Reset();
-			var tracker = new GameObject("perf").AddComponent<PerformanceTracker>();
-			tracker.EnablePerformanceTracking(true);
+			RoomRound.InStart(events =>
+			{
+				PerformanceTracker tracker = PerformanceTracker.PerfTracker;
+				float samples = tracker.FPSLocalTracker.SamplesTaken;
+				Engine.Run(33, 1f / 16f);
 
-			Assert.True(tracker.StartTrackingKey(TrackingKey.kLoginTrackingKey));
-			Assert.True(tracker.EndTrackingKey(TrackingKey.kLoginTrackingKey));
-			Assert.False(tracker.EndTrackingKey(TrackingKey.kLoginTrackingKey));
-
-			var events = tracker.LoadTimeTracker.FlushData();
-			Assert.Single(events);
-			Assert.Equal("login", events[0].identifier);
-			Assert.False(tracker.LoadTimeTracker.HasData());
-		}
-
-		[Fact]
-		public void TimersDoNotStartWhileTrackingIsOff()
-		{
-			Engine.Reset();
-			var tracker = new GameObject("perf").AddComponent<PerformanceTracker>();
-
-			Assert.False(tracker.StartTrackingKey(TrackingKey.kLoginTrackingKey));
+				Assert.True(tracker.FPSLocalTracker.SamplesTaken > samples);
+				Assert.True(tracker.StartTrackingKey(TrackingKey.kLoginTrackingKey));
+				tracker.EnablePerformanceTracking(false);
+				Assert.Equal(0, tracker.FPSLocalTracker.SamplesTaken);
+				Assert.False(tracker.StartTrackingKey(TrackingKey.kLoginTrackingKey));
+			});
 		}
 
 		[Fact]

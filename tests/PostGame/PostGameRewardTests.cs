@@ -59,14 +59,6 @@ namespace Belsavel.Tests.PostGame
 			RoomRound.Push(store, new[] { "RoomList" }, rooms);
 		}
 
-		/// <summary>As the pre-login initializables start it: the shipped manifests, for the pooled prefabs loaded by key.</summary>
-		static void StartAssets()
-		{
-			AssetManager.Instance.InitializeBeforeLogin();
-			for (int i = 0; i < 100 && !AssetManager.Instance.IsInitialized; i++)
-				Engine.Run(1);
-		}
-
 		/// <summary>Plays the one card to a bingo and waits for the results.</summary>
 		static void PlayToTheResults(ApplicationController appController, BingoRoomController room, Action<IBingoCardController> beforeBingo = null)
 		{
@@ -99,7 +91,6 @@ namespace Belsavel.Tests.PostGame
 			InRound((events, appController, room) =>
 			{
 				Animator roomAnimator = room.GetComponent<Animator>();
-				StartAssets();
 				PayTheRoom(events.gameContext);
 				PlayToTheResults(appController, room);
 				Engine.Run(5, 0.1f);
@@ -134,9 +125,6 @@ namespace Belsavel.Tests.PostGame
 		static PostGameRewardView PlayToTheChests(ChangeEventController events, ApplicationController appController, BingoRoomController room, MysteryChestPayoutRewardMessage reward)
 		{
 			BingoGameGenerator.MysteryChestPayouts = new[] { new MysteryChestPayoutMessage { weight = 1, rewardMessage = reward } };
-			// As AppGameContextModelLoader sets it.
-			RewardFactoryManager.SetFactory(new AppRewardFactory(new RewardFactory()));
-			StartAssets();
 			PayTheRoom(events.gameContext);
 			AppConstantsMessage constants = AppConstants.Instance.Data;
 			constants.keysCurrencyId = kKeys;
@@ -175,7 +163,7 @@ namespace Belsavel.Tests.PostGame
 
 				Assert.Equal(0, wallet.GetUserCurrency(kKeys).Amount);
 				Assert.Equal(coins + 30, wallet.GetUserCurrency(RoomRound.kCoins).Amount);
-				Assert.Equal(1, Assert.Single(events.ChangeEvents.ToArray().OfType<OpenChestsChangeEventMessage>()).chestCount);
+				Assert.Equal(1, Assert.Single(RoomRound.ChangeEvents(events).OfType<OpenChestsChangeEventMessage>()).chestCount);
 				string[] rows = results.transform.Find("Rewards").GetComponentsInChildren<PostGameRewardItemView>().Select(row => Label(row, "Amount")).ToArray();
 				Assert.Contains("+30", rows);
 

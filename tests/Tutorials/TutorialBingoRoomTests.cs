@@ -10,6 +10,7 @@ using Belsavel.Game.API;
 using Belsavel.Game.Bingo;
 using Belsavel.Game.ChangeEvents;
 using Belsavel.Game.Tutorials.Actions;
+using Belsavel.Host;
 using Belsavel.Stubs.Server;
 using Belsavel.Tests.Game;
 using Belsavel.UI;
@@ -46,11 +47,8 @@ namespace Belsavel.Tests.Tutorials
 					new SelfDescribingProtobufMessage(new WinPatternListMessage { bingoStandardWinPatterns = new[] { line } })
 				};
 				Object.FindObjectOfType<GameContextController>().UpdateFromServer(ProtobufMessage.Serialize(context));
-				// Nothing in the code present assigns the card prefabs (the scene did): set as it would.
-				BingoCardFactory.TileSlotPrefab = Resources.Load<GameObject>(BingoCardFactory.kPrefabName);
-				BingoCardOverlayFactory.OverlayBingoedPrefab = Resources.Load<GameObject>(BingoCardOverlayFactory.kBingoedPrefabName);
-				BingoCardOverlayFactory.OverlayLockedPrefab = Resources.Load<GameObject>(BingoCardOverlayFactory.kLockedPrefabName);
-				BingoCardOverlayFactory.OverlayAutoDaubPrefab = Resources.Load<GameObject>(BingoCardOverlayFactory.kAutoDaubPrefabName);
+				// The card prefabs, as the post-login scene assigns them.
+				MainScene.AssignCardPrefabs();
 				app.Start();
 				foreach (DailyBonusView bonus in app.canvas.GetComponentsInChildren<DailyBonusView>())
 					bonus.GetComponent<ReusableDialog>().Hide();
@@ -94,10 +92,6 @@ namespace Belsavel.Tests.Tutorials
 			}
 			finally
 			{
-				BingoCardFactory.TileSlotPrefab = null;
-				BingoCardOverlayFactory.OverlayBingoedPrefab = null;
-				BingoCardOverlayFactory.OverlayLockedPrefab = null;
-				BingoCardOverlayFactory.OverlayAutoDaubPrefab = null;
 				if (wallet != null)
 					CurrencyManagerFactory.SetCurrencyManager(wallet);
 				app.Stop();

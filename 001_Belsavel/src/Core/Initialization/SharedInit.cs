@@ -75,7 +75,6 @@ public class SharedInit : MonoBehaviour
         Singleton<PushNotificationManager>.Instance.Initialize();
         SocialSignOnManager.Instance.Initialize();
         ApplicationLifecycleUtils.Initialize();
-        PrefabLoader.InitializeGC();
         InGameDebugMenuListener.Instance.Initialize();
 
         Singleton<VisualLogger>.Instance.Initialize();
@@ -189,6 +188,7 @@ public class SharedInit : MonoBehaviour
         // or with an actual fetch from Storm. Fetching fails with a maintenance or client
         // out of date error.
         Singleton<StatsMonitorLoader>.Instance.Initialize();
+        PrefabLoader.InitializeGC();
 
         OnSharedInitFinished();
 

@@ -1,49 +1,175 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using Belsavel.Core.API;
+using Belsavel.Core.AppConstants;
+using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Currency;
 using Belsavel.Game;
 using Belsavel.Game.Bingo;
 using Belsavel.Game.ChangeEvents;
+using Belsavel.Game.MysteryChest.ChangeEvents;
 using Belsavel.Game.PowerUps;
+using Belsavel.Host;
+using Belsavel.Tests.Start;
 using Belsavel.UI;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Belsavel.Tests.Bingo
 {
-	/// <summary>One whole round as the app plays it, in RoomRound's app and room.</summary>
+	/// <summary>Whole rounds as a user plays them from the start (the project's seed), and rules of a round in RoomRound's app and room.</summary>
 	public class BingoRoundTests
 	{
-		[Fact]
-		public void ARoundFromEnteringTheRoomToTheResults()
+		/// <summary>The live buttons whose path ends with the path, in scene order.</summary>
+		static Button[] Buttons(string path)
 		{
-			RoomRound.InApp((events, appController, room) =>
+			return UnityEngine.Object.FindObjectsOfType<Button>().Where(b => b.IsActive() && UserInput.PathOf(b.transform).EndsWith(path)).ToArray();
+		}
+
+		/// <summary>Runs frames until the condition holds; fails with the screen when it does not.</summary>
+		static void Until(StartedApp app, Func<bool> condition, int maxFrames = 300)
+		{
+			if (!app.FramesUntil(condition, maxFrames))
+				Assert.Fail(Screen());
+		}
+
+		/// <summary>Continues through the results (skipping chests not opened) until the card select is back.</summary>
+		static void CloseResults(StartedApp app)
+		{
+			Until(app, () =>
 			{
-				Animator roomAnimator = room.GetComponent<Animator>();
-				Func<string, bool> roomIn = state => roomAnimator.GetCurrentAnimatorStateInfo(0).IsName(state);
+				if (Buttons("CardPickerView/Button").Any())
+					return true;
+				app.TryPress("PostGameCollectionDialog/Continue", 3);
+				app.TryPress("PostBingoRewardDialog/Continue", 3);
+				app.TryPress("PostBingoRewardDialog/Bottom/Skip", 3);
+				// The running event's dialog that the results show.
+				app.TryPress("WordsOfTheWeekDialog/Close", 3);
+				return false;
+			});
+		}
 
-				RoomRound.StartOneCardGame(appController, room);
-				Assert.Equal(90, CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(RoomRound.kCoins).Amount);
+		/// <summary>The change events of a type the app has sent or still holds, in order.</summary>
+		static T[] Events<T>(List<object> sent)
+		{
+			return sent.Concat(ChangeEventController.Instance.ChangeEvents.ToArray()).OfType<T>().ToArray();
+		}
 
-				// The player taps each called number on the card, then calls bingo once a line is full.
-				IBingoCardController card = room.BingoGame.CardCollection.GetCardForIndex(0);
+		static string Screen()
+		{
+			return string.Join("\n", new UserInput(_ => { }).Screen().Where(l => !l.Contains("Tile (")));
+		}
+
+		static int AutoDaubCount(string label)
+		{
+			return int.Parse(UnityEngine.Object.FindObjectOfType<AutoDaubView>().transform.Find(label).GetComponent<FontController>().text.Split(' ')[0]);
+		}
+
+		/// <summary>The player's taps on each called, undaubed number of the cards shown; the number of taps.</summary>
+		static int TapCalledNumbers(BingoRoomController room)
+		{
+			int taps = 0;
+			foreach (BingoCardView view in room.GetComponentsInChildren<BingoCardView>())
+				foreach (BingoTileView tile in view.GetComponentsInChildren<BingoTileView>())
+				{
+					var number = tile.transform.Find("NumberBefore").GetComponent<WorldSpaceFontController>();
+					int n;
+					if (number.gameObject.activeSelf && int.TryParse(number.text, out n) && room.BingoGame.CardCollection.GetCardForIndex(0).IsNumberCalled(n))
+					{
+						tile.GetComponent<Button>().Press();
+						taps++;
+					}
+				}
+			return taps;
+		}
+
+		[Fact]
+		public void ARoundFromTheLobbyToTheResultsAndBack()
+		{
+			using (var app = new StartedApp())
+			{
+				BingoRoomController room = (BingoRoomController)ApplicationController.Instance.BingoRoomController;
+				Func<string, bool> roomIn = state => room.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName(state);
+				ICurrencyManager wallet = CurrencyManagerFactory.GetCurrencyManager();
+				var sent = new List<object>();
+				StormAPI.OnAPIRequestSuccess += (request, response) =>
+				{
+					if (request.RequestMessage != null && request.RequestMessage.changeEvents != null)
+						sent.AddRange(request.RequestMessage.changeEvents.Select(e => e.GetContainedMessage()));
+				};
+
+				// The power-up the meter holds is drawn by chance: the same draws each run.
+				UnityEngine.Random.InitState(1);
+
+				// One card: the player buys an instant power-up, taps the called numbers and calls bingo.
+				app.Press("LobbyRoomView/PlayButton");
+				Until(app, () => Buttons("CardPickerView/Button").Length == 4);
+				Buttons("CardPickerView/Button").First(b => b.transform.parent.Find("Tray/Cost").GetComponent<FontController>().text == "10").Press();
+				Until(app, () => roomIn("RaceForBingo"), 400);
+				app.Press("InstantBoostCanvas/BuyButton");
+				Assert.Single(Events<BuyInstantPowerUpChangeEventMessage>(sent));
 				int taps = 0;
+				IBingoCardController card = room.BingoGame.CardCollection.GetCardForIndex(0);
 				for (int i = 0; i < 900 && !card.CanBingo(); i++)
 				{
 					Engine.Run(1, 0.1f);
-					taps += RoomRound.TapCalledNumbers(room);
+					taps += TapCalledNumbers(room);
 				}
-				card.Bingo();
+				app.Press("BingoButtonSingleView", 0);
 				Engine.Run(30, 0.1f);
-
 				Assert.True(roomIn("PostGame"));
-				var result = Assert.Single(events.ChangeEvents.ToArray().OfType<CompleteBingoGameChangeEventMessage>());
-				Assert.Equal(RoomRound.kRoom, result.roomId);
+				var result = Events<CompleteBingoGameChangeEventMessage>(sent).Last();
 				Assert.Equal(new[] { 1, 1, 1 }, new[] { result.cardsPlayed, result.cardsBingoed, result.numberBingos });
-				Assert.Equal(taps, result.userDaubs);
-			});
+				// The power-up's daubs count with the player's taps.
+				Assert.InRange(result.userDaubs, taps, 25);
+				Until(app, () => Buttons("PostBingoRewardDialog/Continue").Any());
+				CloseResults(app);
+
+				// Three cards, one of them auto-daubed; the player daubs, uses the power-ups as they charge,
+				// calls no bingo, buys extra balls once, then declines.
+				Until(app, () => Buttons("CardPickerView/Button").Length == 4);
+				Buttons("CardPickerView/Button").First(b => b.transform.parent.Find("Tray/Cost").GetComponent<FontController>().text == "30").Press();
+				Until(app, () => Buttons("AutoDaubDialog/Select").Any());
+				Assert.Equal(2, AutoDaubCount("Count"));
+				app.Press("AutoDaubDialog/Stepper/Minus");
+				Assert.Equal(1, AutoDaubCount("Count"));
+				app.Press("AutoDaubDialog/Select");
+				Until(app, () => roomIn("RaceForBingo"), 400);
+				int powerUps = 0;
+				for (int i = 0; i < 900 && !Buttons("EndOfGameUpsellDialog/Buy").Any(); i++)
+				{
+					Engine.Run(1, 0.1f);
+					TapCalledNumbers(room);
+					if (room.PowerUpController.PowerUpChargeLevel > 0 && app.TryPress("BingoBoostMeterView/PowerUpButton" + room.PowerUpController.PowerUpChargeLevel, 0))
+						powerUps++;
+				}
+				app.Press("EndOfGameUpsellDialog/Buy");
+				for (int i = 0; i < 300 && !Buttons("EndOfGameUpsellDialog/NoThanks").Any(); i++)
+					Engine.Run(1, 0.1f);
+				app.Press("EndOfGameUpsellDialog/NoThanks");
+				Until(app, () => Buttons("PostBingoRewardDialog/Continue").Any());
+				Assert.True(powerUps > 1, "power-ups " + powerUps);
+				Assert.Single(Events<BuyExtraBallsChangeEventMessage>(sent));
+				result = Events<CompleteBingoGameChangeEventMessage>(sent).Last();
+				// The auto-daubed card daubs and calls its bingo by itself.
+				Assert.Equal(new[] { 3, 1 }, new[] { result.cardsPlayed, result.cardsBingoed });
+
+				// The power-ups' chests (the seed's player holds two) open with the keys and pay what the seed's chests hold.
+				long before = wallet.GetUserCurrency(SharedConstants.Instance.CashCurrencyId).Amount;
+				app.Press("PostBingoRewardDialog/Continue");
+				app.Press("PostBingoRewardDialog/Bottom/OpenWithKeys", 30);
+				Assert.Single(Events<OpenChestsChangeEventMessage>(sent));
+				Assert.True(wallet.GetUserCurrency(SharedConstants.Instance.CashCurrencyId).Amount >= before + 30);
+				CloseResults(app);
+
+				// Home from the card select goes back to the lobby, the room's HUD with it.
+				app.Press("GameHUDRootView/HomeButton");
+				Until(app, () => Buttons("LobbyRoomView/PlayButton").Any() && !Buttons("GameHUDRootView/HomeButton").Any());
+			}
 		}
 
 		/// <summary>The power-up models registered as AppGameContextModelLoader registers them; the player holds two crystal balls (item 40).</summary>

@@ -10,9 +10,10 @@ using Belsavel.Core.Protobuf;
 using Belsavel.Currency;
 using Belsavel.Game;
 using Belsavel.Game.Bingo;
+using Belsavel.Game.BingoEvents;
 using Belsavel.Game.Tournament;
-using Belsavel.Host;
-using Belsavel.Stubs.Server;
+using Belsavel.Quests;
+using Belsavel.Quests.Collections;
 using Belsavel.Tests.Start;
 using Belsavel.UI;
 using UnityEngine;
@@ -38,54 +39,53 @@ namespace Belsavel.Tests.Bingo
 		}
 
 		/// <summary>
-		/// The program's start from a clean install (the host's main scene, the server stand-in on the
-		/// project's seed) run to the lobby; runs the body in the started app, then quits it.
+		/// The program's start (<see cref="StartedApp"/>: a clean install, the host's main scene, the
+		/// server stand-in on the project's seed) run to the lobby; runs the body in the started app,
+		/// then quits it.
 		/// </summary>
 		public static void InStart(Action<ChangeEventController> body)
 		{
-			Engine.Reset();
-			StartHelpers.CleanInstall();
-			var settings = new Settings { realTime = true, maxFrames = 3000, untilState = "Lobby", untilChangeEventBatch = false };
-			var lines = new List<string>();
-			string domain = AppConfig.Instance.Domain;
-			var server = new GameServer(settings.SeedPath);
-			_sent.Clear();
-			StormAPI.APIRequestCallback onSent = (request, response) =>
+			ForgetEventListeners();
+			using (new StartedApp())
 			{
-				if (request.RequestMessage != null && request.RequestMessage.changeEvents != null)
-					_sent.AddRange(Array.ConvertAll(request.RequestMessage.changeEvents, e => e.GetContainedMessage()));
-			};
-			StormAPI.OnAPIRequestSuccess += onSent;
-			try
-			{
-				server.Output = lines.Add;
-				AppConfig.Instance.Domain = "127.0.0.1:" + server.Start(0);
-				using (var run = new StartRun(lines.Add))
-					Assert.True(run.Run(settings), string.Join("\n", lines));
-				body(ChangeEventController.Instance);
+				_sent.Clear();
+				StormAPI.APIRequestCallback onSent = (request, response) =>
+				{
+					if (request.RequestMessage != null && request.RequestMessage.changeEvents != null)
+						_sent.AddRange(Array.ConvertAll(request.RequestMessage.changeEvents, e => e.GetContainedMessage()));
+				};
+				StormAPI.OnAPIRequestSuccess += onSent;
+				try
+				{
+					body(ChangeEventController.Instance);
+				}
+				finally
+				{
+					StormAPI.OnAPIRequestSuccess -= onSent;
+					// The engine destroys the state behaviours with their Animator, and one in a state leaves
+					// it (a room's stops listening to the app's events): the stand-in does not tell them.
+					foreach (Animator animator in UnityEngine.Object.FindObjectsOfType<Animator>())
+						foreach (StateMachineBehaviour state in animator.GetBehaviours<StateMachineBehaviour>())
+						{
+							MethodInfo onDestroy = state.GetType().GetMethod("OnDestroy", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+							if (onDestroy != null)
+								onDestroy.Invoke(state, null);
+						}
+					TournamentManagerFactory.Reset();
+				}
 			}
-			finally
-			{
-				StormAPI.OnAPIRequestSuccess -= onSent;
-				server.Dispose();
-				// The lobby's controllers listen to static events until the lobby is left.
-				if (ApplicationController.Instance != null && ApplicationController.Instance.LobbyController != null)
-					ApplicationController.Instance.LobbyController.Dispose();
-				// The engine destroys the state behaviours with their Animator, and one in a state leaves it
-				// (a room's stops listening to the app's events): the stand-in does not tell them.
-				foreach (Animator animator in UnityEngine.Object.FindObjectsOfType<Animator>())
-					foreach (StateMachineBehaviour state in animator.GetBehaviours<StateMachineBehaviour>())
-					{
-						MethodInfo onDestroy = state.GetType().GetMethod("OnDestroy", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-						if (onDestroy != null)
-							onDestroy.Invoke(state, null);
-					}
-				AppConfig.Instance.Domain = domain;
-				NotificationsPlugin.AndroidNotifications.token = "";
-				TournamentManagerFactory.Reset();
-				Engine.Reset();
-				StartHelpers.CleanInstall();
-			}
+			ForgetEventListeners();
+			// The visible quests outlive the app: the seed's go with it.
+			VisibleQuestList.Instance.Reset(new IQuest[0]);
+		}
+
+		/// <summary>
+		/// The app's event hub forgets its listeners: a view or controller another round never
+		/// dismissed (its room torn down mid-game) hears nothing of this one, nor this one's of the next.
+		/// </summary>
+		static void ForgetEventListeners()
+		{
+			((System.Collections.IDictionary)typeof(EventManager).GetField("_listeners", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
 		}
 
 		/// <summary>
@@ -101,12 +101,15 @@ namespace Belsavel.Tests.Bingo
 				if (join != null)
 					join(events.gameContext);
 				World(events.gameContext, edit, extraKey, extra);
+				// The round's world has no events: the dialog the seed's event showed at login is closed.
+				foreach (ReusableDialog dialog in UnityEngine.Object.FindObjectsOfType<ReusableDialog>())
+					dialog.Hide();
 				ApplicationController app = ApplicationController.Instance;
 				body(events, app, app.GetComponentInChildren<BingoRoomController>());
 			});
 		}
 
-		/// <summary>The round's world, as the server sends it: one room of 5 rows in world 1, paid in coins the player has 100 of.</summary>
+		/// <summary>The round's world, as the server sends it: one room of 5 rows in world 1, paid in coins the player has 100 of; no events, no quests.</summary>
 		static void World(GameContextController store, Action<AppConstantsMessage, AppUserInfoMessage, GameTypeMessage, WinPatternListMessage, RoomMessage> edit,
 			string extraKey, ProtobufMessage extra)
 		{
@@ -122,11 +125,12 @@ namespace Belsavel.Tests.Bingo
 				cardCostMessages = new[] { new CardCostMessage { cardCount = 1, currencyCostGroup = new GameCurrencyAmountGroupMessage(kCoins, 10) } } };
 			if (edit != null)
 				edit(constants, user, gameType, patterns, room);
-			var keys = new List<string> { "AppConstants", "UserInfo", "UserGameCurrencyList", "WorldList", "GameTypeList", "WinPatternList", "RoomList", "BingoUserAchievements" };
+			var keys = new List<string> { "AppConstants", "UserInfo", "UserGameCurrencyList", "WorldList", "GameTypeList", "WinPatternList", "RoomList", "BingoUserAchievements", "BingoEventList", "Quests", "QuestProgress" };
 			var values = new List<ProtobufMessage> { constants, user,
 				new UserGameCurrencyListMessage { values = new[] { new GameCurrencyAmountMessage(kCoins, 100) } },
 				new WorldListMessage { values = new[] { new WorldMessage { worldId = 1, isEnabled = true } } },
-				new GameTypeListMessage { values = new[] { gameType } }, patterns, new RoomListMessage { values = new[] { room } }, new BingoUserAchievementsMessage() };
+				new GameTypeListMessage { values = new[] { gameType } }, patterns, new RoomListMessage { values = new[] { room } }, new BingoUserAchievementsMessage(),
+				new BingoEventListMessage { values = new BingoEventMessage[0] }, new QuestListMessage(), new QuestProgressMessage { quests = new UserProgressMessage[0] } };
 			if (extra != null)
 			{
 				keys.Add(extraKey);

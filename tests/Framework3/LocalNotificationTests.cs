@@ -20,9 +20,11 @@ namespace Belsavel.Tests.Framework3
 		{
 			RoomRound.InStart(events =>
 			{
-				long[] schedule = AppConstants.Instance.LapseNotificationSchedule;
-				string[] messages = AppConstants.Instance.LapseMessageNotifications;
-				Assert.NotEmpty(schedule);
+				// The server's lapse schedule (the project's seed has none yet).
+				AppConstantsMessage constants = AppConstants.Instance.Data;
+				long[] schedule = constants.lapseNotificationSchedule = new long[] { 86400, 259200 };
+				string[] messages = constants.lapseMessageNotifications = new[] { "Your cards are waiting", "A free game is waiting" };
+				RoomRound.Push(events.gameContext, new[] { "AppConstants" }, constants);
 				AndroidNotifications.Schedule(60, "stale", "", 0, "", "old");
 
 				EngineLoop.Broadcast("OnApplicationPause", true);

@@ -70,7 +70,7 @@ namespace Belsavel.Tests.Bingo
 		}
 
 		/// <summary>The player's taps on each called, undaubed number of the cards shown; the number of taps.</summary>
-		static int TapCalledNumbers(BingoRoomController room)
+		internal static int TapCalledNumbers(BingoRoomController room)
 		{
 			int taps = 0;
 			foreach (BingoCardView view in room.GetComponentsInChildren<BingoCardView>())

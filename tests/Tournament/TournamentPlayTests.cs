@@ -7,6 +7,7 @@ using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
 using Belsavel.Currency;
 using Belsavel.Game;
+using Belsavel.Game.Bingo;
 using Belsavel.Game.ChangeEvents;
 using Belsavel.Game.Tournament;
 using Belsavel.Tests.Start;
@@ -80,7 +81,7 @@ namespace Belsavel.Tests.Tournament
 		}
 
 		[Fact]
-		public void FromTheStartTheHubShowsThreeRoundsAndItsButtonPaysTheFeeAndTheServerDrawsTheRoundsGame()
+		public void FromTheStartTheHubsButtonPaysTheFeeAndARoundPlayedToItsBingoIsScoredAndRankedByTheServer()
 		{
 			using (var app = new StartedApp())
 			{
@@ -100,6 +101,25 @@ namespace Belsavel.Tests.Tournament
 				TournamentMatchUserData match = Assert.Single(TournamentManagerFactory.GetManager().LoadUserTournamentDataByTournamentId(kTournament).MatchData);
 				Assert.True(match.IsPaid);
 				Assert.Single(match.RoundData);
+
+				// The round played to its bingo: the called numbers tapped, the bingo button.
+				var room = (BingoRoomController)ApplicationController.Instance.BingoRoomController;
+				Assert.True(app.FramesUntil(() => room.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("RaceForBingo"), 400));
+				IBingoCardController card = room.BingoGame.CardCollection.GetCardForIndex(0);
+				for (int i = 0; i < 900 && !card.CanBingo(); i++)
+				{
+					Engine.Run(1, 0.1f);
+					Belsavel.Tests.Bingo.BingoRoundTests.TapCalledNumbers(room);
+				}
+				app.Press("BingoButtonSingleView", 0);
+				// The results: the server applies the round and answers with the match and the player's global row.
+				Assert.True(app.FramesUntil(() => app.Lines.Contains("[host] game context received: UserTournamentData, TournamentLeaderboards"), 400));
+				int score = TournamentManagerFactory.GetManager().LoadUserTournamentDataByTournamentId(kTournament).MatchData.GetLast().Scores[0];
+				UserTournamentLeaderboardData own = TournamentLeaderboardManagerLocator.GetManager().GetCurrentLeaderboardPlayerData(1, false);
+				Assert.True(score > 0);
+				Assert.Equal(new[] { score, 1 }, new[] { own.HighScore, own.RoundsPlayed });
+				// Ranked among the seed's rivals (900, 600, 300).
+				Assert.Equal(1 + new[] { 900, 600, 300 }.Count(rival => rival > score), own.Rank);
 				// Back to the lobby, as the room's Home does: the room stops listening to the tournaments.
 				ApplicationController.Instance.GoToLobby();
 				app.Frames(10);

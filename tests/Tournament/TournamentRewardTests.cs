@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Belsavel.Core;
+using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
 using Belsavel.Currency;
@@ -10,6 +11,7 @@ using Belsavel.Game.PowerUps;
 using Belsavel.Game.Rewards;
 using Belsavel.Game.Tournament;
 using Belsavel.Rewards;
+using Belsavel.Tests.Start;
 using Belsavel.UI;
 using UnityEngine;
 using Xunit;
@@ -68,35 +70,35 @@ namespace Belsavel.Tests.Tournament
 		}
 
 		[Fact]
-		public void TheHubShowsTheGroupsRewardWhoseCollectAppliesItsCoinsAndRolledPowerUpsTellsTheServerAndDropsIt()
+		public void FromTheStartTheHubShowsTheSeedsRewardWhoseCollectAppliesItsCoinsAndRolledPowerUpsAndDropsIt()
 		{
-			ITournamentManager manager = Load();
-			// The reward's voice is the tournament room's.
-			RoomList.Instance.InitGameContextModel(_store, "RoomList", CacheDataType.System);
-			Push(_store, "RoomList", new RoomListMessage { values = new[] { new RoomMessage { roomId = 7, worldId = 1 } } });
-			int powerUpsBefore = PowerUpManager.Instance.GetTotalUserPowerUpAmount();
-			bool pendingBefore = manager.HasTournamentRewardsForGroupId(1);
+			using (var app = new StartedApp())
+			{
+				app.CloseStartDialogs();
+				const int cash = 1; // the seed's cash currency, in which the reward is set
+				ICurrencyManager wallet = CurrencyManagerFactory.GetCurrencyManager();
+				ITournamentManager manager = TournamentManagerFactory.GetManager();
+				long coins = wallet.GetUserCurrency(cash).Amount;
+				int powerUps = PowerUpManager.Instance.GetTotalUserPowerUpAmount();
+				bool pendingBefore = manager.HasTournamentRewardsForGroupId(1);
 
-			// The hub presents the group's pending rewards once it is shown.
-			manager.MarkTournamentGrandPrizeAsSeen(kTournament);
-			PoolRoundTiles();
-			_hub = manager.PresentTournamentHubDialog(kTournament, "Candy Room", () => { }, false);
-			Engine.Run(5);
-			var view = UnityEngine.Object.FindObjectOfType<TournamentRewardView>();
-			string rank = view.transform.Find("Rank").GetComponent<FontController>().text;
-			view.OnCollectPressed();
-			Engine.Run(2);
+				// The hub presents the group's pending reward (the seed's: rank 2, 300 coins, 2 power-ups).
+				ApplicationController.Instance.GoToBingoRoom(7);
+				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<TournamentRewardView>() != null));
+				var view = UnityEngine.Object.FindObjectOfType<TournamentRewardView>();
+				Assert.Equal("2", view.transform.Find("Rank").GetComponent<FontController>().text);
+				app.Press("TournamentRewardDialog/Collect");
 
-			Assert.Equal("2", rank);
-			Assert.False(view.gameObject.activeInHierarchy);
-			Assert.True(pendingBefore);
-			Assert.False(manager.HasTournamentRewards());
-			Assert.Equal(140, _wallet.GetUserCurrency(kCoins).Amount);
-			Assert.Equal(3, PowerUpManager.Instance.GetTotalUserPowerUpAmount() - powerUpsBefore);
-			var collected = Queued<CollectTournamentRewardChangeEventMessage>();
-			Assert.Equal(5, collected.tournamentId);
-			Assert.Equal(3, collected.powerUpsRewarded.data.Values.Sum());
-			Assert.Equal(40, collected.currencyRewarded.currencyAmounts[0].amount);
+				Assert.False(view.gameObject.activeInHierarchy);
+				Assert.True(pendingBefore);
+				Assert.False(manager.HasTournamentRewards());
+				Assert.Equal(coins + 300, wallet.GetUserCurrency(cash).Amount);
+				Assert.Equal(2, PowerUpManager.Instance.GetTotalUserPowerUpAmount() - powerUps);
+				var collected = Assert.Single(ChangeEventController.Instance.ChangeEvents.ToArray().OfType<CollectTournamentRewardChangeEventMessage>());
+				Assert.Equal(new[] { 4, 2 }, new[] { collected.tournamentId, collected.powerUpsRewarded.data.Values.Sum() });
+				ApplicationController.Instance.GoToLobby();
+				app.Frames(10);
+			}
 		}
 
 		[Fact]

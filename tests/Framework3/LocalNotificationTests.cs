@@ -20,11 +20,10 @@ namespace Belsavel.Tests.Framework3
 		{
 			RoomRound.InStart(events =>
 			{
-				// The server's lapse schedule (the project's seed has none yet).
-				AppConstantsMessage constants = AppConstants.Instance.Data;
-				long[] schedule = constants.lapseNotificationSchedule = new long[] { 86400, 259200 };
-				string[] messages = constants.lapseMessageNotifications = new[] { "Your cards are waiting", "A free game is waiting" };
-				RoomRound.Push(events.gameContext, new[] { "AppConstants" }, constants);
+				// The server's lapse schedule, from the project's seed.
+				long[] schedule = AppConstants.Instance.Data.lapseNotificationSchedule;
+				string[] messages = AppConstants.Instance.Data.lapseMessageNotifications;
+				Assert.Equal(2, schedule.Length);
 				AndroidNotifications.Schedule(60, "stale", "", 0, "", "old");
 
 				EngineLoop.Broadcast("OnApplicationPause", true);

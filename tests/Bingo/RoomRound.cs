@@ -11,9 +11,7 @@ using Belsavel.Currency;
 using Belsavel.Game;
 using Belsavel.Game.Bingo;
 using Belsavel.Game.BingoEvents;
-using Belsavel.Game.Tournament;
 using Belsavel.Quests;
-using Belsavel.Quests.Collections;
 using Belsavel.Tests.Start;
 using Belsavel.UI;
 using UnityEngine;
@@ -45,7 +43,6 @@ namespace Belsavel.Tests.Bingo
 		/// </summary>
 		public static void InStart(Action<ChangeEventController> body)
 		{
-			ForgetEventListeners();
 			using (new StartedApp())
 			{
 				_sent.Clear();
@@ -62,30 +59,8 @@ namespace Belsavel.Tests.Bingo
 				finally
 				{
 					StormAPI.OnAPIRequestSuccess -= onSent;
-					// The engine destroys the state behaviours with their Animator, and one in a state leaves
-					// it (a room's stops listening to the app's events): the stand-in does not tell them.
-					foreach (Animator animator in UnityEngine.Object.FindObjectsOfType<Animator>())
-						foreach (StateMachineBehaviour state in animator.GetBehaviours<StateMachineBehaviour>())
-						{
-							MethodInfo onDestroy = state.GetType().GetMethod("OnDestroy", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-							if (onDestroy != null)
-								onDestroy.Invoke(state, null);
-						}
-					TournamentManagerFactory.Reset();
 				}
 			}
-			ForgetEventListeners();
-			// The visible quests outlive the app: the seed's go with it.
-			VisibleQuestList.Instance.Reset(new IQuest[0]);
-		}
-
-		/// <summary>
-		/// The app's event hub forgets its listeners: a view or controller another round never
-		/// dismissed (its room torn down mid-game) hears nothing of this one, nor this one's of the next.
-		/// </summary>
-		static void ForgetEventListeners()
-		{
-			((System.Collections.IDictionary)typeof(EventManager).GetField("_listeners", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
 		}
 
 		/// <summary>

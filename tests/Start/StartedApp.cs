@@ -1,10 +1,17 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Reflection;
 using Belsavel.Core.Initialization;
 using Belsavel.Game;
+using Belsavel.Game.Tournament;
 using Belsavel.Host;
+using Belsavel.Quests;
+using Belsavel.Quests.Collections;
 using Belsavel.Stubs.Server;
+using UnityEngine;
 using Xunit;
+using Object = UnityEngine.Object;
 
 namespace Belsavel.Tests.Start
 {
@@ -25,6 +32,7 @@ namespace Belsavel.Tests.Start
 		public StartedApp(string untilState = "Lobby", bool untilChangeEventBatch = false)
 		{
 			Engine.Reset();
+			ForgetEventListeners();
 			StartHelpers.CleanInstall();
 			_settings = new Settings { realTime = true, maxFrames = 3000, untilState = untilState, untilChangeEventBatch = untilChangeEventBatch };
 			Server = new GameServer(_settings.SeedPath);
@@ -57,6 +65,15 @@ namespace Belsavel.Tests.Start
 			return pressed;
 		}
 
+		/// <summary>
+		/// The app's event hub forgets its listeners: a view or controller an earlier app never
+		/// dismissed (its room torn down mid-game) hears nothing of this one, nor this one's of the next.
+		/// </summary>
+		static void ForgetEventListeners()
+		{
+			((IDictionary)typeof(EventManager).GetField("_listeners", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+		}
+
 		public void Frames(int count)
 		{
 			Run.RunFrames(_settings, count);
@@ -75,6 +92,19 @@ namespace Belsavel.Tests.Start
 			// The lobby's controllers listen to static events until the lobby is left.
 			if (ApplicationController.Instance != null && ApplicationController.Instance.LobbyController != null)
 				ApplicationController.Instance.LobbyController.Dispose();
+			// The engine destroys the state behaviours with their Animator, and one in a state leaves it
+			// (a room's stops listening to the app's events): the stand-in does not tell them.
+			foreach (Animator animator in Object.FindObjectsOfType<Animator>())
+				foreach (StateMachineBehaviour state in animator.GetBehaviours<StateMachineBehaviour>())
+				{
+					MethodInfo onDestroy = state.GetType().GetMethod("OnDestroy", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+					if (onDestroy != null)
+						onDestroy.Invoke(state, null);
+				}
+			TournamentManagerFactory.Reset();
+			ForgetEventListeners();
+			// The visible quests outlive the app: the seed's go with it.
+			VisibleQuestList.Instance.Reset(new IQuest[0]);
 			Run.Dispose();
 			Server.Dispose();
 			AppConfig.Instance.Domain = _domain;

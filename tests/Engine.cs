@@ -23,6 +23,10 @@ namespace Belsavel.Tests
 			EngineLoop.UnloadScene(true);
 			if (_staticEvents == null)
 			{
+				// A class that joins a static event in its static constructor joins it once per process:
+				// it runs before the snapshot, so each reset keeps it joined.
+				foreach (Type joiner in new[] { typeof(Belsavel.Game.Bingo.BingoGameStats), typeof(Belsavel.Core.UserLevelManager), typeof(Belsavel.Game.Bingo.BallCallerSoundControllerSimulatedTimeManager) })
+					System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(joiner.TypeHandle);
 				_staticEvents = new Dictionary<FieldInfo, object>();
 				foreach (Type type in typeof(Belsavel.Core.Initialization.SharedInit).Assembly.GetTypes())
 				{

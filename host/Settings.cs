@@ -28,7 +28,7 @@ namespace Belsavel.Host
 		public int maxFrames = 3000;
 
 		/// <summary>...or once the app's Animator is in the state of this name (never when empty).</summary>
-		public string untilState = "Lobby";
+		public string untilState = "WorldMap";
 
 		/// <summary>...and, when set, once the server has acknowledged a change-event batch.</summary>
 		public bool untilChangeEventBatch = true;

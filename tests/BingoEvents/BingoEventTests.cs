@@ -119,14 +119,14 @@ namespace Belsavel.Tests.BingoEvents
 		}
 
 		/// <summary>
-		/// From the start, the lobby shows the running Words of the Week event's notice; its button
+		/// From the start, the world map shows the running Words of the Week event's notice; its button
 		/// closes it, the seen state goes to the server with the next batch, and the server keeps it
 		/// in the player's event progress (the next login does not show the notice again).
 		/// </summary>
 		[Fact]
 		public void From_the_start_the_events_notice_closes_on_its_button_and_the_server_keeps_it_seen()
 		{
-			using (var app = new StartedApp())
+			using (var app = new StartedApp("WorldMap"))
 			{
 				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<WordsOfTheWeekView>() != null, 60));
 				app.Press("WordsOfTheWeekDialog/MainButton", 5);

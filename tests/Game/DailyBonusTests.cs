@@ -21,8 +21,7 @@ namespace Belsavel.Tests.Game
 		{
 			using (var app = new StartedApp())
 			{
-				// The week's event and the new goal show first; the bonus waits behind them.
-				app.Press("WordsOfTheWeekDialog/Close");
+				// The week's event (closed on the world map) and the new goal show first; the bonus waits behind them.
 				app.Press("AchievementNewGoalDialog/CloseButton");
 				DailyBonusView dialog = Object.FindObjectOfType<DailyBonusView>();
 				Assert.NotNull(dialog);

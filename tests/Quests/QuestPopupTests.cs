@@ -29,7 +29,7 @@ namespace Belsavel.Tests.Quests
 		[Fact]
 		public void FromTheStartANewQuestWithAMandatoryIntroShowsItsNewGoalDialogWhichClosesOnItsButton()
 		{
-			using (var app = new StartedApp())
+			using (var app = new StartedApp("WorldMap"))
 			{
 				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<Belsavel.Game.BingoEvents.WordsOfTheWeekView>() != null, 60));
 				app.Press("WordsOfTheWeekDialog/MainButton", 5);

@@ -20,7 +20,7 @@ namespace Belsavel.Tests.Start
 		{
 			Engine.Reset();
 			StartHelpers.CleanInstall();
-			var settings = new Settings { realTime = true, maxFrames = 3000, untilState = "Lobby", untilChangeEventBatch = true };
+			var settings = new Settings { realTime = true, maxFrames = 3000, untilState = "WorldMap", untilChangeEventBatch = true };
 			var lines = new List<string>();
 			string domain = AppConfig.Instance.Domain;
 			try
@@ -31,7 +31,7 @@ namespace Belsavel.Tests.Start
 					AppConfig.Instance.Domain = "127.0.0.1:" + server.Start(0);
 					using (var run = new StartRun(lines.Add))
 						Assert.True(run.Run(settings), string.Join("\n", lines));
-					ChangeEventController.Instance.AddChangeEvent(new DebugSetUserLevelChangeEventMessage(3));
+					ChangeEventController.Instance.AddChangeEvent(new DebugSetUserLevelChangeEventMessage(6));
 					string unsent = ChangeEventController.Instance.ChangeEvents.NextChangeEventVersion - 1 + " DebugSetUserLevelChangeEventMessage";
 					StopApp();
 

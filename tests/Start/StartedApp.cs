@@ -29,24 +29,33 @@ namespace Belsavel.Tests.Start
 		readonly UserInput _user;
 		readonly string _domain = AppConfig.Instance.Domain;
 
+		/// <summary>
+		/// The start opens on the world map (several worlds are open at the seed's level); for the
+		/// lobby, the week's event is closed there and the first world pressed.
+		/// </summary>
 		public StartedApp(string untilState = "Lobby", bool untilChangeEventBatch = false)
 		{
 			Engine.Reset();
 			ForgetEventListeners();
 			StartHelpers.CleanInstall();
-			_settings = new Settings { realTime = true, maxFrames = 3000, untilState = untilState, untilChangeEventBatch = untilChangeEventBatch };
+			_settings = new Settings { realTime = true, maxFrames = 3000, untilState = untilState == "Lobby" ? "WorldMap" : untilState, untilChangeEventBatch = untilChangeEventBatch };
 			Server = new GameServer(_settings.SeedPath);
 			Server.Output = Lines.Add;
 			Run = new StartRun(Lines.Add);
 			_user = new UserInput(Lines.Add);
 			AppConfig.Instance.Domain = "127.0.0.1:" + Server.Start(0);
 			Assert.True(Run.Run(_settings), string.Join("\n", Lines));
+			if (untilState == "Lobby")
+			{
+				Press("WordsOfTheWeekDialog/Close");
+				Press("WorldMapView/Classic");
+				Assert.True(FramesUntil(() => ApplicationController.Instance.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Lobby")), string.Join("\n", Lines));
+			}
 		}
 
-		/// <summary>Closes what the start shows in front of the lobby: the week's event, the new goal, then the daily bonus, claimed.</summary>
+		/// <summary>Closes what the start shows in front of the lobby: the new goal, then the daily bonus, claimed.</summary>
 		public void CloseStartDialogs()
 		{
-			Press("WordsOfTheWeekDialog/Close");
 			Press("AchievementNewGoalDialog/CloseButton");
 			Press("DailyBonusWatchtoEarnDialog/ClaimButton");
 		}

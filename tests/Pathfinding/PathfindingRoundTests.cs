@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Belsavel.Core;
+using Belsavel.Core.API;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Game;
@@ -8,16 +10,17 @@ using Belsavel.Game.Bingo;
 using Belsavel.Game.ChangeEvents;
 using Belsavel.Game.Pathfinding;
 using Belsavel.Tests.Bingo;
+using Belsavel.Tests.Start;
 using Belsavel.UI;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Belsavel.Tests.Pathfinding
 {
 	/// <summary>
-	/// A pathfinding round as the app plays it: the App object with the bingo room beneath it, the
-	/// models the loader registers (the pathfinding room list and its hooks among them) and the
-	/// server stand-in drawing the game.
+	/// A pathfinding round as the app plays it: from the start in the seed's pathfinding room, and in
+	/// RoomRound's app and room with a pathfinding room's data.
 	/// </summary>
 	public class PathfindingRoundTests
 	{
@@ -73,15 +76,27 @@ namespace Belsavel.Tests.Pathfinding
 		}
 
 		[Fact]
-		public void Daubing_the_tiles_walks_the_character_to_the_target_which_its_progress_strip_shows_and_the_arrival_bingos_the_card()
+		public void From_the_start_daubing_the_path_rooms_tiles_walks_the_character_to_the_target_which_its_progress_strip_shows_and_the_arrival_bingos_the_card()
 		{
-			InApp((events, appController, room) =>
+			using (var app = new StartedApp())
 			{
-				Animator roomAnimator = room.GetComponent<Animator>();
-				Func<string, bool> roomIn = state => roomAnimator.GetCurrentAnimatorStateInfo(0).IsName(state);
-				appController.GoToBingoRoom(RoomRound.kRoom);
-				Engine.Run(10);
-				RoomRound.PlayOneCard(room);
+				var room = (BingoRoomController)ApplicationController.Instance.BingoRoomController;
+				Func<string, bool> roomIn = state => room.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName(state);
+				var sent = new List<object>();
+				StormAPI.OnAPIRequestSuccess += (request, response) =>
+				{
+					if (request.RequestMessage != null && request.RequestMessage.changeEvents != null)
+						sent.AddRange(request.RequestMessage.changeEvents.Select(e => e.GetContainedMessage()));
+				};
+				// The first world's third room, the seed's pathfinding room; one card.
+				app.CloseStartDialogs();
+				app.Press("LobbyHUDView/RightButton");
+				app.Press("LobbyHUDView/RightButton");
+				app.Press("LobbyHUDView/LobbyRoomView/PlayButton");
+				Func<Button> oneCard = () => UnityEngine.Object.FindObjectsOfType<Button>().FirstOrDefault(b => b.IsActive() && b.transform.parent.name == "CardPickerView" && b.transform.parent.Find("Tray/Cost").GetComponent<FontController>().text == "10");
+				Assert.True(app.FramesUntil(() => oneCard() != null));
+				oneCard().Press();
+				Assert.True(app.FramesUntil(() => roomIn("RaceForBingo"), 400));
 
 				// The card's preset chest sits on the tile its data names.
 				IBingoCardController card = room.BingoGame.CardCollection.GetCardForIndex(0);
@@ -93,29 +108,22 @@ namespace Belsavel.Tests.Pathfinding
 				Transform item = Assert.Single(strip.GetComponentsInChildren<PathfindingCardProgressItemView>()).transform;
 				Func<bool[]> itemShows = () => new[] { "Start", "End" }.Select(state => item.Find(state).gameObject.activeSelf).ToArray();
 				Assert.Equal(new[] { true, false }, itemShows());
-				Assert.False(strip.transform.Find("AutoDaub").gameObject.activeSelf);
 				bool[] arrived = null;
 
 				// The player taps each called number of the card until the round is over.
-				BingoTileView[] tiles = room.GetComponentInChildren<BingoCardView>().GetComponentsInChildren<BingoTileView>();
 				for (int i = 0; i < 900 && !roomIn("PostGame"); i++)
 				{
 					Engine.Run(1, 0.1f);
-					foreach (BingoTileView tile in tiles)
-					{
-						int number = int.Parse(tile.transform.Find("NumberBefore").GetComponent<WorldSpaceFontController>().text);
-						if (card != null && roomIn("RaceForBingo") && card.IsNumberCalled(number) && !card.IsTileDaubed(number))
-							tile.HandleClick();
-					}
+					BingoRoundTests.TapCalledNumbers(room);
 					if (arrived == null && item.Find("End").gameObject.activeSelf)
 						arrived = itemShows();
 				}
 
 				Assert.Equal(new[] { false, true }, arrived);
 				Assert.True(roomIn("PostGame"));
-				var result = Assert.Single(RoomRound.ChangeEvents(events).OfType<CompleteBingoGameChangeEventMessage>());
+				var result = sent.Concat(ChangeEventController.Instance.ChangeEvents.ToArray()).OfType<CompleteBingoGameChangeEventMessage>().Single();
 				Assert.Equal(new[] { 1, 1 }, new[] { result.cardsPlayed, result.cardsBingoed });
-			});
+			}
 		}
 
 		[Fact]

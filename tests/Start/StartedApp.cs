@@ -2,8 +2,10 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
+using Belsavel.Core;
 using Belsavel.Core.Initialization;
 using Belsavel.Game;
+using Belsavel.Game.Bingo;
 using Belsavel.Game.Tournament;
 using Belsavel.Host;
 using Belsavel.Quests;
@@ -60,6 +62,22 @@ namespace Belsavel.Tests.Start
 			Press("DailyBonusWatchtoEarnDialog/ClaimButton");
 		}
 
+		/// <summary>
+		/// From the world map (the start's state), as a user enters a room of the tournament world: the
+		/// week's event closed, the world pressed, the lobby's start dialogs closed, its right arrow
+		/// pressed from the first room (7) to the room, and Play.
+		/// </summary>
+		public void EnterTournamentRoom(int roomId)
+		{
+			Press("WordsOfTheWeekDialog/Close");
+			Press("WorldMapView/Tournament");
+			Assert.True(FramesUntil(() => ApplicationController.Instance.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Lobby")), string.Join("\n", Lines));
+			CloseStartDialogs();
+			for (int room = 7; room < roomId; room++)
+				Press("LobbyHUDView/RightButton");
+			Press("LobbyHUDView/LobbyRoomView/PlayButton");
+		}
+
 		/// <summary>Taps the live Button or Toggle whose path ends with the path, then lets the frames pass.</summary>
 		public void Press(string path, int frames = 2)
 		{
@@ -111,6 +129,9 @@ namespace Belsavel.Tests.Start
 						onDestroy.Invoke(state, null);
 				}
 			TournamentManagerFactory.Reset();
+			// The loader adds the pathfinding hooks to these static lists at each start: the next app adds its own.
+			BingoGame.PreGameSetupHooks = new HookList<IBingoGame, GameCard[]>();
+			BingoRoomController.IntroTutorialIdHooks = new HookList<IRoom, int>();
 			ForgetEventListeners();
 			// The visible quests outlive the app: the seed's go with it.
 			VisibleQuestList.Instance.Reset(new IQuest[0]);

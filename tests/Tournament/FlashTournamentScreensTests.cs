@@ -61,9 +61,9 @@ namespace Belsavel.Tests.Tournament
 		[Fact]
 		public void FromTheStartTheFlashHubsLeaderboardShowsThePlayersTeamOnTheLeftAndARowsPrizeShowsItsRankRewards()
 		{
-			using (var app = new StartedApp())
+			using (var app = new StartedApp("WorldMap"))
 			{
-				ApplicationController.Instance.GoToBingoRoom(8);
+				app.EnterTournamentRoom(8);
 				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<TournamentHubView>() != null));
 				app.Press("TournamentHubDialog/Leaderboard");
 				var view = UnityEngine.Object.FindObjectOfType<FlashTournamentLeaderboardView>();
@@ -86,9 +86,9 @@ namespace Belsavel.Tests.Tournament
 		[Fact]
 		public void FromTheStartTheFlashHubShowsThePrizesOfTheRewardedPlacesWhoseRankButtonPagesTheRankRewards()
 		{
-			using (var app = new StartedApp())
+			using (var app = new StartedApp("WorldMap"))
 			{
-				ApplicationController.Instance.GoToBingoRoom(8);
+				app.EnterTournamentRoom(8);
 				// The prizes of the rewarded places, from the header's payout button.
 				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<TournamentHubView>() != null));
 				app.Press("TournamentHubDialog/Info/FlashTournamentInfoContainer/Payout");

@@ -83,11 +83,11 @@ namespace Belsavel.Tests.Tournament
 		[Fact]
 		public void FromTheStartTheHubsButtonPaysTheFeeAndARoundPlayedToItsBingoIsScoredAndRankedByTheServer()
 		{
-			using (var app = new StartedApp())
+			using (var app = new StartedApp("WorldMap"))
 			{
 				const int coins = 1; // the seed's cash currency, in which the fee is set
 				ICurrencyManager wallet = CurrencyManagerFactory.GetCurrencyManager();
-				ApplicationController.Instance.GoToBingoRoom(7);
+				app.EnterTournamentRoom(7);
 				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectsOfType<TournamentRoundItemView>().Length == 3));
 				long before = wallet.GetUserCurrency(coins).Amount;
 				app.Press("TournamentHubDialog/Replay");
@@ -169,9 +169,9 @@ namespace Belsavel.Tests.Tournament
 		[Fact]
 		public void FromTheStartTheHubsLeaderboardButtonShowsTheBoardsTabsAndACancelledFacebookConnect()
 		{
-			using (var app = new StartedApp())
+			using (var app = new StartedApp("WorldMap"))
 			{
-				ApplicationController.Instance.GoToBingoRoom(7);
+				app.EnterTournamentRoom(7);
 				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<TournamentHubView>() != null));
 				// Before any round of the player's.
 				app.Press("TournamentHubDialog/Leaderboard");

@@ -1,6 +1,7 @@
 // Stand-in for the game's server (Storm), its tournament part: the games of regular and flash
-// tournament rounds, the player's matches, scores and ranks, the tournament name, the next flash
-// bracket. It keeps the seed's tournament models up to date and hands back those a request changed.
+// tournament rounds, the player's matches, scores and ranks, the tournament name, the collected
+// rewards, the next flash bracket and its board. It keeps the seed's tournament models up to date
+// and hands back those a request changed.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,8 +19,9 @@ namespace Belsavel.Stubs.Server
 	/// <summary>
 	/// What the server does for tournaments, on the seed's models: "UserTournamentData" (the player's
 	/// matches and name), "TournamentLeaderboards", "UserFlashTournamentData" and
-	/// "UserFlashTournamentLeaderboardData". The seed's "@UserFlashTournamentData" is the bracket that
-	/// follows the seed's one (kept by the server, not sent at login).
+	/// "UserFlashTournamentLeaderboardData", "UserTournamentRewardData". The seed's "@UserFlashTournamentData"
+	/// is the bracket that follows the seed's one, "@UserFlashTournamentLeaderboardData" its board
+	/// (kept by the server, not sent at login).
 	/// </summary>
 	public sealed class TournamentService
 	{
@@ -50,6 +52,34 @@ namespace Belsavel.Stubs.Server
 			var flashRound = changeEvent as CompleteFlashTournamentRoundChangeEventMessage;
 			if (flashRound != null)
 				CompleteFlashRound(flashRound);
+			var collect = changeEvent as CollectTournamentRewardChangeEventMessage;
+			if (collect != null)
+				CollectReward(collect);
+		}
+
+		/// <summary>The collected reward leaves the player's pending rewards; the currency and power-ups it gave are the player's.</summary>
+		void CollectReward(CollectTournamentRewardChangeEventMessage collect)
+		{
+			((UserTournamentRewardListMessage)_seed.Model("UserTournamentRewardData")).values.RemoveAll(reward => reward.tournamentId == collect.tournamentId);
+			var wallet = (Belsavel.Currency.UserGameCurrencyListMessage)_seed.Model("UserGameCurrencyList");
+			if (collect.currencyRewarded != null)
+				foreach (Belsavel.Currency.GameCurrencyAmountMessage paid in collect.currencyRewarded.currencyAmounts)
+				{
+					Belsavel.Currency.GameCurrencyAmountMessage held = wallet.values.FirstOrDefault(amount => amount.currencyId == paid.currencyId);
+					if (held == null)
+						wallet.values = wallet.values.Concat(new[] { held = new Belsavel.Currency.GameCurrencyAmountMessage(paid.currencyId, 0) }).ToArray();
+					held.amount += paid.amount;
+				}
+			var items = (AppUserItemListMessage)_seed.Model("AppUserItemList");
+			if (collect.powerUpsRewarded != null)
+				foreach (KeyValuePair<int, int> powerUp in collect.powerUpsRewarded.data)
+				{
+					int itemId = ((Belsavel.Game.PowerUps.PowerUpListMessage)_seed.Model("PowerUps")).values.First(p => p.powerUpId == powerUp.Key).itemId;
+					AppUserItemAmountMessage held = items.values.FirstOrDefault(item => item.metaItemId == itemId);
+					if (held == null)
+						items.values = items.values.Concat(new[] { held = new AppUserItemAmountMessage { metaItemId = itemId } }).ToArray();
+					held.count += powerUp.Value;
+				}
 		}
 
 		/// <summary>
@@ -108,7 +138,10 @@ namespace Belsavel.Stubs.Server
 			return true;
 		}
 
-		/// <summary>The seed's next bracket takes the place of its bracket once that has ended.</summary>
+		/// <summary>
+		/// The seed's next bracket takes the place of its bracket once that has ended, and the next
+		/// bracket's board (the player's row in it) the place of the board.
+		/// </summary>
 		void NextBracket()
 		{
 			var bracket = (UserFlashTournamentDataMessage)_seed.Model(kBracket);
@@ -117,6 +150,10 @@ namespace Belsavel.Stubs.Server
 				return;
 			_seed.Set(kBracket, next);
 			_changed.Add(kBracket);
+			if (_seed.Model("@" + kFlashLeaderboard) == null)
+				return;
+			_seed.Set(kFlashLeaderboard, _seed.Model("@" + kFlashLeaderboard));
+			_changed.Add(kFlashLeaderboard);
 		}
 
 		UserTournamentMatchMessage Match(int tournamentId, int matchNumber)

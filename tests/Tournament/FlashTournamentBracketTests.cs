@@ -84,16 +84,22 @@ namespace Belsavel.Tests.Tournament
 		[Fact]
 		public void WhenTheBracketEndsItIsToldExpiredAndTheServerStandInAnswersWithItsNextBracket()
 		{
-			// The server stand-in's seed: the player's bracket, ended, and the one that follows it.
+			// The server stand-in's seed: the player's bracket, ended, and the one that follows it with its board, in place of the bracket's.
 			long now = TimeUtils.Now;
 			string seed = System.IO.Path.GetTempFileName();
 			System.IO.File.WriteAllText(seed, "{ \"models\": [ { \"key\": \"UserFlashTournamentData\", \"type\": \"Belsavel.Game.Tournament.UserFlashTournamentDataMessage\", \"data\": { \"bracketId\": 3, \"bracketEndTimes\": [" + (now - 1) + "] } },"
-				+ " { \"key\": \"@UserFlashTournamentData\", \"type\": \"Belsavel.Game.Tournament.UserFlashTournamentDataMessage\", \"data\": { \"eventId\": 2, \"bracketId\": 4, \"bracketName\": \"Silver\", \"roomId\": 9, \"tournamentGroupId\": 9, \"endTime\": " + (now + 900) + ", \"bracketEndTimes\": [" + (now - 1) + ", " + (now + 600) + "] } } ] }");
+				+ " { \"key\": \"@UserFlashTournamentData\", \"type\": \"Belsavel.Game.Tournament.UserFlashTournamentDataMessage\", \"data\": { \"eventId\": 2, \"bracketId\": 4, \"bracketName\": \"Silver\", \"roomId\": 9, \"tournamentGroupId\": 9, \"endTime\": " + (now + 900) + ", \"bracketEndTimes\": [" + (now - 1) + ", " + (now + 600) + "] } },"
+				+ " { \"key\": \"UserFlashTournamentLeaderboardData\", \"type\": \"Belsavel.Game.Tournament.FlashTournamentLeaderboardMessage\", \"data\": { } },"
+				+ " { \"key\": \"@UserFlashTournamentLeaderboardData\", \"type\": \"Belsavel.Game.Tournament.FlashTournamentLeaderboardMessage\", \"data\": { \"userLeaderboardInfo\": { \"userId\": 10, \"bracketId\": 4, \"teamId\": 2, \"rank\": 1 } } } ] }");
 			string domain = AppConfig.Instance.Domain;
 			using (var server = new Belsavel.Stubs.Server.GameServer(seed) { Output = null })
 			{
 				AppConfig.Instance.Domain = "127.0.0.1:" + server.Start(0);
 				Load();
+				var board = new FlashTournamentLeaderboardManager();
+				board.InitGameContextModel(_store, "UserFlashTournamentLeaderboardData", CacheDataType.User);
+				FlashTournamentLeaderboardManagerLocator.SetManager(board);
+				_models.Add(board);
 				var listener = new ExpiryListener();
 				listener.AttachToEvents();
 				try
@@ -109,10 +115,13 @@ namespace Belsavel.Tests.Tournament
 					Assert.Equal(3, listener.heard[0].FlashBracketId);
 					Assert.Equal(new[] { "UpdateFlashTournaments" }, server.Requests);
 					Assert.Equal("Silver", FlashTournamentManagerFactory.GetManager().BracketName);
+					// With the player's row in it: the hub's rank.
+					Assert.Equal(1, FlashTournamentLeaderboardManagerLocator.GetManager().GetUserLeaderboardData(4).Rank);
 				}
 				finally
 				{
 					listener.DetachFromEvents();
+					FlashTournamentLeaderboardManagerLocator.SetManager(null);
 					AppConfig.Instance.Domain = domain;
 					System.IO.File.Delete(seed);
 				}

@@ -72,19 +72,26 @@ namespace Belsavel.Tests.Tournament
 		[Fact]
 		public void FromTheStartTheHubShowsTheSeedsRewardWhoseCollectAppliesItsCoinsAndRolledPowerUpsAndDropsIt()
 		{
-			using (var app = new StartedApp())
+			using (var app = new StartedApp("WorldMap"))
 			{
-				app.CloseStartDialogs();
 				const int cash = 1; // the seed's cash currency, in which the reward is set
 				ICurrencyManager wallet = CurrencyManagerFactory.GetCurrencyManager();
 				ITournamentManager manager = TournamentManagerFactory.GetManager();
-				long coins = wallet.GetUserCurrency(cash).Amount;
-				int powerUps = PowerUpManager.Instance.GetTotalUserPowerUpAmount();
 				bool pendingBefore = manager.HasTournamentRewardsForGroupId(1);
 
 				// The hub presents the group's pending reward (the seed's: rank 2, 300 coins, 2 power-ups).
-				ApplicationController.Instance.GoToBingoRoom(7);
+				app.EnterTournamentRoom(7);
 				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<TournamentRewardView>() != null));
+				long coins = wallet.GetUserCurrency(cash).Amount;
+				int powerUps = PowerUpManager.Instance.GetTotalUserPowerUpAmount();
+				// What the server's next login would send.
+				Func<string, object> served = key =>
+				{
+					var context = ProtobufMessage.Deserialize<GameContextMessage>(app.Server.Answer("Login", new byte[0]).gameContext);
+					return context.values[Array.IndexOf(context.keys, key)].GetContainedMessage();
+				};
+				Func<long> servedCoins = () => ((UserGameCurrencyListMessage)served("UserGameCurrencyList")).values.First(amount => amount.currencyId == cash).amount;
+				long coinsServed = servedCoins();
 				var view = UnityEngine.Object.FindObjectOfType<TournamentRewardView>();
 				Assert.Equal("2", view.transform.Find("Rank").GetComponent<FontController>().text);
 				app.Press("TournamentRewardDialog/Collect");
@@ -96,6 +103,11 @@ namespace Belsavel.Tests.Tournament
 				Assert.Equal(2, PowerUpManager.Instance.GetTotalUserPowerUpAmount() - powerUps);
 				var collected = Assert.Single(ChangeEventController.Instance.ChangeEvents.ToArray().OfType<CollectTournamentRewardChangeEventMessage>());
 				Assert.Equal(new[] { 4, 2 }, new[] { collected.tournamentId, collected.powerUpsRewarded.data.Values.Sum() });
+				// Sent (as the change-event timer sends), the server applies it: the next login offers it no more, and holds its coins.
+				ChangeEventController.Instance.FlushChangeEvents();
+				Assert.True(app.FramesUntil(() => app.Server.ChangeEvents.Any(line => line.EndsWith("CollectTournamentRewardChangeEventMessage"))));
+				Assert.Null(((UserTournamentRewardListMessage)served("UserTournamentRewardData")).values);
+				Assert.Equal(coinsServed + 300, servedCoins());
 				ApplicationController.Instance.GoToLobby();
 				app.Frames(10);
 			}

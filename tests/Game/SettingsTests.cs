@@ -15,7 +15,7 @@ namespace Belsavel.Tests.Game
 	public class SettingsTests
 	{
 		[Fact]
-		public void TheLobbySettingsButtonOpensSettingsAndTheBackButtonClosesThemSendingTheChangedCardAndTileSettings()
+		public void TheLobbySettingsButtonOpensSettingsAndTheBackButtonClosesThemSendingTheChangedCardAndTileSettingsAndNotificationsOnSendTheDeviceToken()
 		{
 			using (var app = new StartedApp())
 			{
@@ -38,6 +38,10 @@ namespace Belsavel.Tests.Game
 				Assert.Equal(1, AppUserInfo.Instance.CardsShownPerPage);
 				Assert.True(AppUserInfo.Instance.ShowFlashingTiles);
 				app.Press("LobbyHUDView/Settings");
+				// Notifications off and on again: the device's push token goes to the server again.
+				app.Press("SettingsDialog/Notifications");
+				app.Press("SettingsDialog/Notifications");
+				Assert.True(app.FramesUntil(() => app.Lines.FindAll(l => l.StartsWith("[server] request SetDeviceToken")).Count == 2), string.Join("\n", app.Lines));
 				app.Press("SettingsDialog/Close");
 				Assert.Null(Object.FindObjectOfType<SettingsView>());
 			}

@@ -113,10 +113,15 @@ namespace Belsavel.Game
         }
 
         /// <summary>
-        /// Only the buffered value changes; the user model is updated on dismiss.
+        /// Only the buffered value changes; the user model is updated on dismiss. Turned on, the
+        /// device's push token is sent again (the push status's Settings channel).
         /// </summary>
         public void OnNotificationPressed (bool isAllLocalNotificationToggledOn)
         {
+            if (isAllLocalNotificationToggledOn && !_notificationEnabled)
+            {
+                Singleton<PushNotificationManager>.Instance.SetDeviceToken ();
+            }
             _notificationEnabled = isAllLocalNotificationToggledOn;
         }
 

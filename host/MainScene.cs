@@ -22,10 +22,10 @@ namespace Belsavel.Host
 	/// in the scene (local notifications with the app's collector and its lapse reminders, the debug
 	/// settings, the asset-bundle cache cleaner). SharedInit advances to the game by loading the
 	/// post-login scene, which holds the App object (the app's Animator and its controller), the
-	/// bingo room beneath it, the room's card prefabs and the performance tracker (it reads the
-	/// server's constants as it wakes). Like the engine, it wires every object of a scene while it
-	/// is inactive and then wakes them all; a script the build lacks is left out with the engine's
-	/// warning.
+	/// bingo room beneath it, the room's card prefabs, the game's cameras with their switcher and the
+	/// performance tracker (it reads the server's constants as it wakes). Like the engine, it wires
+	/// every object of a scene while it is inactive and then wakes them all; a script the build
+	/// lacks is left out with the engine's warning.
 	/// </summary>
 	public static class MainScene
 	{
@@ -96,7 +96,7 @@ namespace Belsavel.Host
 			BingoCardOverlayFactory.OverlayAutoDaubPrefab = Resources.Load<GameObject>(BingoCardOverlayFactory.kAutoDaubPrefabName);
 		}
 
-		/// <summary>The post-login scene: the App object, with the bingo room and its card prefabs, and the performance tracker.</summary>
+		/// <summary>The post-login scene: the App object, with the bingo room and its card prefabs, the cameras and the performance tracker.</summary>
 		static void BuildApp()
 		{
 			AssignCardPrefabs();
@@ -121,6 +121,16 @@ namespace Belsavel.Host
 			room.AddComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(RoomStateGraph);
 			Script(room, "Belsavel.Game.Bingo.BingoRoomController");
 			Script(app, "Belsavel.Game.ApplicationController");
+
+			// The game's cameras (the world map and rooms share the bingo one) and the switcher that
+			// the world map and lobby states switch between by name; the lobby's starts inactive.
+			var cameras = new GameObject(typeof(CameraSwitcher).Name);
+			cameras.SetActive(false);
+			Camera bingoCamera = new GameObject("BingoGameCamera").AddComponent<Camera>();
+			Camera lobbyCamera = new GameObject("LobbyGameCamera").AddComponent<Camera>();
+			lobbyCamera.gameObject.SetActive(false);
+			Script(cameras, typeof(CameraSwitcher).FullName, "_cameraList", new[] { bingoCamera, lobbyCamera });
+			cameras.SetActive(true);
 
 			// The performance tracker, tracking from its wake (the server's constants switch it at
 			// their next update); it switches its own object on and off with tracking.

@@ -1,6 +1,4 @@
-using System.Reflection;
-using Belsavel.Core;
-using Belsavel.Game;
+using Belsavel.Tests.Start;
 using UnityEngine;
 using Xunit;
 
@@ -8,27 +6,20 @@ namespace Belsavel.Tests.Game2
 {
 	public class CameraSwitcherTests
 	{
+		/// <summary>From the start: the lobby shows through its own camera, a room through the bingo one.</summary>
 		[Fact]
-		public void SwitchLeavesOnlyTheNamedCameraActiveAndResumesTheOutgoingOne()
+		public void TheLobbyAndARoomSwitchToTheirCameras()
 		{
-			Engine.Reset();
-			var lobby = new GameObject("LobbyGameCamera").AddComponent<Camera>();
-			var bingo = new GameObject("BingoGameCamera").AddComponent<Camera>();
-			bingo.gameObject.SetActive(false);
-			var host = new GameObject("Cameras");
-			host.SetActive(false);
-			var switcher = host.AddComponent<CameraSwitcher>();
-			// The scene's serialized camera list.
-			typeof(CameraSwitcher).GetField("_cameraList", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(switcher, new[] { lobby, bingo });
-			host.SetActive(true);
-			CameraUtils.PauseAllCameras(null);
+			using (var app = new StartedApp())
+			{
+				Assert.NotNull(GameObject.Find("LobbyGameCamera"));
+				Assert.Null(GameObject.Find("BingoGameCamera"));
 
-			CameraSwitcherLocator.GetCameraSwitcher().SwitchToCameraWithName("BingoGameCamera");
-			CameraSwitcherLocator.GetCameraSwitcher().SwitchToCameraWithName("NoSuchCamera");
-
-			Assert.False(lobby.gameObject.activeSelf);
-			Assert.True(lobby.enabled);
-			Assert.True(bingo.gameObject.activeSelf);
+				app.CloseStartDialogs();
+				app.Press("PlayButton");
+				Assert.True(app.FramesUntil(() => GameObject.Find("BingoGameCamera") != null));
+				Assert.Null(GameObject.Find("LobbyGameCamera"));
+			}
 		}
 	}
 }

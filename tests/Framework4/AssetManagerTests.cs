@@ -1,12 +1,7 @@
 using System;
 using Belsavel.Core;
-using Belsavel.Core.AppConstants;
 using Belsavel.Core.ChangeEvents;
-using Belsavel.Core.GameContext;
 using Belsavel.Core.Initialization;
-using Belsavel.Core.Protobuf;
-using Belsavel.Game;
-using Belsavel.PerformanceTracking;
 using Belsavel.Tests.Start;
 using UnityEngine;
 using Xunit;
@@ -68,31 +63,23 @@ namespace Belsavel.Tests.Framework4
 			}
 		}
 
-		/// <summary>Hands each registered model the data under its key, as the game context does.</summary>
-
+		/// <summary>From the start: the scene's performance tracker reports a prefab that fails to load.</summary>
 		[Fact]
 		public void AFailedPrefabLoadGivesAStandInAndIsReportedToTheServer()
 		{
-			ChangeEventController controller = StartHelpers.StartControllers(0);
-			// The constants are handed to the model directly, without a server.
-			var store = new GameContextStore();
-			GameContextModel<ISharedConstants, SharedConstants>.Instance.InitGameContextModel(store, "AppConstants", CacheDataType.System);
-			store.Send("AppConstants", new AppConstantsMessage { sharedConstants = new SharedConstantsMessage { shouldTrackFailures = true, shouldAlwaysTrackPrefabLoaderFailure = true } });
-			StartPreLoginManagers();
-			new GameObject("PerformanceTracker").AddComponent<PerformanceTracker>().EnablePerformanceTracking(true);
-			Engine.Run(1);
-			var hud = new GameObject("HUD");
-			GameObject loaded = null;
-			bool failed = false;
+			using (var app = new StartedApp())
+			{
+				var hud = new GameObject("HUD");
+				GameObject loaded = null;
+				bool failed = false;
 
-			PrefabLoader.InstantiateOnObject(hud, "NoSuchView", obj => loaded = obj, () => failed = true);
-			Engine.Run(2);
+				PrefabLoader.InstantiateOnObject(hud, "NoSuchView", obj => loaded = obj, () => failed = true);
+				app.Frames(2);
 
-			Assert.True(failed);
-			Assert.Same(hud.transform, loaded.transform.parent);
-			var tracked = Assert.IsType<TrackerChangeEventMessage>(Assert.Single(controller.ChangeEvents.ToArray()));
-			Assert.Equal("prefabLoaderFailure", tracked.key);
-			Assert.Equal("NoSuchView", tracked.value);
+				Assert.True(failed);
+				Assert.Same(hud.transform, loaded.transform.parent);
+				Assert.Contains(ChangeEventController.Instance.ChangeEvents.ToArray(), e => e is TrackerChangeEventMessage && ((TrackerChangeEventMessage)e).key == "prefabLoaderFailure" && ((TrackerChangeEventMessage)e).value == "NoSuchView");
+			}
 		}
 	}
 }

@@ -108,9 +108,22 @@ namespace Belsavel.Tests.LimitedTimeEvents
 				Assert.Equal(1, KingOfTheHillEventManager.Instance.GetCurrentBracket().Id);
 				Assert.False(KingOfTheHillEventManager.Instance.IsCurrentKing());
 
-				KingOfTheHillEventManager.Instance.LoadLeaderboard(null, true);
+				var loaded = new LeaderboardLoad();
+				KingOfTheHillEventManager.Instance.LoadLeaderboard(loaded, true);
 
-				Assert.True(app.FramesUntil(() => app.Lines.Contains("[server] KingOfTheHillGetPotentialBracket answered: KingOfTheHillEventProgress, KingOfTheHillBracketList, KingOfTheHillLeaderboard"), 60));
+				// The manager knows the answer by the API's name for the request.
+				Assert.True(app.FramesUntil(() => loaded.Success, 60));
+				Assert.Contains("[server] KingOfTheHillGetPotentialBracket answered: KingOfTheHillEventProgress, KingOfTheHillBracketList, KingOfTheHillLeaderboard", app.Lines);
+			}
+		}
+
+		class LeaderboardLoad : IKingOfTheHillLoadLeaderboardDelegate
+		{
+			public bool Success;
+
+			public void LoadedLeaderboard(bool success, bool newData)
+			{
+				Success = success;
 			}
 		}
 	}

@@ -6,6 +6,14 @@ namespace Belsavel.Core.API
 	{
 		public RequestMessage RequestMessage;
 
+		/// <summary>
+		/// Named as the server's API names it, which KingOfTheHillEventManager matches its answers by.
+		/// </summary>
+		public KingOfTheHillDethronementPollMessage()
+		{
+			RequestMessage = new RequestMessage { method = "kingOfTheHillDethronementPollProtobuf" };
+		}
+
 		RequestMessage IAPIRequest.RequestMessage
 		{
 			get { return RequestMessage; }

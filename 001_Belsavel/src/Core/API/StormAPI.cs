@@ -117,14 +117,17 @@ namespace Belsavel.Core.API
 			IAPIRequest request = pending.request;
 			if (request.RequestMessage == null)
 				request.RequestMessage = new RequestMessage();
+			// The address is the request's type name; a request may name its API method itself.
 			string name = request.GetType().Name;
-			request.RequestMessage.method = name.EndsWith("Message") ? name.Substring(0, name.Length - "Message".Length) : name;
+			name = name.EndsWith("Message") ? name.Substring(0, name.Length - "Message".Length) : name;
+			if (string.IsNullOrEmpty(request.RequestMessage.method))
+				request.RequestMessage.method = name;
 			request.RequestMessage.IsBlockingCall = true;
 
 			if (ChangeEventController.IsInstantiated())
 				ChangeEventController.Instance.PiggybackChangeEventsOntoRequestMessage(request);
 
-			string url = "http://" + AppConfig.Instance.Domain + "/" + request.RequestMessage.method;
+			string url = "http://" + AppConfig.Instance.Domain + "/" + name;
 			byte[] body = ProtobufMessage.Serialize(request);
 			pending.task = Task.Run(() => Post(url, body));
 			if (synchronous)

@@ -7,6 +7,14 @@ namespace Belsavel.LimitedTimeEvents.KingOfTheHill
 	{
 		public RequestMessage RequestMessage;
 
+		/// <summary>
+		/// Named as the server's API names it, which KingOfTheHillEventManager matches its answers by.
+		/// </summary>
+		public KingOfTheHillMatchmakeUserMessage()
+		{
+			RequestMessage = new RequestMessage { method = "kingOfTheHillMatchmakeUser" };
+		}
+
 		RequestMessage IAPIRequest.RequestMessage
 		{
 			get { return RequestMessage; }

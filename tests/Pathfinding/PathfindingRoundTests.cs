@@ -121,7 +121,9 @@ namespace Belsavel.Tests.Pathfinding
 
 				Assert.Equal(new[] { false, true }, arrived);
 				Assert.True(roomIn("PostGame"));
-				var result = sent.Concat(ChangeEventController.Instance.ChangeEvents.ToArray()).OfType<CompleteBingoGameChangeEventMessage>().Single();
+				Func<CompleteBingoGameChangeEventMessage[]> results = () => sent.Concat(ChangeEventController.Instance.PendingChangeEvents.ToArray()).Concat(ChangeEventController.Instance.ChangeEvents.ToArray()).OfType<CompleteBingoGameChangeEventMessage>().ToArray();
+				Assert.True(app.FramesUntil(() => results().Length > 0));
+				var result = Assert.Single(results());
 				Assert.Equal(new[] { 1, 1 }, new[] { result.cardsPlayed, result.cardsBingoed });
 			}
 		}

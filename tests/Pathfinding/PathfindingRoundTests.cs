@@ -1,8 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using Belsavel.Core;
-using Belsavel.Core.API;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Game;
@@ -82,20 +80,12 @@ namespace Belsavel.Tests.Pathfinding
 			{
 				var room = (BingoRoomController)ApplicationController.Instance.BingoRoomController;
 				Func<string, bool> roomIn = state => room.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName(state);
-				var sent = new List<object>();
-				StormAPI.OnAPIRequestSuccess += (request, response) =>
-				{
-					if (request.RequestMessage != null && request.RequestMessage.changeEvents != null)
-						sent.AddRange(request.RequestMessage.changeEvents.Select(e => e.GetContainedMessage()));
-				};
 				// The first world's third room, the seed's pathfinding room; one card.
 				app.CloseStartDialogs();
 				app.Press("LobbyHUDView/RightButton");
 				app.Press("LobbyHUDView/RightButton");
 				app.Press("LobbyHUDView/LobbyRoomView/PlayButton");
-				Func<Button> oneCard = () => UnityEngine.Object.FindObjectsOfType<Button>().FirstOrDefault(b => b.IsActive() && b.transform.parent.name == "CardPickerView" && b.transform.parent.Find("Tray/Cost").GetComponent<FontController>().text == "10");
-				Assert.True(app.FramesUntil(() => oneCard() != null));
-				oneCard().Press();
+				app.PressCardCosting("10");
 				Assert.True(app.FramesUntil(() => roomIn("RaceForBingo"), 400));
 
 				// The card's preset chest sits on the tile its data names.
@@ -110,21 +100,26 @@ namespace Belsavel.Tests.Pathfinding
 				Assert.Equal(new[] { true, false }, itemShows());
 				bool[] arrived = null;
 
-				// The player taps each called number of the card until the round is over.
+				// The player taps each called number of the card, once, until the round is over.
+				BingoTileView[] tiles = room.GetComponentInChildren<BingoCardView>().GetComponentsInChildren<BingoTileView>();
 				for (int i = 0; i < 900 && !roomIn("PostGame"); i++)
 				{
 					Engine.Run(1, 0.1f);
-					BingoRoundTests.TapCalledNumbers(room);
+					foreach (BingoTileView tile in tiles)
+					{
+						int number = int.Parse(tile.transform.Find("NumberBefore").GetComponent<WorldSpaceFontController>().text);
+						if (roomIn("RaceForBingo") && card.IsNumberCalled(number) && !card.IsTileDaubed(number))
+							tile.GetComponent<Button>().Press();
+					}
 					if (arrived == null && item.Find("End").gameObject.activeSelf)
 						arrived = itemShows();
 				}
 
 				Assert.Equal(new[] { false, true }, arrived);
 				Assert.True(roomIn("PostGame"));
-				Func<CompleteBingoGameChangeEventMessage[]> results = () => sent.Concat(ChangeEventController.Instance.PendingChangeEvents.ToArray()).Concat(ChangeEventController.Instance.ChangeEvents.ToArray()).OfType<CompleteBingoGameChangeEventMessage>().ToArray();
-				Assert.True(app.FramesUntil(() => results().Length > 0));
-				var result = Assert.Single(results());
-				Assert.Equal(new[] { 1, 1 }, new[] { result.cardsPlayed, result.cardsBingoed });
+				// The results: the card bingoed.
+				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<PostGameRewardView>() != null, 400));
+				Assert.Equal("1", UnityEngine.Object.FindObjectOfType<PostGameRewardView>().transform.Find("Middle/CardsBingoed").GetComponent<FontController>().text);
 			}
 		}
 

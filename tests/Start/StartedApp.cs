@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using Belsavel.Core;
 using Belsavel.Core.Initialization;
@@ -11,7 +12,9 @@ using Belsavel.Host;
 using Belsavel.Quests;
 using Belsavel.Quests.Collections;
 using Belsavel.Stubs.Server;
+using Belsavel.UI;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
@@ -76,6 +79,14 @@ namespace Belsavel.Tests.Start
 			for (int room = 7; room < roomId; room++)
 				Press("LobbyHUDView/RightButton");
 			Press("LobbyHUDView/LobbyRoomView/PlayButton");
+		}
+
+		/// <summary>Taps the card picker's button whose tray shows the cost, once the picker shows it.</summary>
+		public void PressCardCosting(string cost)
+		{
+			Func<Button> card = () => Object.FindObjectsOfType<Button>().FirstOrDefault(b => b.IsActive() && b.transform.parent.name == "CardPickerView" && b.transform.parent.Find("Tray/Cost").GetComponent<FontController>().text == cost);
+			Assert.True(FramesUntil(() => card() != null), "no card costing " + cost + "\n" + string.Join("\n", _user.Screen()));
+			card().Press();
 		}
 
 		/// <summary>Taps the live Button or Toggle whose path ends with the path, then lets the frames pass.</summary>

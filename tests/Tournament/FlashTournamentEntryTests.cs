@@ -28,9 +28,7 @@ namespace Belsavel.Tests.Tournament
 				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<TournamentHubView>() != null));
 				long before = wallet.GetUserCurrency(coins).Amount;
 				app.Press("TournamentHubDialog/Replay");
-				// The card picker's card (as its button does).
-				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<CardSelectItemView>() != null));
-				UnityEngine.Object.FindObjectOfType<CardSelectItemView>().OnTapCardItem();
+				app.PressCardCosting("10");
 
 				Assert.True(app.FramesUntil(() => app.Server.Requests.Contains("GenerateAndStartBingoFlashTournamentGame")));
 				Assert.Equal(1, app.Server.Requests.Count(request => request == "EnterFlashTournament"));

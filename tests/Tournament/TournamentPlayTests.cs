@@ -91,9 +91,7 @@ namespace Belsavel.Tests.Tournament
 				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectsOfType<TournamentRoundItemView>().Length == 3));
 				long before = wallet.GetUserCurrency(coins).Amount;
 				app.Press("TournamentHubDialog/Replay");
-				// The card picker's card (as its button does).
-				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<CardSelectItemView>() != null));
-				UnityEngine.Object.FindObjectOfType<CardSelectItemView>().OnTapCardItem();
+				app.PressCardCosting("10");
 				Assert.True(app.FramesUntil(() => app.Lines.Any(line => line.StartsWith("[server] GenerateAndStartBingoTournamentGame answered: BingoGameData"))));
 
 				// The fee (30) and the card (10).

@@ -1888,6 +1888,13 @@ namespace Belsavel.Core.Protobuf
 				Write(dialogInfoValue, writer);
 				ProtoWriter.EndSubItem(token, writer);
 			}
+
+			string actionTypeValue = message.actionType;
+			if (actionTypeValue != null)
+			{
+				ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+				ProtoWriter.WriteString(actionTypeValue, writer);
+			}
 		}
 
 		private static global::Belsavel.Tutorials.TutorialActionMessage Read(global::Belsavel.Tutorials.TutorialActionMessage message, ProtoReader reader)
@@ -1910,6 +1917,9 @@ namespace Belsavel.Core.Protobuf
 							if (value != null)
 								message.dialogInfo = value;
 						}
+						break;
+					case 2:
+						message.actionType = reader.ReadString();
 						break;
 					default:
 						reader.SkipField();
@@ -1993,12 +2003,24 @@ namespace Belsavel.Core.Protobuf
 		}
 
 		/// <summary>
-		/// TutorialCompletedChangeEventMessage carries no field the client uses; every field read is skipped.
+		/// TutorialCompletedChangeEventMessage: Fields 1 tutorialId, 2 ChangeEventMessage. Scalars are always written; null references are left out.
 		/// </summary>
 		private static void Write(global::Belsavel.Tutorials.TutorialCompletedChangeEventMessage message, ProtoWriter writer)
 		{
 			if (message.GetType() != typeof(global::Belsavel.Tutorials.TutorialCompletedChangeEventMessage))
 				TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Tutorials.TutorialCompletedChangeEventMessage), message.GetType());
+
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+			ProtoWriter.WriteInt32(message.tutorialId, writer);
+
+			global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessageValue = message.ChangeEventMessage;
+			if (ChangeEventMessageValue != null)
+			{
+				ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+				SubItemToken token = ProtoWriter.StartSubItem(ChangeEventMessageValue, writer);
+				Write(ChangeEventMessageValue, writer);
+				ProtoWriter.EndSubItem(token, writer);
+			}
 		}
 
 		private static global::Belsavel.Tutorials.TutorialCompletedChangeEventMessage Read(global::Belsavel.Tutorials.TutorialCompletedChangeEventMessage message, ProtoReader reader)
@@ -2013,6 +2035,18 @@ namespace Belsavel.Core.Protobuf
 				}
 				switch (num)
 				{
+					case 1:
+						message.tutorialId = reader.ReadInt32();
+						break;
+					case 2:
+						{
+							SubItemToken token = ProtoReader.StartSubItem(reader);
+							global::Belsavel.Core.ChangeEvents.ChangeEventMessage value = Read(message.ChangeEventMessage, reader);
+							ProtoReader.EndSubItem(token, reader);
+							if (value != null)
+								message.ChangeEventMessage = value;
+						}
+						break;
 					default:
 						reader.SkipField();
 						break;
@@ -2027,12 +2061,30 @@ namespace Belsavel.Core.Protobuf
 		}
 
 		/// <summary>
-		/// TutorialMessage carries no field the client uses; every field read is skipped.
+		/// TutorialMessage: Fields 1 tutorialId, 2 steps (one header per step).
 		/// </summary>
 		private static void Write(global::Belsavel.Tutorials.TutorialMessage message, ProtoWriter writer)
 		{
 			if (message.GetType() != typeof(global::Belsavel.Tutorials.TutorialMessage))
 				TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Tutorials.TutorialMessage), message.GetType());
+
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+			ProtoWriter.WriteInt32(message.tutorialId, writer);
+
+			global::Belsavel.Tutorials.TutorialStepMessage[] stepsValue = message.steps;
+			if (stepsValue != null)
+			{
+				foreach (global::Belsavel.Tutorials.TutorialStepMessage item in stepsValue)
+				{
+					if (item != null)
+					{
+						ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+						SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+						Write(item, writer);
+						ProtoWriter.EndSubItem(token, writer);
+					}
+				}
+			}
 		}
 
 		private static global::Belsavel.Tutorials.TutorialMessage Read(global::Belsavel.Tutorials.TutorialMessage message, ProtoReader reader)
@@ -2047,6 +2099,25 @@ namespace Belsavel.Core.Protobuf
 				}
 				switch (num)
 				{
+					case 1:
+						message.tutorialId = reader.ReadInt32();
+						break;
+					case 2:
+						{
+							System.Collections.Generic.List<global::Belsavel.Tutorials.TutorialStepMessage> list = new System.Collections.Generic.List<global::Belsavel.Tutorials.TutorialStepMessage>();
+							int fieldNumber = reader.FieldNumber;
+							do
+							{
+								SubItemToken token = ProtoReader.StartSubItem(reader);
+								global::Belsavel.Tutorials.TutorialStepMessage item = Read((global::Belsavel.Tutorials.TutorialStepMessage)null, reader);
+								ProtoReader.EndSubItem(token, reader);
+								list.Add(item);
+							} while (reader.TryReadFieldHeader(fieldNumber));
+							global::Belsavel.Tutorials.TutorialStepMessage[] values = new global::Belsavel.Tutorials.TutorialStepMessage[list.Count];
+							list.CopyTo(values, 0);
+							message.steps = values;
+							break;
+						}
 					default:
 						reader.SkipField();
 						break;
@@ -2153,12 +2224,33 @@ namespace Belsavel.Core.Protobuf
 		}
 
 		/// <summary>
-		/// TutorialStepMessage carries no field the client uses; every field read is skipped.
+		/// TutorialStepMessage: Fields 1 stepId, 2 delay (seconds), 3 actions (one header per action).
 		/// </summary>
 		private static void Write(global::Belsavel.Tutorials.TutorialStepMessage message, ProtoWriter writer)
 		{
 			if (message.GetType() != typeof(global::Belsavel.Tutorials.TutorialStepMessage))
 				TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Tutorials.TutorialStepMessage), message.GetType());
+
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+			ProtoWriter.WriteInt32(message.stepId, writer);
+
+			ProtoWriter.WriteFieldHeader(2, WireType.Fixed32, writer);
+			ProtoWriter.WriteSingle(message.delay, writer);
+
+			global::Belsavel.Tutorials.TutorialActionMessage[] actionsValue = message.actions;
+			if (actionsValue != null)
+			{
+				foreach (global::Belsavel.Tutorials.TutorialActionMessage item in actionsValue)
+				{
+					if (item != null)
+					{
+						ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+						SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+						Write(item, writer);
+						ProtoWriter.EndSubItem(token, writer);
+					}
+				}
+			}
 		}
 
 		private static global::Belsavel.Tutorials.TutorialStepMessage Read(global::Belsavel.Tutorials.TutorialStepMessage message, ProtoReader reader)
@@ -2173,6 +2265,28 @@ namespace Belsavel.Core.Protobuf
 				}
 				switch (num)
 				{
+					case 1:
+						message.stepId = reader.ReadInt32();
+						break;
+					case 2:
+						message.delay = reader.ReadSingle();
+						break;
+					case 3:
+						{
+							System.Collections.Generic.List<global::Belsavel.Tutorials.TutorialActionMessage> list = new System.Collections.Generic.List<global::Belsavel.Tutorials.TutorialActionMessage>();
+							int fieldNumber = reader.FieldNumber;
+							do
+							{
+								SubItemToken token = ProtoReader.StartSubItem(reader);
+								global::Belsavel.Tutorials.TutorialActionMessage item = Read((global::Belsavel.Tutorials.TutorialActionMessage)null, reader);
+								ProtoReader.EndSubItem(token, reader);
+								list.Add(item);
+							} while (reader.TryReadFieldHeader(fieldNumber));
+							global::Belsavel.Tutorials.TutorialActionMessage[] values = new global::Belsavel.Tutorials.TutorialActionMessage[list.Count];
+							list.CopyTo(values, 0);
+							message.actions = values;
+							break;
+						}
 					default:
 						reader.SkipField();
 						break;

@@ -8,6 +8,7 @@ using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
 using Belsavel.Game.MysteryChest;
+using Belsavel.Tutorials;
 using Newtonsoft.Json.Linq;
 
 namespace Belsavel.Stubs.Server
@@ -15,7 +16,8 @@ namespace Belsavel.Stubs.Server
 	/// <summary>
 	/// The models the server hands out at login, read from a JSON seed file: for each model key the
 	/// message class (its full name) and its field values. The "UserInfo" model is the player, to
-	/// which the change events are applied (with its bundle-pack offer, "BundlePacksInfo", and offer counts).
+	/// which the change events are applied (with its bundle-pack offer, "BundlePacksInfo", and offer counts,
+	/// and its tutorial progress, "UserTutorialProgress").
 	/// Times are given relative to the moment the seed is loaded (the server stand-in's start), so the
 	/// seed never goes stale: in place of a number, the string "now", "now+N" or "now-N" stands for that
 	/// moment plus or minus N seconds (every time the messages hold is in Unix seconds), e.g. an event
@@ -116,6 +118,12 @@ namespace Belsavel.Stubs.Server
 		public bool Apply(IChangeEvent changeEvent)
 		{
 			EventService.Apply(this, changeEvent);
+			// A tutorial skipped or completed joins the player's progress ("UserTutorialProgress", keyed by tutorial id).
+			var skipped = changeEvent as TutorialSkippedChangeEventMessage;
+			var completed = changeEvent as TutorialCompletedChangeEventMessage;
+			var tutorials = Model("UserTutorialProgress") as UserTutorialProgressDictionaryMessage;
+			if (tutorials != null && (skipped != null || completed != null))
+				tutorials.data[skipped != null ? skipped.tutorialId : completed.tutorialId] = new UserTutorialProgressMessage();
 			IUserInfoMessage player = Model("UserInfo") as IUserInfoMessage;
 			if (player == null || player.UserInfo == null)
 				return true;

@@ -23,6 +23,10 @@ namespace Belsavel.Tests.Game
 				Assert.Equal("High Stakes Room", room());
 				app.Press("LobbyHUDView/LeftButton");
 				Assert.Equal("First Room", room());
+				// The world's rooms wrap round.
+				app.Press("LobbyHUDView/LeftButton");
+				Assert.Equal("Path Room", room());
+				app.Press("LobbyHUDView/RightButton");
 
 				app.Press("LobbyRoomView/PlayButton", 1);
 

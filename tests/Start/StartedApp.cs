@@ -31,7 +31,8 @@ namespace Belsavel.Tests.Start
 
 		/// <summary>
 		/// The start opens on the world map (several worlds are open at the seed's level); for the
-		/// lobby, the week's event is closed there and the first world pressed.
+		/// lobby, the week's event is closed there and the first world pressed, and the lobby's offer
+		/// of the first-play round declined.
 		/// </summary>
 		public StartedApp(string untilState = "Lobby", bool untilChangeEventBatch = false)
 		{
@@ -50,6 +51,8 @@ namespace Belsavel.Tests.Start
 				Press("WordsOfTheWeekDialog/Close");
 				Press("WorldMapView/Classic");
 				Assert.True(FramesUntil(() => ApplicationController.Instance.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Lobby")), string.Join("\n", Lines));
+				// The lobby offers the first-play round: the user declines it.
+				Press("MessageTwoActionsDialog/SecondButton");
 			}
 		}
 

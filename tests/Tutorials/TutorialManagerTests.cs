@@ -45,7 +45,8 @@ namespace Belsavel.Tests.Tutorials
 		[Fact]
 		public void APlayedTutorialRunsItsStepsInTurnAndReportsItsCompletion()
 		{
-			Engine.Reset();
+			// Completing tells the server.
+			StartHelpers.StartControllers(0);
 			var log = new List<string>();
 			var first = new ScriptedAction("first", log);
 			var second = new ScriptedAction("second", log);

@@ -168,12 +168,13 @@ namespace Belsavel.Game
 			return InitialApplicationState.Lobby;
 		}
 
+		/// <summary>
+		/// Puts the room beneath the app back as the room controller, in place of one set in its
+		/// stead (the tutorial's room, which its post game resets first).
+		/// </summary>
 		public void ResetBingoRoomController()
 		{
-			if (_bingoRoomController != null)
-			{
-				_bingoRoomController.Reset();
-			}
+			BingoRoomController = GetComponentInChildren<IBingoRoomController>();
 		}
 
 		#endregion

@@ -3,17 +3,22 @@ using System.Collections.Generic;
 using Belsavel.Core;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
+using Belsavel.Game;
+using Belsavel.Game.Tutorials;
 
 namespace Belsavel.Tutorials
 {
 	/// <summary>
-	/// Plays the tutorials by id, one at a time. A tutorial is complete once the player's progress
+	/// Plays the tutorials by id, one at a time; they come in the game context ("Tutorials"), each
+	/// action made from the class its message names. A tutorial is complete once the player's progress
 	/// (game-context "UserTutorialProgress", keyed by tutorial id) names it, or once it completed or
-	/// was skipped this session; a complete tutorial never plays again. Completing or skipping
-	/// raises TutorialComplete with the id; cancelling stops it and leaves it to play later.
+	/// was skipped this session (the first-play offer's No included); a complete tutorial never plays
+	/// again. Completing or skipping tells the server and raises TutorialComplete with the id;
+	/// cancelling stops it and leaves it to play later.
 	/// </summary>
 	public class TutorialManager : Singleton<TutorialManager>
 	{
+		private const string kTutorialsKey = "Tutorials";
 		private const string kUserTutorialProgressKey = "UserTutorialProgress";
 
 		public static event Action<int> TutorialComplete = delegate {};
@@ -22,8 +27,20 @@ namespace Belsavel.Tutorials
 		private readonly HashSet<int> _completedTutorialIds = new HashSet<int>();
 		private ITutorial _currentTutorial;
 
+		private void Awake()
+		{
+			FTUE.OnCancelTutorial += HandleFTUECancelled;
+		}
+
+		protected override void OnDestroy()
+		{
+			FTUE.OnCancelTutorial -= HandleFTUECancelled;
+			base.OnDestroy();
+		}
+
 		public void InitGameContextModel(IGameContextController gameContextController)
 		{
+			gameContextController.RegisterModel(kTutorialsKey, CacheDataType.System, HandleTutorialsUpdated, true);
 			gameContextController.RegisterModel(kUserTutorialProgressKey, CacheDataType.User, HandleProgressUpdated, true);
 		}
 
@@ -91,6 +108,31 @@ namespace Belsavel.Tutorials
 			}
 		}
 
+		private void HandleTutorialsUpdated(object data)
+		{
+			TutorialListMessage tutorials = data as TutorialListMessage;
+			if (tutorials == null || tutorials.values == null)
+			{
+				return;
+			}
+
+			foreach (TutorialMessage tutorialMessage in tutorials.values)
+			{
+				Tutorial tutorial = new Tutorial(tutorialMessage.tutorialId);
+				foreach (TutorialStepMessage stepMessage in tutorialMessage.steps)
+				{
+					tutorial.AddStep(new TutorialStep(stepMessage.stepId, stepMessage.delay, false));
+					foreach (TutorialActionMessage actionMessage in stepMessage.actions)
+					{
+						ITutorialAction action = (ITutorialAction)Activator.CreateInstance(Type.GetType(actionMessage.actionType));
+						action.LoadFromMessage(actionMessage);
+						tutorial.AddAction(action);
+					}
+				}
+				AddTutorial(tutorial);
+			}
+		}
+
 		private void HandleProgressUpdated(object data)
 		{
 			UserTutorialProgressDictionaryMessage progress = data as UserTutorialProgressDictionaryMessage;
@@ -108,8 +150,17 @@ namespace Belsavel.Tutorials
 		private void HandleTutorialComplete(ITutorial tutorial)
 		{
 			EndCurrentTutorial(tutorial);
+			ChangeEventController.Instance.AddChangeEvent(new TutorialCompletedChangeEventMessage(tutorial.TutorialId));
 			_completedTutorialIds.Add(tutorial.TutorialId);
 			TutorialComplete(tutorial.TutorialId);
+		}
+
+		/// <summary>
+		/// The first-play offer's No sends the skip itself (FTUE.CancelTutorial).
+		/// </summary>
+		private void HandleFTUECancelled()
+		{
+			_completedTutorialIds.Add(AppConstants.Instance.FTUETutorialId);
 		}
 
 		private void HandleTutorialSkipped(ITutorial tutorial)

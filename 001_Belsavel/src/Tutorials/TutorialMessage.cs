@@ -4,5 +4,7 @@ namespace Belsavel.Tutorials
 {
 	public class TutorialMessage : ProtobufMessage
 	{
+		public int tutorialId;
+		public TutorialStepMessage[] steps;
 	}
 }

@@ -4,5 +4,8 @@ namespace Belsavel.Tutorials
 {
 	public class TutorialStepMessage : ProtobufMessage
 	{
+		public int stepId;
+		public float delay;
+		public TutorialActionMessage[] actions;
 	}
 }

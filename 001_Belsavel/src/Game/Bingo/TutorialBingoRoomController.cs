@@ -185,7 +185,7 @@ namespace Belsavel.Game.Bingo
 		#region Game Management
 
 		/// <summary>
-		/// Disposes the game, background, power-ups and pre-game subviews, then switches the music
+		/// Disposes the game, background, power-ups, HUD and pre-game subviews, then switches the music
 		/// back to the lobby track.
 		/// </summary>
 		public void Reset()
@@ -197,6 +197,8 @@ namespace Belsavel.Game.Bingo
 				_powerUpController.Dispose ();
 			}
 			if (_hudViewController != null) {
+				// Leaving the room hides its HUD (nothing destroys this room to do it in OnDestroy).
+				_hudViewController.Dismiss ();
 				_hudViewController.DisposePreGameSubviewControllers ();
 			}
 

@@ -23,8 +23,6 @@ namespace Belsavel.Game.Lobby
 
 		public int CurrentRoomId { get; private set; }
 
-		public bool IsDisposed { get; private set; }
-
 		public IRoom CurrentRoom
 		{
 			get { return GameContextModel<RoomListMessage, RoomList>.Instance.LoadById(CurrentRoomId); }
@@ -41,7 +39,8 @@ namespace Belsavel.Game.Lobby
 		}
 
 		/// <summary>
-		/// The first call shows the lobby HUD, unless the lobby was disposed already.
+		/// The first call shows the lobby HUD, and so does the first after the lobby was disposed (the
+		/// tutorial's room, left for the lobby, gives it the default world).
 		/// </summary>
 		public void SetCurrentWorldAndRoomId(int worldId, int roomId)
 		{
@@ -52,7 +51,7 @@ namespace Belsavel.Game.Lobby
 			{
 				CurrentRoomChanged(CurrentRoom);
 			}
-			if (_hudViewController == null && !IsDisposed)
+			if (_hudViewController == null)
 			{
 				_hudViewController = new LobbyHUDViewController(this, this);
 				LobbyHUDViewController.Present(_hudViewController);
@@ -60,11 +59,12 @@ namespace Belsavel.Game.Lobby
 		}
 
 		/// <summary>
-		/// A new world has no room in focus yet.
+		/// Focuses the furthest room the player has unlocked in the world, as entering its lobby does.
 		/// </summary>
 		public void SetCurrentWorldId(int worldId)
 		{
-			SetCurrentWorldAndRoomId(worldId, 0);
+			IRoom room = GameContextModel<RoomListMessage, RoomList>.Instance.GetFurthestUnlockedRoomInWorld(worldId);
+			SetCurrentWorldAndRoomId(worldId, room != null ? room.RoomId : 0);
 		}
 
 		/// <summary>
@@ -82,7 +82,6 @@ namespace Belsavel.Game.Lobby
 
 		public void Dispose()
 		{
-			IsDisposed = true;
 			if (_hudViewController != null)
 			{
 				_hudViewController.Dispose();

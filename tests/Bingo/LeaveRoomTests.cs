@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
+using System.Linq;
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
@@ -12,62 +12,55 @@ using Belsavel.Game.Events;
 using Belsavel.Game.Tournament;
 using Belsavel.Tests.Game;
 using Belsavel.Core.ChangeEvents;
+using Belsavel.Host;
+using Belsavel.Tests.Start;
 using Belsavel.UI;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Belsavel.Tests.Bingo
 {
 	/// <summary>
-	/// Leaving a bingo room: the app leaving it mid-game, and a tournament ending while the player
+	/// Leaving a bingo room: the player leaving it mid-game, and a tournament ending while the player
 	/// sits in its room.
 	/// </summary>
 	public class LeaveRoomTests
 	{
-		[Fact]
-		public void LeavingMidGameStopsTheBallsSendsTheRoomInactiveAndTheRoomCanBeEnteredAgain()
+		static Button[] Buttons(string path)
 		{
-			RoomRound.InApp((events, appController, room) =>
+			return UnityEngine.Object.FindObjectsOfType<Button>().Where(b => b.IsActive() && UserInput.PathOf(b.transform).EndsWith(path)).ToArray();
+		}
+
+		[Fact]
+		public void LeavingMidGameByTheHomeButtonStopsTheBallsAndLeavesACleanLobbyWhoseRoomCanBeEnteredAgain()
+		{
+			using (var app = new StartedApp())
 			{
-				Animator roomAnimator = room.GetComponent<Animator>();
-				Func<string, bool> roomIn = state => roomAnimator.GetCurrentAnimatorStateInfo(0).IsName(state);
-				var exited = new List<IRoom>();
-				Action<IRoom> onExit = exited.Add;
-				BingoRoomController.RoomExit += onExit;
-				try
-				{
-					RoomRound.StartOneCardGame(appController, room);
-					Engine.Run(50, 0.1f);
-					int ballsCalled = 0;
-					((IBingoCardControllerDataSource)room.BingoGame).BallCaller.BallsCalled += balls => ballsCalled += balls.Length;
+				app.CloseStartDialogs();
+				var room = (BingoRoomController)ApplicationController.Instance.BingoRoomController;
+				app.Press("LobbyRoomView/PlayButton");
+				Assert.True(app.FramesUntil(() => Buttons("CardPickerView/Button").Any()));
+				Buttons("CardPickerView/Button").First(b => b.transform.parent.Find("Tray/Cost").GetComponent<FontController>().text == "10").Press();
+				Assert.True(app.FramesUntil(() => RoomRound.In(room, "RaceForBingo") && UnityEngine.Object.FindObjectOfType<BallTrainView>() != null, 400));
+				int ballsCalled = 0;
+				((IBingoCardControllerDataSource)room.BingoGame).BallCaller.BallsCalled += balls => ballsCalled += balls.Length;
 
-					// The app leaves the room (its BingoRoom state's exit resets the room).
-					room.Reset();
-					Engine.Run(100, 0.1f);
+				app.Press("GameHUDRootView/HomeButton");
+				app.Press("MessageTwoActionsDialog/FirstButton");
+				Assert.True(app.FramesUntil(() => Buttons("LobbyRoomView/PlayButton").Any()));
+				app.Frames(60);
 
-					Assert.Equal(0, ballsCalled);
-					Assert.True(roomIn("RoomInactive"));
-					Assert.Equal(RoomRound.kRoom, Assert.Single(exited).RoomId);
-					Assert.Null(room.PowerUpController);
+				Assert.Equal(0, ballsCalled);
+				Assert.True(RoomRound.In(room, "RoomInactive"));
+				Assert.Null(UnityEngine.Object.FindObjectOfType<BallTrainView>());
+				Assert.Null(UnityEngine.Object.FindObjectOfType<SimulatedPlayersView>());
+				Assert.Null(UnityEngine.Object.FindObjectOfType<WinPatternCycleView>());
+				Assert.Null(UnityEngine.Object.FindObjectOfType<BingoGameMessageView>());
 
-					room.SetCurrentRoomId(RoomRound.kRoom);
-					Engine.Run(10);
-					Assert.True(roomIn("CardSelect"));
-					var cardSelect = (CardSelectViewController)typeof(GameHUDViewController).GetField("_cardSelectViewPresenter", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(room.BingoGameHUD);
-					cardSelect.HandleCardTapped(1);
-					for (int i = 0; i < 300 && !roomIn("RaceForBingo"); i++)
-					{
-						System.Threading.Thread.Sleep(20);
-						Engine.Run(1, 0.1f);
-					}
-					Assert.True(roomIn("RaceForBingo"));
-					Assert.Equal(80, CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(RoomRound.kCoins).Amount);
-				}
-				finally
-				{
-					BingoRoomController.RoomExit -= onExit;
-				}
-			});
+				app.Press("LobbyRoomView/PlayButton");
+				Assert.True(app.FramesUntil(() => Buttons("CardPickerView/Button").Any()));
+			}
 		}
 
 		[Fact]

@@ -79,14 +79,14 @@ namespace Belsavel.UI
         }
 
         /// <summary>
-        /// Like ReuseOrCreate, but a view of that name already shown by this manager is handed
-        /// out as it is.
+        /// Like ReuseOrCreate, but a view of that name already shown by this manager, or a root view
+        /// kept after it hid (ReusableRootView), is handed out as it is.
         /// </summary>
         public ViewLoadRequest FindReuseOrCreate<T>(string prefabName, Action<T> callback)
         {
             foreach (Transform child in transform)
             {
-                if (child.gameObject.activeSelf && child.name == prefabName)
+                if ((child.gameObject.activeSelf || child.GetComponent<ReusableRootView>() != null) && child.name == prefabName)
                 {
                     callback(child.GetComponent<T>());
                     return new ViewLoadRequest();

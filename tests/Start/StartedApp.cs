@@ -70,14 +70,15 @@ namespace Belsavel.Tests.Start
 
 		/// <summary>
 		/// From the world map (the start's state), as a user enters a room of the tournament world: the
-		/// week's event closed, the world pressed, the lobby's start dialogs closed, its right arrow
-		/// pressed from the first room (7) to the room, and Play.
+		/// week's event closed, the world pressed, the lobby's first-play offer declined and its start
+		/// dialogs closed, its right arrow pressed from the first room (7) to the room, and Play.
 		/// </summary>
 		public void EnterTournamentRoom(int roomId)
 		{
 			Press("WordsOfTheWeekDialog/Close");
 			Press("WorldMapView/Tournament");
 			Assert.True(FramesUntil(() => ApplicationController.Instance.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Lobby")), string.Join("\n", Lines));
+			Press("MessageTwoActionsDialog/SecondButton");
 			CloseStartDialogs();
 			for (int room = 7; room < roomId; room++)
 				Press("LobbyHUDView/RightButton");

@@ -10,6 +10,7 @@ namespace Belsavel.Host
 	/// <summary>
 	/// A user's hand and eyes on the running game, one command a line: "press PATH" taps the live
 	/// Button or Toggle whose object path ends with PATH (the last one shown, where several do),
+	/// "type PATH TEXT" types the text into the live input field whose path ends with PATH,
 	/// "screen" prints the live buttons and the texts on screen with their paths, "frames N" lets N
 	/// frames pass before the next command, "quit" ends the run.
 	/// </summary>
@@ -37,6 +38,11 @@ namespace Belsavel.Host
 					if (words.Length < 2 || !Press(words[1]))
 						_output("nothing to press at " + (words.Length < 2 ? "(no path)" : words[1]));
 					return true;
+				case "type":
+					string[] field = words.Length < 2 ? new string[0] : words[1].Split(new[] { ' ' }, 2);
+					if (field.Length < 2 || !Type(field[0], field[1]))
+						_output("nothing to type into at " + (words.Length < 2 ? "(no path)" : field[0]));
+					return true;
 				case "screen":
 					foreach (string shown in Screen())
 						_output(shown);
@@ -49,7 +55,7 @@ namespace Belsavel.Host
 				case "quit":
 					return false;
 				default:
-					_output("commands: press PATH, screen, frames N, quit");
+					_output("commands: press PATH, type PATH TEXT, screen, frames N, quit");
 					return true;
 			}
 		}
@@ -75,6 +81,19 @@ namespace Belsavel.Host
 				// As on a device, a handler's exception is logged and the game goes on.
 				Debug.LogException(e);
 			}
+			return true;
+		}
+
+		/// <summary>Types the text, character by character, into the live input field whose path ends with the path given; false when there is none.</summary>
+		public bool Type(string path, string text)
+		{
+			InputField target = Object.FindObjectsOfType<InputField>()
+				.Where(f => f.IsActive() && f.IsInteractable() && EndsWith(PathOf(f.transform), path))
+				.LastOrDefault();
+			if (target == null)
+				return false;
+			_output("typed into " + PathOf(target.transform));
+			target.TypeText(text);
 			return true;
 		}
 

@@ -93,6 +93,12 @@ namespace Belsavel.Tests.Start
 			card().Press();
 		}
 
+		/// <summary>Types the text into the live input field whose path ends with the path.</summary>
+		public void Type(string path, string text)
+		{
+			Assert.True(_user.Type(path, text), "nothing to type into at " + path + "\n" + string.Join("\n", _user.Screen()));
+		}
+
 		/// <summary>Taps the live Button or Toggle whose path ends with the path, then lets the frames pass.</summary>
 		public void Press(string path, int frames = 2)
 		{

@@ -81,7 +81,7 @@ namespace Belsavel.Tests.Tournament
 		}
 
 		[Fact]
-		public void FromTheStartTheHubsButtonPaysTheFeeAndARoundPlayedToItsBingoIsScoredAndRankedByTheServer()
+		public void FromTheStartTheHubsButtonPaysTheFeeAndARoundPlayedToItsBingoIsScoredAndRankedByTheServerWhichKeepsTheNameThePlayerGivesAfterIt()
 		{
 			using (var app = new StartedApp("WorldMap"))
 			{
@@ -118,6 +118,21 @@ namespace Belsavel.Tests.Tournament
 				Assert.Equal(new[] { score, 1 }, new[] { own.HighScore, own.RoundsPlayed });
 				// Ranked among the seed's rivals (900, 600, 300).
 				Assert.Equal(1 + new[] { 900, 600, 300 }.Count(rival => rival > score), own.Rank);
+				// Past the results, the hub asks the nameless player for a name, which the server keeps.
+				Assert.True(app.FramesUntil(() =>
+				{
+					app.TryPress("PostGameCollectionDialog/Continue", 3);
+					app.TryPress("PostBingoRewardDialog/Continue", 3);
+					app.TryPress("PostBingoRewardDialog/Bottom/Skip", 3);
+					return UnityEngine.Object.FindObjectOfType<TournamentEnterNameView>() != null;
+				}, 600), string.Join("\n", new Belsavel.Host.UserInput(_ => { }).Screen()));
+				app.Type("Name", "Ann");
+				app.Press("Submit");
+				Assert.True(app.FramesUntil(() => app.Server.Requests.Contains("SetTournamentUserName") && UnityEngine.Object.FindObjectOfType<TournamentNameConfirmView>() != null, 300));
+				Assert.Contains("Ann", UnityEngine.Object.FindObjectOfType<TournamentNameConfirmView>().GetComponentInChildren<FontController>().text);
+				ResponseMessage login = app.Server.Answer("Login", ProtobufMessage.Serialize(new LoginMessage { RequestMessage = new RequestMessage() }));
+				var context = (GameContextMessage)ProtobufMessage.Model.Deserialize(new System.IO.MemoryStream(login.gameContext), null, typeof(GameContextMessage));
+				Assert.Equal("Ann", ((UserTournamentDataMessage)context.values[Array.IndexOf(context.keys, "UserTournamentData")].GetContainedMessage()).customUserName);
 				// Back to the lobby, as the room's Home does: the room stops listening to the tournaments.
 				ApplicationController.Instance.GoToLobby();
 				app.Frames(10);

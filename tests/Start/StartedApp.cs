@@ -115,11 +115,14 @@ namespace Belsavel.Tests.Start
 
 		/// <summary>
 		/// The app's event hub forgets its listeners: a view or controller an earlier app never
-		/// dismissed (its room torn down mid-game) hears nothing of this one, nor this one's of the next.
+		/// dismissed (its room torn down mid-game) hears nothing of this one, nor this one's of the next;
+		/// so do the games' static events, which a pathfinding game left undisposed still listens to.
 		/// </summary>
 		static void ForgetEventListeners()
 		{
 			((IDictionary)typeof(EventManager).GetField("_listeners", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+			BingoGame.GameSetupEnded = new S8Event<IBingoGame>();
+			BingoGame.GameWillBeDisposed = new S8Event<IBingoGame>();
 		}
 
 		public void Frames(int count)

@@ -123,6 +123,9 @@ namespace Belsavel.Tests.Start
 			((IDictionary)typeof(EventManager).GetField("_listeners", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
 			BingoGame.GameSetupEnded = new S8Event<IBingoGame>();
 			BingoGame.GameWillBeDisposed = new S8Event<IBingoGame>();
+			// The loader adds the pathfinding hooks to these static lists at each start: each app has its own.
+			BingoGame.PreGameSetupHooks = new HookList<IBingoGame, GameCard[]>();
+			BingoRoomController.IntroTutorialIdHooks = new HookList<IRoom, int>();
 		}
 
 		public void Frames(int count)
@@ -153,9 +156,6 @@ namespace Belsavel.Tests.Start
 						onDestroy.Invoke(state, null);
 				}
 			TournamentManagerFactory.Reset();
-			// The loader adds the pathfinding hooks to these static lists at each start: the next app adds its own.
-			BingoGame.PreGameSetupHooks = new HookList<IBingoGame, GameCard[]>();
-			BingoRoomController.IntroTutorialIdHooks = new HookList<IRoom, int>();
 			ForgetEventListeners();
 			// The visible quests outlive the app: the seed's go with it.
 			VisibleQuestList.Instance.Reset(new IQuest[0]);

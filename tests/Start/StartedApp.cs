@@ -93,6 +93,20 @@ namespace Belsavel.Tests.Start
 			card().Press();
 		}
 
+		/// <summary>Once the room's race for bingo is on, taps the card's called numbers until it can bingo, then the bingo button.</summary>
+		public void PlayRoundToItsBingo()
+		{
+			var room = (BingoRoomController)ApplicationController.Instance.BingoRoomController;
+			Assert.True(FramesUntil(() => room.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("RaceForBingo"), 400));
+			IBingoCardController card = room.BingoGame.CardCollection.GetCardForIndex(0);
+			for (int i = 0; i < 900 && !card.CanBingo(); i++)
+			{
+				Engine.Run(1, 0.1f);
+				Belsavel.Tests.Bingo.BingoRoundTests.TapCalledNumbers(room);
+			}
+			Press("BingoButtonSingleView", 0);
+		}
+
 		/// <summary>Types the text into the live input field whose path ends with the path.</summary>
 		public void Type(string path, string text)
 		{

@@ -37,15 +37,7 @@ namespace Belsavel.Tests.Tournament
 				Assert.Contains(app.Lines, line => line.StartsWith("[server] GenerateAndStartBingoFlashTournamentGame answered: BingoGameData"));
 
 				// The round played to its bingo: the called numbers tapped, the bingo button.
-				var room = (BingoRoomController)ApplicationController.Instance.BingoRoomController;
-				Assert.True(app.FramesUntil(() => room.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("RaceForBingo"), 400));
-				IBingoCardController card = room.BingoGame.CardCollection.GetCardForIndex(0);
-				for (int i = 0; i < 900 && !card.CanBingo(); i++)
-				{
-					Engine.Run(1, 0.1f);
-					Belsavel.Tests.Bingo.BingoRoundTests.TapCalledNumbers(room);
-				}
-				app.Press("BingoButtonSingleView", 0);
+				app.PlayRoundToItsBingo();
 				// The results: the server applies the round and answers with the player's row, ranked in the team.
 				Assert.True(app.FramesUntil(() => app.Lines.Any(line => line.StartsWith("[host] game context received: UserFlashTournamentLeaderboardData")), 400), string.Join("\n", app.Lines));
 				IUserFlashTournamentLeaderboardData own = FlashTournamentLeaderboardManagerLocator.GetManager().GetUserLeaderboardData(3);

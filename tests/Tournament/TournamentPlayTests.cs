@@ -101,15 +101,7 @@ namespace Belsavel.Tests.Tournament
 				Assert.Single(match.RoundData);
 
 				// The round played to its bingo: the called numbers tapped, the bingo button.
-				var room = (BingoRoomController)ApplicationController.Instance.BingoRoomController;
-				Assert.True(app.FramesUntil(() => room.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("RaceForBingo"), 400));
-				IBingoCardController card = room.BingoGame.CardCollection.GetCardForIndex(0);
-				for (int i = 0; i < 900 && !card.CanBingo(); i++)
-				{
-					Engine.Run(1, 0.1f);
-					Belsavel.Tests.Bingo.BingoRoundTests.TapCalledNumbers(room);
-				}
-				app.Press("BingoButtonSingleView", 0);
+				app.PlayRoundToItsBingo();
 				// The results: the server applies the round and answers with the match and the player's global row.
 				Assert.True(app.FramesUntil(() => app.Lines.Contains("[host] game context received: UserTournamentData, TournamentLeaderboards"), 400));
 				int score = TournamentManagerFactory.GetManager().LoadUserTournamentDataByTournamentId(kTournament).MatchData.GetLast().Scores[0];

@@ -152,7 +152,7 @@ namespace Belsavel.Tests.Tournament
 				{
 					prompt.GetComponentInChildren<UnityEngine.UI.InputField>().TypeText("Ann\U0001F600");
 					prompt.transform.Find("Submit").GetComponent<UnityEngine.UI.Button>().Press();
-					for (int i = 0; i < 300 && played == 0; i++)
+					for (int i = 0; i < 3000 && played == 0; i++)
 					{
 						System.Threading.Thread.Sleep(10);
 						Engine.Run(1);

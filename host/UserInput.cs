@@ -10,9 +10,14 @@ namespace Belsavel.Host
 	/// <summary>
 	/// A user's hand and eyes on the running game, one command a line: "press PATH" taps the live
 	/// Button or Toggle whose object path ends with PATH (the last one shown, where several do),
-	/// "type PATH TEXT" types the text into the live input field whose path ends with PATH,
-	/// "screen" prints the live buttons and the texts on screen with their paths, "frames N" lets N
-	/// frames pass before the next command, "quit" ends the run.
+	/// "type PATH TEXT" types the text in place of the text of the live input field whose path ends
+	/// with PATH, "key NAME" presses and lets go a key (Escape, the device's back button; G), "screen"
+	/// prints the live buttons, input fields and texts on screen with their paths, "frames N" lets N
+	/// frames pass before the next command, "quit" ends the run. In a path, an object that shares its
+	/// name with others beside it is named "NAME#N", the N-th of them (the cards, their tiles and
+	/// BINGO buttons, the card picker's four cards); a PATH that leaves out "#N" means any of them.
+	/// What shows is listed in scene order: the roots as they were made, each one's children in their
+	/// sibling order.
 	/// </summary>
 	public sealed class UserInput
 	{
@@ -43,6 +48,13 @@ namespace Belsavel.Host
 					if (field.Length < 2 || !Type(field[0], field[1]))
 						_output("nothing to type into at " + (words.Length < 2 ? "(no path)" : field[0]));
 					return true;
+				case "key":
+					KeyCode key;
+					if (words.Length < 2 || !Enum.TryParse(words[1], true, out key))
+						_output("no such key: " + (words.Length < 2 ? "(no name)" : words[1]));
+					else
+						Key(key);
+					return true;
 				case "screen":
 					foreach (string shown in Screen())
 						_output(shown);
@@ -55,7 +67,7 @@ namespace Belsavel.Host
 				case "quit":
 					return false;
 				default:
-					_output("commands: press PATH, type PATH TEXT, screen, frames N, quit");
+					_output("commands: press PATH, type PATH TEXT, key NAME, screen, frames N, quit");
 					return true;
 			}
 		}
@@ -63,12 +75,10 @@ namespace Belsavel.Host
 		/// <summary>Taps the live Button or Toggle whose path ends with the path given; false when there is none.</summary>
 		public bool Press(string path)
 		{
-			Selectable target = Object.FindObjectsOfType<Selectable>()
-				.Where(s => (s is Button || s is Toggle) && s.IsActive() && s.IsInteractable() && EndsWith(PathOf(s.transform), path))
-				.LastOrDefault();
+			Selectable target = Controls().LastOrDefault(s => s.IsInteractable() && EndsWith(ShownPath(s.transform), path));
 			if (target == null)
 				return false;
-			_output("pressed " + PathOf(target.transform));
+			_output("pressed " + ShownPath(target.transform));
 			try
 			{
 				if (target is Button)
@@ -84,40 +94,113 @@ namespace Belsavel.Host
 			return true;
 		}
 
-		/// <summary>Types the text, character by character, into the live input field whose path ends with the path given; false when there is none.</summary>
+		/// <summary>Types the text, character by character, in place of the text of the live input field whose path ends with the path given; false when there is none.</summary>
 		public bool Type(string path, string text)
 		{
-			InputField target = Object.FindObjectsOfType<InputField>()
-				.Where(f => f.IsActive() && f.IsInteractable() && EndsWith(PathOf(f.transform), path))
-				.LastOrDefault();
+			Selectable target = Fields().LastOrDefault(f => f.IsInteractable() && EndsWith(ShownPath(f.transform), path));
 			if (target == null)
 				return false;
-			_output("typed into " + PathOf(target.transform));
-			target.TypeText(text);
+			_output("typed into " + ShownPath(target.transform));
+			var field = target as InputField;
+			if (field != null)
+			{
+				field.text = "";
+				field.TypeText(text);
+				return true;
+			}
+			var tmpField = (TMPro.TMP_InputField)target;
+			tmpField.text = "";
+			foreach (char ch in text)
+				tmpField.text += ch;
 			return true;
 		}
 
-		/// <summary>The live buttons and toggles, then the texts, each with its path.</summary>
-		public IEnumerable<string> Screen()
+		/// <summary>Presses the key and lets it go: the app sees it down during the next frame.</summary>
+		public void Key(KeyCode key)
 		{
-			foreach (Selectable s in Object.FindObjectsOfType<Selectable>())
-				if ((s is Button || s is Toggle) && s.IsActive())
-					yield return (s is Button ? "[button] " : "[toggle " + (((Toggle)s).isOn ? "on" : "off") + "] ") + PathOf(s.transform) + (s.IsInteractable() ? "" : " (not interactable)");
-			foreach (Text text in Object.FindObjectsOfType<Text>())
-				if (!string.IsNullOrEmpty(text.text))
-					yield return "[text] " + PathOf(text.transform) + ": " + text.text;
-			foreach (TMPro.TMP_Text text in Object.FindObjectsOfType<TMPro.TMP_Text>())
-				if (!string.IsNullOrEmpty(text.text))
-					yield return "[text] " + PathOf(text.transform) + ": " + text.text;
-			foreach (Belsavel.UI.WorldSpaceFontController text in Object.FindObjectsOfType<Belsavel.UI.WorldSpaceFontController>())
-				if (!string.IsNullOrEmpty(text.text))
-					yield return "[text] " + PathOf(text.transform) + ": " + text.text;
+			_output("key " + key);
+			Input.QueueKeyDown(key);
+			Input.QueueKeyUp(key);
 		}
 
-		static bool EndsWith(string path, string end)
+		/// <summary>The live buttons and toggles, the input fields, then the texts, each with its path.</summary>
+		public IEnumerable<string> Screen()
 		{
-			end = end.Trim('/');
-			return path == end || path.EndsWith("/" + end, StringComparison.Ordinal);
+			foreach (Selectable s in Controls())
+				yield return (s is Button ? "[button] " : "[toggle " + (((Toggle)s).isOn ? "on" : "off") + "] ") + ShownPath(s.transform) + (s.IsInteractable() ? "" : " (not interactable)");
+			foreach (Selectable f in Fields())
+				yield return "[field] " + ShownPath(f.transform) + ": " + (f is InputField ? ((InputField)f).text : ((TMPro.TMP_InputField)f).text);
+			foreach (Component text in InSceneOrder<Component>())
+				if ((text is Text || text is TMPro.TMP_Text || text is Belsavel.UI.WorldSpaceFontController) && !string.IsNullOrEmpty(TextOf(text)))
+					yield return "[text] " + ShownPath(text.transform) + ": " + TextOf(text);
+		}
+
+		static string TextOf(Component c)
+		{
+			return c is Text ? ((Text)c).text : c is TMPro.TMP_Text ? ((TMPro.TMP_Text)c).text : ((Belsavel.UI.WorldSpaceFontController)c).text;
+		}
+
+		static List<Selectable> Controls()
+		{
+			return InSceneOrder<Selectable>().Where(s => (s is Button || s is Toggle) && s.IsActive()).ToList();
+		}
+
+		static List<Selectable> Fields()
+		{
+			return InSceneOrder<Selectable>().Where(s => (s is InputField || s is TMPro.TMP_InputField) && s.IsActive()).ToList();
+		}
+
+		/// <summary>The live components of the type, the roots as they were made, each one's children in their sibling order.</summary>
+		static List<T> InSceneOrder<T>()
+		{
+			var found = new List<T>();
+			foreach (Transform root in Object.FindObjectsOfType<Transform>().Where(t => t.parent == null))
+				Collect(root, found);
+			return found;
+		}
+
+		static void Collect<T>(Transform t, List<T> found)
+		{
+			if (!t.gameObject.activeInHierarchy)
+				return;
+			found.AddRange(t.GetComponents<T>());
+			foreach (Transform child in t)
+				Collect(child, found);
+		}
+
+		/// <summary>Whether the shown path ends with the path given, segment by segment; a segment given without "#N" stands for any of its name.</summary>
+		static bool EndsWith(string shown, string end)
+		{
+			string[] have = shown.Split('/');
+			string[] want = end.Trim('/').Split('/');
+			if (want.Length > have.Length)
+				return false;
+			for (int i = 1; i <= want.Length; i++)
+			{
+				string segment = have[have.Length - i];
+				if (!want[want.Length - i].Contains("#") && segment.Contains("#"))
+					segment = segment.Substring(0, segment.LastIndexOf('#'));
+				if (segment != want[want.Length - i])
+					return false;
+			}
+			return true;
+		}
+
+		/// <summary>The object's path as the screen shows it: each object that shares its name with others beside it is named "NAME#N", the N-th of them.</summary>
+		public static string ShownPath(Transform t)
+		{
+			string name = t.name.Replace("(Clone)", "");
+			if (t.parent == null)
+				return name;
+			int same = 0, index = 0;
+			foreach (Transform sibling in t.parent)
+				if (sibling.name.Replace("(Clone)", "") == name)
+				{
+					same++;
+					if (sibling == t)
+						index = same;
+				}
+			return ShownPath(t.parent) + "/" + (same > 1 ? name + "#" + index : name);
 		}
 
 		/// <summary>The object's path from its root, without the "(Clone)" of copied objects.</summary>

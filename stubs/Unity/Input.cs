@@ -86,6 +86,7 @@ namespace UnityEngine
 	public enum KeyCode
 	{
 		None = 0,
+		Escape = 27,
 		Comma = 44,
 		A = 97,
 		C = 99,

@@ -69,24 +69,6 @@ namespace Belsavel.Tests.Bingo
 			return int.Parse(UnityEngine.Object.FindObjectOfType<AutoDaubView>().transform.Find(label).GetComponent<FontController>().text.Split(' ')[0]);
 		}
 
-		/// <summary>The player's taps on each called, undaubed number of the cards shown; the number of taps.</summary>
-		internal static int TapCalledNumbers(BingoRoomController room)
-		{
-			int taps = 0;
-			foreach (BingoCardView view in room.GetComponentsInChildren<BingoCardView>())
-				foreach (BingoTileView tile in view.GetComponentsInChildren<BingoTileView>())
-				{
-					var number = tile.transform.Find("NumberBefore").GetComponent<WorldSpaceFontController>();
-					int n;
-					if (number.gameObject.activeSelf && int.TryParse(number.text, out n) && room.BingoGame.CardCollection.GetCardForIndex(0).IsNumberCalled(n))
-					{
-						tile.GetComponent<Button>().Press();
-						taps++;
-					}
-				}
-			return taps;
-		}
-
 		[Fact]
 		public void ARoundFromTheLobbyToTheResultsAndBack()
 		{
@@ -107,8 +89,7 @@ namespace Belsavel.Tests.Bingo
 
 				// One card: the player buys an instant power-up, taps the called numbers and calls bingo.
 				app.Press("LobbyRoomView/PlayButton");
-				Until(app, () => Buttons("CardPickerView/Button").Length == 4);
-				Buttons("CardPickerView/Button").First(b => b.transform.parent.Find("Tray/Cost").GetComponent<FontController>().text == "10").Press();
+				app.PressCardCosting("10");
 				Until(app, () => roomIn("RaceForBingo"), 400);
 				app.Press("InstantBoostCanvas/BuyButton");
 				Assert.Single(Events<BuyInstantPowerUpChangeEventMessage>(sent));
@@ -117,7 +98,7 @@ namespace Belsavel.Tests.Bingo
 				for (int i = 0; i < 900 && !card.CanBingo(); i++)
 				{
 					Engine.Run(1, 0.1f);
-					taps += TapCalledNumbers(room);
+					taps += app.TapCalledNumbers(room);
 				}
 				app.Press("BingoButtonSingleView", 0);
 				Engine.Run(30, 0.1f);
@@ -130,9 +111,9 @@ namespace Belsavel.Tests.Bingo
 				CloseResults(app);
 
 				// Three cards, one of them auto-daubed; the player daubs, uses the power-ups as they charge,
-				// calls no bingo, buys extra balls once, then declines.
-				Until(app, () => Buttons("CardPickerView/Button").Length == 4);
-				Buttons("CardPickerView/Button").First(b => b.transform.parent.Find("Tray/Cost").GetComponent<FontController>().text == "30").Press();
+				// calls BINGO on the first card the player daubs that can bingo, not the last card,
+				// buys extra balls once, then declines.
+				app.PressCardCosting("30");
 				Until(app, () => Buttons("AutoDaubDialog/Select").Any());
 				Assert.Equal(2, AutoDaubCount("Count"));
 				app.Press("AutoDaubDialog/Stepper/Minus");
@@ -140,10 +121,14 @@ namespace Belsavel.Tests.Bingo
 				app.Press("AutoDaubDialog/Select");
 				Until(app, () => roomIn("RaceForBingo"), 400);
 				int powerUps = 0;
+				IBingoCardController called = null;
 				for (int i = 0; i < 900 && !Buttons("EndOfGameUpsellDialog/Buy").Any(); i++)
 				{
 					Engine.Run(1, 0.1f);
-					TapCalledNumbers(room);
+					app.TapCalledNumbers(room);
+					IBingoCardController ready = Enumerable.Range(0, 2).Select(room.BingoGame.CardCollection.GetCardForIndex).FirstOrDefault(c => !c.IsAutoDaubOn && c.CanBingo());
+					if (called == null && ready != null)
+						app.PressBingoOf(called = ready);
 					if (room.PowerUpController.PowerUpChargeLevel > 0 && app.TryPress("BingoBoostMeterView/PowerUpButton" + room.PowerUpController.PowerUpChargeLevel, 0))
 						powerUps++;
 				}
@@ -155,8 +140,9 @@ namespace Belsavel.Tests.Bingo
 				Assert.True(powerUps > 1, "power-ups " + powerUps);
 				Assert.Single(Events<BuyExtraBallsChangeEventMessage>(sent));
 				result = Events<CompleteBingoGameChangeEventMessage>(sent).Last();
-				// The auto-daubed card daubs and calls its bingo by itself.
-				Assert.Equal(new[] { 3, 1 }, new[] { result.cardsPlayed, result.cardsBingoed });
+				// The auto-daubed card daubs and calls its bingo by itself; the player's call bingoes the card called.
+				Assert.NotNull(called);
+				Assert.Equal(new[] { 3, 2 }, new[] { result.cardsPlayed, result.cardsBingoed });
 
 				// The power-ups' chests (the seed's player holds two) open with the keys and pay what the seed's chests hold.
 				long before = wallet.GetUserCurrency(SharedConstants.Instance.CashCurrencyId).Amount;

@@ -1,9 +1,9 @@
 using System.Linq;
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
+using Belsavel.Host;
 using Belsavel.UI;
 using Belsavel.Tests.Start;
-using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -23,8 +23,7 @@ namespace Belsavel.Tests.Debugging
 		{
 			using (var app = new StartedApp())
 			{
-				Input.QueueKeyDown(KeyCode.G);
-				app.Frames(1);
+				app.Key("G", 1);
 				Debug.Log("menu open");
 				app.Frames(1);
 
@@ -42,21 +41,17 @@ namespace Belsavel.Tests.Debugging
 
 				foreach (InGameDebugMenuItemToggle toggle in toggles.Reverse())
 				{
-					toggle.GetComponent<Button>().Press();
-					app.Frames(1);
+					app.Press(UserInput.ShownPath(toggle.transform), 1);
 					Assert.True(toggle.transform.Find("On").gameObject.activeSelf, toggle.Item.Name);
 				}
 				Assert.Equal(9, menu.transform.Find("Page").childCount);
 				InGameDebugMenuItemToggle userLevel = toggles.Single(t => t.Item.Name == "User Level");
-				userLevel.GetComponent<Button>().Press();
-				app.Frames(1);
-				menu.transform.Find("Page/DebugUserLevelView/UserLevelInput").GetComponent<TMP_InputField>().text = "7";
+				app.Press(UserInput.ShownPath(userLevel.transform), 1);
+				app.Type("DebugUserLevelView/UserLevelInput", "7");
 				app.Press("DebugUserLevelView/ApplyButton");
 				Assert.Equal(7, GameContextModel<IUserInfoMessage, UserInfo>.Instance.Level);
 
-				Input.QueueKeyUp(KeyCode.G);
-				Input.QueueKeyDown(KeyCode.G);
-				app.Frames(1);
+				app.Key("G", 1);
 				Assert.False(menu.gameObject.activeSelf);
 			}
 		}

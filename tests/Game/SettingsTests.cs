@@ -27,8 +27,7 @@ namespace Belsavel.Tests.Game
 				app.Press("SettingsDialog/FlashingTiles/Toggle");
 				Assert.Empty(ChangeEventController.Instance.ChangeEvents.ToArray().OfType<ShowFlashingTilesChangeEventMessage>());
 				// The Android back button hides the dialog on top, not the lobby's exit prompt.
-				Input.QueueKeyDown((KeyCode)27);
-				app.Frames(3);
+				app.Key("Escape", 3);
 
 				Assert.Null(Object.FindObjectOfType<SettingsView>());
 				Assert.Null(Object.FindObjectOfType<Belsavel.UI.MessageView>());

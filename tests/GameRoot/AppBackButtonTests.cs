@@ -11,7 +11,7 @@ namespace Belsavel.Tests.GameRoot
 {
 	public class AppBackButtonTests
 	{
-		const KeyCode kEscape = (KeyCode)27;
+		const KeyCode kEscape = KeyCode.Escape;
 
 		static void PressBack()
 		{

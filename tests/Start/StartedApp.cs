@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using Belsavel.Core;
 using Belsavel.Core.Initialization;
 using Belsavel.Game;
@@ -85,12 +86,12 @@ namespace Belsavel.Tests.Start
 			Press("LobbyHUDView/LobbyRoomView/PlayButton");
 		}
 
-		/// <summary>Taps the card picker's button whose tray shows the cost, once the picker shows it.</summary>
+		/// <summary>Taps the card picker's button whose tray shows the cost on the screen, once the picker shows it.</summary>
 		public void PressCardCosting(string cost)
 		{
-			Func<Button> card = () => Object.FindObjectsOfType<Button>().FirstOrDefault(b => b.IsActive() && b.transform.parent.name == "CardPickerView" && b.transform.parent.Find("Tray/Cost").GetComponent<FontController>().text == cost);
+			Func<string> card = () => _user.Screen().Select(l => Regex.Match(l, @"^\[text\] .*/(CardPickerView(#\d+)?)/Tray/Cost: " + cost + "$")).Where(m => m.Success).Select(m => m.Groups[1].Value).FirstOrDefault();
 			Assert.True(FramesUntil(() => card() != null), "no card costing " + cost + "\n" + string.Join("\n", _user.Screen()));
-			card().Press();
+			Press(card() + "/Button", 0);
 		}
 
 		/// <summary>Once the room's race for bingo is on, taps the card's called numbers until it can bingo, then the bingo button.</summary>
@@ -102,9 +103,45 @@ namespace Belsavel.Tests.Start
 			for (int i = 0; i < 900 && !card.CanBingo(); i++)
 			{
 				Engine.Run(1, 0.1f);
-				Belsavel.Tests.Bingo.BingoRoundTests.TapCalledNumbers(room);
+				TapCalledNumbers(room);
 			}
 			Press("BingoButtonSingleView", 0);
+		}
+
+		/// <summary>The player's taps, by their paths on the screen, on each called, undaubed number of the cards shown; the number of taps.</summary>
+		public int TapCalledNumbers(BingoRoomController room)
+		{
+			int taps = 0;
+			foreach (BingoCardView view in room.GetComponentsInChildren<BingoCardView>())
+				foreach (BingoTileView tile in view.GetComponentsInChildren<BingoTileView>())
+				{
+					var number = tile.transform.Find("NumberBefore").GetComponent<WorldSpaceFontController>();
+					int n;
+					if (number.gameObject.activeSelf && int.TryParse(number.text, out n) && room.BingoGame.CardCollection.GetCardForIndex(0).IsNumberCalled(n))
+					{
+						Press(UserInput.ShownPath(tile.transform), 0);
+						taps++;
+					}
+				}
+			return taps;
+		}
+
+		/// <summary>Taps, by its path on the screen, the BINGO button that stands on the card.</summary>
+		public void PressBingoOf(IBingoCardController card)
+		{
+			BingoButtonView button = Object.FindObjectsOfType<BingoButtonView>().Single(b =>
+			{
+				object controller = typeof(BingoButtonView).GetField("_delegate", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(b);
+				return typeof(BingoButtonViewController).GetField("_cardController", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(controller) == card;
+			});
+			Press(UserInput.ShownPath(button.transform), 0);
+		}
+
+		/// <summary>Presses the key and lets it go, then lets the frames pass.</summary>
+		public void Key(string name, int frames = 2)
+		{
+			_user.Execute("key " + name);
+			Frames(frames);
 		}
 
 		/// <summary>Types the text into the live input field whose path ends with the path.</summary>

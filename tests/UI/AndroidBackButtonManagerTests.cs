@@ -6,7 +6,7 @@ namespace Belsavel.Tests.UI
 {
 	public class AndroidBackButtonManagerTests
 	{
-		const KeyCode kEscape = (KeyCode)27;
+		const KeyCode kEscape = KeyCode.Escape;
 
 		[Fact]
 		public void TheBackPressGoesToTheHandlerAddedLast_RemovingItHandsTheButtonBack()

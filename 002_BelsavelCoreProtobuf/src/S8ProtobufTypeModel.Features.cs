@@ -555,6 +555,12 @@ namespace Belsavel.Core.Protobuf
 				ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
 				ProtoWriter.WriteString(displayImageValue, writer);
 			}
+			string nameValue = message.name;
+			if (nameValue != null)
+			{
+				ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+				ProtoWriter.WriteString(nameValue, writer);
+			}
 		}
 
 		private static global::Belsavel.Currency.GameCurrencyMessage Read(global::Belsavel.Currency.GameCurrencyMessage message, ProtoReader reader)
@@ -571,6 +577,9 @@ namespace Belsavel.Core.Protobuf
 				{
 					case 1:
 						message.displayImage = reader.ReadString();
+						break;
+					case 2:
+						message.name = reader.ReadString();
 						break;
 					default:
 						reader.SkipField();

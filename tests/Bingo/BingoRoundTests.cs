@@ -110,9 +110,14 @@ namespace Belsavel.Tests.Bingo
 				Until(app, () => Buttons("PostBingoRewardDialog/Continue").Any());
 				CloseResults(app);
 
-				// Three cards, one of them auto-daubed; the player daubs, uses the power-ups as they charge,
+				// Three cards (after a Back from the auto-daub picker), one of them auto-daubed; the player daubs, uses the power-ups as they charge,
 				// calls BINGO on the first card the player daubs that can bingo, not the last card,
 				// buys extra balls once, then declines.
+				// The auto-daub picker's Back returns to the cards with the one power-up meter.
+				app.PressCardCosting("30");
+				Until(app, () => Buttons("AutoDaubDialog/Select").Any());
+				app.Press("AutoDaubDialog/Back");
+				Assert.Single(UnityEngine.Object.FindObjectsOfType<PowerUpMeterView>());
 				app.PressCardCosting("30");
 				Until(app, () => Buttons("AutoDaubDialog/Select").Any());
 				Assert.Equal(2, AutoDaubCount("Count"));

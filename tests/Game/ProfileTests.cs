@@ -22,7 +22,7 @@ namespace Belsavel.Tests.Game
 		}
 
 		[Fact]
-		public void TheAvatarOpensTheProfileWithItsAchievementsAndFacebookLoginAndTheSettingsHelpLinksOpenTheirPages()
+		public void TheAvatarOpensTheProfileWithItsAchievementsAndEditsFacebookLoginAndTheSettingsHelpLinksOpenTheirPages()
 		{
 			using (var app = new StartedApp())
 			{
@@ -39,7 +39,10 @@ namespace Belsavel.Tests.Game
 				FB.NextLoginResult = () => FB.MakeLoginResult("1001");
 				try
 				{
-					app.Press("ProfileDialog/FacebookButton");
+					// Edit asks to connect Facebook first: the dialog's button, with the prefab's label, logs in.
+					app.Press("ProfileDialog/EditProfileButton");
+					Assert.Equal("Connect", Object.FindObjectOfType<MessageView>().transform.Find("FirstButton/Label").GetComponent<Text>().text);
+					app.Press("FacebookMessageDialog/FirstButton");
 					Assert.False(profile.transform.Find("FacebookButton").gameObject.activeSelf);
 					Assert.False(profile.transform.Find("EditProfileButton").gameObject.activeSelf);
 					app.Press("ProfileDialog/CloseButton");

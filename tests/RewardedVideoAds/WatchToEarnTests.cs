@@ -132,12 +132,18 @@ namespace Belsavel.Tests.RewardedVideoAds
 				app.Press("AdTray/WatchToEarn");
 				Transform dialog = Assert.Single(Object.FindObjectsOfType<RewardedVideoAdsView>()).transform;
 				Assert.Equal("x5", dialog.Find("Reward/Amount").GetComponent<Text>().text);
+				Assert.Contains("Watch a video to earn Gems!", dialog.GetComponentsInChildren<Text>().Select(t => t.text));
 				app.Press("WatchToEarnDialog/WatchNowButton", 10);
 
 				ViewManager canvas = ViewManagerRegistry.MainViewManager;
 				Assert.DoesNotContain(canvas.GetComponentsInChildren<Dialog>(), d => d.name.StartsWith("ProcessingViewDialog"));
 				Transform message = canvas.GetComponentsInChildren<Dialog>().Single(d => d.name.StartsWith("MessageDialog")).transform;
 				Assert.Equal(new[] { "Sorry", "No video is available right now." }, new[] { "Header", "Body" }.Select(path => message.Find(path).GetComponent<Text>().text));
+				// The message has no button; the back button closes it, and it alone.
+				Assert.False(message.Find("FirstButton").gameObject.activeSelf);
+				app.Key("Escape");
+				Assert.DoesNotContain(canvas.GetComponentsInChildren<Dialog>(), d => d.name.StartsWith("MessageDialog"));
+				Assert.NotNull(Object.FindObjectOfType<RewardedVideoAdsView>());
 			}
 		}
 	}

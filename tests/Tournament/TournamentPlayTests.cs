@@ -125,6 +125,10 @@ namespace Belsavel.Tests.Tournament
 				ResponseMessage login = app.Server.Answer("Login", ProtobufMessage.Serialize(new LoginMessage { RequestMessage = new RequestMessage() }));
 				var context = (GameContextMessage)ProtobufMessage.Model.Deserialize(new System.IO.MemoryStream(login.gameContext), null, typeof(GameContextMessage));
 				Assert.Equal("Ann", ((UserTournamentDataMessage)context.values[Array.IndexOf(context.keys, "UserTournamentData")].GetContainedMessage()).customUserName);
+				// The confirm closes, and the view queued behind it shows: the seed's earlier reward.
+				app.Press("TournamentNameConfirmDialog/Close", 30);
+				Assert.Null(UnityEngine.Object.FindObjectOfType<TournamentNameConfirmView>());
+				app.Press("TournamentRewardDialog/Collect");
 				// Back to the lobby, as the room's Home does: the room stops listening to the tournaments.
 				ApplicationController.Instance.GoToLobby();
 				app.Frames(10);

@@ -26,7 +26,7 @@ namespace Belsavel.Tests.WorldMap
 				Transform special = map.transform.Find("Special");
 				Assert.False(classic.Find("Lock").gameObject.activeSelf);
 				Assert.True(special.Find("Lock").gameObject.activeSelf);
-				Assert.NotEmpty(special.Find("UnlockMessage").GetComponent<FontController>().text);
+				Assert.StartsWith("Unlocks at level ", special.Find("UnlockMessage").GetComponent<UnityEngine.UI.Text>().text);
 
 				app.Press("WorldMapView/Special", 3);
 				Assert.NotNull(Object.FindObjectOfType<MessageView>());

@@ -8,7 +8,7 @@ namespace Belsavel.Currency
 {
 	/// <summary>
 	/// The game's currencies and the player's amounts of each. The currencies come from the
-	/// "GameCurrencyList" game-context data, where a currency's id is its place in the list; the
+	/// "GameCurrencyList" game-context data, with their names, where a currency's id is its place in the list; the
 	/// player's amounts come from "UserGameCurrencyList" and are replaced on each update of it. A
 	/// currency the player has none of reads as zero. Every spend, gain and update tells
 	/// OnUserCurrencyChanged the ids that changed.
@@ -42,7 +42,7 @@ namespace Belsavel.Currency
 			{
 				for (int id = 0; id < data.values.Length; id++)
 				{
-					currencies.Add(new GameCurrency(data.values[id], id, string.Empty));
+					currencies.Add(new GameCurrency(data.values[id], id, data.values[id].name ?? string.Empty));
 				}
 			}
 			return currencies;
@@ -58,7 +58,7 @@ namespace Belsavel.Currency
 			{
 				return null;
 			}
-			return new GameCurrency(data.values[currencyId], currencyId, string.Empty);
+			return new GameCurrency(data.values[currencyId], currencyId, data.values[currencyId].name ?? string.Empty);
 		}
 
 		public ICurrencyAmount GetUserCurrency(int currencyId)

@@ -5,5 +5,6 @@ namespace Belsavel.Currency
 	public class GameCurrencyMessage : ProtobufMessage
 	{
 		public string displayImage;
+		public string name;
 	}
 }

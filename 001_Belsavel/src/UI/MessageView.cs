@@ -31,8 +31,8 @@ namespace Belsavel.UI
 			_controller = controller;
 			SetText(_headerLabel, controller.Header);
 			SetText(_bodyLabel, controller.Body);
-			SetButton(_firstButton, _firstButtonLabel, controller.FirstButtonTitle);
-			SetButton(_secondButton, _secondButtonLabel, controller.SecondButtonTitle);
+			SetButton(_firstButton, _firstButtonLabel, controller.FirstButtonTitle, controller.HasFirstButtonAction);
+			SetButton(_secondButton, _secondButtonLabel, controller.SecondButtonTitle, controller.HasSecondButtonAction);
 			if (_sceneBlocker != null)
 			{
 				_sceneBlocker.SetActive(controller.BlockSceneInteractions);
@@ -76,13 +76,19 @@ namespace Belsavel.UI
 			}
 		}
 
-		private static void SetButton(GameObject button, FontController label, string title)
+		/// <summary>
+		/// A button shows when it has a title or an action; without a title it keeps the prefab's label.
+		/// </summary>
+		private static void SetButton(GameObject button, FontController label, string title, bool hasAction)
 		{
 			if (button != null)
 			{
-				button.SetActive(!string.IsNullOrEmpty(title));
+				button.SetActive(!string.IsNullOrEmpty(title) || hasAction);
 			}
-			SetText(label, title);
+			if (!string.IsNullOrEmpty(title))
+			{
+				SetText(label, title);
+			}
 		}
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using Belsavel.Core;
 using UnityEngine;
 
 namespace Belsavel.UI
@@ -6,8 +7,9 @@ namespace Belsavel.UI
 	/// <summary>
 	/// A message dialog: header, body and up to two buttons, on the named prefab ("MessageDialog",
 	/// "MessageTwoActionsDialog", ...), which carries a MessageView. A button shows only when it has
-	/// a title; pressing one hides the dialog, then runs its action. Presenting queues the dialog in
-	/// the ViewPresentationManager; Dismiss takes it off the queue or hides it.
+	/// a title or an action (without a title, with the prefab's own label); pressing one hides the
+	/// dialog, then runs its action. While it shows, the device back button is its own. Presenting
+	/// queues the dialog in the ViewPresentationManager; Dismiss takes it off the queue or hides it.
 	/// </summary>
 	public class MessageViewController : IViewDismissSubscriber
 	{
@@ -51,6 +53,8 @@ namespace Belsavel.UI
 		public bool BlockSceneInteractions { get; private set; }
 		public bool IsPersistent { get; private set; }
 		public string ButtonImage { get; private set; }
+		public bool HasFirstButtonAction { get { return _firstButtonAction != null; } }
+		public bool HasSecondButtonAction { get { return _secondButtonAction != null; } }
 
 		public static void Present(MessageViewController controller, ViewPresentation type = ViewPresentation.Immediate)
 		{
@@ -148,6 +152,7 @@ namespace Belsavel.UI
 				{
 					view.Configure(this);
 				}
+				dialog.GetOrAddComponent<AndroidBackButtonCallbackBehaviour>().Callback = HandleDeviceCancel;
 				dialog.SubscribeToViewEvents(this);
 				dialog.Show();
 			});

@@ -103,6 +103,9 @@ namespace Belsavel.Game.Bingo
 
         public void Present()
         {
+            // A meter already shown (card selection entered again from the auto-daub picker's
+            // Back) stays as it is.
+            if (_reusableView != null) { return; }
             ShowView();
         }
         #endregion

@@ -103,6 +103,8 @@ namespace Belsavel.Tests.Bingo
 				app.Press("BingoButtonSingleView", 0);
 				Engine.Run(30, 0.1f);
 				Assert.True(roomIn("PostGame"));
+				// The result may be on its way to the server: sent once the answer comes.
+				Until(app, () => Events<CompleteBingoGameChangeEventMessage>(sent).Any());
 				var result = Events<CompleteBingoGameChangeEventMessage>(sent).Last();
 				Assert.Equal(new[] { 1, 1, 1 }, new[] { result.cardsPlayed, result.cardsBingoed, result.numberBingos });
 				// The power-up's daubs count with the player's taps.
@@ -144,6 +146,7 @@ namespace Belsavel.Tests.Bingo
 				Until(app, () => Buttons("PostBingoRewardDialog/Continue").Any());
 				Assert.True(powerUps > 1, "power-ups " + powerUps);
 				Assert.Single(Events<BuyExtraBallsChangeEventMessage>(sent));
+				Until(app, () => Events<CompleteBingoGameChangeEventMessage>(sent).Length == 2);
 				result = Events<CompleteBingoGameChangeEventMessage>(sent).Last();
 				// The auto-daubed card daubs and calls its bingo by itself; the player's call bingoes the card called.
 				Assert.NotNull(called);
@@ -156,6 +159,18 @@ namespace Belsavel.Tests.Bingo
 				Assert.Single(Events<OpenChestsChangeEventMessage>(sent));
 				Assert.True(wallet.GetUserCurrency(SharedConstants.Instance.CashCurrencyId).Amount >= before + 30);
 				CloseResults(app);
+
+				// The start's dialogs closed, the goals the rounds reached show: the first card's
+				// dialog, then a banner each, oldest first, which closes.
+				app.CloseStartDialogs();
+				Until(app, () => Buttons("AchievementsCompletedDialog/CloseButton").Any());
+				app.Press("AchievementsCompletedDialog/CloseButton", 10);
+				Func<string, string> banner = path => UnityEngine.Object.FindObjectOfType<QuestCompleteSliderView>().transform.Find(path).GetComponent<Text>().text;
+				Assert.Equal(new[] { "Get 3 bingos", "100 coins" }, new[] { banner("Name"), banner("Reward") });
+				app.Press("AchievementsBannerSlider/CloseButton", 10);
+				Assert.Equal(new[] { "Daub 50 times", "1 gem" }, new[] { banner("Name"), banner("Reward") });
+				app.Press("AchievementsBannerSlider/CloseButton", 10);
+				Assert.Null(UnityEngine.Object.FindObjectOfType<QuestCompleteSliderView>());
 
 				// Home from the card select goes back to the lobby, the room's HUD with it.
 				app.Press("GameHUDRootView/HomeButton");

@@ -72,7 +72,7 @@ namespace Belsavel.Tests.Tournament
 				// The rows load through the resource manifest.
 				Assert.True(app.FramesUntil(() => names("LeftTeam").Length == 2 && names("RightTeam").Length == 2));
 
-				Assert.Equal(new[] { "Blue One", "GENERAL_TEXT:ME" }, names("LeftTeam"));
+				Assert.Equal(new[] { "Blue One", "Me" }, names("LeftTeam"));
 				Assert.Equal(new[] { "Red One", "Red Two" }, names("RightTeam"));
 				app.Press("FlashTournamentLeaderboardUserRow/Front/Prize");
 				Assert.NotNull(UnityEngine.Object.FindObjectOfType<FlashTournamentRankRewardsView>());

@@ -176,6 +176,7 @@ namespace Belsavel.Tests.Store
 				app.Press("PowerUpStoreDialog/Close", 10);
 				var confirmation = UnityEngine.Object.FindObjectOfType<Belsavel.Game.CurrencyShop.PurchaseConfirmationView>();
 				Assert.Contains("3", confirmation.GetComponentsInChildren<FontController>().Select(f => f.text));
+				Assert.Contains("You got 3 power-ups for 30 Coins!", confirmation.GetComponentsInChildren<FontController>().Select(f => f.text));
 				app.Press("PurchaseConfirmationDialog/Close", 5);
 				Assert.Null(UnityEngine.Object.FindObjectOfType<Belsavel.Game.CurrencyShop.PurchaseConfirmationView>());
 			}

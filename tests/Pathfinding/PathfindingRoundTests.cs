@@ -1,13 +1,8 @@
 using System;
 using System.Linq;
-using Belsavel.Core;
-using Belsavel.Core.ChangeEvents;
-using Belsavel.Core.GameContext;
 using Belsavel.Game;
 using Belsavel.Game.Bingo;
-using Belsavel.Game.ChangeEvents;
 using Belsavel.Game.Pathfinding;
-using Belsavel.Tests.Bingo;
 using Belsavel.Tests.Start;
 using Belsavel.UI;
 using UnityEngine;
@@ -17,64 +12,12 @@ using Xunit;
 namespace Belsavel.Tests.Pathfinding
 {
 	/// <summary>
-	/// A pathfinding round as the app plays it: from the start in the seed's pathfinding room, and in
-	/// RoomRound's app and room with a pathfinding room's data.
+	/// A pathfinding round as the app plays it: from the start in the seed's pathfinding room.
 	/// </summary>
 	public class PathfindingRoundTests
 	{
-		const int kTutorial = 33;
-
-		static PathfindingCardTileMessage Tile(int tileIndex, string prefabName)
-		{
-			return new PathfindingCardTileMessage { tileIndex = tileIndex, prefabName = prefabName };
-		}
-
-		/// <summary>
-		/// RoomRound's app and room; room 7 is a pathfinding room (no win patterns, no instant buys): on
-		/// card 0 a character stands on tile 0 (number 1) beside a target on tile 1 (number 2), a chest
-		/// is preset on tile 6; one arrival wins the card.
-		/// </summary>
-		internal static void InApp(Action<ChangeEventController, ApplicationController, BingoRoomController> body)
-		{
-			HookList<IBingoGame, GameCard[]> setupHooks = BingoGame.PreGameSetupHooks;
-			HookList<IRoom, int> tutorialHooks = BingoRoomController.IntroTutorialIdHooks;
-			try
-			{
-				BingoGame.PreGameSetupHooks = new HookList<IBingoGame, GameCard[]>();
-				BingoRoomController.IntroTutorialIdHooks = new HookList<IRoom, int>();
-				RoomRound.InApp(body, store =>
-				{
-					// The character and the target's progress item come from the object pool as PrefabLoader hands them out.
-					ObjectPoolFactory.GetObjectPool().AddObject(UnityEngine.Object.Instantiate(Resources.Load<GameObject>("PathfindingCharacter")), "PathfindingCharacter", 1);
-					ObjectPoolFactory.GetObjectPool().AddObject(UnityEngine.Object.Instantiate(Resources.Load<GameObject>("PathfindingTarget_progress")), "PathfindingTarget_progress", 1);
-				}, (constants, user, gameType, lines, room) =>
-				{
-					gameType.name = "Pathfinding";
-					gameType.instantPowerUpPurchaseEnabled = false;
-					lines.bingoStandardWinPatterns = new WinPatternMessage[0];
-					room.winPatternIds = null;
-					room.roomReward = new RoomRewardMessage();
-					room.instantBoostStartingCurrencyCostGroup = null;
-					room.instantBoostFavorCostIncrement = 0;
-				}, "PathfindingRoomList", new PathfindingRoomListMessage { values = new[] { new PathfindingRoomMessage { pathfindingRoomId = RoomRound.kRoom, tutorialId = kTutorial, roomAssetData = new PathfindingRoomAssetDataMessage(),
-					pathfindingCards = new[] { new PathfindingCardMessage { cardIndex = 0, winConditionCharacterCount = 1, winConditionTargetCount = 1,
-						characterTiles = new[] { new PathfindingCardCharacterTileMessage { characterTileId = 1, pathfindingCardTileMessage = Tile(0, "PathfindingCharacter") } },
-						targetTiles = new[] { new PathfindingCardTargetTileMessage { targetTileId = 1, capacity = 1, pathfindingCardTileMessage = Tile(1, "PathfindingTarget") } },
-						presetTiles = new[] { new PathfindingCardPresetTileMessage { tileIndex = 6, specialTileId = (int)SpecialTileType.Chest } } } } } } });
-			}
-			finally
-			{
-				BingoGame.PreGameSetupHooks = setupHooks;
-				BingoRoomController.IntroTutorialIdHooks = tutorialHooks;
-				PathfindingRegistry.ClearRegisteredData();
-				// A pathfinding hook a loader left behind must find no pathfinding room in later tests.
-				PathfindingManagerFactory.SetManager(new PathfindingManager(new PathfindingRoomDataList()));
-				BingoTileFactoryLocator.SetBingoTileFactory(new BingoTileFactory());
-			}
-		}
-
 		[Fact]
-		public void From_the_start_daubing_the_path_rooms_tiles_walks_the_character_to_the_target_which_its_progress_strip_shows_and_the_arrival_bingos_the_card()
+		public void From_the_start_the_path_rooms_intro_shows_on_entry_and_on_its_Info_button_and_daubing_the_path_rooms_tiles_walks_the_character_to_the_target_which_its_progress_strip_shows_and_the_arrival_bingos_the_card()
 		{
 			using (var app = new StartedApp())
 			{
@@ -85,6 +28,15 @@ namespace Belsavel.Tests.Pathfinding
 				app.Press("LobbyHUDView/RightButton");
 				app.Press("LobbyHUDView/RightButton");
 				app.Press("LobbyHUDView/LobbyRoomView/PlayButton");
+				// The room's intro tutorial (the seed's 33) shows its intro on the first entry, and the HUD's
+				// Info button shows it again.
+				Func<string[]> intro = () => new[] { "Title", "Body" }.Select(path => UnityEngine.Object.FindObjectOfType<PathfindingIntroView>().transform.Find(path).GetComponent<FontController>().text).ToArray();
+				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<PathfindingIntroView>() != null));
+				Assert.Equal(new[] { "Path Room", "Lead the way" }, intro());
+				app.Press("PathfindingIntroDialog/Close");
+				app.Press("GameHUDRootView/InfoButton");
+				Assert.Equal(new[] { "Path Room", "Lead the way" }, intro());
+				app.Press("PathfindingIntroDialog/Close");
 				app.PressCardCosting("10");
 				Assert.True(app.FramesUntil(() => roomIn("RaceForBingo"), 400));
 
@@ -120,27 +72,9 @@ namespace Belsavel.Tests.Pathfinding
 				// The results: the card bingoed.
 				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<PostGameRewardView>() != null, 400));
 				Assert.Equal("1", UnityEngine.Object.FindObjectOfType<PostGameRewardView>().transform.Find("Middle/CardsBingoed").GetComponent<FontController>().text);
+				// The intro, once closed, is complete: the server has it.
+				Assert.Contains(app.Server.ChangeEvents, changeEvent => changeEvent.EndsWith(" TutorialCompletedChangeEventMessage"));
 			}
-		}
-
-		[Fact]
-		public void The_room_takes_its_intro_tutorial_from_the_pathfinding_data_and_the_info_button_shows_the_pathfinding_intro()
-		{
-			InApp((events, appController, room) =>
-			{
-				var strings = new AppStringsMessage();
-				strings.data["PATHFINDING:INTRO_TUTORIAL_BODY"] = "Lead the way";
-				RoomRound.Push(events.gameContext, new[] { "AppStrings" }, strings);
-				appController.GoToBingoRoom(RoomRound.kRoom);
-				Engine.Run(10);
-
-				room.BingoGameHUD.OnInfoButtonPressed();
-				Engine.Run(3);
-
-				Assert.Equal(kTutorial, room.GameModeIntroTutorialId);
-				PathfindingIntroView intro = Assert.Single(UnityEngine.Object.FindObjectsOfType<PathfindingIntroView>());
-				Assert.Equal(new[] { "Seven", "Lead the way" }, new[] { "Title", "Body" }.Select(path => intro.transform.Find(path).GetComponent<FontController>().text));
-			});
 		}
 	}
 }

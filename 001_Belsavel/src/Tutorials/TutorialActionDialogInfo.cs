@@ -2,11 +2,12 @@ namespace Belsavel.Tutorials
 {
 	/// <summary>
 	/// The dialog part of a dialog action: the action may end once its dialog has been shown and
-	/// then dismissed.
+	/// then dismissed (a view controller that clears its shown flag on dismissal counts as shown).
 	/// </summary>
 	public class TutorialActionDialogInfo : ITutorialActionInfo
 	{
 		private readonly ITutorialActionDialogDataSource _dataSource;
+		private bool _wasShown;
 
 		public TutorialActionDialogInfo(TutorialActionMessage message, ITutorialActionDialogDataSource dataSource)
 		{
@@ -23,7 +24,8 @@ namespace Belsavel.Tutorials
 
 		public bool IsExitConditionMet()
 		{
-			return _dataSource.IsViewShown && _dataSource.IsViewDismissed;
+			_wasShown |= _dataSource.IsViewShown;
+			return _wasShown && _dataSource.IsViewDismissed;
 		}
 	}
 }

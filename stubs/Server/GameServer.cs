@@ -148,10 +148,10 @@ namespace Belsavel.Stubs.Server
 					response.gameContext = ProtobufMessage.Serialize(context);
 					Say(method + " answered: a game of " + game.cards.Length + " cards");
 				}
-				else if (_tournaments.Answer(message, tournamentContext) || GlobalEventService.Answer(_seed, message, tournamentContext))
+				else if (_tournaments.Answer(message, response, tournamentContext) || GlobalEventService.Answer(_seed, message, tournamentContext))
 				{
 					response.gameContext = ProtobufMessage.Serialize(tournamentContext);
-					Say(method + " answered: " + string.Join(", ", tournamentContext.keys));
+					Say(method + (response.ErrorMessage != null ? " refused: " + response.ErrorMessage.message : " answered: " + string.Join(", ", tournamentContext.keys)));
 				}
 				else
 				{

@@ -1,5 +1,6 @@
 // Stand-in for the game's server (Storm), its tournament part: the games of regular and flash
-// tournament rounds, the player's matches, scores and ranks, the tournament name, the collected
+// tournament rounds, the player's matches, scores and ranks, the grand prize and win patterns seen,
+// the tournament name (a blank one refused, the player's board rows renamed), the collected
 // rewards, the next flash bracket and its board. It keeps the seed's tournament models up to date
 // and hands back those a request changed.
 using System;
@@ -18,7 +19,7 @@ namespace Belsavel.Stubs.Server
 {
 	/// <summary>
 	/// What the server does for tournaments, on the seed's models: "UserTournamentData" (the player's
-	/// matches and name), "TournamentLeaderboards", "UserFlashTournamentData" and
+	/// matches, seen flags and name), "TournamentLeaderboards", "UserFlashTournamentData" and
 	/// "UserFlashTournamentLeaderboardData", "UserTournamentRewardData". The seed's "@UserFlashTournamentData"
 	/// is the bracket that follows the seed's one, "@UserFlashTournamentLeaderboardData" its board
 	/// (kept by the server, not sent at login).
@@ -40,7 +41,7 @@ namespace Belsavel.Stubs.Server
 			_seed = seed;
 		}
 
-		/// <summary>What a tournament change event does to the player's matches and ranks.</summary>
+		/// <summary>What a tournament change event does to the player's matches, ranks and seen flags.</summary>
 		public void Apply(IChangeEvent changeEvent)
 		{
 			var enter = changeEvent as EnterBingoTournamentChangeEventMessage;
@@ -55,6 +56,12 @@ namespace Belsavel.Stubs.Server
 			var collect = changeEvent as CollectTournamentRewardChangeEventMessage;
 			if (collect != null)
 				CollectReward(collect);
+			var grandPrize = changeEvent as MarkTournamentGrandPrizeSeenChangeEventMessage;
+			if (grandPrize != null)
+				Room(grandPrize.tournamentId).grandPrizeShown = true;
+			var winPatterns = changeEvent as MarkTournamentWinPatternsSeenChangeEventMessage;
+			if (winPatterns != null)
+				Room(winPatterns.tournamentId).winPatternsShown = true;
 		}
 
 		/// <summary>The collected reward leaves the player's pending rewards; the currency and power-ups it gave are the player's.</summary>
@@ -84,9 +91,11 @@ namespace Belsavel.Stubs.Server
 
 		/// <summary>
 		/// Answers a tournament request into the context: its game, name, leaderboard or bracket,
-		/// with every model the request and its change events changed. False for other requests.
+		/// with every model the request and its change events changed; a name with nothing left once
+		/// trimmed into the response's error (the message TournamentEnterNameView shows). False for
+		/// other requests.
 		/// </summary>
-		public bool Answer(IAPIRequest message, GameContextMessage context)
+		public bool Answer(IAPIRequest message, ResponseMessage response, GameContextMessage context)
 		{
 			var keys = new List<string>();
 			var values = new List<SelfDescribingProtobufMessage>();
@@ -108,10 +117,16 @@ namespace Belsavel.Stubs.Server
 			}
 			else if (flash != null)
 				game = flash.generateGameRequest;
+			else if (name != null && string.IsNullOrWhiteSpace(name.userName))
+			{
+				response.ErrorMessage = new ErrorMessage("Please enter a name.", 0);
+				return true;
+			}
 			else if (name != null)
 			{
 				((UserTournamentDataMessage)_seed.Model(kUser)).customUserName = name.userName;
 				_changed.Add(kUser);
+				Rename();
 			}
 			else if (message is GetTournamentLeaderboardsMessage)
 				_changed.Add(kLeaderboards);
@@ -246,6 +261,27 @@ namespace Belsavel.Stubs.Server
 			for (int i = 0; i < team.Count; i++)
 				team[i].rank = i + 1;
 			_changed.Add(kFlashLeaderboard);
+		}
+
+		/// <summary>The player's rows on the boards take the player's tournament name; the boards it changed are sent back.</summary>
+		void Rename()
+		{
+			int id = Player().id;
+			string name = PlayerName();
+			var boards = (TournamentLeaderboardListMessage)_seed.Model(kLeaderboards);
+			foreach (UserTournamentLeaderboardMessage row in boards.values.SelectMany(b => b.globalLeaderboard.Concat(b.friendLeaderboard).Concat(new[] { b.playerGlobalInfo, b.playerFriendInfo })))
+				if (row != null && row.userId == id && row.userName != name)
+				{
+					row.userName = name;
+					_changed.Add(kLeaderboards);
+				}
+			var flash = (FlashTournamentLeaderboardMessage)_seed.Model(kFlashLeaderboard);
+			foreach (UserFlashTournamentLeaderboardMessage row in flash.leaderboardInfo.Concat(new[] { flash.userLeaderboardInfo }))
+				if (row != null && row.userId == id && row.userName != name)
+				{
+					row.userName = name;
+					_changed.Add(kFlashLeaderboard);
+				}
 		}
 
 		UserInfoMessage Player()

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Belsavel.Core;
-using Belsavel.Core.Initialization;
 using Belsavel.Core.API;
 using Belsavel.Core.AppConstants;
 using Belsavel.Core.GameContext;
@@ -23,7 +22,7 @@ namespace Belsavel.Tests.Tournament
 	/// The screens around the hub of regular tournament 5 (room 7, 30 coins a match, 500/300/100
 	/// coins for the first three places): the grand prize and payout info, and coming back after a
 	/// round as the pregame re-entry state presents it (the round animations, the name prompt after
-	/// the first round and the match summary after the third).
+	/// the first round).
 	/// </summary>
 	public class TournamentHubScreensTests : TournamentApp
 	{
@@ -132,70 +131,6 @@ namespace Belsavel.Tests.Tournament
 			Assert.Equal(first.OrderBy(tile => tile.GetInstanceID()), again.OrderBy(tile => tile.GetInstanceID()));
 		}
 
-		[Fact]
-		public void TheTypedNameIsSentToTheServerWithoutEmojiWhichKeepsItThenConfirmedAndThePlayGoesOn()
-		{
-			// The server stand-in's seed: the player's tournament data as Load(200) leaves it, no name yet.
-			string seed = System.IO.Path.GetTempFileName();
-			System.IO.File.WriteAllText(seed, "{ \"models\": [ { \"key\": \"UserTournamentData\", \"type\": \"Belsavel.Game.Tournament.UserTournamentDataMessage\", \"data\": { \"customUserName\": \"\","
-				+ " \"activeTournamentsData\": [ { \"tournamentId\": 5, \"tournamentGroupId\": 1, \"grandPrizeShown\": true, \"matchesPlayed\": [ { \"isPaid\": true, \"scores\": [200], \"cardsPlayed\": [4] } ] } ] } } ] }");
-			string domain = AppConfig.Instance.Domain;
-			using (var server = new Belsavel.Stubs.Server.GameServer(seed) { Output = null })
-			{
-				AppConfig.Instance.Domain = "127.0.0.1:" + server.Start(0);
-				ITournamentManager manager = Load(200);
-				int played = 0;
-				ShowHubAgain(manager, () => played++);
-				Engine.Run(120);
-				var prompt = UnityEngine.Object.FindObjectOfType<TournamentEnterNameView>();
-				try
-				{
-					prompt.GetComponentInChildren<UnityEngine.UI.InputField>().TypeText("Ann\U0001F600");
-					prompt.transform.Find("Submit").GetComponent<UnityEngine.UI.Button>().Press();
-					for (int i = 0; i < 3000 && played == 0; i++)
-					{
-						System.Threading.Thread.Sleep(10);
-						Engine.Run(1);
-					}
-					Engine.Run(5);
-				}
-				finally
-				{
-					AppConfig.Instance.Domain = domain;
-					System.IO.File.Delete(seed);
-				}
-
-				Assert.Contains("SetTournamentUserName", server.Requests);
-				Assert.Equal("Ann", manager.CustomUserName);
-				Assert.Equal(1, played);
-				Assert.Null(UnityEngine.Object.FindObjectOfType<TournamentEnterNameView>());
-				Assert.Contains("Ann", UnityEngine.Object.FindObjectOfType<TournamentNameConfirmView>().GetComponentInChildren<FontController>().text);
-			}
-		}
-
-		[Fact]
-		public void AfterTheThirdRoundTheSummaryShowsTheFinalRankAndItsReplayPaysTheNextMatch()
-		{
-			ITournamentManager manager = Load(200, 150, 100);
-			int played = 0;
-
-			ShowHubAgain(manager, () => played++);
-			Engine.Run(120);
-			var summary = UnityEngine.Object.FindObjectOfType<TournamentSummaryView>();
-			Func<string, string> label = path => summary.transform.Find(path).GetComponent<FontController>().text;
-
-			Assert.Equal("30", label("Replay/Cost"));
-			Assert.False(summary.transform.Find("Player").gameObject.activeSelf);
-			Assert.Equal(new[] { "tournament_frame_gold", "tournament_frame_silver", "tournament_frame_bronze" },
-				new[] { "First", "Second", "Third" }.Select(slot => summary.transform.Find("TopPlayers/" + slot + "/Frame").GetComponent<UnityEngine.UI.Image>().sprite.name));
-			summary.OnReplayButtonPressed();
-			Engine.Run(5);
-
-			Assert.Equal(1, played);
-			Assert.Equal(40, _wallet.GetUserCurrency(kCoins).Amount);
-			Assert.Equal(2, manager.LoadUserTournamentDataByTournamentId(kTournament).MatchData.Count);
-			Assert.Null(UnityEngine.Object.FindObjectOfType<TournamentSummaryView>());
-		}
 		[Fact]
 		public void ReplayingWithoutTheCoinsShowsTheNeedMoreCoinsDialogUntilTheHubCloses()
 		{

@@ -81,16 +81,19 @@ namespace Belsavel.Tests.Tournament
 		}
 
 		[Fact]
-		public void FromTheStartTheHubsButtonPaysTheFeeAndARoundPlayedToItsBingoIsScoredAndRankedByTheServerWhichKeepsTheNameThePlayerGivesAfterIt()
+		public void FromTheStartThreeRoundsPlayedThroughTheHubAreScoredWithTheirBingosAndRankedByTheServerUnderTheGivenNameAndEndInTheMatchSummary()
 		{
 			using (var app = new StartedApp("WorldMap"))
 			{
 				const int coins = 1; // the seed's cash currency, in which the fee is set
 				ICurrencyManager wallet = CurrencyManagerFactory.GetCurrencyManager();
+				// The card picker tells the tournament's win patterns on the first round only.
+				Func<bool> winPatternsTold = () => UnityEngine.Object.FindObjectOfType<CardSelectView>().transform.Find("TournamentWinPatternMessage").gameObject.activeSelf;
 				app.EnterTournamentRoom(7);
 				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectsOfType<TournamentRoundItemView>().Length == 3));
 				long before = wallet.GetUserCurrency(coins).Amount;
 				app.Press("TournamentHubDialog/Replay");
+				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<CardSelectView>() != null && winPatternsTold()));
 				app.PressCardCosting("10");
 				Assert.True(app.FramesUntil(() => app.Lines.Any(line => line.StartsWith("[server] GenerateAndStartBingoTournamentGame answered: BingoGameData"))));
 
@@ -106,10 +109,14 @@ namespace Belsavel.Tests.Tournament
 				Assert.True(app.FramesUntil(() => app.Lines.Contains("[host] game context received: UserTournamentData, TournamentLeaderboards"), 400));
 				int score = TournamentManagerFactory.GetManager().LoadUserTournamentDataByTournamentId(kTournament).MatchData.GetLast().Scores[0];
 				UserTournamentLeaderboardData own = TournamentLeaderboardManagerLocator.GetManager().GetCurrentLeaderboardPlayerData(1, false);
-				Assert.True(score > 0);
 				Assert.Equal(new[] { score, 1 }, new[] { own.HighScore, own.RoundsPlayed });
 				// Ranked among the seed's rivals (900, 600, 300).
 				Assert.Equal(1 + new[] { 900, 600, 300 }.Count(rival => rival > score), own.Rank);
+				// Each bingo adds 100 (the seed's rank multipliers) to the daubs' coins and experience.
+				Func<string, string> result = path => UnityEngine.Object.FindObjectOfType<PostGameRewardView>().transform.Find(path).GetComponent<FontController>().text;
+				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<PostGameRewardView>() != null));
+				Assert.Equal(score.ToString(), result("Tournament/RoundScore"));
+				Assert.True(score > 100 * int.Parse(result("Middle/Bingos")));
 				// Past the results, the hub asks the nameless player for a name, which the server keeps.
 				Assert.True(app.FramesUntil(() =>
 				{
@@ -118,10 +125,17 @@ namespace Belsavel.Tests.Tournament
 					app.TryPress("PostBingoRewardDialog/Bottom/Skip", 3);
 					return UnityEngine.Object.FindObjectOfType<TournamentEnterNameView>() != null;
 				}, 600), string.Join("\n", new Belsavel.Host.UserInput(_ => { }).Screen()));
-				app.Type("Name", "Ann");
+				// An emoji-only name is no name (the field takes no emoji): the server's error shows.
+				FontController invalid = UnityEngine.Object.FindObjectOfType<TournamentEnterNameView>().transform.Find("InvalidName/Message").GetComponent<FontController>();
+				app.Type("Name", "\U0001F600");
 				app.Press("Submit");
-				Assert.True(app.FramesUntil(() => app.Server.Requests.Contains("SetTournamentUserName") && UnityEngine.Object.FindObjectOfType<TournamentNameConfirmView>() != null, 300));
+				Assert.True(app.FramesUntil(() => invalid.text == "Please enter a name.", 300));
+				// The name, its emoji left out; the prompt sends one name in 5 seconds: the player submits until it goes.
+				app.Type("Name", "Ann\U0001F600");
+				Assert.True(app.FramesUntil(() => !app.TryPress("TournamentEnterNameView/Submit", 30) && UnityEngine.Object.FindObjectOfType<TournamentNameConfirmView>() != null, 600));
 				Assert.Contains("Ann", UnityEngine.Object.FindObjectOfType<TournamentNameConfirmView>().GetComponentInChildren<FontController>().text);
+				// The player's row on the board has the name, and the next login the name.
+				Assert.Equal("Ann", TournamentLeaderboardManagerLocator.GetManager().GetCurrentLeaderboardPlayerData(1, false).DisplayName);
 				ResponseMessage login = app.Server.Answer("Login", ProtobufMessage.Serialize(new LoginMessage { RequestMessage = new RequestMessage() }));
 				var context = (GameContextMessage)ProtobufMessage.Model.Deserialize(new System.IO.MemoryStream(login.gameContext), null, typeof(GameContextMessage));
 				Assert.Equal("Ann", ((UserTournamentDataMessage)context.values[Array.IndexOf(context.keys, "UserTournamentData")].GetContainedMessage()).customUserName);
@@ -129,6 +143,38 @@ namespace Belsavel.Tests.Tournament
 				app.Press("TournamentNameConfirmDialog/Close", 30);
 				Assert.Null(UnityEngine.Object.FindObjectOfType<TournamentNameConfirmView>());
 				app.Press("TournamentRewardDialog/Collect");
+
+				// The play goes on to the second and third rounds (the hub's Play); the player closes what shows in
+				// front. The grand prize shows twice, as the first entry and the hub's return after the first round
+				// (before the player had seen it) queued it; once seen, it does not come back, nor the win patterns.
+				int grandPrizes = 0;
+				Func<Func<bool>, bool> playOnUntil = shown => app.FramesUntil(() =>
+				{
+					foreach (string button in new[] { "PostGameCollectionDialog/Continue", "PostBingoRewardDialog/Continue", "PostBingoRewardDialog/Bottom/Skip", "AchievementsCompletedDialog/CloseButton", "AchievementsBannerSlider/CloseButton", "TournamentRewardDialog/Collect" })
+						app.TryPress(button, 0);
+					if (app.TryPress("TournamentGrandPrizeDialog/Close", 0))
+						grandPrizes++;
+					return shown();
+				}, 900);
+				for (int round = 2; round <= 3; round++)
+				{
+					Assert.True(playOnUntil(() => UnityEngine.Object.FindObjectOfType<CardSelectView>() != null || app.TryPress("TournamentHubDialog/Play", 10)));
+					Assert.False(winPatternsTold());
+					app.PressCardCosting("10");
+					app.PlayRoundToItsBingo();
+				}
+				// The third round ends the match: its summary ranks the player (shown as the player's own, "me") among the top three.
+				Assert.True(playOnUntil(() => UnityEngine.Object.FindObjectOfType<TournamentSummaryView>() != null), string.Join("\n", new Belsavel.Host.UserInput(_ => { }).Screen()));
+				Assert.Equal(2, grandPrizes);
+				var summary = UnityEngine.Object.FindObjectOfType<TournamentSummaryView>().transform;
+				Assert.Contains(AppSharedStrings.DefaultUserName, new[] { "First", "Second", "Third" }.Select(place => summary.Find("TopPlayers/" + place + "/Name").GetComponent<FontController>().text));
+				// Its Replay pays the next match's fee (the seed's 40).
+				before = wallet.GetUserCurrency(coins).Amount;
+				Assert.Equal("40", summary.Find("Replay/Cost").GetComponent<FontController>().text);
+				app.Press("TournamentFinalRankDialog/Replay", 10);
+				Assert.Equal(before - 40, wallet.GetUserCurrency(coins).Amount);
+				Assert.Equal(2, TournamentManagerFactory.GetManager().LoadUserTournamentDataByTournamentId(kTournament).MatchData.Count);
+				Assert.Null(UnityEngine.Object.FindObjectOfType<TournamentSummaryView>());
 				// Back to the lobby, as the room's Home does: the room stops listening to the tournaments.
 				ApplicationController.Instance.GoToLobby();
 				app.Frames(10);

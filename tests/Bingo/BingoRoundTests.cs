@@ -112,10 +112,10 @@ namespace Belsavel.Tests.Bingo
 				Until(app, () => Buttons("PostBingoRewardDialog/Continue").Any());
 				CloseResults(app);
 
-				// Three cards (after a Back from the auto-daub picker), one of them auto-daubed; the player daubs, uses the power-ups as they charge,
-				// calls BINGO on the first card the player daubs that can bingo, not the last card,
-				// buys extra balls once, then declines.
-				// The auto-daub picker's Back returns to the cards with the one power-up meter.
+				// Three cards, one of them auto-daubed; the player daubs, uses the power-ups as they charge,
+				// calls BINGO on the first card the player daubs that can bingo, not the last card, buys
+				// extra balls once, then declines. First the auto-daub picker's Back returns to the cards
+				// with the one power-up meter.
 				app.PressCardCosting("30");
 				Until(app, () => Buttons("AutoDaubDialog/Select").Any());
 				app.Press("AutoDaubDialog/Back");

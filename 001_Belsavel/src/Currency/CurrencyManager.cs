@@ -42,7 +42,7 @@ namespace Belsavel.Currency
 			{
 				for (int id = 0; id < data.values.Length; id++)
 				{
-					currencies.Add(new GameCurrency(data.values[id], id, data.values[id].name ?? string.Empty));
+					currencies.Add(GetCurrency(id));
 				}
 			}
 			return currencies;

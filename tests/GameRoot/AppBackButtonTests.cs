@@ -1,8 +1,5 @@
-using Belsavel.Core;
-using Belsavel.Core.GameContext;
-using Belsavel.Core.Protobuf;
 using Belsavel.Game;
-using Belsavel.Tests.Game;
+using Belsavel.Tests.Start;
 using Belsavel.UI;
 using UnityEngine;
 using Xunit;
@@ -11,59 +8,39 @@ namespace Belsavel.Tests.GameRoot
 {
 	public class AppBackButtonTests
 	{
-		const KeyCode kEscape = KeyCode.Escape;
-
-		static void PressBack()
+		static bool InState(string state)
 		{
-			Input.QueueKeyDown(kEscape);
-			Input.QueueKeyUp(kEscape);
-			Engine.Run(3);
+			return ApplicationController.Instance.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName(state);
 		}
 
 		/// <summary>
-		/// In the lobby of the only open world, back offers to exit and its exit button quits; once
-		/// a second world is open at the player's level, back goes to the world map instead.
+		/// From a first start, the back button acts on the dialog up, the screen's only when none is:
+		/// it closes the week's words on the world map, leaves the lobby's first-play offer (which
+		/// needs an answer) and the lobby as they are; with the lobby's dialogs closed it goes to the
+		/// world map (the seed opens several worlds), where it offers to exit, and Exit quits.
 		/// </summary>
 		[Fact]
-		public void LobbyBackOffersToQuitWithOneWorldOpenAndGoesToTheMapWithTwo()
+		public void FromTheStartBackActsOnTheDialogUpAndOnTheScreenOnlyWhenNoneIs()
 		{
-			var app = new LobbyApp(new AppConstantsMessage { dailyBonusInterval = 1000 }, new AppUserInfoMessage { baseUserInfoMessage = new UserInfoMessage(), prevSpecialBonusTime = TimeUtils.Now });
-			int quits = 0;
-			System.Action onQuit = () => quits++;
-			Application.quitting += onQuit;
-			try
+			using (var app = new StartedApp("WorldMap"))
 			{
-				var strings = new AppStringsMessage();
-				strings.data["ANDROID:BACK_BUTTON:ROOT:EXIT"] = "Exit";
-				var context = new GameContextMessage();
-				context.keys = new[] { "AppStrings" };
-				context.values = new[] { new SelfDescribingProtobufMessage(strings) };
-				Object.FindObjectOfType<GameContextController>().UpdateFromServer(ProtobufMessage.Serialize(context));
-				app.Start();
-				Animator states = ApplicationController.Instance.GetComponent<Animator>();
-				Assert.True(states.GetCurrentAnimatorStateInfo(0).IsName("Lobby"));
+				app.Key("Escape");
+				Assert.Null(Object.FindObjectOfType<Belsavel.Game.BingoEvents.WordsOfTheWeekView>());
+				Assert.Null(Object.FindObjectOfType<MessageView>());
 
-				PressBack();
-				MessageView exit = Assert.Single(app.canvas.GetComponentsInChildren<MessageView>());
-				Assert.Equal("Exit", exit.transform.Find("SecondButton/Label").GetComponent<FontController>().text);
-				Assert.Equal(0, quits);
-				exit.OnSecondButtonPressed();
-				Engine.Run(3);
-				Assert.Equal(1, quits);
+				app.Press("WorldMapView/Classic");
+				Assert.True(app.FramesUntil(() => InState("Lobby")));
+				app.Key("Escape");
+				Assert.True(InState("Lobby"));
+				app.Press("MessageTwoActionsDialog/SecondButton");
+				app.CloseStartDialogs();
+				app.Key("Escape", 30);
+				Assert.True(InState("WorldMap"));
 
-				var worlds = new WorldListMessage();
-				worlds.values = new[] { new WorldMessage { worldId = 1, minLevel = 1, isEnabled = true }, new WorldMessage { worldId = 2, minLevel = 1, isEnabled = true } };
-				context.keys = new[] { "WorldList" };
-				context.values = new[] { new SelfDescribingProtobufMessage(worlds) };
-				Object.FindObjectOfType<GameContextController>().UpdateFromServer(ProtobufMessage.Serialize(context));
-				PressBack();
-				Assert.True(states.GetCurrentAnimatorStateInfo(0).IsName("WorldMap"));
-				Assert.Empty(app.canvas.GetComponentsInChildren<MessageView>());
-			}
-			finally
-			{
-				Application.quitting -= onQuit;
-				app.Stop();
+				app.Key("Escape");
+				Assert.False(EngineLoop.QuitRequested);
+				app.Press("MessageTwoActionsDialog/SecondButton");
+				Assert.True(EngineLoop.QuitRequested);
 			}
 		}
 	}

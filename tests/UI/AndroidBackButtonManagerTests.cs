@@ -8,15 +8,25 @@ namespace Belsavel.Tests.UI
 	{
 		const KeyCode kEscape = KeyCode.Escape;
 
+		/// <summary>A state that takes the back button, as the app's states do on entry.</summary>
+		class LobbyState : StateMachineBehaviour
+		{
+			public string pressed = "";
+
+			public void Back()
+			{
+				pressed += "lobby ";
+			}
+		}
+
 		[Fact]
-		public void TheBackPressGoesToTheHandlerAddedLast_RemovingItHandsTheButtonBack()
+		public void TheBackPressGoesToTheDialogAboveAStateAddedAfterIt_RemovingItHandsTheButtonToTheState()
 		{
 			Engine.Reset();
-			string pressed = "";
-			System.Action lobby = () => pressed += "lobby ";
-			System.Action dialog = () => pressed += "dialog ";
-			AndroidBackButtonManager.Instance.AndroidBackButtonPressedStack += lobby;
+			var lobby = new LobbyState();
+			System.Action dialog = () => lobby.pressed += "dialog ";
 			AndroidBackButtonManager.Instance.AndroidBackButtonPressedStack += dialog;
+			AndroidBackButtonManager.Instance.AndroidBackButtonPressedStack += lobby.Back;
 
 			Input.QueueKeyDown(kEscape);
 			Input.QueueKeyUp(kEscape);
@@ -26,7 +36,7 @@ namespace Belsavel.Tests.UI
 			Input.QueueKeyUp(kEscape);
 			Engine.Run(2);
 
-			Assert.Equal("dialog lobby ", pressed);
+			Assert.Equal("dialog lobby ", lobby.pressed);
 		}
 	}
 }

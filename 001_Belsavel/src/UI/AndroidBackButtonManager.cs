@@ -6,9 +6,10 @@ using UnityEngine;
 namespace Belsavel.UI
 {
 	/// <summary>
-	/// The Android back button (Escape to the engine): only the handler added last is called, so
-	/// whatever is on top (a state, a view) takes the press; removing it hands the button back to
-	/// the one below.
+	/// The Android back button (Escape to the engine): only the handler on top is called, so the
+	/// view shown last takes the press, and a state's handler (added on the state's entry) only when
+	/// no view's is there, whatever the order they were added in; removing one hands the button back
+	/// to the one below.
 	/// </summary>
 	public class AndroidBackButtonManager : Singleton<AndroidBackButtonManager>
 	{
@@ -20,7 +21,7 @@ namespace Belsavel.UI
 			{
 				if (value != null)
 				{
-					_handlers.Add(value);
+					_handlers.Insert(value.Target is StateMachineBehaviour ? _handlers.FindLastIndex(h => h.Target is StateMachineBehaviour) + 1 : _handlers.Count, value);
 				}
 			}
 			remove

@@ -122,7 +122,7 @@ namespace Belsavel.Tests.RewardedVideoAds
 		/// <summary>
 		/// From the start, on a device (the ads SDK with the server's credentials, which has no video):
 		/// the lobby's watch-to-earn opens its dialog offering the next reward; Watch now asks the SDK,
-		/// the busy dialog closes when it answers and the failure message shows with its texts.
+		/// the busy dialog closes when it answers and the failure message shows with its texts and OK.
 		/// </summary>
 		[Fact]
 		public void FromTheStartOnADeviceWithNoAdTheWatchDialogsButtonEndsInTheFailureMessage()
@@ -139,9 +139,9 @@ namespace Belsavel.Tests.RewardedVideoAds
 				Assert.DoesNotContain(canvas.GetComponentsInChildren<Dialog>(), d => d.name.StartsWith("ProcessingViewDialog"));
 				Transform message = canvas.GetComponentsInChildren<Dialog>().Single(d => d.name.StartsWith("MessageDialog")).transform;
 				Assert.Equal(new[] { "Sorry", "No video is available right now." }, new[] { "Header", "Body" }.Select(path => message.Find(path).GetComponent<Text>().text));
-				// The message has no button; the back button closes it, and it alone.
-				Assert.False(message.Find("FirstButton").gameObject.activeSelf);
-				app.Key("Escape");
+				// Its one button, the prefab's OK, closes it, and it alone.
+				Assert.Equal("OK", message.Find("FirstButton/Label").GetComponent<Text>().text);
+				app.Press("MessageDialog/FirstButton");
 				Assert.DoesNotContain(canvas.GetComponentsInChildren<Dialog>(), d => d.name.StartsWith("MessageDialog"));
 				Assert.NotNull(Object.FindObjectOfType<RewardedVideoAdsView>());
 			}

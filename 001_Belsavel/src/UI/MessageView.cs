@@ -31,7 +31,7 @@ namespace Belsavel.UI
 			_controller = controller;
 			SetText(_headerLabel, controller.Header);
 			SetText(_bodyLabel, controller.Body);
-			SetButton(_firstButton, _firstButtonLabel, controller.FirstButtonTitle, controller.HasFirstButtonAction);
+			SetButton(_firstButton, _firstButtonLabel, controller.FirstButtonTitle, controller.HasFirstButtonAction || string.IsNullOrEmpty(controller.SecondButtonTitle) && !controller.HasSecondButtonAction);
 			SetButton(_secondButton, _secondButtonLabel, controller.SecondButtonTitle, controller.HasSecondButtonAction);
 			if (_sceneBlocker != null)
 			{
@@ -77,7 +77,8 @@ namespace Belsavel.UI
 		}
 
 		/// <summary>
-		/// A button shows when it has a title or an action; without a title it keeps the prefab's label.
+		/// A button shows when it has a title or an action (the first one also when neither has, so the
+		/// message can be closed); without a title it keeps the prefab's label.
 		/// </summary>
 		private static void SetButton(GameObject button, FontController label, string title, bool hasAction)
 		{

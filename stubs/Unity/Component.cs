@@ -94,6 +94,13 @@ namespace UnityEngine
 			gameObject.BroadcastMessage(methodName, value, options);
 		}
 
+		/// <summary>Sends the message to the behaviours of this object, then of each of its parents in turn.</summary>
+		public void SendMessageUpwards(string methodName)
+		{
+			for (Transform t = transform; t != null; t = t.parent)
+				t.gameObject.SendMessage(methodName, null, SendMessageOptions.DontRequireReceiver);
+		}
+
 		internal override void DestroyNow()
 		{
 			if (destroyed)

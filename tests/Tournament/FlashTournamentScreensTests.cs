@@ -113,7 +113,7 @@ namespace Belsavel.Tests.Tournament
 			}
 		}
 		[Fact]
-		public void AfterTheThirdRoundTheFlashHubShowsTheTeamSummaryWhoseReplayStartsTheNextMatchUnpaid()
+		public void AfterTheThirdRoundTheFlashHubShowsTheTeamSummaryWhoseCloseHidesItAndWhoseReplayStartsTheNextMatchUnpaid()
 		{
 			Load();
 			// The server's bracket data after a paid match of three rounds: the next match is the second.
@@ -133,7 +133,14 @@ namespace Belsavel.Tests.Tournament
 			var summary = UnityEngine.Object.FindObjectOfType<FlashTournamentSummaryView>();
 			Func<string, string> label = path => summary.transform.Find(path).GetComponent<FontController>().text;
 			string[] shown = { label("User/Placement"), label("Replay/Cost") };
-			summary.OnPurchaseReplayPressed();
+			// Its Close hides it, replaying nothing; the hub shown again shows it again.
+			Assert.True(new Belsavel.Host.UserInput(line => { }).Press("FlashTournamentFinalRankDialog/Close"));
+			Engine.Run(2);
+			Assert.Null(UnityEngine.Object.FindObjectOfType<FlashTournamentSummaryView>());
+			_hub.Dispose();
+			_hub = manager.PresentTournamentHubDialog(bracket, "Bronze Room", () => replayed++, true);
+			Engine.Run(120);
+			UnityEngine.Object.FindObjectOfType<FlashTournamentSummaryView>().OnPurchaseReplayPressed();
 			Engine.Run(2);
 
 			Assert.Equal(new[] { "2nd", "20" }, shown);

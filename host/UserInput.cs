@@ -11,11 +11,13 @@ namespace Belsavel.Host
 	/// A user's hand and eyes on the running game, one command a line: "press PATH" taps the live
 	/// Button or Toggle whose object path ends with PATH (the last one shown, where several do),
 	/// "type PATH TEXT" types the text in place of the text of the live input field whose path ends
-	/// with PATH, "key NAME" presses and lets go a key (Escape, the device's back button; G), "screen"
-	/// prints the live buttons, input fields and texts on screen with their paths, "frames N" lets N
-	/// frames pass before the next command, "quit" ends the run. In a path, an object that shares its
-	/// name with others beside it is named "NAME#N", the N-th of them (the cards, their tiles and
-	/// BINGO buttons, the card picker's four cards); a PATH that leaves out "#N" means any of them.
+	/// with PATH, "choose PATH OPTION" chooses the option shown as OPTION in the live dropdown whose
+	/// path ends with PATH, "key NAME" presses and lets go a key (Escape, the device's back button; G),
+	/// "screen" prints the live buttons, input fields, dropdowns and texts on screen with their
+	/// paths, "frames N" lets N frames pass before the next command, "quit" ends the run. In a path,
+	/// an object that shares its name with others beside it is named "NAME#N", the N-th of them (the
+	/// cards, their tiles and BINGO buttons, the card picker's four cards); a PATH that leaves out
+	/// "#N" means any of them.
 	/// What shows is listed in scene order: the roots as they were made, each one's children in their
 	/// sibling order.
 	/// </summary>
@@ -48,6 +50,11 @@ namespace Belsavel.Host
 					if (field.Length < 2 || !Type(field[0], field[1]))
 						_output("nothing to type into at " + (words.Length < 2 ? "(no path)" : field[0]));
 					return true;
+				case "choose":
+					string[] option = words.Length < 2 ? new string[0] : words[1].Split(new[] { ' ' }, 2);
+					if (option.Length < 2 || !Choose(option[0], option[1]))
+						_output("no such option to choose at " + (words.Length < 2 ? "(no path)" : words[1]));
+					return true;
 				case "key":
 					KeyCode key;
 					if (words.Length < 2 || !Enum.TryParse(words[1], true, out key))
@@ -67,7 +74,7 @@ namespace Belsavel.Host
 				case "quit":
 					return false;
 				default:
-					_output("commands: press PATH, type PATH TEXT, key NAME, screen, frames N, quit");
+					_output("commands: press PATH, type PATH TEXT, choose PATH OPTION, key NAME, screen, frames N, quit");
 					return true;
 			}
 		}
@@ -115,6 +122,17 @@ namespace Belsavel.Host
 			return true;
 		}
 
+		/// <summary>Chooses the option shown with the text given in the live dropdown whose path ends with the path given; false when there is no such option.</summary>
+		public bool Choose(string path, string option)
+		{
+			TMPro.TMP_Dropdown target = Dropdowns().LastOrDefault(d => d.IsInteractable() && EndsWith(ShownPath(d.transform), path) && d.options.Any(o => o.text == option));
+			if (target == null)
+				return false;
+			_output("chose " + option + " in " + ShownPath(target.transform));
+			target.value = target.options.FindIndex(o => o.text == option);
+			return true;
+		}
+
 		/// <summary>Presses the key and lets it go: the app sees it down during the next frame.</summary>
 		public void Key(KeyCode key)
 		{
@@ -123,13 +141,15 @@ namespace Belsavel.Host
 			Input.QueueKeyUp(key);
 		}
 
-		/// <summary>The live buttons and toggles, the input fields, then the texts, each with its path.</summary>
+		/// <summary>The live buttons and toggles, the input fields, the dropdowns (the option chosen, then all of them), then the texts, each with its path.</summary>
 		public IEnumerable<string> Screen()
 		{
 			foreach (Selectable s in Controls())
 				yield return (s is Button ? "[button] " : "[toggle " + (((Toggle)s).isOn ? "on" : "off") + "] ") + ShownPath(s.transform) + (s.IsInteractable() ? "" : " (not interactable)");
 			foreach (Selectable f in Fields())
 				yield return "[field] " + ShownPath(f.transform) + ": " + (f is InputField ? ((InputField)f).text : ((TMPro.TMP_InputField)f).text);
+			foreach (TMPro.TMP_Dropdown d in Dropdowns())
+				yield return "[dropdown] " + ShownPath(d.transform) + ": " + (d.options.Count > 0 ? d.options[d.value].text : "") + " (options: " + string.Join(" | ", d.options.Select(o => o.text)) + ")";
 			foreach (Component text in InSceneOrder<Component>())
 				if ((text is Text || text is TMPro.TMP_Text || text is Belsavel.UI.WorldSpaceFontController) && !string.IsNullOrEmpty(TextOf(text)))
 					yield return "[text] " + ShownPath(text.transform) + ": " + TextOf(text);
@@ -148,6 +168,11 @@ namespace Belsavel.Host
 		static List<Selectable> Fields()
 		{
 			return InSceneOrder<Selectable>().Where(s => (s is InputField || s is TMPro.TMP_InputField) && s.IsActive()).ToList();
+		}
+
+		static List<TMPro.TMP_Dropdown> Dropdowns()
+		{
+			return InSceneOrder<TMPro.TMP_Dropdown>().Where(d => d.IsActive()).ToList();
 		}
 
 		/// <summary>The live components of the type, the roots as they were made, each one's children in their sibling order.</summary>

@@ -1,6 +1,7 @@
 using System.Linq;
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
+using Belsavel.Currency;
 using Belsavel.Host;
 using Belsavel.UI;
 using Belsavel.Tests.Start;
@@ -16,7 +17,8 @@ namespace Belsavel.Tests.Debugging
 		/// In a debug build that has started up to the lobby, G opens the debug menu on the main
 		/// canvas with a toggle per page, the console first, showing the log since start-up and
 		/// each new line (on a copy of the page's prefab); a tap on a toggle opens its page, the
-		/// user-level page's Apply sets the player's level; G again closes the menu.
+		/// user-level page's Apply sets the player's level, the currency page's the amount of the
+		/// currency chosen in its dropdown; G again closes the menu.
 		/// </summary>
 		[Fact]
 		public void AfterStartUpGOpensTheDebugMenuOnTheConsoleOfTheLogItsPagesOpenOnTheirTogglesAndGClosesIt()
@@ -50,6 +52,12 @@ namespace Belsavel.Tests.Debugging
 				app.Type("DebugUserLevelView/UserLevelInput", "7");
 				app.Press("DebugUserLevelView/ApplyButton");
 				Assert.Equal(7, GameContextModel<IUserInfoMessage, UserInfo>.Instance.Level);
+				InGameDebugMenuItemToggle currency = toggles.Single(t => t.Item.Name == "Currency");
+				app.Press(UserInput.ShownPath(currency.transform), 1);
+				app.Choose("DebugCurrencyView/CurrencyDropdown", "2 - Gems");
+				app.Type("DebugCurrencyView/AmountInput", "777");
+				app.Press("DebugCurrencyView/ApplyButton");
+				Assert.Equal(777, CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(2).Amount);
 
 				app.Key("G", 1);
 				Assert.False(menu.gameObject.activeSelf);

@@ -150,6 +150,12 @@ namespace Belsavel.Tests.Start
 			Assert.True(_user.Type(path, text), "nothing to type into at " + path + "\n" + string.Join("\n", _user.Screen()));
 		}
 
+		/// <summary>Chooses the option shown with the text in the live dropdown whose path ends with the path.</summary>
+		public void Choose(string path, string option)
+		{
+			Assert.True(_user.Choose(path, option), "no option " + option + " to choose at " + path + "\n" + string.Join("\n", _user.Screen()));
+		}
+
 		/// <summary>Taps the live Button or Toggle whose path ends with the path, then lets the frames pass.</summary>
 		public void Press(string path, int frames = 2)
 		{

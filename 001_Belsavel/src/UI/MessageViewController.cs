@@ -8,9 +8,9 @@ namespace Belsavel.UI
 	/// A message dialog: header, body and up to two buttons, on the named prefab ("MessageDialog",
 	/// "MessageTwoActionsDialog", ...), which carries a MessageView. A button shows only when it has
 	/// a title or an action, the first also when neither has (without a title, with the prefab's own
-	/// label); pressing one hides the
-	/// dialog, then runs its action. While it shows, the device back button is its own. Presenting
-	/// queues the dialog in the ViewPresentationManager; Dismiss takes it off the queue or hides it.
+	/// label); pressing one hides the dialog, then runs its action. While it shows, the device back
+	/// button is its own. Presenting queues the dialog in the ViewPresentationManager; Dismiss takes
+	/// it off the queue or hides it.
 	/// </summary>
 	public class MessageViewController : IViewDismissSubscriber
 	{

@@ -38,14 +38,14 @@ namespace Belsavel.Tests.Start
 		/// <summary>
 		/// The start opens on the world map (several worlds are open at the seed's level); for the
 		/// lobby, the week's event is closed there and the first world pressed, and the lobby's offer
-		/// of the first-play round declined.
+		/// of the first-play round declined. The server reads the seed file given, else the project's.
 		/// </summary>
-		public StartedApp(string untilState = "Lobby", bool untilChangeEventBatch = false)
+		public StartedApp(string untilState = "Lobby", bool untilChangeEventBatch = false, string seed = "")
 		{
 			Engine.Reset();
 			ForgetEventListeners();
 			StartHelpers.CleanInstall();
-			_settings = new Settings { realTime = true, maxFrames = 3000, untilState = untilState == "Lobby" ? "WorldMap" : untilState, untilChangeEventBatch = untilChangeEventBatch };
+			_settings = new Settings { realTime = true, maxFrames = 3000, untilState = untilState == "Lobby" ? "WorldMap" : untilState, untilChangeEventBatch = untilChangeEventBatch, seed = seed };
 			Server = new GameServer(_settings.SeedPath);
 			Server.Output = Lines.Add;
 			Run = new StartRun(Lines.Add);

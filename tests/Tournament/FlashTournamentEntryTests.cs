@@ -1,31 +1,48 @@
+using System.IO;
 using System.Linq;
 using Belsavel.Currency;
 using Belsavel.Game;
 using Belsavel.Game.Bingo;
 using Belsavel.Game.Tournament;
+using Belsavel.Host;
 using Belsavel.Tests.Start;
 using Belsavel.UI;
+using Newtonsoft.Json.Linq;
 using UnityEngine;
 using Xunit;
 
 namespace Belsavel.Tests.Tournament
 {
 	/// <summary>
-	/// Entering the seed's flash tournament from the start: the hub's button starts the game, and the
-	/// entry fee is paid once, with one EnterFlashTournament request, when the game is asked for; the
-	/// round played to its results is scored and ranked by the server.
+	/// Entering the seed's flash tournament from the start with fewer coins than its fee: the hub's
+	/// button shows the need-more-coins dialog and spends nothing; with the bracket's reward collected,
+	/// it pays the fee once, with one EnterFlashTournament request, and the card, and the game starts;
+	/// the round played to its results is scored and ranked by the server.
 	/// </summary>
 	public class FlashTournamentEntryTests
 	{
 		[Fact]
 		public void TheFlashHubsButtonStartsAGameWhoseEntryIsPaidOnceAndTheServerDrawsIt()
 		{
-			using (var app = new StartedApp("WorldMap"))
+			const int coins = 1; // the seed's cash currency, in which the fee is set
+			// The project's seed with 15 coins, fewer than the fee (20).
+			JObject seed = JObject.Parse(File.ReadAllText(new Settings().SeedPath));
+			seed["models"].First(model => (string)model["key"] == "UserGameCurrencyList")["data"]["values"].First(amount => (int)amount["currencyId"] == coins)["amount"] = 15;
+			string seedPath = Path.GetTempFileName();
+			File.WriteAllText(seedPath, seed.ToString());
+			using (var app = new StartedApp("WorldMap", seed: seedPath))
 			{
-				const int coins = 1; // the seed's cash currency, in which the fee is set
 				ICurrencyManager wallet = CurrencyManagerFactory.GetCurrencyManager();
 				app.EnterTournamentRoom(8);
-				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<TournamentHubView>() != null));
+				// The hub, with the bracket's reward to collect over it.
+				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<FlashTournamentRewardView>() != null));
+				app.Press("TournamentHubDialog/Replay");
+				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<TournamentNeedMoreCoinsView>() != null));
+				Assert.Equal(15, wallet.GetUserCurrency(coins).Amount);
+				Assert.DoesNotContain("EnterFlashTournament", app.Server.Requests);
+				app.Press("TournamentNeedMoreCoinsDialog/Close");
+				// The bracket's reward (75 coins) collected.
+				app.Press("FlashTournamentCollectRewardDialog/Collect");
 				long before = wallet.GetUserCurrency(coins).Amount;
 				app.Press("TournamentHubDialog/Replay");
 				app.PressCardCosting("10");
@@ -51,6 +68,7 @@ namespace Belsavel.Tests.Tournament
 				ApplicationController.Instance.GoToLobby();
 				app.Frames(10);
 			}
+			File.Delete(seedPath);
 		}
 	}
 }

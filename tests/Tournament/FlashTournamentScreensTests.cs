@@ -113,7 +113,7 @@ namespace Belsavel.Tests.Tournament
 			}
 		}
 		[Fact]
-		public void AfterTheThirdRoundTheFlashHubShowsTheTeamSummaryWhoseReplayStartsTheNextMatchUnpaid()
+		public void AfterTheThirdRoundTheFlashHubShowsTheTeamSummaryWhoseReplayPaysTheNextMatch()
 		{
 			Load();
 			// The server's bracket data after a paid match of three rounds: the next match is the second.
@@ -138,9 +138,9 @@ namespace Belsavel.Tests.Tournament
 
 			Assert.Equal(new[] { "2nd", "20" }, shown);
 			Assert.Equal(1, replayed);
-			// The next match is paid when its game is asked for (RequestAndCountdownStateMachineBehaviour), not here.
-			Assert.Equal(100, _wallet.GetUserCurrency(kCoins).Amount);
-			Assert.Empty(_events.ChangeEvents.ToArray().OfType<EnterBingoFlashTournamentChangeEventMessage>());
+			Assert.Equal(80, _wallet.GetUserCurrency(kCoins).Amount);
+			var entered = Queued<EnterBingoFlashTournamentChangeEventMessage>();
+			Assert.Equal(new[] { 9, 3, 2 }, new[] { entered.roomId, entered.tournamentId, entered.matchNumber });
 			Assert.Null(UnityEngine.Object.FindObjectOfType<FlashTournamentSummaryView>());
 		}
 		[Fact]

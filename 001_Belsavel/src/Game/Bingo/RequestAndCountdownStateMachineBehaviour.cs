@@ -218,9 +218,10 @@ namespace Belsavel.Game.Bingo
             updatedScores[scores.Length] = 0;
             FlashTournamentLeaderboardManagerLocator.GetManager().UpdatePlayerRank(DataSource.TournamentId.FlashBracketId, updatedScores, cardCount);
 
-            // With no match yet, or an empty last match, the flash tournament is started on the
-            // server first, and the game request is chained to run only after that start succeeds.
-            if (userTournamentData.MatchData.Count == 0 || userTournamentData.MatchData.GetLast().RoundData.Count == 0)
+            // With no match yet, or an empty last match not yet paid (the hub's replay pays its match),
+            // the flash tournament is started on the server first, and the game request is chained to
+            // run only after that start succeeds.
+            if (userTournamentData.MatchData.Count == 0 || (userTournamentData.MatchData.GetLast().RoundData.Count == 0 && !userTournamentData.MatchData.GetLast().IsPaid))
             {
                 //delegates to send both tournament AND flash tournament request
                 Action startFlashTournamentRequestAction = () => ExecuteStartBingoFlashTournamentGameRequest(DataSource.Room.RoomId, cardCount, autoDaubCardCount, costGroupMessage, gameCost);

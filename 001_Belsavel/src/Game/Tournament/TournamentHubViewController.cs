@@ -444,9 +444,8 @@ namespace Belsavel.Game.Tournament
 
 		public void OnReplayButtonPressed()
 		{
-			// A replay pays for the user's current match number rather than match 1. A flash match
-			// is paid when its game is asked for (RequestAndCountdownStateMachineBehaviour), as in StartGame.
-			if (_tournamentId.IsFlashTournament || StartTournament (_userData.CurrentMatchNumber))
+			// A replay pays for the user's current match number rather than match 1.
+			if (StartTournament (_userData.CurrentMatchNumber))
 			{
 				_playTournament();
 			}

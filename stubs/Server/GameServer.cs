@@ -103,7 +103,9 @@ namespace Belsavel.Stubs.Server
 					if (!_listener.IsListening)
 						return;
 					Say("error: " + e.Message);
-					context.Response.StatusCode = 500;
+					// Its connection closed by the listener stopping: the answer is dropped with it.
+					try { context.Response.StatusCode = 500; }
+					catch (ObjectDisposedException) { return; }
 				}
 				context.Response.Close();
 			}

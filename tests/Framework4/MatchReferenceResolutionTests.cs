@@ -1,7 +1,7 @@
+using System.Linq;
 using Belsavel.Core;
-using Belsavel.Core.AppConstants;
-using Belsavel.Core.GameContext;
-using Belsavel.Game;
+using Belsavel.Host;
+using Belsavel.Tests.Start;
 using UnityEngine;
 using Xunit;
 
@@ -9,34 +9,25 @@ namespace Belsavel.Tests.Framework4
 {
 	public class MatchReferenceResolutionTests
 	{
-		static void Match(int referenceWidth, int referenceHeight)
-		{
-			var store = new GameContextStore();
-			GameContextModel<ISharedConstants, SharedConstants>.Instance.InitGameContextModel(store, "AppConstants", CacheDataType.System);
-			store.Send("AppConstants", new AppConstantsMessage { sharedConstants = new SharedConstantsMessage
-			{
-				matchReferenceResolution = true, referenceResolutionWidth = referenceWidth, referenceResolutionHeight = referenceHeight, minDownsizePercentage = 0.5f
-			} });
-			MatchReferenceResolutionManager.FinishInitialization();
-		}
-
+		/// <summary>
+		/// From the start, the debug menu's Match Resolution page: its toggle scales the screen
+		/// (1080x1920) down to the seed's portrait reference resolution, and off again gives the
+		/// screen back as it started.
+		/// </summary>
 		[Fact]
-		public void AScreenLargerThanTheReferenceIsScaledDownAndASmallerOneIsLeftAsItStarted()
+		public void TheDebugMenusToggleScalesTheScreenDownToTheSeedsReferenceAndBack()
 		{
-			Engine.Reset();
-			MatchReferenceResolutionManager.Initialize();
-			try
+			using (var app = new StartedApp("WorldMap"))
 			{
-				Match(720, 1280);
+				app.Key("G", 1);
+				InGameDebugMenuItemToggle page = Object.FindObjectsOfType<InGameDebugMenuItemToggle>().Single(t => t.Item.Name == "Match Resolution");
+				app.Press(UserInput.ShownPath(page.transform), 1);
+
+				app.Press("DebugMatchReferenceResolution/MatchReferenceResolutionToggle", 3);
 				Assert.Equal(new[] { 720, 1280 }, new[] { Screen.width, Screen.height });
 
-				Match(1440, 2560);
+				app.Press("DebugMatchReferenceResolution/MatchReferenceResolutionToggle", 3);
 				Assert.Equal(new[] { 1080, 1920 }, new[] { Screen.width, Screen.height });
-			}
-			finally
-			{
-				MatchReferenceResolutionManager.MatchReferenceResolution = false;
-				Engine.Run(3);
 			}
 		}
 	}

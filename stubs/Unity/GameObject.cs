@@ -244,6 +244,9 @@ namespace UnityEngine
 				child.gameObject.DestroyNow();
 			if (activeInHierarchy)
 				transform.ActiveChanged(false, false);
+			// As in the engine, each component's OnDestroy can still reach the others.
+			foreach (MonoBehaviour mb in GetComponents<MonoBehaviour>())
+				mb.Destroying();
 			foreach (Component c in components.ToArray())
 				c.DestroyNow();
 			if (transform.parent != null)

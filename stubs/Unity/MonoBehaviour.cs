@@ -11,6 +11,7 @@ namespace UnityEngine
 	{
 		internal bool awakened;
 		internal bool started;
+		bool _destroying;
 		internal readonly List<Coroutine> coroutines = new List<Coroutine>();
 
 		static readonly Dictionary<Type, Dictionary<string, MethodInfo>> _methods = new Dictionary<Type, Dictionary<string, MethodInfo>>();
@@ -90,12 +91,21 @@ namespace UnityEngine
 		{
 			if (destroyed)
 				return;
+			Destroying();
+			base.DestroyNow();
+		}
+
+		/// <summary>OnDisable and OnDestroy, once, before it is marked destroyed (a destroyed GameObject sends them to all its components first).</summary>
+		internal void Destroying()
+		{
+			if (_destroying)
+				return;
+			_destroying = true;
 			if (gameObject != null && gameObject.activeInHierarchy && enabledRaw && awakened)
 				Call("OnDisable");
 			StopAllCoroutines();
 			if (awakened)
 				Call("OnDestroy");
-			base.DestroyNow();
 		}
 
 		public Coroutine StartCoroutine(IEnumerator routine)

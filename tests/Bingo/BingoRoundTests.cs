@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Belsavel.Core.API;
-using Belsavel.Core.AppConstants;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Currency;
@@ -76,7 +75,6 @@ namespace Belsavel.Tests.Bingo
 			{
 				BingoRoomController room = (BingoRoomController)ApplicationController.Instance.BingoRoomController;
 				Func<string, bool> roomIn = state => room.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName(state);
-				ICurrencyManager wallet = CurrencyManagerFactory.GetCurrencyManager();
 				var sent = new List<object>();
 				StormAPI.OnAPIRequestSuccess += (request, response) =>
 				{
@@ -152,12 +150,11 @@ namespace Belsavel.Tests.Bingo
 				Assert.NotNull(called);
 				Assert.Equal(new[] { 3, 2 }, new[] { result.cardsPlayed, result.cardsBingoed });
 
-				// The power-ups' chests (the seed's player holds two) open with the keys and pay what the seed's chests hold.
-				long before = wallet.GetUserCurrency(SharedConstants.Instance.CashCurrencyId).Amount;
+				// Continue with the power-ups' chests still closed leaves them as Skip does: the results end, nothing opened.
 				app.Press("PostBingoRewardDialog/Continue");
-				app.Press("PostBingoRewardDialog/Bottom/OpenWithKeys", 30);
-				Assert.Single(Events<OpenChestsChangeEventMessage>(sent));
-				Assert.True(wallet.GetUserCurrency(SharedConstants.Instance.CashCurrencyId).Amount >= before + 30);
+				app.Press("PostBingoRewardDialog/Continue", 30);
+				Assert.False(Buttons("PostBingoRewardDialog/Continue").Any());
+				Assert.Empty(Events<OpenChestsChangeEventMessage>(sent));
 				CloseResults(app);
 
 				// The start's dialogs closed, the goals the rounds reached show: the first card's

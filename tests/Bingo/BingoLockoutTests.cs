@@ -1,42 +1,45 @@
 using System.Linq;
 using Belsavel.Core;
-using Belsavel.Core.AppConstants;
 using Belsavel.Game;
 using Belsavel.Game.Bingo;
+using Belsavel.Tests.Start;
 using Belsavel.UI;
 using UnityEngine;
 using Xunit;
 
 namespace Belsavel.Tests.Bingo
 {
-	/// <summary>The card's lockout overlay after a bingo called too early, in RoomRound's room and game.</summary>
+	/// <summary>The card's lockout overlay after a bingo called too early, from the start with the project's seed.</summary>
 	public class BingoLockoutTests
 	{
 		[Fact]
-		public void AnEarlyBingoShowsTheLockoutWithItsSecondsLeftUntilTheCardUnlocks()
+		public void AnEarlyBingoLocksTheCardForTheSeedsDelaySoTapsDaubNothingUntilItUnlocks()
 		{
-			RoomRound.InApp((events, appController, room) =>
+			using (var app = new StartedApp())
 			{
-				// The world's constants with a 2.5 s lockout.
-				RoomRound.Push(events.gameContext, new[] { "AppConstants" },
-					new AppConstantsMessage { sharedConstants = new SharedConstantsMessage(), minimumCountdownTime = 7, maximumCountdownTime = 7, gameInitialDelay = 1, postGameViewDelay = 1, extraBallsMinLevel = 99, autoDaubFeatureMinLevel = 99, defaultWorldId = 1, invalidBingoDelay = 2500, powerUpChargeRequiredPerLevel = new[] { 10, 20, 30 } });
-				RoomRound.StartOneCardGame(appController, room);
+				app.CloseStartDialogs();
+				app.Press("LobbyRoomView/PlayButton");
+				app.PressCardCosting("10");
+				var room = (BingoRoomController)ApplicationController.Instance.BingoRoomController;
+				Assert.True(app.FramesUntil(() => room.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("RaceForBingo"), 400));
 				IBingoCardController card = room.BingoGame.CardCollection.GetCardForIndex(0);
-				BingoLockoutView lockout = room.GetComponentInChildren<BingoCardView>().GetComponentsInChildren<BingoLockoutView>(true).Single();
-				GameObject content = lockout.transform.Find("Content").gameObject;
-				Assert.False(content.activeSelf);
+				for (int i = 0; i < 300 && !card.Numbers.Any(card.IsNumberCalled); i++)
+					Engine.Run(1, 0.1f);
+				GameObject content = room.GetComponentInChildren<BingoLockoutView>(true).transform.Find("Content").gameObject;
 
-				card.Bingo();
-				Engine.Run(1, 0.1f);
+				app.Press("BingoButtonSingleView");
 
-				Assert.True(card.IsLocked);
+				// The seed's 3000 ms.
 				Assert.True(content.activeSelf);
-				string left = content.transform.Find("Time").GetComponent<FontController>().text;
-				Assert.Contains(left, new[] { TimeUtils.TimerFromSeconds(3), TimeUtils.TimerFromSeconds(2) });
+				Assert.Contains(content.transform.Find("Time").GetComponent<FontController>().text, new[] { TimeUtils.TimerFromSeconds(3), TimeUtils.TimerFromSeconds(2) });
+				int taps = app.TapCalledNumbers(room);
+				Assert.True(taps > 0);
+				Assert.Equal(taps, app.TapCalledNumbers(room));
 				Engine.Run(30, 0.1f);
-				Assert.False(card.IsLocked);
 				Assert.False(content.activeSelf);
-			});
+				Assert.True(app.TapCalledNumbers(room) > 0);
+				Assert.Equal(0, app.TapCalledNumbers(room));
+			}
 		}
 	}
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Belsavel.Core.API;
+using Belsavel.Core.AppConstants;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Currency;
@@ -10,6 +11,7 @@ using Belsavel.Game;
 using Belsavel.Game.Bingo;
 using Belsavel.Game.ChangeEvents;
 using Belsavel.Game.MysteryChest.ChangeEvents;
+using Belsavel.Game.PowerUp.ChangeEvents;
 using Belsavel.Game.PowerUps;
 using Belsavel.Host;
 using Belsavel.Tests.Start;
@@ -63,6 +65,12 @@ namespace Belsavel.Tests.Bingo
 			return string.Join("\n", new UserInput(_ => { }).Screen().Where(l => !l.Contains("Tile (")));
 		}
 
+		/// <summary>Taps the power-up meter's button of the charge level reached, if any: true when a power-up was used.</summary>
+		static bool UseChargedPowerUp(StartedApp app, BingoRoomController room)
+		{
+			return room.PowerUpController.PowerUpChargeLevel > 0 && app.TryPress("BingoBoostMeterView/PowerUpButton" + room.PowerUpController.PowerUpChargeLevel, 0);
+		}
+
 		static int AutoDaubCount(string label)
 		{
 			return int.Parse(UnityEngine.Object.FindObjectOfType<AutoDaubView>().transform.Find(label).GetComponent<FontController>().text.Split(' ')[0]);
@@ -75,6 +83,7 @@ namespace Belsavel.Tests.Bingo
 			{
 				BingoRoomController room = (BingoRoomController)ApplicationController.Instance.BingoRoomController;
 				Func<string, bool> roomIn = state => room.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName(state);
+				ICurrencyManager wallet = CurrencyManagerFactory.GetCurrencyManager();
 				var sent = new List<object>();
 				StormAPI.OnAPIRequestSuccess += (request, response) =>
 				{
@@ -85,7 +94,7 @@ namespace Belsavel.Tests.Bingo
 				// The power-up the meter holds is drawn by chance: the same draws each run.
 				UnityEngine.Random.InitState(1);
 
-				// One card: the player buys an instant power-up, taps the called numbers and calls bingo.
+				// One card: the player buys an instant power-up, taps the called numbers, uses the power-ups as they charge and calls bingo.
 				app.Press("LobbyRoomView/PlayButton");
 				app.PressCardCosting("10");
 				Until(app, () => roomIn("RaceForBingo"), 400);
@@ -97,6 +106,7 @@ namespace Belsavel.Tests.Bingo
 				{
 					Engine.Run(1, 0.1f);
 					taps += app.TapCalledNumbers(room);
+					UseChargedPowerUp(app, room);
 				}
 				app.Press("BingoButtonSingleView", 0);
 				Engine.Run(30, 0.1f);
@@ -112,8 +122,8 @@ namespace Belsavel.Tests.Bingo
 
 				// Three cards, one of them auto-daubed; the player daubs, uses the power-ups as they charge,
 				// calls BINGO on the first card the player daubs that can bingo, not the last card, buys
-				// extra balls once, then declines. First the auto-daub picker's Back returns to the cards
-				// with the one power-up meter.
+				// extra balls once, then declines; out of power-ups, the meter offers the seed's in-game pack,
+				// bought with coins. First the auto-daub picker's Back returns to the cards with the one power-up meter.
 				app.PressCardCosting("30");
 				Until(app, () => Buttons("AutoDaubDialog/Select").Any());
 				app.Press("AutoDaubDialog/Back");
@@ -126,6 +136,7 @@ namespace Belsavel.Tests.Bingo
 				app.Press("AutoDaubDialog/Select");
 				Until(app, () => roomIn("RaceForBingo"), 400);
 				int powerUps = 0;
+				bool bought = false;
 				IBingoCardController called = null;
 				for (int i = 0; i < 900 && !Buttons("EndOfGameUpsellDialog/Buy").Any(); i++)
 				{
@@ -134,8 +145,17 @@ namespace Belsavel.Tests.Bingo
 					IBingoCardController ready = Enumerable.Range(0, 2).Select(room.BingoGame.CardCollection.GetCardForIndex).FirstOrDefault(c => !c.IsAutoDaubOn && c.CanBingo());
 					if (called == null && ready != null)
 						app.PressBingoOf(called = ready);
-					if (room.PowerUpController.PowerUpChargeLevel > 0 && app.TryPress("BingoBoostMeterView/PowerUpButton" + room.PowerUpController.PowerUpChargeLevel, 0))
+					if (UseChargedPowerUp(app, room))
 						powerUps++;
+					if (!bought && Buttons("BingoBoostMeterView/Buy/BuyButton").Any())
+					{
+						Assert.Equal("3", UnityEngine.Object.FindObjectOfType<PowerUpMeterView>().transform.Find("Buy/BuyButton/Amount").GetComponent<FontController>().text);
+						long coins = wallet.GetUserCurrency(SharedConstants.Instance.CashCurrencyId).Amount;
+						app.Press("BingoBoostMeterView/Buy/BuyButton", 0);
+						Assert.Equal(coins - 30, wallet.GetUserCurrency(SharedConstants.Instance.CashCurrencyId).Amount);
+						Assert.Equal(3, room.PowerUpController.AvailablePowerUpAmount);
+						bought = true;
+					}
 				}
 				app.Press("EndOfGameUpsellDialog/Buy");
 				for (int i = 0; i < 300 && !Buttons("EndOfGameUpsellDialog/NoThanks").Any(); i++)
@@ -144,6 +164,7 @@ namespace Belsavel.Tests.Bingo
 				Until(app, () => Buttons("PostBingoRewardDialog/Continue").Any());
 				Assert.True(powerUps > 1, "power-ups " + powerUps);
 				Assert.Single(Events<BuyExtraBallsChangeEventMessage>(sent));
+				Assert.Single(Events<BuyPowerUpPackageChangeEventMessage>(sent));
 				Until(app, () => Events<CompleteBingoGameChangeEventMessage>(sent).Length == 2);
 				result = Events<CompleteBingoGameChangeEventMessage>(sent).Last();
 				// The auto-daubed card daubs and calls its bingo by itself; the player's call bingoes the card called.

@@ -161,6 +161,7 @@ namespace Belsavel.Tests.Scratcher
 				Assert.DoesNotContain("", scratcher.RewardsContainer.GetComponentsInChildren<ScratcherItemView>().Select(t => Text(t, "Quantity")));
 				Engine.Run(50);
 				ScratcherLoseView lose = Assert.Single(app.canvas.GetComponentsInChildren<ScratcherLoseView>());
+				Assert.Equal("No win this time. Try again!", lose.transform.Find("Message").GetComponent<UnityEngine.UI.Text>().text);
 
 				Engine.Run(70);
 				Assert.False(lose.gameObject.activeInHierarchy);

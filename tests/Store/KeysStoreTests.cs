@@ -34,6 +34,10 @@ namespace Belsavel.Tests.Store
 				AppStoreItemView[] packages = keysStore.GetComponentsInChildren<AppStoreItemView>();
 				Assert.Equal(new[] { "KeysStorePackageRegular", "KeysStorePackageSpecial" }, packages.Select(p => p.name).ToArray());
 				Assert.Equal(new[] { "4", "50" }, packages.Select(p => p.transform.Find("Price").GetComponent<FontController>().text));
+				// Its Info tells what keys are for.
+				app.Press("KeysStoreDialog/Info", 5);
+				Assert.Equal("Keys open the chests you win in your rounds. Buy them with gems, or ask your friends for some!", GameObject.Find("MainCanvas/KeysStoreInfoDialog/Body").GetComponent<UnityEngine.UI.Text>().text);
+				app.Press("KeysStoreInfoDialog/CloseButton", 5);
 
 				app.Press("KeysStorePackageRegular/Buy", 5);
 				Assert.Equal(7, wallet.GetUserCurrency(kKeys).Amount);

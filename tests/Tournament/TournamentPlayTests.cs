@@ -94,6 +94,7 @@ namespace Belsavel.Tests.Tournament
 				long before = wallet.GetUserCurrency(coins).Amount;
 				app.Press("TournamentHubDialog/Replay");
 				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<CardSelectView>() != null && winPatternsTold()));
+				Assert.Equal("This tournament has its own win patterns: check them before you daub!", UnityEngine.Object.FindObjectOfType<CardSelectView>().transform.Find("TournamentWinPatternMessage/Text").GetComponent<UnityEngine.UI.Text>().text);
 				app.PressCardCosting("10");
 				Assert.True(app.FramesUntil(() => app.Lines.Any(line => line.StartsWith("[server] GenerateAndStartBingoTournamentGame answered: BingoGameData"))));
 

@@ -12,7 +12,7 @@ namespace Belsavel.Stubs.Server
 {
 	/// <summary>
 	/// The server's part in the bingo events: the player's progress ("EventProgress": the dialogs
-	/// seen, the current task) follows the seen-state and task-finished change events, the event
+	/// seen, each one it was told of kept, the current task) follows the seen-state and task-finished change events, the event
 	/// pieces won from chests join the task's owned payouts ("BingoEventList"), and the collection
 	/// of a completed event's rewards is answered with the event's id.
 	/// </summary>
@@ -24,7 +24,7 @@ namespace Belsavel.Stubs.Server
 			if (seen != null)
 			{
 				LimitedTimeEventProgressMessage progress = Progress(seed, seen.eventId);
-				progress.eventDialogSeenFlag = seen.eventDialogSeenState;
+				progress.eventDialogSeenFlag |= seen.eventDialogSeenState;
 				progress.lastEventDialogSeenTime = (int)Belsavel.Core.TimeUtils.Now;
 			}
 			var finished = changeEvent as EventTaskFinishedChangeEventMessage;

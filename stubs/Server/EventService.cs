@@ -12,9 +12,10 @@ namespace Belsavel.Stubs.Server
 {
 	/// <summary>
 	/// The server's part in the bingo events: the player's progress ("EventProgress": the dialogs
-	/// seen, each one it was told of kept, the current task) follows the seen-state and task-finished change events, the event
-	/// pieces won from chests join the task's owned payouts ("BingoEventList"), and the collection
-	/// of a completed event's rewards is answered with the event's id.
+	/// seen, each one it was told of kept, the current task) follows the seen-state and
+	/// task-finished change events, the event pieces won from chests join the task's owned payouts
+	/// ("BingoEventList"), and the collection of a completed event's rewards is answered with the
+	/// event's id.
 	/// </summary>
 	public static class EventService
 	{

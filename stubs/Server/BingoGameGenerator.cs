@@ -9,12 +9,20 @@ namespace Belsavel.Stubs.Server
 	/// <summary>
 	/// The game the server draws for a GenerateAndStartBingoGame request: as many 5x5 cards as asked
 	/// (column by column, each column holding five numbers of its fifteen), the 75 balls in an order
-	/// drawn from the room id, and three rival bingos among ten players.
+	/// drawn from the room id, then three special tiles a card, on tiles and of kinds (the seed's
+	/// "SpecialTileList") drawn on (none in a pathfinding room, whose room data presets its cards'
+	/// tiles), and three rival bingos among ten players.
 	/// </summary>
 	public static class BingoGameGenerator
 	{
 		/// <summary>The mystery chest payouts sent with each game; none while null.</summary>
 		public static MysteryChestPayoutMessage[] MysteryChestPayouts;
+
+		/// <summary>The kinds of the special tiles drawn on the cards; none while null.</summary>
+		public static SpecialTileMessage[] SpecialTiles;
+
+		/// <summary>The pathfinding rooms' ids, whose cards get no special tiles drawn.</summary>
+		public static int[] PathfindingRooms = new int[0];
 
 		public static GameDataMessage Generate(GenerateAndStartBingoGameMessage request)
 		{
@@ -39,6 +47,19 @@ namespace Belsavel.Stubs.Server
 				int swap = game.ballTrain[i];
 				game.ballTrain[i] = game.ballTrain[j];
 				game.ballTrain[j] = swap;
+			}
+			for (int card = 0; card < game.cards.Length && SpecialTiles != null && SpecialTiles.Length > 0 && Array.IndexOf(PathfindingRooms, request.roomId) < 0; card++)
+			{
+				var tiles = new SpecialTileDistributionMessage[3];
+				for (int i = 0; i < tiles.Length; i++)
+				{
+					int index;
+					do
+						index = random.Next(25);
+					while (Array.Exists(tiles, tile => tile != null && tile.tileIndex == index));
+					tiles[i] = new SpecialTileDistributionMessage { tileIndex = index, specialTileId = SpecialTiles[random.Next(SpecialTiles.Length)].specialTileId };
+				}
+				game.cards[card].specialTileDistributionList = tiles;
 			}
 
 			game.simulatedPlayersInformation = new SimulatedPlayersInformationMessage

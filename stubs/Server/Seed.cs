@@ -7,7 +7,9 @@ using Belsavel.BundlePacks;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
+using Belsavel.Game.Bingo;
 using Belsavel.Game.MysteryChest;
+using Belsavel.Game.Pathfinding;
 using Belsavel.Tutorials;
 using Newtonsoft.Json.Linq;
 
@@ -23,7 +25,8 @@ namespace Belsavel.Stubs.Server
 	/// moment plus or minus N seconds (every time the messages hold is in Unix seconds), e.g. an event
 	/// window "startTime": "now-3600", "endTime": "now+86400". A string that starts with "now+" or "now-"
 	/// and is not such a value stops the load. "MysteryChestPayoutList" holds the chest payouts sent
-	/// with each game (BingoGameGenerator).
+	/// with each game, "SpecialTileList" the kinds of the special tiles drawn on its cards but in the
+	/// "PathfindingRoomList" rooms (BingoGameGenerator).
 	/// </summary>
 	public sealed class Seed
 	{
@@ -63,6 +66,12 @@ namespace Belsavel.Stubs.Server
 			var chests = seed.Model("MysteryChestPayoutList") as MysteryChestPayoutListMessage;
 			if (chests != null)
 				BingoGameGenerator.MysteryChestPayouts = chests.values;
+			var specialTiles = seed.Model("SpecialTileList") as SpecialTileListMessage;
+			if (specialTiles != null)
+				BingoGameGenerator.SpecialTiles = specialTiles.values;
+			var pathfindingRooms = seed.Model("PathfindingRoomList") as PathfindingRoomListMessage;
+			if (pathfindingRooms != null)
+				BingoGameGenerator.PathfindingRooms = pathfindingRooms.values.Select(room => room.pathfindingRoomId).ToArray();
 			return seed;
 		}
 

@@ -71,6 +71,13 @@ namespace Belsavel.Tests.Bingo
 			return room.PowerUpController.PowerUpChargeLevel > 0 && app.TryPress("BingoBoostMeterView/PowerUpButton" + room.PowerUpController.PowerUpChargeLevel, 0);
 		}
 
+		/// <summary>The kinds of the special tiles on a card of the round, in order.</summary>
+		static int[] SpecialTileIds(BingoRoomController room, int cardIndex)
+		{
+			IBingoCardController card = room.BingoGame.CardCollection.GetCardForIndex(cardIndex);
+			return Enumerable.Range(0, 25).SelectMany(i => card.GetTileDataAtIndex(i).SpecialTiles).Select(t => t.SpecialTileId).OrderBy(id => id).ToArray();
+		}
+
 		static int AutoDaubCount(string label)
 		{
 			return int.Parse(UnityEngine.Object.FindObjectOfType<AutoDaubView>().transform.Find(label).GetComponent<FontController>().text.Split(' ')[0]);
@@ -94,21 +101,25 @@ namespace Belsavel.Tests.Bingo
 				// The power-up the meter holds is drawn by chance: the same draws each run.
 				UnityEngine.Random.InitState(1);
 
-				// One card: the player buys an instant power-up, taps the called numbers, uses the power-ups as they charge and calls bingo.
+				// One card, with the special tiles the server drew of the seed's kinds: a bomb and two instant
+				// bingos. The player buys an instant power-up, taps the called numbers, uses the power-ups as
+				// they charge and calls bingo, unless a tapped instant bingo bingoes the card first.
 				app.Press("LobbyRoomView/PlayButton");
 				app.PressCardCosting("10");
 				Until(app, () => roomIn("RaceForBingo"), 400);
+				Assert.Equal(new[] { 5, 10, 10 }, SpecialTileIds(room, 0));
 				app.Press("InstantBoostCanvas/BuyButton");
 				Assert.Single(Events<BuyInstantPowerUpChangeEventMessage>(sent));
 				int taps = 0;
 				IBingoCardController card = room.BingoGame.CardCollection.GetCardForIndex(0);
-				for (int i = 0; i < 900 && !card.CanBingo(); i++)
+				for (int i = 0; i < 900 && roomIn("RaceForBingo"); i++)
 				{
 					Engine.Run(1, 0.1f);
 					taps += app.TapCalledNumbers(room);
 					UseChargedPowerUp(app, room);
+					if (roomIn("RaceForBingo") && card.CanBingo())
+						app.Press("BingoButtonSingleView", 0);
 				}
-				app.Press("BingoButtonSingleView", 0);
 				Engine.Run(30, 0.1f);
 				Assert.True(roomIn("PostGame"));
 				// The result may be on its way to the server: sent once the answer comes.
@@ -120,29 +131,31 @@ namespace Belsavel.Tests.Bingo
 				Until(app, () => Buttons("PostBingoRewardDialog/Continue").Any());
 				CloseResults(app);
 
-				// Three cards, one of them auto-daubed; the player daubs, uses the power-ups as they charge,
-				// calls BINGO on the first card the player daubs that can bingo, not the last card, buys
-				// extra balls once, then declines; out of power-ups, the meter offers the seed's in-game pack,
-				// bought with coins. First the auto-daub picker's Back returns to the cards with the one power-up meter.
-				app.PressCardCosting("30");
+				// Four cards, the last auto-daubed, three of them with an instant bingo the server drew; the
+				// player daubs, uses the power-ups as they charge, calls BINGO on the first card the player
+				// daubs that can bingo, not the last card, and buys extra balls once (declining a second
+				// offer); out of power-ups, the meter offers the seed's in-game pack, bought with coins.
+				// First the auto-daub picker's Back returns to the cards with the one power-up meter.
+				app.PressCardCosting("40");
 				Until(app, () => Buttons("AutoDaubDialog/Select").Any());
 				app.Press("AutoDaubDialog/Back");
 				Assert.Single(UnityEngine.Object.FindObjectsOfType<PowerUpMeterView>());
-				app.PressCardCosting("30");
+				app.PressCardCosting("40");
 				Until(app, () => Buttons("AutoDaubDialog/Select").Any());
-				Assert.Equal(2, AutoDaubCount("Count"));
+				Assert.Equal(3, AutoDaubCount("Count"));
+				app.Press("AutoDaubDialog/Stepper/Minus");
 				app.Press("AutoDaubDialog/Stepper/Minus");
 				Assert.Equal(1, AutoDaubCount("Count"));
 				app.Press("AutoDaubDialog/Select");
 				Until(app, () => roomIn("RaceForBingo"), 400);
 				int powerUps = 0;
-				bool bought = false;
+				bool bought = false, extraBalls = false;
 				IBingoCardController called = null;
-				for (int i = 0; i < 900 && !Buttons("EndOfGameUpsellDialog/Buy").Any(); i++)
+				for (int i = 0; i < 1500 && !Buttons("PostBingoRewardDialog/Continue").Any(); i++)
 				{
 					Engine.Run(1, 0.1f);
 					app.TapCalledNumbers(room);
-					IBingoCardController ready = Enumerable.Range(0, 2).Select(room.BingoGame.CardCollection.GetCardForIndex).FirstOrDefault(c => !c.IsAutoDaubOn && c.CanBingo());
+					IBingoCardController ready = Enumerable.Range(0, 3).Select(room.BingoGame.CardCollection.GetCardForIndex).FirstOrDefault(c => c != null && !c.IsAutoDaubOn && c.CanBingo());
 					if (called == null && ready != null)
 						app.PressBingoOf(called = ready);
 					if (UseChargedPowerUp(app, room))
@@ -156,20 +169,23 @@ namespace Belsavel.Tests.Bingo
 						Assert.Equal(3, room.PowerUpController.AvailablePowerUpAmount);
 						bought = true;
 					}
+					if (!extraBalls && Buttons("EndOfGameUpsellDialog/Buy").Any())
+					{
+						app.Press("EndOfGameUpsellDialog/Buy", 0);
+						extraBalls = true;
+					}
+					else if (extraBalls)
+						app.TryPress("EndOfGameUpsellDialog/NoThanks", 0);
 				}
-				app.Press("EndOfGameUpsellDialog/Buy");
-				for (int i = 0; i < 300 && !Buttons("EndOfGameUpsellDialog/NoThanks").Any(); i++)
-					Engine.Run(1, 0.1f);
-				app.Press("EndOfGameUpsellDialog/NoThanks");
 				Until(app, () => Buttons("PostBingoRewardDialog/Continue").Any());
 				Assert.True(powerUps > 1, "power-ups " + powerUps);
 				Assert.Single(Events<BuyExtraBallsChangeEventMessage>(sent));
 				Assert.Single(Events<BuyPowerUpPackageChangeEventMessage>(sent));
 				Until(app, () => Events<CompleteBingoGameChangeEventMessage>(sent).Length == 2);
 				result = Events<CompleteBingoGameChangeEventMessage>(sent).Last();
-				// The auto-daubed card daubs and calls its bingo by itself; the player's call bingoes the card called.
+				// The instant bingos and the auto-daubed card bingo by themselves; the player's call bingoes the card called.
 				Assert.NotNull(called);
-				Assert.Equal(new[] { 3, 2 }, new[] { result.cardsPlayed, result.cardsBingoed });
+				Assert.Equal(new[] { 4, 4 }, new[] { result.cardsPlayed, result.cardsBingoed });
 
 				// Continue with the power-ups' chests still closed leaves them as Skip does: the results end, nothing opened.
 				app.Press("PostBingoRewardDialog/Continue");

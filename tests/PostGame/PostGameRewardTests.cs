@@ -29,8 +29,9 @@ namespace Belsavel.Tests.PostGame
 	public class PostGameRewardTests
 	{
 		/// <summary>
-		/// RoomRound.InApp, the game's chest count starting at none (as a new game's stats start) and
-		/// the chest payouts, reward factory and chest count put back afterwards.
+		/// RoomRound.InApp, the game's chest count starting at none (as a new game's stats start), no
+		/// special tiles drawn on the server's cards (the chests are those the test places) and the
+		/// chest payouts, reward factory and chest count put back afterwards.
 		/// </summary>
 		static void InRound(Action<ChangeEventController, ApplicationController, BingoRoomController> body)
 		{
@@ -39,7 +40,11 @@ namespace Belsavel.Tests.PostGame
 			try
 			{
 				BingoGameStats.CurrentInstance.ChestCount = 0;
-				RoomRound.InApp(body);
+				RoomRound.InApp((events, app, room) =>
+				{
+					BingoGameGenerator.SpecialTiles = null;
+					body(events, app, room);
+				});
 			}
 			finally
 			{

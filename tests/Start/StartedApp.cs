@@ -94,18 +94,23 @@ namespace Belsavel.Tests.Start
 			Press(card() + "/Button", 0);
 		}
 
-		/// <summary>Once the room's race for bingo is on, taps the card's called numbers until it can bingo, then the bingo button.</summary>
+		/// <summary>
+		/// Once the room's race for bingo is on, taps the card's called numbers until it can bingo, then the
+		/// bingo button; or until a tapped instant bingo (a special tile the server drew) bingoes it.
+		/// </summary>
 		public void PlayRoundToItsBingo()
 		{
 			var room = (BingoRoomController)ApplicationController.Instance.BingoRoomController;
-			Assert.True(FramesUntil(() => room.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("RaceForBingo"), 400));
+			Func<bool> racing = () => room.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("RaceForBingo");
+			Assert.True(FramesUntil(racing, 400));
 			IBingoCardController card = room.BingoGame.CardCollection.GetCardForIndex(0);
-			for (int i = 0; i < 900 && !card.CanBingo(); i++)
+			for (int i = 0; i < 900 && racing() && !card.CanBingo(); i++)
 			{
 				Engine.Run(1, 0.1f);
 				TapCalledNumbers(room);
 			}
-			Press("BingoButtonSingleView", 0);
+			if (racing())
+				Press("BingoButtonSingleView", 0);
 		}
 
 		/// <summary>The player's taps, by their paths on the screen, on each called, undaubed number of the cards shown; the number of taps.</summary>

@@ -113,9 +113,20 @@ namespace Belsavel.Tests.BingoEvents
 			}
 		}
 
-		static WordsOfTheWeekView ShownDialog(ViewManager canvas)
+		/// <summary>Runs frames until the button at the path shows, and presses it.</summary>
+		static void PressOnceShown(StartedApp app, string path)
 		{
-			return canvas.GetComponentsInChildren<WordsOfTheWeekView>().SingleOrDefault();
+			bool pressed = false;
+			Assert.True(app.FramesUntil(() => pressed || (pressed = app.TryPress(path, 0)), 400));
+		}
+
+		/// <summary>Whether the server holds the dialog seen in the player's progress of the week's event, as its login would send it.</summary>
+		static bool Seen(GameServer server, LimitedTimeEventDialogSeenState dialog)
+		{
+			ResponseMessage login = server.Answer("Login", ProtobufMessage.Serialize(new LoginMessage { RequestMessage = new RequestMessage() }));
+			var context = (GameContextMessage)ProtobufMessage.Model.Deserialize(new MemoryStream(login.gameContext), null, typeof(GameContextMessage));
+			var progress = (LimitedTimeEventProgressListMessage)context.values[Array.IndexOf(context.keys, "EventProgress")].GetContainedMessage();
+			return (progress.values.Single(p => p.eventId == kEvent).eventDialogSeenFlag & (int)dialog) != 0;
 		}
 
 		/// <summary>
@@ -134,11 +145,7 @@ namespace Belsavel.Tests.BingoEvents
 
 				ChangeEventController.Instance.FlushChangeEvents();
 				Assert.True(app.FramesUntil(() => app.Server.ChangeEvents.Any(e => e.EndsWith(" EventStateFinishedChangeEventMessage")), 90));
-				ResponseMessage login = app.Server.Answer("Login", ProtobufMessage.Serialize(new LoginMessage { RequestMessage = new RequestMessage() }));
-				var context = (GameContextMessage)ProtobufMessage.Model.Deserialize(new MemoryStream(login.gameContext), null, typeof(GameContextMessage));
-				var progress = (LimitedTimeEventProgressListMessage)context.values[Array.IndexOf(context.keys, "EventProgress")].GetContainedMessage();
-				int seen = progress.values.Single(p => p.eventId == kEvent).eventDialogSeenFlag;
-				Assert.NotEqual(0, seen & (int)LimitedTimeEventDialogSeenState.DialogSeenStateIntro);
+				Assert.True(Seen(app.Server, LimitedTimeEventDialogSeenState.DialogSeenStateIntro));
 			}
 		}
 
@@ -274,41 +281,47 @@ namespace Belsavel.Tests.BingoEvents
 			return game;
 		}
 
+		/// <summary>
+		/// From the start, the week's words event (the seed's, its Y missing) completed by the chest of a
+		/// round: its dialog shows the reward, whose Collect pays the task, tells the server and collects
+		/// the event's rewards; at the next start the completion does not return.
+		/// </summary>
 		[Fact]
-		public void A_completed_event_shows_its_reward_and_closing_it_pays_the_task_tells_the_server_and_collects_the_event_rewards()
+		public void From_the_start_a_chest_completes_the_words_event_whose_collected_reward_does_not_return_at_the_next_start()
 		{
-			WithSchedule((events, canvas) =>
+			using (var app = new StartedApp())
 			{
-				using (GameServer game = Server())
-				{
-					// The player has started the event and owns every letter of it.
-					BingoEventMessage complete = WordsOfTheWeek(TimeUtils.Now - 60);
-					complete.tasks[0].payoutsOwned = new List<string>(complete.tasks[0].payoutsNeeded);
-					Push(events.gameContext, "EventProgress", new LimitedTimeEventProgressListMessage { values = new[] { new LimitedTimeEventProgressMessage { eventId = kEvent, eventDialogSeenFlag = (int)LimitedTimeEventDialogSeenState.DialogSeenStateIntro, lastEventDialogSeenTime = (int)TimeUtils.Now } } });
-					Push(events.gameContext, "BingoEventList", new BingoEventListMessage { values = new[] { complete } });
-					Engine.Run(30);
+				// Two cards: the second holds a chest the server drew; the round played, its chest opened with keys.
+				app.CloseStartDialogs();
+				app.Press("LobbyRoomView/PlayButton");
+				app.PressCardCosting("20");
+				PressOnceShown(app, "AutoDaubDialog/Skip");
+				app.PlayRoundToItsBingo();
+				PressOnceShown(app, "EndOfGameUpsellDialog/NoThanks");
+				PressOnceShown(app, "PostBingoRewardDialog/Continue");
+				app.Press("PostBingoRewardDialog/Bottom/OpenWithKeys", 30);
+				Func<string> body = () => UnityEngine.Object.FindObjectOfType<WordsOfTheWeekView>().transform.Find("Body").GetComponent<Text>().text;
+				Assert.Equal("You spelled it!", body());
+				long gems = CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(kGems).Amount;
+				app.Press("WordsOfTheWeekDialog/MainButton", 5);
+				app.Press("ScratcherWinDialog/CollectButton");
+				// The finished task goes with the request for the event's rewards; once it is answered, the
+				// completion seen goes with the next batch.
+				Assert.True(app.FramesUntil(() => app.Lines.Any(l => l.EndsWith(" acknowledged (CollectEventCompletedRewards)")), 300));
+				Assert.Equal(gems + 50, CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(kGems).Amount);
+				Assert.Contains(app.Server.ChangeEvents, e => e.EndsWith(" EventTaskFinishedChangeEventMessage"));
+				ChangeEventController.Instance.FlushChangeEvents();
+				Assert.True(app.FramesUntil(() => Seen(app.Server, LimitedTimeEventDialogSeenState.DialogSeenStateComplete), 300));
 
-					ShownDialog(canvas).transform.Find("MainButton").GetComponent<Button>().Press();
-					Engine.Run(5);
-					Assert.Single(canvas.GetComponentsInChildren<ScratcherWinView>()).OnCollectPressed();
-					// The finished task's change event goes with the request for the event's rewards.
-					var finished = Assert.Single(events.PendingChangeEvents.ToArray().OfType<EventTaskFinishedChangeEventMessage>());
-					LimitedTimeEventProgress progress = LimitedTimeEventManager.Instance.EventWithId(kEvent).GetEventProgress();
-					for (int i = 0; i < 100 && !progress.HasSeenCompleteDialog(); i++)
-					{
-						System.Threading.Thread.Sleep(20);
-						Engine.Run(1);
-					}
-
-					Assert.Equal(50, CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(kGems).Amount);
-					Assert.Equal(new[] { "CollectEventCompletedRewards" }, game.Requests);
-					Assert.Contains(finished.ChangeEventMessage.version + " EventTaskFinishedChangeEventMessage", game.ChangeEvents);
-					Assert.Equal(new[] { kEvent, 0 }, new[] { finished.eventId, finished.taskIndex });
-					Assert.True(progress.HasSeenCompleteDialog());
-					Assert.DoesNotContain(canvas.GetComponentsInChildren<Dialog>(), d => d.name.StartsWith("ProcessingViewDialog"));
-					Assert.Empty(canvas.GetComponentsInChildren<WordsOfTheWeekView>());
-				}
-			});
+				// The next start: the seen state the app saved goes to the server, which keeps the completion
+				// seen; the event's dialog closed, its completion does not return.
+				app.Restart();
+				Assert.True(app.FramesUntil(() => app.Lines.Count(l => l == "[host] logged in") == 2, 600));
+				app.Press("WordsOfTheWeekDialog/Close");
+				app.Press("AchievementNewGoalDialog/CloseButton", 60);
+				Assert.Null(UnityEngine.Object.FindObjectOfType<WordsOfTheWeekView>());
+				Assert.True(Seen(app.Server, LimitedTimeEventDialogSeenState.DialogSeenStateComplete));
+			}
 		}
 
 		[Fact]

@@ -30,7 +30,7 @@ namespace Belsavel.Tests.Start
 	{
 		public readonly List<string> Lines = new List<string>();
 		public readonly GameServer Server;
-		public readonly StartRun Run;
+		public StartRun Run { get; private set; }
 		readonly Settings _settings;
 		readonly UserInput _user;
 		readonly string _domain = AppConfig.Instance.Domain;
@@ -203,7 +203,27 @@ namespace Belsavel.Tests.Start
 			return condition();
 		}
 
+		/// <summary>A later start: the app quits, what it saved kept, and starts again on the same server to the world map.</summary>
+		public void Restart()
+		{
+			Quit();
+			// A quit app leaves nothing: an object made while the scene was unloading goes too.
+			Engine.Reset();
+			Run = new StartRun(Lines.Add);
+			Assert.True(Run.Run(_settings), string.Join("\n", Lines));
+		}
+
 		public void Dispose()
+		{
+			Quit();
+			Server.Dispose();
+			AppConfig.Instance.Domain = _domain;
+			NotificationsPlugin.AndroidNotifications.token = "";
+			StartHelpers.CleanInstall();
+		}
+
+		/// <summary>The app quits as the engine quits it: its objects go, what it saved stays.</summary>
+		void Quit()
 		{
 			// The lobby's controllers listen to static events until the lobby is left.
 			if (ApplicationController.Instance != null && ApplicationController.Instance.LobbyController != null)
@@ -222,12 +242,8 @@ namespace Belsavel.Tests.Start
 			// The visible quests outlive the app: the seed's go with it.
 			VisibleQuestList.Instance.Reset(new IQuest[0]);
 			Run.Dispose();
-			Server.Dispose();
-			AppConfig.Instance.Domain = _domain;
-			NotificationsPlugin.AndroidNotifications.token = "";
 			Billing.BillingStore.Reset();
 			Engine.Reset();
-			StartHelpers.CleanInstall();
 		}
 	}
 }

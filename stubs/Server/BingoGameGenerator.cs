@@ -48,19 +48,20 @@ namespace Belsavel.Stubs.Server
 				game.ballTrain[i] = game.ballTrain[j];
 				game.ballTrain[j] = swap;
 			}
-			for (int card = 0; card < game.cards.Length && SpecialTiles != null && SpecialTiles.Length > 0 && Array.IndexOf(PathfindingRooms, request.roomId) < 0; card++)
-			{
-				var tiles = new SpecialTileDistributionMessage[3];
-				for (int i = 0; i < tiles.Length; i++)
+			if (SpecialTiles != null && SpecialTiles.Length > 0 && Array.IndexOf(PathfindingRooms, request.roomId) < 0)
+				foreach (GameCardMessage card in game.cards)
 				{
-					int index;
-					do
-						index = random.Next(25);
-					while (Array.Exists(tiles, tile => tile != null && tile.tileIndex == index));
-					tiles[i] = new SpecialTileDistributionMessage { tileIndex = index, specialTileId = SpecialTiles[random.Next(SpecialTiles.Length)].specialTileId };
+					var tiles = new SpecialTileDistributionMessage[3];
+					for (int i = 0; i < tiles.Length; i++)
+					{
+						int index;
+						do
+							index = random.Next(25);
+						while (Array.Exists(tiles, tile => tile != null && tile.tileIndex == index));
+						tiles[i] = new SpecialTileDistributionMessage { tileIndex = index, specialTileId = SpecialTiles[random.Next(SpecialTiles.Length)].specialTileId };
+					}
+					card.specialTileDistributionList = tiles;
 				}
-				game.cards[card].specialTileDistributionList = tiles;
-			}
 
 			game.simulatedPlayersInformation = new SimulatedPlayersInformationMessage
 			{

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Belsavel.Game;
 using Belsavel.Game.API;
 using Belsavel.Game.Bingo;
@@ -7,11 +8,13 @@ using Belsavel.Game.MysteryChest;
 namespace Belsavel.Stubs.Server
 {
 	/// <summary>
-	/// The game the server draws for a GenerateAndStartBingoGame request: as many 5x5 cards as asked
-	/// (column by column, each column holding five numbers of its fifteen), the 75 balls in an order
-	/// drawn from the room id, then three special tiles a card, on tiles and of kinds (the seed's
-	/// "SpecialTileList") drawn on (none in a pathfinding room, whose room data presets its cards'
-	/// tiles), and three rival bingos among ten players.
+	/// The game the server draws for a GenerateAndStartBingoGame request, with the one Random that
+	/// the server keeps across its games (from a fixed seed, so a fresh server draws the same games
+	/// in turn): as many 5x5 cards as asked (column by column, each column holding five numbers
+	/// drawn of its fifteen, no two cards of a game alike), the 75 balls in a drawn order, then three
+	/// special tiles a card, on tiles and of kinds (the seed's "SpecialTileList") drawn on (none in a
+	/// pathfinding room, whose room data presets its cards' tiles), and three rival bingos among ten
+	/// players.
 	/// </summary>
 	public static class BingoGameGenerator
 	{
@@ -24,20 +27,36 @@ namespace Belsavel.Stubs.Server
 		/// <summary>The pathfinding rooms' ids, whose cards get no special tiles drawn.</summary>
 		public static int[] PathfindingRooms = new int[0];
 
+		/// <summary>The server's games' Random, drawn anew from its fixed seed when a seed is loaded.</summary>
+		public static Random ServerRandom = new Random(kRandomSeed);
+
+		public const int kRandomSeed = 2;
+
 		public static GameDataMessage Generate(GenerateAndStartBingoGameMessage request)
 		{
+			Random random = ServerRandom;
 			var game = new GameDataMessage();
 			game.cards = new GameCardMessage[Math.Max(0, request.cardCount)];
 			for (int card = 0; card < game.cards.Length; card++)
 			{
 				var numbers = new int[25];
-				for (int column = 0; column < 5; column++)
-					for (int row = 0; row < 5; row++)
-						numbers[column * 5 + row] = column * 15 + 1 + (row + card * 5) % 15;
+				do
+					for (int column = 0; column < 5; column++)
+					{
+						var column15 = new int[15];
+						for (int i = 0; i < 15; i++)
+							column15[i] = column * 15 + 1 + i;
+						for (int row = 0; row < 5; row++)
+						{
+							int j = row + random.Next(15 - row);
+							numbers[column * 5 + row] = column15[j];
+							column15[j] = column15[row];
+						}
+					}
+				while (Array.Exists(game.cards, other => other != null && other.numbers.SequenceEqual(numbers)));
 				game.cards[card] = new GameCardMessage { numbers = numbers };
 			}
 
-			var random = new Random(request.roomId);
 			game.ballTrain = new int[75];
 			for (int i = 0; i < 75; i++)
 				game.ballTrain[i] = i + 1;

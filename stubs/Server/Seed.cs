@@ -63,6 +63,7 @@ namespace Belsavel.Stubs.Server
 				seed._keys.Add((string)model["key"]);
 				seed._values.Add((ProtobufMessage)data.ToObject(type));
 			}
+			BingoGameGenerator.ServerRandom = new Random(BingoGameGenerator.kRandomSeed);
 			var chests = seed.Model("MysteryChestPayoutList") as MysteryChestPayoutListMessage;
 			if (chests != null)
 				BingoGameGenerator.MysteryChestPayouts = chests.values;

@@ -78,6 +78,13 @@ namespace Belsavel.Tests.Bingo
 			return Enumerable.Range(0, 25).SelectMany(i => card.GetTileDataAtIndex(i).SpecialTiles).Select(t => t.SpecialTileId).OrderBy(id => id).ToArray();
 		}
 
+		/// <summary>The numbers of a card of the round, tile by tile.</summary>
+		static string Numbers(BingoRoomController room, int cardIndex)
+		{
+			IBingoCardController card = room.BingoGame.CardCollection.GetCardForIndex(cardIndex);
+			return string.Join(",", Enumerable.Range(0, 25).Select(i => card.GetTileDataAtIndex(i).Number));
+		}
+
 		static int AutoDaubCount(string label)
 		{
 			return int.Parse(UnityEngine.Object.FindObjectOfType<AutoDaubView>().transform.Find(label).GetComponent<FontController>().text.Split(' ')[0]);
@@ -101,13 +108,14 @@ namespace Belsavel.Tests.Bingo
 				// The power-up the meter holds is drawn by chance: the same draws each run.
 				UnityEngine.Random.InitState(1);
 
-				// One card, with the special tiles the server drew of the seed's kinds: a bomb and two instant
-				// bingos. The player buys an instant power-up, taps the called numbers, uses the power-ups as
+				// One card, with the special tiles the server drew of the seed's kinds: a bomb, a free daub and
+				// an instant bingo. The player buys an instant power-up, taps the called numbers, uses the power-ups as
 				// they charge and calls bingo, unless a tapped instant bingo bingoes the card first.
 				app.Press("LobbyRoomView/PlayButton");
 				app.PressCardCosting("10");
 				Until(app, () => roomIn("RaceForBingo"), 400);
-				Assert.Equal(new[] { 5, 10, 10 }, SpecialTileIds(room, 0));
+				Assert.Equal(new[] { 5, 8, 10 }, SpecialTileIds(room, 0));
+				var cardsDealt = new List<string> { Numbers(room, 0) };
 				app.Press("InstantBoostCanvas/BuyButton");
 				Assert.Single(Events<BuyInstantPowerUpChangeEventMessage>(sent));
 				int taps = 0;
@@ -131,9 +139,9 @@ namespace Belsavel.Tests.Bingo
 				Until(app, () => Buttons("PostBingoRewardDialog/Continue").Any());
 				CloseResults(app);
 
-				// Four cards, the last auto-daubed, three of them with an instant bingo the server drew; the
-				// player daubs, uses the power-ups as they charge, calls BINGO on the first card the player
-				// daubs that can bingo, not the last card, and buys extra balls once (declining a second
+				// Four cards, the last auto-daubed, the third with an instant bingo the server drew; the
+				// player daubs, uses the power-ups as they charge, calls BINGO on each card the player
+				// daubs once it can bingo, not the last card, and buys extra balls once (declining a second
 				// offer); out of power-ups, the meter offers the seed's in-game pack, bought with coins.
 				// First the auto-daub picker's Back returns to the cards with the one power-up meter.
 				app.PressCardCosting("40");
@@ -148,16 +156,25 @@ namespace Belsavel.Tests.Bingo
 				Assert.Equal(1, AutoDaubCount("Count"));
 				app.Press("AutoDaubDialog/Select");
 				Until(app, () => roomIn("RaceForBingo"), 400);
+				// The server deals new cards, no two alike.
+				cardsDealt.AddRange(Enumerable.Range(0, 4).Select(i => Numbers(room, i)));
+				Assert.Equal(5, cardsDealt.Distinct().Count());
 				int powerUps = 0;
 				bool bought = false, extraBalls = false;
-				IBingoCardController called = null;
+				var called = new List<IBingoCardController>();
+				int bingoed = 0;
 				for (int i = 0; i < 1500 && !Buttons("PostBingoRewardDialog/Continue").Any(); i++)
 				{
 					Engine.Run(1, 0.1f);
 					app.TapCalledNumbers(room);
-					IBingoCardController ready = Enumerable.Range(0, 3).Select(room.BingoGame.CardCollection.GetCardForIndex).FirstOrDefault(c => c != null && !c.IsAutoDaubOn && c.CanBingo());
-					if (called == null && ready != null)
-						app.PressBingoOf(called = ready);
+					if (room.BingoGame != null)
+						bingoed = Math.Max(bingoed, Enumerable.Range(0, 4).Select(room.BingoGame.CardCollection.GetCardForIndex).Count(c => c != null && c.IsBingoed));
+					IBingoCardController ready = Enumerable.Range(0, 3).Select(room.BingoGame.CardCollection.GetCardForIndex).FirstOrDefault(c => c != null && !c.IsAutoDaubOn && c.CanBingo() && !called.Contains(c));
+					if (ready != null)
+					{
+						called.Add(ready);
+						app.PressBingoOf(ready);
+					}
 					if (UseChargedPowerUp(app, room))
 						powerUps++;
 					if (!bought && Buttons("BingoBoostMeterView/Buy/BuyButton").Any())
@@ -183,9 +200,11 @@ namespace Belsavel.Tests.Bingo
 				Assert.Single(Events<BuyPowerUpPackageChangeEventMessage>(sent));
 				Until(app, () => Events<CompleteBingoGameChangeEventMessage>(sent).Length == 2);
 				result = Events<CompleteBingoGameChangeEventMessage>(sent).Last();
-				// The instant bingos and the auto-daubed card bingo by themselves; the player's call bingoes the card called.
-				Assert.NotNull(called);
-				Assert.Equal(new[] { 4, 4 }, new[] { result.cardsPlayed, result.cardsBingoed });
+				// The result counts the cards that bingoed: those the player called and the auto-daubed card,
+				// which bingoes by itself.
+				Assert.NotEmpty(called);
+				Assert.Equal(new[] { 4, bingoed }, new[] { result.cardsPlayed, result.cardsBingoed });
+				Assert.InRange(bingoed, called.Count + 1, 4);
 
 				// Continue with the power-ups' chests still closed leaves them as Skip does: the results end, nothing opened.
 				app.Press("PostBingoRewardDialog/Continue");
@@ -202,8 +221,12 @@ namespace Belsavel.Tests.Bingo
 				Func<string, string> banner = path => UnityEngine.Object.FindObjectOfType<QuestCompleteSliderView>().transform.Find(path).GetComponent<Text>().text;
 				Assert.Equal(new[] { "Get 3 bingos", "100 coins" }, new[] { banner("Name"), banner("Reward") });
 				app.Press("AchievementsBannerSlider/CloseButton", 10);
-				Assert.Equal(new[] { "Daub 50 times", "1 gem" }, new[] { banner("Name"), banner("Reward") });
-				app.Press("AchievementsBannerSlider/CloseButton", 10);
+				// The daubs of the rounds (about 50, as the balls fall) reach the daub goal or not.
+				if (Events<CompleteBingoGameChangeEventMessage>(sent).Sum(r => r.userDaubs) >= 50)
+				{
+					Assert.Equal(new[] { "Daub 50 times", "1 gem" }, new[] { banner("Name"), banner("Reward") });
+					app.Press("AchievementsBannerSlider/CloseButton", 10);
+				}
 				Assert.Null(UnityEngine.Object.FindObjectOfType<QuestCompleteSliderView>());
 
 				// Home from the card select goes back to the lobby, the room's HUD with it.

@@ -12,6 +12,7 @@ using Belsavel.Game;
 using Belsavel.Game.Bingo;
 using Belsavel.Game.BingoEvents;
 using Belsavel.Quests;
+using Belsavel.Stubs.Server;
 using Belsavel.Tests.Start;
 using Belsavel.UI;
 using UnityEngine;
@@ -76,6 +77,8 @@ namespace Belsavel.Tests.Bingo
 				if (join != null)
 					join(events.gameContext);
 				World(events.gameContext, edit, extraKey, extra);
+				// The round's cards carry no special tiles but those a test sets.
+				BingoGameGenerator.SpecialTiles = null;
 				// The round's world has no events: the dialog the seed's event showed at login is closed.
 				foreach (ReusableDialog dialog in UnityEngine.Object.FindObjectsOfType<ReusableDialog>())
 					dialog.Hide();

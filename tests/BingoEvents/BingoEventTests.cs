@@ -291,7 +291,7 @@ namespace Belsavel.Tests.BingoEvents
 		{
 			using (var app = new StartedApp())
 			{
-				// Two cards: the second holds a chest the server drew; the round played, its chest opened with keys.
+				// Two cards: the first holds a chest the server drew; the round played, its chest opened with keys.
 				app.CloseStartDialogs();
 				app.Press("LobbyRoomView/PlayButton");
 				app.PressCardCosting("20");

@@ -40,11 +40,7 @@ namespace Belsavel.Tests.PostGame
 			try
 			{
 				BingoGameStats.CurrentInstance.ChestCount = 0;
-				RoomRound.InApp((events, app, room) =>
-				{
-					BingoGameGenerator.SpecialTiles = null;
-					body(events, app, room);
-				});
+				RoomRound.InApp(body);
 			}
 			finally
 			{

@@ -95,8 +95,8 @@ namespace Belsavel.Tests.Start
 		}
 
 		/// <summary>
-		/// Once the room's race for bingo is on, taps the card's called numbers until it can bingo, then the
-		/// bingo button; or until a tapped instant bingo (a special tile the server drew) bingoes it.
+		/// Once the room's race for bingo is on, taps the card's called numbers until it can bingo, then its
+		/// BINGO button; or until a tapped instant bingo (a special tile the server drew) bingoes it.
 		/// </summary>
 		public void PlayRoundToItsBingo()
 		{
@@ -110,7 +110,7 @@ namespace Belsavel.Tests.Start
 				TapCalledNumbers(room);
 			}
 			if (racing())
-				Press("BingoButtonSingleView", 0);
+				PressBingoOf(card);
 		}
 
 		/// <summary>The player's taps, by their paths on the screen, on each called, undaubed number of the cards shown; the number of taps.</summary>

@@ -11,14 +11,21 @@ namespace Belsavel.Tests.Ads
 {
 	public class XPromoButtonTests
 	{
-		[Fact]
-		public void TheLobbyShowsThePromoIconAndAPressOpensThePreloadedDialogAndHidesTheButton()
+		/// <summary>
+		/// The seed names its promotion's pictures by their path from the repository's root, where
+		/// the host runs; the tests run in their output folder, so the picture is put there too.
+		/// </summary>
+		internal static void PutThePromotionsPicturesWhereTheHostRuns()
 		{
-			// The seed names its promotion's pictures by their path from the repository's root, where
-			// the host runs; the tests run in their output folder, so the picture is put there too.
 			string picture = Path.Combine("stubs", "Server", "seed", "promo.png");
 			Directory.CreateDirectory(Path.GetDirectoryName(picture));
 			File.Copy(Path.Combine(AppContext.BaseDirectory, "seed", "promo.png"), picture, true);
+		}
+
+		[Fact]
+		public void TheLobbyShowsThePromoIconAndAPressOpensThePreloadedDialogAndHidesTheButton()
+		{
+			PutThePromotionsPicturesWhereTheHostRuns();
 			using (var app = new StartedApp())
 			{
 				app.CloseStartDialogs();

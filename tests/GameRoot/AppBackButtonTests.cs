@@ -1,4 +1,7 @@
+using Belsavel.Ads;
+using Belsavel.Ads.UI;
 using Belsavel.Game;
+using Belsavel.Tests.Ads;
 using Belsavel.Tests.Start;
 using Belsavel.UI;
 using UnityEngine;
@@ -15,13 +18,15 @@ namespace Belsavel.Tests.GameRoot
 
 		/// <summary>
 		/// From a first start, the back button acts on the dialog up, the screen's only when none is:
-		/// it closes the week's words on the world map, leaves the lobby's first-play offer (which
-		/// needs an answer) and the lobby as they are; with the lobby's dialogs closed it goes to the
-		/// world map (the seed opens several worlds), where it offers to exit, and Exit quits.
+		/// it closes the week's words on the world map, leaves the lobby's first-play offer and daily
+		/// bonus (which need an answer) and the lobby as they are, hides the cross-promotion dialog;
+		/// with the lobby's dialogs closed it goes to the world map (the seed opens several worlds),
+		/// where it offers to exit, and Exit quits.
 		/// </summary>
 		[Fact]
 		public void FromTheStartBackActsOnTheDialogUpAndOnTheScreenOnlyWhenNoneIs()
 		{
+			XPromoButtonTests.PutThePromotionsPicturesWhereTheHostRuns();
 			using (var app = new StartedApp("WorldMap"))
 			{
 				app.Key("Escape");
@@ -33,7 +38,16 @@ namespace Belsavel.Tests.GameRoot
 				app.Key("Escape");
 				Assert.True(InState("Lobby"));
 				app.Press("MessageTwoActionsDialog/SecondButton");
-				app.CloseStartDialogs();
+				app.Press("AchievementNewGoalDialog/CloseButton");
+				app.Key("Escape", 30);
+				Assert.True(InState("Lobby"));
+				Assert.True(Object.FindObjectOfType<DailyBonusView>().gameObject.activeInHierarchy);
+				app.Press("DailyBonusWatchtoEarnDialog/ClaimButton");
+				Assert.True(app.FramesUntil(() => Object.FindObjectOfType<XPromoButton>().IsVisible, 60));
+				app.Press("AdTray/XPromo", 3);
+				app.Key("Escape", 30);
+				Assert.True(InState("Lobby"));
+				Assert.Null(Object.FindObjectOfType<PromotionAdDialogView>());
 				app.Key("Escape", 30);
 				Assert.True(InState("WorldMap"));
 

@@ -44,6 +44,8 @@ public class DailyBonusViewController : IDailyBonusViewDelegate, IDailyBonusView
         ViewManagerRegistry.MainViewManager.ReuseOrCreate<ReusableDialog>(dialogName, view => {
             _view = view;
             view.GetComponent<DailyBonusView>().Configure(new DailyBonusViewConfig() { dailyBonusDelegate = this, dailyBonusDatasource = this });
+            // The bonus is claimed by its own button, not closed by the Android back button.
+            view.GetOrAddComponent<AndroidBackNoOpBehavior>();
             view.SubscribeToViewEvents(this);
             view.Show();
         });

@@ -6,7 +6,8 @@ namespace Belsavel.Ads.UI
 	/// <summary>
 	/// Loads the promotion dialog ahead of time (hidden, with the picture for its orientation) so
 	/// the lobby button can show it at once; until the picture is in, HasFinishedLoading is false.
-	/// The dialog's install button launches or installs the promoted app, then the dialog hides.
+	/// The dialog's install button launches or installs the promoted app, then the dialog hides; its
+	/// close button and the Android back button hide it.
 	/// </summary>
 	public class PromotionAdDialogPresenter : IPromotionAdDialogViewDelegate
 	{
@@ -38,6 +39,7 @@ namespace Belsavel.Ads.UI
 				_loadRequest = null;
 				_view = dialog;
 				dialog.gameObject.SetActive(false);
+				dialog.GetOrAddComponent<AndroidBackDefaultHideBehavior>();
 				dialog.GetComponent<PromotionAdDialogView>().Configure(new PromotionAdDialogViewConfig
 				{
 					imageUrl = Orientation == DialogOrientation.Landscape ? _dialog.LandscapeImageUrl : _dialog.PortraitImageUrl,

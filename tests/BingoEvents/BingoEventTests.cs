@@ -314,11 +314,10 @@ namespace Belsavel.Tests.BingoEvents
 				Assert.True(app.FramesUntil(() => Seen(app.Server, LimitedTimeEventDialogSeenState.DialogSeenStateComplete), 300));
 
 				// The next start: the seen state the app saved goes to the server, which keeps the completion
-				// seen; the event's dialog closed, its completion does not return.
+				// seen; the event's dialog, read from what the app saved and from the login, does not show.
 				app.Restart();
 				Assert.True(app.FramesUntil(() => app.Lines.Count(l => l == "[host] logged in") == 2, 600));
-				app.Press("WordsOfTheWeekDialog/Close");
-				app.Press("AchievementNewGoalDialog/CloseButton", 60);
+				app.Frames(60);
 				Assert.Null(UnityEngine.Object.FindObjectOfType<WordsOfTheWeekView>());
 				Assert.True(Seen(app.Server, LimitedTimeEventDialogSeenState.DialogSeenStateComplete));
 			}

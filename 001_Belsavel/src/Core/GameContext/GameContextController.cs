@@ -9,8 +9,9 @@ namespace Belsavel.Core.GameContext
 	/// <summary>
 	/// The game-context store. Models register the key their data comes under; a game context
 	/// (from the server, the offline cache or the bootstrap file) hands each model its message,
-	/// then the key observers and the update events hear of it. User data and the change-event
-	/// version are cached on request, server system data when it arrives. The offline cache counts
+	/// then the key observers and the update events hear of it. User data (as the models hold it,
+	/// with the changes they made) and the change-event version are cached on request, server
+	/// system data when it arrives. The offline cache counts
 	/// as complete only when it holds every key a non-optional model registered.
 	/// </summary>
 	public class GameContextController : MonoBehaviour, IGameContextController, IGameContextCacheHolder
@@ -26,7 +27,8 @@ namespace Belsavel.Core.GameContext
 		readonly Dictionary<string, List<Action<object>>> _setters = new Dictionary<string, List<Action<object>>>();
 		readonly Dictionary<string, CacheDataType> _cacheDataTypes = new Dictionary<string, CacheDataType>();
 		readonly HashSet<string> _requiredKeys = new HashSet<string>();
-		readonly Dictionary<string, SelfDescribingProtobufMessage> _data = new Dictionary<string, SelfDescribingProtobufMessage>();
+		/// <summary>The message of each key, as the models hold it (with the changes they make to it).</summary>
+		readonly Dictionary<string, object> _data = new Dictionary<string, object>();
 		readonly List<GameContextObserver> _observers = new List<GameContextObserver>();
 		readonly List<GameContextCacheComponent> _caches = new List<GameContextCacheComponent>();
 
@@ -177,13 +179,13 @@ namespace Belsavel.Core.GameContext
 					message.ChangeEventVersion = ChangeEventVersion;
 				var keys = new List<string>();
 				var values = new List<SelfDescribingProtobufMessage>();
-				foreach (KeyValuePair<string, SelfDescribingProtobufMessage> entry in _data)
+				foreach (KeyValuePair<string, object> entry in _data)
 				{
 					CacheDataType keyType;
 					if (_cacheDataTypes.TryGetValue(entry.Key, out keyType) && keyType == dataType)
 					{
 						keys.Add(entry.Key);
-						values.Add(entry.Value);
+						values.Add(new SelfDescribingProtobufMessage((ISerializableByteArray)entry.Value));
 					}
 				}
 				message.keys = keys.ToArray();
@@ -220,7 +222,7 @@ namespace Belsavel.Core.GameContext
 				object value = values[i].GetContainedMessage();
 				if (value == null)
 					continue;
-				_data[keys[i]] = values[i];
+				_data[keys[i]] = value;
 				updated[keys[i]] = value;
 				List<Action<object>> setters;
 				if (_setters.TryGetValue(keys[i], out setters))

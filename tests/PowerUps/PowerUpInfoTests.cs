@@ -19,7 +19,7 @@ namespace Belsavel.Tests.PowerUps
 				app.Press("LobbyHUDView/PowerUps", 5);
 				app.Press("PowerUpStoreDialog/Info", 5);
 				var items = Object.FindObjectsOfType<PowerUpInfoItemView>();
-				Assert.Equal(new[] { "CrystalBall", "FreeDaub", "Chest" }, items.Select(i => i.transform.Find("Name").GetComponent<FontController>().text));
+				Assert.Equal(new[] { "Crystal ball", "Free daub", "Chest" }, items.Select(i => i.transform.Find("Name").GetComponent<FontController>().text));
 
 				var errors = new List<string>();
 				Application.LogCallback log = (line, stack, type) => { if (type == LogType.Exception) errors.Add(line); };

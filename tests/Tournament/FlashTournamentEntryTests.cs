@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using Belsavel.Currency;
@@ -67,6 +68,41 @@ namespace Belsavel.Tests.Tournament
 				// Back to the lobby, as the room's Home does: the room stops listening to the tournaments.
 				ApplicationController.Instance.GoToLobby();
 				app.Frames(10);
+			}
+			File.Delete(seedPath);
+		}
+
+		/// <summary>
+		/// The flash room's tile in the lobby counts down the running bracket: the seed's Bronze, made to
+		/// end 20 seconds after the server's start, then Silver, the seed's next bracket, once the
+		/// bracket-over dialog is closed in the lobby.
+		/// </summary>
+		[Fact]
+		public void TheFlashRoomsTileInTheLobbyCountsDownTheRunningBracket()
+		{
+			JObject seed = JObject.Parse(File.ReadAllText(new Settings().SeedPath));
+			seed["models"].First(model => (string)model["key"] == "UserFlashTournamentData")["data"]["bracketEndTimes"] = new JArray("now-600", "now+20");
+			seed["models"].First(model => (string)model["key"] == "@UserFlashTournamentData")["data"]["bracketEndTimes"] = new JArray("now+20", "now+3600");
+			string seedPath = Path.GetTempFileName();
+			File.WriteAllText(seedPath, seed.ToString());
+			using (var app = new StartedApp("WorldMap", seed: seedPath))
+			{
+				app.Press("WordsOfTheWeekDialog/Close");
+				app.Press("WorldMapView/Tournament");
+				Assert.True(app.FramesUntil(() => ApplicationController.Instance.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Lobby")));
+				app.Press("MessageTwoActionsDialog/SecondButton");
+				app.CloseStartDialogs();
+				app.Press("LobbyHUDView/RightButton");
+				Func<FlashTournamentLobbyView> tile = UnityEngine.Object.FindObjectOfType<FlashTournamentLobbyView>;
+				Func<string, bool> tileShows = path => tile() != null && tile().transform.Find(path).gameObject.activeSelf;
+				Assert.True(app.FramesUntil(() => tileShows("Timer")));
+				Assert.False(tileShows("Loading"));
+
+				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<FlashTournamentBracketExpiredView>() != null, 3000));
+				app.Press("FlashTournamentBracketOverDialog/Close");
+				Assert.True(tileShows("Timer"));
+				Assert.False(tileShows("Loading"));
+				Assert.StartsWith("00:59:", tile().transform.Find("Timer").GetComponent<FontController>().text);
 			}
 			File.Delete(seedPath);
 		}

@@ -151,30 +151,6 @@ namespace Belsavel.Tests.Tournament
 			Assert.Null(UnityEngine.Object.FindObjectOfType<FlashTournamentSummaryView>());
 		}
 		[Fact]
-		public void TheLobbyTileOfTheFlashRoomCountsDownTheBracket()
-		{
-			Load();
-			new GameObject("TournamentViewContainer").AddComponent<ViewManager>();
-
-			// As the lobby presents it for the flash room.
-			IDisposable tile = TournamentManagerFactory.GetManager().PresentTournamentLobbyView(9);
-			try
-			{
-				Engine.Run(5);
-				var view = UnityEngine.Object.FindObjectOfType<FlashTournamentLobbyView>();
-				Func<string, GameObject> child = path => view.transform.Find(path).gameObject;
-
-				Assert.True(child("Timer").activeSelf);
-				Assert.False(child("Loading").activeSelf);
-				Assert.StartsWith("00:0", child("Timer").GetComponent<FontController>().text);
-			}
-			finally
-			{
-				tile.Dispose();
-			}
-		}
-
-		[Fact]
 		public void TheWorldMapShowsTheFlashTimerWhileTheFlashBracketRuns()
 		{
 			Load();

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Belsavel.Core;
+using Belsavel.Events;
+using Belsavel.Game.Events;
 using Belsavel.Social;
 using Belsavel.UI;
 
@@ -11,11 +13,14 @@ namespace Belsavel.Game.Tournament
 	/// <summary>
 	/// Fills the flash tournament room's tile in the lobby: bracket countdown (or the loading text
 	/// between brackets), reward badge and the avatars of both teams. It is tied to the reusable
-	/// view between show and dismiss, like TournamentLobbyViewController.
+	/// view between show and dismiss, like TournamentLobbyViewController; while shown, a new bracket
+	/// (TournamentChangedEvent) is read and shown in place of the one it showed.
 	/// </summary>
-	public class FlashTournamentLobbyViewController : IDisposable, IFlashTournamentLobbyViewDataSource, IFlashTournamentLobbyViewDelegate, IViewEventSubscriber, IViewDismissSubscriber
+	public class FlashTournamentLobbyViewController : IDisposable, IFlashTournamentLobbyViewDataSource, IFlashTournamentLobbyViewDelegate, IViewEventSubscriber, IViewDismissSubscriber, IEventListener<TournamentChangedEvent>
 	{
 		private ReusableView _reusableView = null;
+
+		private readonly int _roomId;
 
 		private ITournamentRoomData _currentTournament = null;
 		private ITournamentManager _tournamentManager = null;
@@ -24,6 +29,7 @@ namespace Belsavel.Game.Tournament
 
 		public FlashTournamentLobbyViewController(int roomId)
 		{
+			_roomId = roomId;
 			_tournamentManager = TournamentManagerFactory.GetManager();
 			_currentTournament = _tournamentManager.LoadTournamentDataByRoomId(roomId);
 		}
@@ -38,18 +44,44 @@ namespace Belsavel.Game.Tournament
 			var viewManager = ViewManagerRegistry.NamedViewManager("TournamentViewContainer");
 			viewManager.FindReuseOrCreate<ReusableView>("FlashTournamentView", delegate(ReusableView view) {
 				_reusableView = view;
-
-				var config = new FlashTournamentLobbyViewConfig { dataSource = this, viewDelegate = this };
-				_reusableView.GetComponent<FlashTournamentLobbyView>().Configure(config);
+				ConfigureView();
 
 				_reusableView.SubscribeToViewEvents(this);
+				AttachToEvents();
 				_reusableView.Show();
 			});
+		}
+
+		private void ConfigureView()
+		{
+			var config = new FlashTournamentLobbyViewConfig { dataSource = this, viewDelegate = this };
+			_reusableView.GetComponent<FlashTournamentLobbyView>().Configure(config);
+		}
+
+		void IEventListener<TournamentChangedEvent>.OnEventReceived(TournamentChangedEvent tournamentChangedEvent)
+		{
+			_currentTournament = _tournamentManager.LoadTournamentDataByRoomId(_roomId);
+			if (_reusableView != null)
+			{
+				StopAvatarCoroutines();
+				ConfigureView();
+			}
+		}
+
+		public void AttachToEvents()
+		{
+			EventManager.AttachListener<TournamentChangedEvent>(this);
+		}
+
+		public void DetachFromEvents()
+		{
+			EventManager.DetachListener<TournamentChangedEvent>(this);
 		}
 
 		public void OnViewDismiss(GameObject view)
 		{
 			StopAvatarCoroutines();
+			DetachFromEvents();
 
 			if (_reusableView != null)
 			{

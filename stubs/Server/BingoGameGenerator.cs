@@ -27,7 +27,7 @@ namespace Belsavel.Stubs.Server
 		/// <summary>The pathfinding rooms' ids, whose cards get no special tiles drawn.</summary>
 		public static int[] PathfindingRooms = new int[0];
 
-		/// <summary>The server's games' Random, drawn anew from its fixed seed when a seed is loaded.</summary>
+		/// <summary>The Random of the server's games, made anew from the fixed seed when a server loads its seed.</summary>
 		public static Random ServerRandom = new Random(kRandomSeed);
 
 		public const int kRandomSeed = 2;

@@ -11,8 +11,8 @@ namespace Belsavel.Core.GameContext
 	/// (from the server, the offline cache or the bootstrap file) hands each model its message,
 	/// then the key observers and the update events hear of it. User data (as the models hold it,
 	/// with the changes they made) and the change-event version are cached on request, server
-	/// system data when it arrives. The offline cache counts
-	/// as complete only when it holds every key a non-optional model registered.
+	/// system data when it arrives. The offline cache counts as complete only when it holds every
+	/// key a non-optional model registered.
 	/// </summary>
 	public class GameContextController : MonoBehaviour, IGameContextController, IGameContextCacheHolder
 	{

@@ -11,7 +11,7 @@ namespace Belsavel.Tests.PowerUps
 	public class PowerUpInfoTests
 	{
 		[Fact]
-		public void TheStoresInfoDialogListsEachPowerUpByNameAndDropsThemOnClose()
+		public void TheStoresInfoDialogListsEachPowerUpByNameAndWhatItDoesAndDropsThemOnClose()
 		{
 			using (var app = new StartedApp())
 			{
@@ -20,6 +20,8 @@ namespace Belsavel.Tests.PowerUps
 				app.Press("PowerUpStoreDialog/Info", 5);
 				var items = Object.FindObjectsOfType<PowerUpInfoItemView>();
 				Assert.Equal(new[] { "Crystal ball", "Free daub", "Chest" }, items.Select(i => i.transform.Find("Name").GetComponent<FontController>().text));
+				Assert.Equal(new[] { "Shows the next 3 balls before they are called.", "Daubs 2 numbers on your cards for free.", "Puts 3 chests on one of your cards." },
+					items.Select(i => i.transform.Find("Description").GetComponent<FontController>().text));
 
 				var errors = new List<string>();
 				Application.LogCallback log = (line, stack, type) => { if (type == LogType.Exception) errors.Add(line); };

@@ -167,11 +167,6 @@ namespace Belsavel.Tests.Store
 				Func<int> inventory = () => store.GetComponentsInChildren<PowerUpInventoryItemView>().Sum(v => int.Parse(v.GetComponentInChildren<FontController>().text));
 				int owned = inventory();
 				long coins = CurrencyManagerFactory.GetCurrencyManager().GetUserCurrency(kCash).Amount;
-				// Its Info tells what each power-up does.
-				app.Press("PowerUpStoreDialog/Info", 5);
-				Assert.Equal(new[] { "Shows the next 3 balls before they are called.", "Daubs 2 numbers on your cards for free.", "Puts 3 chests on one of your cards." },
-					UnityEngine.Object.FindObjectsOfType<PowerUpInfoItemView>().Select(item => item.transform.Find("Description").GetComponent<FontController>().text));
-				app.Press("PowerUpInfoDialog/CloseButton", 5);
 
 				app.Press("PowerUpStoreDialog/Packages/Slot0/PowerUpStorePackageRegular/Buy", 30);
 

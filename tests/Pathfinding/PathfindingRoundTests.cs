@@ -12,7 +12,7 @@ using Xunit;
 namespace Belsavel.Tests.Pathfinding
 {
 	/// <summary>
-	/// A pathfinding round as the app plays it: from the start in the seed's pathfinding room.
+	/// Pathfinding rounds as the app plays them: from the start in the seed's pathfinding room, two in one start.
 	/// </summary>
 	public class PathfindingRoundTests
 	{
@@ -37,41 +37,57 @@ namespace Belsavel.Tests.Pathfinding
 				app.Press("GameHUDRootView/InfoButton");
 				Assert.Equal(new[] { "Path Room", "Lead the way" }, intro());
 				app.Press("PathfindingIntroDialog/Close");
-				app.PressCardCosting("10");
-				Assert.True(app.FramesUntil(() => roomIn("RaceForBingo"), 400));
-
-				// The card's preset chest sits on the tile its data names.
-				IBingoCardController card = room.BingoGame.CardCollection.GetCardForIndex(0);
-				Assert.Equal(new[] { 6 }, Enumerable.Range(0, 25).Where(i => card.GetTileDataAtIndex(i).SpecialTiles.OfType<SpecialBingoTileChest>().Any()));
-				// It acts on this card, as the special tiles set during the round do.
-				Assert.IsNotType<NullSpecialTileCardContext>(card.GetTileDataAtIndex(6).SpecialTiles[0].CardContext);
-				// The card's own progress strip, presented by its card as the round lays the cards out: an item for the target.
-				PathfindingCardProgressView strip = Assert.Single(room.GetComponentInChildren<BingoCardView>().GetComponentsInChildren<PathfindingCardProgressView>());
-				Transform item = Assert.Single(strip.GetComponentsInChildren<PathfindingCardProgressItemView>()).transform;
-				Func<bool[]> itemShows = () => new[] { "Start", "End" }.Select(state => item.Find(state).gameObject.activeSelf).ToArray();
-				Assert.Equal(new[] { true, false }, itemShows());
-				bool[] arrived = null;
-
-				// The player taps each called number of the card, once, until the round is over.
-				BingoTileView[] tiles = room.GetComponentInChildren<BingoCardView>().GetComponentsInChildren<BingoTileView>();
-				for (int i = 0; i < 900 && !roomIn("PostGame"); i++)
+				// A round: one card, each called number of it tapped once until the round is over; then its results.
+				Action playRound = () =>
 				{
-					Engine.Run(1, 0.1f);
-					foreach (BingoTileView tile in tiles)
-					{
-						int number = int.Parse(tile.transform.Find("NumberBefore").GetComponent<WorldSpaceFontController>().text);
-						if (roomIn("RaceForBingo") && card.IsNumberCalled(number) && !card.IsTileDaubed(number))
-							tile.GetComponent<Button>().Press();
-					}
-					if (arrived == null && item.Find("End").gameObject.activeSelf)
-						arrived = itemShows();
-				}
+					app.PressCardCosting("10");
+					Assert.True(app.FramesUntil(() => roomIn("RaceForBingo"), 400));
 
-				Assert.Equal(new[] { false, true }, arrived);
-				Assert.True(roomIn("PostGame"));
-				// The results: the card bingoed.
-				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<PostGameRewardView>() != null, 400));
-				Assert.Equal("1", UnityEngine.Object.FindObjectOfType<PostGameRewardView>().transform.Find("Middle/CardsBingoed").GetComponent<FontController>().text);
+					// The card's preset chest sits on the tile its data names.
+					IBingoCardController card = room.BingoGame.CardCollection.GetCardForIndex(0);
+					Assert.Equal(new[] { 6 }, Enumerable.Range(0, 25).Where(i => card.GetTileDataAtIndex(i).SpecialTiles.OfType<SpecialBingoTileChest>().Any()));
+					// It acts on this card, as the special tiles set during the round do.
+					Assert.IsNotType<NullSpecialTileCardContext>(card.GetTileDataAtIndex(6).SpecialTiles[0].CardContext);
+					// The card's own progress strip, presented by its card as the round lays the cards out: an item for the target.
+					PathfindingCardProgressView strip = Assert.Single(room.GetComponentInChildren<BingoCardView>().GetComponentsInChildren<PathfindingCardProgressView>());
+					Transform item = Assert.Single(strip.GetComponentsInChildren<PathfindingCardProgressItemView>()).transform;
+					Func<bool[]> itemShows = () => new[] { "Start", "End" }.Select(state => item.Find(state).gameObject.activeSelf).ToArray();
+					Assert.Equal(new[] { true, false }, itemShows());
+					bool[] arrived = null;
+
+					BingoTileView[] tiles = room.GetComponentInChildren<BingoCardView>().GetComponentsInChildren<BingoTileView>();
+					for (int i = 0; i < 900 && !roomIn("PostGame"); i++)
+					{
+						Engine.Run(1, 0.1f);
+						foreach (BingoTileView tile in tiles)
+						{
+							int number = int.Parse(tile.transform.Find("NumberBefore").GetComponent<WorldSpaceFontController>().text);
+							if (roomIn("RaceForBingo") && card.IsNumberCalled(number) && !card.IsTileDaubed(number))
+								tile.GetComponent<Button>().Press();
+						}
+						if (arrived == null && item.Find("End").gameObject.activeSelf)
+							arrived = itemShows();
+					}
+
+					// The character reached the target and the arrival bingoed the card: the round's own one bingo.
+					Assert.Equal(new[] { false, true }, arrived);
+					Assert.True(roomIn("PostGame"));
+					Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<PostGameRewardView>() != null, 400));
+					Transform results = UnityEngine.Object.FindObjectOfType<PostGameRewardView>().transform;
+					Assert.Equal(new[] { "1", "1" }, new[] { "Middle/Bingos", "Middle/CardsBingoed" }.Select(path => results.Find(path).GetComponent<FontController>().text));
+				};
+				playRound();
+
+				// A second round in the same start, once the results are closed: its character starts anew
+				// from its tile, walks again, and the results count this round's bingo alone.
+				Assert.True(app.FramesUntil(() =>
+				{
+					app.TryPress("PostGameCollectionDialog/Continue", 3);
+					app.TryPress("PostBingoRewardDialog/Continue", 3);
+					app.TryPress("PostBingoRewardDialog/Bottom/Skip", 3);
+					return UnityEngine.Object.FindObjectOfType<PostGameRewardView>() == null && roomIn("CardSelect");
+				}, 400));
+				playRound();
 				// The intro, once closed, is complete: the server has it.
 				Assert.Contains(app.Server.ChangeEvents, changeEvent => changeEvent.EndsWith(" TutorialCompletedChangeEventMessage"));
 			}

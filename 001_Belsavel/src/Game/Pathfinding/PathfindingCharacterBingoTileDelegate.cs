@@ -4,7 +4,7 @@ namespace Belsavel.Game.Pathfinding
 {
 	/// <summary>
 	/// Registers the card's character on its starting tile once the tile is made, and takes it
-	/// off the registry when the tile goes.
+	/// off the registry when the tile goes, putting it back on its start tile for the next game.
 	/// </summary>
 	public class PathfindingCharacterBingoTileDelegate : IPathfindingBingoTileDelegate
 	{
@@ -27,6 +27,7 @@ namespace Belsavel.Game.Pathfinding
 		public void Dispose()
 		{
 			PathfindingRegistry.UnregisterCharacterTile(_characterTile);
+			_characterTile.Dispose();
 		}
 	}
 }

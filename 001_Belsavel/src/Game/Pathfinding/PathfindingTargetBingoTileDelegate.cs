@@ -4,7 +4,7 @@ namespace Belsavel.Game.Pathfinding
 {
 	/// <summary>
 	/// Registers the card's target once its tile is made, and takes it off the registry when the
-	/// tile goes.
+	/// tile goes, emptied and active again for the next game.
 	/// </summary>
 	public class PathfindingTargetBingoTileDelegate : IPathfindingBingoTileDelegate
 	{
@@ -27,6 +27,7 @@ namespace Belsavel.Game.Pathfinding
 		public void Dispose()
 		{
 			PathfindingRegistry.UnregisterTargetTile(_targetTile);
+			_targetTile.Dispose();
 		}
 	}
 }

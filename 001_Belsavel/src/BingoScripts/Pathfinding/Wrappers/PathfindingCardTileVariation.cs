@@ -35,11 +35,12 @@ namespace BingoScripts.Pathfinding.Wrappers {
         public string PrefabName { get { return _baseTile.PrefabName; } }
         /// <summary>
         /// Kept separate from the base tile, so marking a variation inactive does not affect the
-        /// base; Dispose still resets the base tile.
+        /// base; Dispose resets both.
         /// </summary>
         public bool IsInactive { get; set; }
         
         public void Dispose() {
+            IsInactive = false;
             _baseTile.Dispose();
         }
     }

@@ -38,22 +38,6 @@ namespace Belsavel.Tests.Bingo
 				Assert.Fail(Screen());
 		}
 
-		/// <summary>Continues through the results (skipping chests not opened) until the card select is back.</summary>
-		static void CloseResults(StartedApp app)
-		{
-			Until(app, () =>
-			{
-				if (Buttons("CardPickerView/Button").Any())
-					return true;
-				app.TryPress("PostGameCollectionDialog/Continue", 3);
-				app.TryPress("PostBingoRewardDialog/Continue", 3);
-				app.TryPress("PostBingoRewardDialog/Bottom/Skip", 3);
-				// The running event's dialog that the results show.
-				app.TryPress("WordsOfTheWeekDialog/Close", 3);
-				return false;
-			});
-		}
-
 		/// <summary>The change events of a type the app has sent or still holds, in order.</summary>
 		static T[] Events<T>(List<object> sent)
 		{
@@ -137,7 +121,7 @@ namespace Belsavel.Tests.Bingo
 				// The power-up's daubs count with the player's taps.
 				Assert.InRange(result.userDaubs, taps, 25);
 				Until(app, () => Buttons("PostBingoRewardDialog/Continue").Any());
-				CloseResults(app);
+				app.CloseResults();
 
 				// Four cards, the last auto-daubed, the third with an instant bingo the server drew; the
 				// player daubs, uses the power-ups as they charge, calls BINGO on each card the player
@@ -211,7 +195,7 @@ namespace Belsavel.Tests.Bingo
 				app.Press("PostBingoRewardDialog/Continue", 30);
 				Assert.False(Buttons("PostBingoRewardDialog/Continue").Any());
 				Assert.Empty(Events<OpenChestsChangeEventMessage>(sent));
-				CloseResults(app);
+				app.CloseResults();
 
 				// The start's dialogs closed, the goals the rounds reached show: the first card's
 				// dialog, then a banner each, oldest first, which closes.

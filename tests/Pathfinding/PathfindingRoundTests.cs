@@ -80,13 +80,7 @@ namespace Belsavel.Tests.Pathfinding
 
 				// A second round in the same start, once the results are closed: its character starts anew
 				// from its tile, walks again, and the results count this round's bingo alone.
-				Assert.True(app.FramesUntil(() =>
-				{
-					app.TryPress("PostGameCollectionDialog/Continue", 3);
-					app.TryPress("PostBingoRewardDialog/Continue", 3);
-					app.TryPress("PostBingoRewardDialog/Bottom/Skip", 3);
-					return UnityEngine.Object.FindObjectOfType<PostGameRewardView>() == null && roomIn("CardSelect");
-				}, 400));
+				app.CloseResults();
 				playRound();
 				// The intro, once closed, is complete: the server has it.
 				Assert.Contains(app.Server.ChangeEvents, changeEvent => changeEvent.EndsWith(" TutorialCompletedChangeEventMessage"));

@@ -113,6 +113,22 @@ namespace Belsavel.Tests.Start
 				PressBingoOf(card);
 		}
 
+		/// <summary>Continues through the results (skipping chests not opened) until the card select is back.</summary>
+		public void CloseResults()
+		{
+			Assert.True(FramesUntil(() =>
+			{
+				if (Object.FindObjectsOfType<Button>().Any(b => b.IsActive() && UserInput.PathOf(b.transform).EndsWith("CardPickerView/Button")))
+					return true;
+				TryPress("PostGameCollectionDialog/Continue", 3);
+				TryPress("PostBingoRewardDialog/Continue", 3);
+				TryPress("PostBingoRewardDialog/Bottom/Skip", 3);
+				// The running event's dialog that the results show.
+				TryPress("WordsOfTheWeekDialog/Close", 3);
+				return false;
+			}), string.Join("\n", _user.Screen()));
+		}
+
 		/// <summary>The player's taps, by their paths on the screen, on each called, undaubed number of the cards shown; the number of taps.</summary>
 		public int TapCalledNumbers(BingoRoomController room)
 		{

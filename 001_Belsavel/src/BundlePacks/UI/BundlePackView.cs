@@ -6,8 +6,7 @@ using UnityEngine.UI;
 namespace Belsavel.BundlePacks.UI
 {
 	/// <summary>
-	/// Fills a bundle pop-up from a BundlePackConfig; every optional reference is null-checked
-	/// except the sale tag, which must be assigned.
+	/// Fills a bundle pop-up from a BundlePackConfig; every optional reference is null-checked.
 	/// </summary>
 	public class BundlePackView : MonoBehaviour, IConfigurable<BundlePackConfig>
 	{
@@ -121,7 +120,7 @@ namespace Belsavel.BundlePacks.UI
 				}
 			}
 
-			if (config.DisplayedDiscount > 0)
+			if (_saleTag != null && config.DisplayedDiscount > 0)
 			{
 				_saleTag.SetActive(true);
 				// Takes the first label found, including inactive children; the tag must hold at
@@ -129,7 +128,7 @@ namespace Belsavel.BundlePacks.UI
 				var label = _saleTag.GetComponentsInChildren<FontController>(true)[0];
 				label.text = AppStrings.Instance.StringForKey("BUNDLEPACKS:PERCENT_OFF", config.DisplayedDiscount);
 			}
-			else
+			else if (_saleTag != null)
 			{
 				_saleTag.SetActive(false);
 			}

@@ -39,8 +39,8 @@ namespace Belsavel.CameraTools
             _groundColliderLarger = gameObject.AddComponent<BoxCollider>();
             _groundColliderLarger.center = _groundColliderSmaller.center;
             _groundColliderLarger.size = _groundColliderSmaller.size;
-            // 10 units are added on x and z; y is flattened to 0.
-            _groundColliderLarger.size = new Vector3(_groundColliderLarger.size.x + kGroundColliderBufferSize, 0, _groundColliderLarger.size.z + kGroundColliderBufferSize);
+            // 10 units are added on x and z; y keeps the smaller box's height.
+            _groundColliderLarger.size = new Vector3(_groundColliderLarger.size.x + kGroundColliderBufferSize, _groundColliderLarger.size.y, _groundColliderLarger.size.z + kGroundColliderBufferSize);
 
             //We need this to avoid erratic minHeight/maxHeight behaviors caused by designers
             if(cameraMinHeight >= cameraMaxHeight)
@@ -57,7 +57,7 @@ namespace Belsavel.CameraTools
             // plane.
             _groundPlaneNormal = _groundColliderSmaller.transform.TransformVector(Vector3.up);
             //We need to use the colliders center as a point, since multiple cameras can share the collider, but the colliders have unique positions and center values, using the value guarantees accuracy
-            _groundPlane = new Plane(_groundPlaneNormal, _groundColliderSmaller.center);
+            _groundPlane = new Plane(_groundPlaneNormal, _groundColliderSmaller.transform.TransformPoint(_groundColliderSmaller.center));
         }
 
         #region Game Boundaries
@@ -115,9 +115,8 @@ namespace Belsavel.CameraTools
                 isOutOfBounds = true;
             }
 
-            // The hit point is made local while bounds are world-space, so the check is exact only
-            // when the collider transform is near identity.
-            var groundPlaneHitPoint = _groundColliderSmaller.transform.InverseTransformPoint(hitpoint);
+            // The hit point and the bounds are both in world space.
+            var groundPlaneHitPoint = hitpoint;
 
             if(!isOutOfBounds)
             {
@@ -128,7 +127,7 @@ namespace Belsavel.CameraTools
             if(isOutOfBounds)
             {
                 Vector3 boundsPoint = _groundColliderSmaller.bounds.ClosestPoint(groundPlaneHitPoint);
-                Vector3 worldBoundsPoint = _groundColliderSmaller.transform.TransformPoint(boundsPoint);
+                Vector3 worldBoundsPoint = boundsPoint;
                 // The clamped ground point is stepped back along the current forward by the
                 // clamped height.
                 correctedPos = worldBoundsPoint - attachedCamera.transform.forward * correctedCameraDistance;
@@ -159,7 +158,7 @@ namespace Belsavel.CameraTools
             _groundPlane.Raycast(cameraRay, out rayLength);
             Vector3 hitpoint = cameraRay.GetPoint(rayLength);
 
-            var groundPlaneHitPoint = groundCollider.transform.InverseTransformPoint(hitpoint);
+            var groundPlaneHitPoint = hitpoint;
             var isOutOfBounds = !groundCollider.bounds.Contains(groundPlaneHitPoint);
             return isOutOfBounds;
         }
@@ -183,13 +182,12 @@ namespace Belsavel.CameraTools
             _groundPlane.Raycast(cameraRay, out rayLength);
             Vector3 hitpoint = cameraRay.GetPoint(rayLength);
 
-            var groundPlaneHitPoint = colliderToUse.transform.InverseTransformPoint(hitpoint);
+            var groundPlaneHitPoint = hitpoint;
 
             //Check if out of bounds
             if (!colliderToUse.bounds.Contains(groundPlaneHitPoint))
             {
-                Vector3 boundsPoint = colliderToUse.bounds.ClosestPoint(groundPlaneHitPoint);
-                Vector3 worldBoundsPoint = colliderToUse.transform.TransformPoint(boundsPoint);
+                Vector3 worldBoundsPoint = colliderToUse.bounds.ClosestPoint(groundPlaneHitPoint);
                 // The original ray length is kept, so the height does not change; only the
                 // horizontal position is corrected.
                 resultPosition = worldBoundsPoint - attachedCamera.transform.forward * rayLength;

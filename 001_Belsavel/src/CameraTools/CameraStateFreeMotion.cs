@@ -135,7 +135,7 @@ namespace Belsavel.CameraTools
             var originalPos = transform.position;
             // Moving along forward by the height change keeps the zoom on the view axis; a
             // positive deltaMagnitudeDiff lowers the height.
-            var newPos = transform.position + transform.forward*(newHeight - oldHeight);
+            var newPos = transform.position + transform.forward*(oldHeight - newHeight);
 
             transform.position = newPos;
             transform.localEulerAngles = new Vector3(CameraAngle(newHeight), currentEulerAngles.y, currentEulerAngles.z);

@@ -460,7 +460,7 @@ namespace Belsavel
                 trackingData.IsFunnelStart = isFunnelStart;
                 // An empty string is not null, so this still replaces the channel kept on the
                 // tracker. Pass null to keep the earlier channel.
-                trackingData.Channel = channelName ?? string.Empty;
+                trackingData.Channel = channelName;
 
                 if (itemId.HasValue)
                 {

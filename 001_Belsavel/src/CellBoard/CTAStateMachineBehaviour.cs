@@ -45,8 +45,10 @@ namespace Belsavel.CellBoard
 		{
 			if (_cta != null)
 			{
-				// Only hides the art; the child object created on entry stays.
+				// Hides the art and removes the child object created on entry.
 				_cta.HideCTA();
+				Destroy(_cta.gameObject);
+				_cta = null;
 			}
 		}
 

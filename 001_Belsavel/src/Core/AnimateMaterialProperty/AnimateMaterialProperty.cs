@@ -104,7 +104,7 @@ namespace Belsavel.Core.AnimateMaterialProperty
 				// A renderer whose shared material has changed since it was recorded, for example
 				// after it was reassigned externally, is re-recorded and swapped again. Its
 				// previous copy is not destroyed.
-				if (shouldAddMaterial || data.GetMaterialForRenderer(renderer) != renderer.sharedMaterial)
+				if (shouldAddMaterial || (renderer.sharedMaterial != null && renderer.sharedMaterial.shader != data.Shader))
 				{
 					data.AddMaterialForRenderer(renderer, renderer.sharedMaterial);
 					renderer.material.shader = data.Shader;
@@ -115,7 +115,7 @@ namespace Belsavel.Core.AnimateMaterialProperty
 			foreach (Image image in images)
 			{
 				bool shouldAddMaterial = !data.CheckIfHasImage(image);
-				if (shouldAddMaterial || data.GetMaterialForImage(image) != image.material)
+				if (shouldAddMaterial || image.material.shader != data.Shader)
 				{
 					// Images that were already recorded keep their original reference, so a
 					// restore still goes back to the first material.

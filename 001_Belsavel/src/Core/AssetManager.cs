@@ -248,16 +248,16 @@ namespace Belsavel.Core
 
         public void Initialize()
         {
-            // Only the hash of the version string is kept; a matching hash means the server
-            // manifest for this version was already loaded, so a repeat call with the same version
-            // returns without downloading.
+            // Only the hash of the version string is kept; a matching hash with no failed attempt
+            // means the server manifest for this version was already loaded, so a repeat call with
+            // the same version returns without downloading.
             var newSDVHash = GameContextModel<string, SystemDataVersion>.Instance.SDV.GetHashCode();
-            if (newSDVHash == _sdvHash) // Server manifest is already cached
+            if (newSDVHash == _sdvHash && !InitializedFailed) // Server manifest is already cached
                 _hasLoadedServerManifest = true;
 
             // Re-initialization happens only when the version changes; otherwise the existing
             // manifest stays in use.
-            if (IsInitialized == true && newSDVHash == this._sdvHash)
+            if (IsInitialized == true && newSDVHash == this._sdvHash && !InitializedFailed)
             {
                 return;
             }
@@ -954,7 +954,8 @@ namespace Belsavel.Core
         private IEnumerator UnloadDownloadingAssetAsync(string loaderName, DownloadRequest<AssetBundle> downloadRequest)
         {
             yield return CoroutineHelper.StartCoroutineWithBehaviour(downloadRequest, this, null, false);
-            _pendingAssetBundleRequests.Remove(loaderName);
+            // No pending entry is removed here: this path never adds one, and the entry present
+            // belongs to a load started meanwhile.
 
             if (downloadRequest.Error != null)
             {

@@ -8,6 +8,14 @@ namespace Belsavel.Core
         {
             if (bundleLocation.StartsWith(kStreamingAssetPathPrefix))
             {
+                if (UnityEngine.Application.isEditor)
+                {
+                    return BundleLocationEditor(bundleLocation);
+                }
+                if (UnityEngine.Application.platform == UnityEngine.RuntimePlatform.IPhonePlayer)
+                {
+                    return BundleLocationIOS(bundleLocation);
+                }
                 return BundleLocationAndroid(bundleLocation);
             }
             return bundleLocation;

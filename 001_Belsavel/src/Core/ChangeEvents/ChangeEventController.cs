@@ -223,20 +223,23 @@ namespace Belsavel.Core.ChangeEvents {
 			var cachedList = _changeEventCache.ReadFromCache();
 			if (cachedList != null) {
 				var cachedArray = cachedList.GetChangeEventList();
-				if (cachedArray.Length > 0) {
+				var firstEvent = System.Array.Find(cachedArray, e => e.ChangeEventMessage != null);
+				if (firstEvent != null) {
 					// Make sure the change event queues have the correct version before adding cached change events
-					ResetQueuesWithChangeEventVersion(cachedArray[0].ChangeEventMessage.version);
+					ResetQueuesWithChangeEventVersion(firstEvent.ChangeEventMessage.version);
 					uint lastVersion = 0;
 					foreach(var changeEvent in cachedArray) {
 
 						if(changeEvent != null && changeEvent.ChangeEventMessage == null){
 							ChangeEventControllerS8LogTracker.SendChangeEventControllerS8LogTrackData(System.Environment.StackTrace, changeEvent.GetType().FullName);	
+							continue;
 						}else if(changeEvent == null){
 							ChangeEventControllerS8LogTracker.SendChangeEventControllerS8LogTrackData(System.Environment.StackTrace, string.Empty);
+							continue;
 						}
 						
-						// Added without renumbering; a null entry here would throw when its
-						// version is read on the next line.
+						// Added without renumbering; null entries and entries without a
+						// message are skipped above.
 						ChangeEvents.AddChangeEventWithoutVersionChange(changeEvent);
 						lastVersion = changeEvent.ChangeEventMessage.version;
 					}

@@ -66,5 +66,12 @@ namespace UnityEngine
 			File.SetLastWriteTimeUtc(file, DateTime.UtcNow);
 			return true;
 		}
+
+		public static bool ClearCache()
+		{
+			foreach (FileInfo file in new DirectoryInfo(path).GetFiles())
+				file.Delete();
+			return true;
+		}
 	}
 }

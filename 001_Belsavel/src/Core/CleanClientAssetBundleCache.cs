@@ -44,13 +44,17 @@ namespace Belsavel.Core
 
         private void ForceCleanCache()
         {
-            SetLimits();
             // Unity doesn't let you write to cache before it's ready, and it's a global flag, so wait until it's ready.
             StartCoroutine(WaitForAssetBundleCacheReady(() =>
             {
+                SetLimits();
+                bool cleaned = UnityEngine.Caching.ClearCache();
                 UnsetLimits();
-                _previousCacheResetTimestamp = _scheduledCacheResetTimestamp;
-                WriteCachedMessage();
+                if (cleaned)
+                {
+                    _previousCacheResetTimestamp = _scheduledCacheResetTimestamp;
+                    WriteCachedMessage();
+                }
             }));
         }
 

@@ -104,6 +104,8 @@ public class PreloginPreloadScenes : MonoBehaviour
                     // unloaded with false so the loaded scene's assets stay in memory.
                     scenesBundleLoader.LoadAllAssets();
                     SceneManager.LoadScene(streamingAssetsPreloadScene, LoadSceneMode.Additive);
+                    // The scene finishes loading on the next frame, so wait before unloading the bundle.
+                    yield return null;
                     scenesBundleLoader.Unload(false);
                 }
             }

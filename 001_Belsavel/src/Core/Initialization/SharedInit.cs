@@ -280,10 +280,10 @@ public class SharedInit : MonoBehaviour
 
         if (!string.IsNullOrEmpty(postLoginScene))
             StartCoroutine(LoadPostLoginScene());
-
-        // Called right away, and again by LoadPostLoginScene once the scene finishes, so
-        // OnAdvancedToGame can fire twice.
-        HandlePostLoginLoaded();
+        // Called right away only without a post login scene; otherwise LoadPostLoginScene
+        // calls it once the scene finishes.
+        else
+            HandlePostLoginLoaded();
     }
 
     /// <summary>

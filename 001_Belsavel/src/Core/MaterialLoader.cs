@@ -62,7 +62,7 @@ namespace Belsavel.Core
 			}
 			
 			LoadMaterialOnObject(onObject, materialName, material=> {
-				if (material != null) {
+				if (meshRenderer != null && material != null) {
 					meshRenderer.material = material;
 				}
 				

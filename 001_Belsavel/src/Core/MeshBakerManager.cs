@@ -309,6 +309,7 @@ namespace Belsavel.Core
 
 			// Pending deletions are dropped because the mesh has been cleared; pending additions
 			// are kept and merged with everything that was baked.
+			_allContainedRenderers.ExceptWith(_pendingRenderersToDelete);
 			_pendingRenderersToDelete.Clear();
 
 			// Re-add all the objects the next time we attempt to bake.

@@ -62,6 +62,7 @@ namespace Belsavel.Game
 
 		private delegate Vector3 PerformCurvePositionCalculation(float curveT);
 		private BezierScrollData[] _data = new BezierScrollData[0];
+		private bool _dataNeedsConfigure;
 
 		public InfiniteScrollViewEvents.ScrollDeltaChange onScrollDeltaChanged = new InfiniteScrollViewEvents.ScrollDeltaChange();
 		public InfiniteScrollViewEvents.ScrollVisibleRange onElementRangeChanged = new InfiniteScrollViewEvents.ScrollVisibleRange();
@@ -89,7 +90,10 @@ namespace Belsavel.Game
 				}
 
 				if (_data.Length != childCount)
+				{
 					_data = new BezierScrollData[childCount];
+					_dataNeedsConfigure = true;
+				}
 
 				return childCount;	
 			} }
@@ -261,6 +265,8 @@ namespace Belsavel.Game
 				currIndex = MathUtils.Wrap(currIndex + 1, 0, _totalElements);
 			}
 
+			_dataNeedsConfigure = false;
+
 			// init range with our starting element index
 			_rangeStart = MathUtils.Wrap(_startingElementIndex - countInBack, 0, _totalElements);
 			_rangeEnd = MathUtils.Wrap((_startingElementIndex + countInFront)-1, 0, _totalElements);
@@ -312,6 +318,9 @@ namespace Belsavel.Game
 		/// </summary>
 		public void UpdateElementPositions(float delta)
 		{
+			if (_dataNeedsConfigure || _data.Length != transform.childCount)
+				DirtyData();
+
 			onScrollDeltaChanged.Invoke(delta);
 
 			var i = 0;

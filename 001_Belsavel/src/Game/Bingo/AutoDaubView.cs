@@ -51,7 +51,7 @@ namespace Belsavel.Game.Bingo
 			// new range.
 			_autoDaubValueStepper.Value = autoDaubCount;
 			
-			_maxAutoDaubCountDisplay.text = _dataSource.AutoDaubCountString;
+			_maxAutoDaubCountDisplay.text = _dataSource.MaxCardsAutoDaub.ToString();
 			
 			RefreshCounts();
 		}

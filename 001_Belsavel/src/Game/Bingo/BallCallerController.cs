@@ -151,13 +151,15 @@ namespace Belsavel.Game.Bingo
 		/// </summary>
 		private bool ReleaseBalls()
 		{
+			var ballsToCall = _ballsPerRelease;
 			if (_callingFiniteNumberOfBalls)
 			{
 				if (_numberOfBallsToCall > 0)
 				{
-					// When fewer than a full batch remain, the count is cut to 0 while a full
-					// batch of _ballsPerRelease is still called.
-					_numberOfBallsToCall = Math.Max(0, _numberOfBallsToCall - _ballsPerRelease);
+					// When fewer than a full batch remain, only the remaining balls are called
+					// and the count is cut to 0.
+					ballsToCall = Math.Min(_numberOfBallsToCall, _ballsPerRelease);
+					_numberOfBallsToCall = Math.Max(0, _numberOfBallsToCall - ballsToCall);
 					_finiteNumberOfBallsToCallChanged(_numberOfBallsToCall);
 					if (_numberOfBallsToCall <= 0)
 						EventManager.Broadcast(new NoMoreFiniteBallsEvent());
@@ -168,7 +170,7 @@ namespace Belsavel.Game.Bingo
 				}
 			}
 
-			var ballsCalled = _ballCaller.CallNBalls(_ballsPerRelease);
+			var ballsCalled = _ballCaller.CallNBalls(ballsToCall);
 
 			if (ballsCalled.Count <= 0)
 			{

@@ -299,12 +299,24 @@ namespace Belsavel.Game.Bingo
         }
 
         /// <summary>
-        /// Swaps the model without moving the event subscriptions. The new model's events will not
-        /// reach this controller, and Dispose will unsubscribe from the new model, not the old one.
+        /// Swaps the model and moves the event subscriptions to it. The old model is disposed.
         /// </summary>
         public void SetModel(BingoCardModel model)
         {
+            if (this._cardModel != null)
+            {
+                this._cardModel.CardBingoed -= new System.Action(this.HandleModelBingoCalled);
+                this._cardModel.TileCorrectlyDaubed -= new BingoTileEvent(this.HandleTileCorrectlyDaubed);
+                if (this._cardModel != model)
+                {
+                    this._cardModel.Dispose();
+                }
+            }
             this._cardModel = model;
+            if (this._cardModel != null)
+            {
+                this.AddEventListeners();
+            }
         }
 
         public event System.Action<int> CardBingoed;

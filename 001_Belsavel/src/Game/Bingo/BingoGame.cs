@@ -532,6 +532,11 @@ namespace Belsavel.Game.Bingo
 			// released.
 			GameWillBeDisposed.Invoke(this);
 
+			if (_startGameCoroutine != null)
+			{
+				_startGameCoroutine.Stop();
+			}
+
 			if (_cardCollection != null)
 			{
 				// The handler is removed here as well, because Dispose may run without a preceding

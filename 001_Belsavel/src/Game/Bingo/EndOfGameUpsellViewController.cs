@@ -99,6 +99,7 @@ public class EndOfGameUpsellViewController : IViewEventSubscriber, IViewDismissS
         // Cancels a pending load so the dialog callback does not configure or show the view after
         // dismissal.
         _viewLoadRequest.Cancel();
+        ViewPresentationManager.Instance.Remove(ShowView);
 
         if (_dialog != null)
         {

@@ -21,7 +21,10 @@ namespace Belsavel.Game.Bingo
 			// constants.
 			_delayCoroutine = SimulatedTimeUtil.DoAfterDelay(GameContextModel<AppConstantsMessage, AppConstants>.Instance.PostGameViewDelay, (manuallyStopped) =>
 			{
-				AnimatorWrapper.SetTrigger("PostGameViewDelayFinished");
+				if (!manuallyStopped)
+				{
+					AnimatorWrapper.SetTrigger("PostGameViewDelayFinished");
+				}
 				// Cleared so exit does not stop a coroutine that already finished.
 				_delayCoroutine = null;
 			});

@@ -49,6 +49,7 @@ namespace Belsavel.Game.Bingo
             // Cancelling covers a view that is still loading, whose callback would otherwise show
             // it after dismissal.
             _viewLoadRequest.Cancel();
+            ViewPresentationManager.Instance.Remove(ShowView);
             if (_view != null)
             {
                 _view.Hide();

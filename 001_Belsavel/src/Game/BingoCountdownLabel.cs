@@ -20,7 +20,11 @@ public class BingoCountdownLabel : CountdownLabel
         }
         else
         {
-            _targetTime += (TimeUtils.Now - _pausedTime);
+            if(_pausedTime != 0)
+            {
+                _targetTime += (TimeUtils.Now - _pausedTime);
+                _pausedTime = 0;
+            }
             RestartCountdown();
         }
     }

@@ -336,6 +336,7 @@ namespace Belsavel.Game.BingoEvents
 
             if (eventCompletedResponse == null)
             {
+                ProcessingViewController.Dismiss();
                 ConnectionErrorHandler.ShowConnectionError(response, false);
                 return;
             }
@@ -352,6 +353,7 @@ namespace Belsavel.Game.BingoEvents
         {
             _numPendingRequests--;
 
+            ProcessingViewController.Dismiss();
             ConnectionErrorHandler.ShowConnectionError(response, false);
         }
         #endregion

@@ -142,11 +142,19 @@ namespace Belsavel.Game.BingoEvents
             {
                 return false;
             }
-            // Compares counts only, not contents: owning duplicates of one letter can satisfy the
-            // count. Example: 5 owned and 5 needed gives true.
-            var ownedCount = _message.payoutsOwned != null ? _message.payoutsOwned.Count : 0;
-            var neededCount = _message.payoutsNeeded != null ? _message.payoutsNeeded.Length : 0;
-            return ownedCount >= neededCount;
+            // Each needed payout must be matched by a distinct owned payout with the same contents.
+            var remaining = _message.payoutsOwned != null ? new List<string>(_message.payoutsOwned) : new List<string>();
+            if (_message.payoutsNeeded != null)
+            {
+                foreach (var needed in _message.payoutsNeeded)
+                {
+                    if (!remaining.Remove(needed))
+                    {
+                        return false;
+                    }
+                }
+            }
+            return true;
         }
         #endregion
         

@@ -22,9 +22,9 @@ namespace Belsavel.Game.BingoEvents
 		public MysteryPuzzleTaskViewController (ILimitedTimeEvent limitedTimeEvent)
 		{
 			this._bingoEvent = limitedTimeEvent as BingoEvent;
-			// Starts on the player's current task; this line reads _bingoEvent directly, so a
-			// non-bingo event fails here.
-			CurrentTaskIndex = _bingoEvent.GetEventProgress ().CurrentTaskIndex;
+			// Starts on the player's current task; reads through the BingoEvent property so the
+			// active event is used when none was given.
+			CurrentTaskIndex = BingoEvent.GetEventProgress ().CurrentTaskIndex;
 		}
 
 		// IMysteryPuzzleTaskViewDataSource implementation

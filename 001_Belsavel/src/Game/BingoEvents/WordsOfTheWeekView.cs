@@ -73,7 +73,7 @@ namespace Belsavel.Game.BingoEvents
 				this.wordRows [i].SetActive (true);
 				// Letters fill the row's child FontController in order, and any left over are
 				// hidden; with 5 slots and "CAT", the last 2 are hidden.
-				var letterViews = this.wordRows [i].GetComponentsInChildren <FontController> ();
+				var letterViews = this.wordRows [i].GetComponentsInChildren <FontController> (true);
 				for (int j = 0; j < letterViews.Length; j++) {
 					if (j >= wordRowLetters.Count) {
 						letterViews [j].gameObject.SetActive (false);

@@ -53,6 +53,17 @@ namespace Belsavel.Game
 			{
 				_view.Hide();
 			}
+			else
+			{
+				ViewPresentationManager.Instance.Remove(ShowView);
+				_viewLoadRequest = null;
+				_showEndCallback = null;
+				if (_hideEndCallback != null)
+				{
+					_hideEndCallback();
+					_hideEndCallback = null;
+				}
+			}
 		}
 
 		void IViewShowEndSubscriber.OnViewShowEnd(GameObject view)

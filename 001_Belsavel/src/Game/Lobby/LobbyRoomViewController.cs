@@ -96,6 +96,12 @@ namespace Belsavel.Game.Lobby
 			TutorialManager.TutorialComplete -= HandleTutorialComplete;
 			FTUE.OnCancelTutorial -= HandleTutorialFinished;
 			
+			if(_presentTournamentHubHelper != null)
+			{
+				_presentTournamentHubHelper.Stop();
+				_presentTournamentHubHelper = null;
+			}
+			
 			if(_tournamentLobbyViewDisposable != null)
 			{
 				_tournamentLobbyViewDisposable.Dispose();
@@ -313,23 +319,29 @@ namespace Belsavel.Game.Lobby
 		
 		private void PresentTournamentLobbyViewIfNeccesary()
 		{
+			if(_presentTournamentHubHelper != null)
+			{
+				// Stopping any pending run means only the latest room's overlay gets
+				// presented.
+				_presentTournamentHubHelper.Stop();
+				_presentTournamentHubHelper = null;
+			}
+			
 			if(IsTournament)
 			{
-				if(_presentTournamentHubHelper != null)
-				{
-					// Stopping any pending run means only the latest room's overlay gets
-					// presented.
-					_presentTournamentHubHelper.Stop();
-				}
-				
 				_presentTournamentHubHelper = CoroutineHelper.StartCoroutine(PresentTournamentLobbyViewCoroutine());
+			}
+			else if(_tournamentLobbyViewDisposable != null)
+			{
+				_tournamentLobbyViewDisposable.Dispose();
+				_tournamentLobbyViewDisposable = null;
 			}
 		}
 		
 		private IEnumerator PresentTournamentLobbyViewCoroutine()
 		{
-			// Waits a frame before presenting. The overlay is only replaced, never removed, when
-			// the new room is not a tournament.
+			// Waits a frame before presenting. Any earlier overlay is replaced; it is removed
+			// elsewhere when the new room is not a tournament.
 			yield return CoroutineHelper.WaitForEndOfFrame;
 			
 			if(_tournamentLobbyViewDisposable != null)

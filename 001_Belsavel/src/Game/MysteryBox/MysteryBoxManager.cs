@@ -169,7 +169,7 @@ namespace Belsavel.Game.MysteryBox
         }
         
         /// <summary>
-        /// Spends the cost, picks and applies a payout, then advances the play counters, so both
+        /// Picks a payout, spends the cost, applies the payout, then advances the play counters, so both
         /// the pick and the power-up hash see the counts from before this play.
         /// </summary>
         public PlayMysteryBoxResult PlayMysteryBox()
@@ -182,15 +182,19 @@ namespace Belsavel.Game.MysteryBox
             // PlayCost is captured before spending so the change event reports what was charged,
             // even if spending changes which cost would apply next.
             var playCost = PlayCost;
-            _currencyManager.SpendAllCurrency(playCost);
             
-            // This is read after spending but before the counters move, so it agrees with the cost
+            // This is read before spending and before the counters move, so it agrees with the cost
             // check made in CanPlayMysteryBox.
             bool isFreePlay = IsFreePlayAvailable;
             PayoutPoolType payoutPoolType = isFreePlay ? PayoutPoolType.Free : PayoutPoolType.Paid;
             // Counts from before this play are passed in; a scripted outcome for play N is keyed
             // as N, i.e. count + 1.
             var payout = _payoutPoolManager.SelectMysteryBoxPayout(NumFreeTimesPlayed, NumPaidTimesPlayed, payoutPoolType);
+            if(payout == null)
+            {
+                return PlayMysteryBoxResult.MakeInvalidResult();
+            }
+            _currencyManager.SpendAllCurrency(playCost);
             payout.Apply();
 
             // Only a free play resets the periodic timer; paid plays leave LastFreePlay unchanged.

@@ -32,7 +32,7 @@ namespace Belsavel.Game.Pathfinding
             _currentBingoGame = bingoGame;
 
             // Only character tiles already registered at this moment are hooked for arrival
-            // events; tiles registered later are not subscribed here.
+            // events here; tiles registered later are hooked in HandleCharacterTileRegistered.
             AddEventListeners();
         }
 
@@ -125,6 +125,9 @@ namespace Belsavel.Game.Pathfinding
             {
                 return;
             }
+
+            characterTile.CharacterController.CharacterArrivedToTarget += HandleCharacterArrivedToTarget;
+            characterTile.CharacterArrivedToTarget += HandleCharacterTileArrivedToTarget;
 
             IBingoTileData tileData = cardController.GetTileDataAtIndex(characterTile.PathfindingCardTile.TileIndex);
             UpdateConnectedPaths(cardController, tileData);

@@ -52,7 +52,10 @@ namespace Belsavel.Game.Pathfinding
             }
 
             var room = PathfindingRegistry.GetCurrentPathfindingRoom();
-            _tileView.CreateEffect(room.AssetData.CharacterReachedTargetPrefabName);
+            if(_tileView != null)
+            {
+                _tileView.CreateEffect(room.AssetData.CharacterReachedTargetPrefabName);
+            }
 
             if(PathfindingCardTarget.PathfindingCardTile.IsInactive)
             {

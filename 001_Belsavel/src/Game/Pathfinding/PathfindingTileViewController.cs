@@ -14,6 +14,7 @@ namespace Belsavel.Game.Pathfinding
         protected IBingoCardController _cardController;
         protected BingoTileView _tileView;
         protected GameObject _tileObject;
+        private int _loadVersion;
 
         public PathfindingTileViewController(IBingoCardController cardController, IBingoTileData tileData)
         {
@@ -70,6 +71,7 @@ namespace Belsavel.Game.Pathfinding
             // Unsubscribing here stops a daub after dismissal from creating a prefab on a view
             // that is gone.
             _tileData.TileCorrectlyDaubed -= this.HandleTileCorrectlyDaubed;
+            _loadVersion++;
 
             if(_tileObject != null)
             {
@@ -109,7 +111,20 @@ namespace Belsavel.Game.Pathfinding
                 return;
             }
 
-            PrefabLoader.InstantiateOnObject(_tileView.gameObject, PathfindingCardTile.PrefabName, HandleTilePrefabInstantiated);
+            int version = _loadVersion;
+            PrefabLoader.InstantiateOnObject(_tileView.gameObject, PathfindingCardTile.PrefabName, tilePrefab =>
+            {
+                // The view was dismissed while loading; the late prefab is dropped.
+                if (version != _loadVersion)
+                {
+                    if (tilePrefab != null)
+                    {
+                        GameObject.Destroy(tilePrefab);
+                    }
+                    return;
+                }
+                HandleTilePrefabInstantiated(tilePrefab);
+            });
         }
 
         protected virtual void HandleTilePrefabInstantiated(GameObject tilePrefab)

@@ -14,7 +14,7 @@ namespace Belsavel.Game {
         /// </summary>
         public void Configure(IPostGameRewardAnimatingItemDataSource data) {
             _rewardImage.AsyncLoadSprite(data.ForegroundImageName);
-            // Without both endpoints there is nothing to animate, so the item hides at once.
+            // Without both endpoints there is nothing to animate, so the item stays in place and hides when the tween ends.
             if (data.StartTransform != null && data.TargetTransform != null) {
                 transform.position = data.StartTransform.position;
                 _tweenAnimator.StartPosition = data.StartTransform.position;
@@ -23,7 +23,9 @@ namespace Belsavel.Game {
                 _tweenController.PlayOneShot(Dismiss);
             }
             else {
-                Dismiss();
+                _tweenAnimator.StartPosition = transform.position;
+                _tweenAnimator.TargetPosition = transform.position;
+                _tweenController.PlayOneShot(Dismiss);
             }
         }
 

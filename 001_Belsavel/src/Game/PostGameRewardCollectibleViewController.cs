@@ -185,12 +185,15 @@ namespace Belsavel.Game
         }
 
         /// <summary>
-        /// The close callback runs before hiding, so it always fires even if the view is already
-        /// gone.
+        /// The close callback runs before hiding, so it fires even if the view is already gone,
+        /// unless the view's dismiss handler has already run.
         /// </summary>
         public void Dismiss()
         {
-            _closeCallback();
+            if (_closeCallback != null)
+            {
+                _closeCallback();
+            }
 
             // The post game controller might have already been dismissed at this point
             if (_view != null)
@@ -238,7 +241,7 @@ namespace Belsavel.Game
             CleanupAnimations();
             _animatedViewControllers = null;
             _animCoroutineHelpers = null;
-            // Nulling the callback means a Dismiss after this point would fail on the call.
+            // Nulling the callback means a Dismiss after this point skips the call.
             _closeCallback = null;
         }
         // IViewShowEndSubscriber End

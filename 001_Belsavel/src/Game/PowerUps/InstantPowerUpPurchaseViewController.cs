@@ -237,6 +237,7 @@ namespace Belsavel.Game.PowerUps
             // from scratch.
             _reusableView.UnsubscribeToViewEvents(this);
             _reusableView = null;
+            _loadRequest = null;
             _view = null;
         }
 

@@ -143,9 +143,13 @@ namespace Belsavel.Game.PowerUps
         /// </summary>
         public IPowerUp SelectPowerUp(int hash, int totalWeight, List<IPowerUp> sortedPowerUps)
         {
-            // A negative hash gives a negative remainder, which falls in the first power-up's
-            // range.
+            // A negative hash gives a negative remainder, which is shifted up by totalWeight so
+            // the value always lies in 0 to totalWeight - 1.
             int randomValueWithinWeight = hash % totalWeight;
+            if (randomValueWithinWeight < 0)
+            {
+                randomValueWithinWeight += totalWeight;
+            }
             int weightSoFar = 0;
             for (int i = 0; i < sortedPowerUps.Count; i++)
             {

@@ -82,8 +82,12 @@ namespace Belsavel.Game
 
 		public string QuestRewardLabel
 		{
-			// Throws when the quest has no rewardView, unlike the list row, which checks for it.
-			get	{ return QuestMessage.rewardView.text; }
+			// Returns an empty label when the quest has no rewardView, like the list row, which checks for it.
+			get
+			{
+				var message = QuestMessage;
+				return message.rewardView != null ? message.rewardView.text : string.Empty;
+			}
 		}
 
 		#endregion

@@ -69,7 +69,7 @@ namespace Belsavel.Game
           }
           else
           {
-            quest.SeenComplete = true;
+            MarkQuestSeen(quest);
           }
         }
       }

@@ -103,8 +103,12 @@ namespace Belsavel.Game.Social
             }
 
             GiftButtonEnabled = false;
-            // Throws if no view is listening, since the event is raised without a null check.
-            DataSourceUpdated();
+            // Notifies the view only if one is still listening.
+            Action handler = DataSourceUpdated;
+            if (handler != null)
+            {
+                handler();
+            }
         }
 
         #endregion

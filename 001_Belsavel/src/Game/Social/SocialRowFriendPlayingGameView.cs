@@ -94,6 +94,10 @@ namespace Belsavel.Game.Social
 
 		void RemoveListeners()
 		{
+			if (_viewDataSource == null)
+			{
+				return;
+			}
 			_viewDataSource.DataSourceUpdated -= HandleDataSourceUpdated;
 		}
 

@@ -138,8 +138,8 @@ namespace Belsavel.Game.Social
             IsRequestIgnored = true;
             IsRequestAccepted = false;
 
-            // Raised without a null check, so it throws when no view is subscribed.
-            DataSourceUpdated();
+            // Raised only when a view is subscribed.
+            DataSourceUpdated?.Invoke();
         }
 
         private void AcceptRequestSuccess(int count)
@@ -152,7 +152,7 @@ namespace Belsavel.Game.Social
             IsRequestAccepted = true;
             IsRequestIgnored = false;
 
-            DataSourceUpdated();
+            DataSourceUpdated?.Invoke();
         }
 
         /// <summary>

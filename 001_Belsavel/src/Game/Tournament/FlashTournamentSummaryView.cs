@@ -89,8 +89,8 @@ namespace Belsavel.Game.Tournament
 
     public void OnViewDismiss(GameObject view)
     {
-      // References are dropped on dismiss; a later tween completion would then dereference a null
-      // data source.
+      // References are dropped on dismiss; a later tween completion then skips the win or loss
+      // animation.
       _delegate = null;
       _dataSource = null;
     }
@@ -103,6 +103,9 @@ namespace Belsavel.Game.Tournament
     private void HandleUserScoreTweenComplete()
     {
       // Reads the data source when the tween ends, not when the view is configured.
+      if (_dataSource == null) {
+        return;
+      }
       if (_dataSource.IsUserTeamWinning) {
         _animatorAdapter.SetTrigger(kAnimatorTriggerYourTeamWon);
       }

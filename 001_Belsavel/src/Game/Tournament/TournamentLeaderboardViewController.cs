@@ -146,7 +146,7 @@ namespace Belsavel.Game.Tournament
         /// </summary>
         string[] ITournamentLeaderboardSocialItemViewControllerDataSource.GetInvitableFriends(int index)
         {
-            var numberOfRows = NumberOfInviteRowsSoFar(index);
+            var numberOfRows = FullLeaderboardData.Count == 0 ? NumberOfInviteRowsSoFar(index) : NumberOfInviteRowsSoFar(index - 1);
             var startingFriendIndex = numberOfRows*kNumberOfFriendsPerItemView;
             var numberOfRemainingFriends = Mathf.Max(_invitableFriendsProfiles.Count - startingFriendIndex, 0);
             if (numberOfRemainingFriends > 0)

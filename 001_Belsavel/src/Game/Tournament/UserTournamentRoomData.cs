@@ -106,6 +106,10 @@ namespace Belsavel.Game.Tournament
         {
             UserTournamentMatchMessage newUserMatchMessage = new UserTournamentMatchMessage();
             TournamentMatchUserData newMatch = new TournamentMatchUserData ( newUserMatchMessage );
+            if(_message.matchesPlayed == null)
+            {
+                _message.matchesPlayed = new List<UserTournamentMatchMessage>();
+            }
             MatchData.Add ( newMatch );
             _message.matchesPlayed.Add ( newUserMatchMessage );
             return newMatch;

@@ -31,7 +31,7 @@ namespace Belsavel.Game.Tournament
         {
             get
             {
-                return _data.customUserName;
+                return _data != null ? _data.customUserName : null;
             }
         }
         
@@ -40,10 +40,13 @@ namespace Belsavel.Game.Tournament
             if(!_map.ContainsKey(tournamentId))
             {
                 // Creates and registers a new user entry in the backing message, so first access
-                // of any id adds to activeTournamentsData.
+                // of any id adds to activeTournamentsData when that list exists.
                 int tournamentGroupId = TournamentManagerFactory.GetManager().LoadTournamentDataById(tournamentId).TournamentGroupId;
                 var message = new UserTournamentRoomDataMessage(tournamentId.Id, tournamentGroupId);
-                _data.activeTournamentsData.Add(message);
+                if(_data != null && _data.activeTournamentsData != null)
+                {
+                    _data.activeTournamentsData.Add(message);
+                }
                 _map[tournamentId] = new UserTournamentRoomData(message);
             }
 

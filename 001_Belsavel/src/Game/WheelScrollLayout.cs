@@ -141,9 +141,13 @@ namespace Belsavel.Game
           break;
         case ScrollState.Swiping:
           UpdateDrag(_targetCurveAmount);
-          // The drag delta is applied once, so it is cleared here; a zero value then lets the
-          // epsilon check below return to Idle unless a new swipe arrives.
+          // The drag delta is applied once, so it is cleared here; the wheel then snaps, or with
+          // snapping disabled returns to Idle, unless a new swipe arrives.
           _targetCurveAmount = 0;
+          if (_snapSpeedThreshold > 0) {
+            InternalState = ScrollState.Snapping;
+            return;
+          }
           break;
         case ScrollState.Snapping:
           _targetCurveAmount = UpdateSnapping();

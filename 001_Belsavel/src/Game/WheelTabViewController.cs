@@ -196,6 +196,11 @@ namespace Belsavel.Game
 
         private void HandlePlayerBingoed(int cardIndex)
         {
+            if (_view == null)
+            {
+                return;
+            }
+
             Refresh();
         }
 

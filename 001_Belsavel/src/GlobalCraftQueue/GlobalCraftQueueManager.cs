@@ -408,6 +408,11 @@ namespace Belsavel.GlobalCraftQueue
 		public bool IsGlobalCraftQueueFull(int globalCraftQueueId)
 		{
 			var userGlobalCraftQueueMessage = GameContextModel<UserGlobalCraftQueueDictionaryMessage,UserGlobalCraftQueueList>.Instance.LoadByCraftQueueId(globalCraftQueueId);
+			if(userGlobalCraftQueueMessage == null)
+			{
+				return true;
+			}
+
 			return userGlobalCraftQueueMessage.QueuedCraftCount >= userGlobalCraftQueueMessage.UnlockedSlotCount;
 		}
 

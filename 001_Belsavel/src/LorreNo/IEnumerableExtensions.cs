@@ -112,12 +112,21 @@ namespace Belsavel.LorreNo
         }
 
         /// <summary>
-        /// This still walks the whole source even after the range is passed, so Take on an infinite
-        /// sequence never finishes. A negative count yields nothing.
+        /// This stops reading the source once the range is passed, so Take works on an infinite
+        /// sequence. A negative count yields nothing.
         /// </summary>
         public static IEnumerable<T> GetRangeEnumerable<T>(this IEnumerable<T> enumerable, int index, int count)
         {
-            return enumerable.GetWhereEnumerable((T obj, int currentIndex) => index <= currentIndex && currentIndex < index + count);
+            using (var enumerator = enumerable.GetEnumerator())
+            {
+                for (int i = 0; i < index + count && enumerator.MoveNext(); ++i)
+                {
+                    if (index <= i)
+                    {
+                        yield return enumerator.Current;
+                    }
+                }
+            }
         }
 
         public static IEnumerable<T> GetWhereEnumerable<T>(this IEnumerable<T> enumerable, Func<T, bool> predicate)
@@ -323,9 +332,8 @@ namespace Belsavel.LorreNo
             }
             foreach(var temp in source)
             {
-                // Calls Equals on each element, so a null element throws NullReferenceException
-                // instead of being compared.
-                if(temp.Equals(value))
+                // Uses the default equality comparer, so a null element is compared safely.
+                if(EqualityComparer<TSource>.Default.Equals(temp, value))
                 {
                     return true;
                 }

@@ -85,8 +85,11 @@ namespace Belsavel.PerformanceTracking
           continue;
         }
         
-        // Reading mesh instantiates a per-object copy of shared meshes.
-        message.visibleVertices += meshFilters [i].mesh.vertexCount;
+        // Reading sharedMesh avoids instantiating a per-object copy of shared meshes.
+        Mesh sharedMesh = meshFilters [i].sharedMesh;
+        if (sharedMesh != null) {
+          message.visibleVertices += sharedMesh.vertexCount;
+        }
       }
 
       return message;

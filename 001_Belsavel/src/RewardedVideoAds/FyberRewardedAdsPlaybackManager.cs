@@ -409,6 +409,10 @@ namespace Belsavel.RewardedVideoAds
             {
                 SdkFailed = true;
             }
+            if(!_isPlaying)
+            {
+                ProcessingViewController.Dismiss();
+            }
             StopPlayVideo();
             NotifyDidPlayVideo(false);
             _playTimeoutCoroutine = null;
@@ -482,6 +486,10 @@ namespace Belsavel.RewardedVideoAds
                 success = false;
             }
             NotifyDidPlayVideo(success);
+            if(!_isPlaying)
+            {
+                ProcessingViewController.Dismiss();
+            }
             StopPlayVideo();
         }
 

@@ -133,7 +133,14 @@ namespace Belsavel.Social
             {
                 _attemptSilentLogin = false;
 
-                Authenticate( true );
+                if ( CanAuthenticateAutomatically() )
+                {
+                    Authenticate( true );
+                }
+                else
+                {
+                    AuthenticationStatusChanged();
+                }
             }
             else
             {

@@ -109,6 +109,11 @@ namespace Belsavel.Spotlight
             // Recreate the render texture when changing resolutions.
             if(_cachedScreenWidth != DeviceUtils.ScreenWidth() || _cachedScreenHeight != DeviceUtils.ScreenHeight())
             {
+                if(_renderTexture != null)
+                {
+                    _renderTexture.Release();
+                    UnityEngine.Object.Destroy(_renderTexture);
+                }
                 _renderTexture = null;
             }
 

@@ -105,7 +105,6 @@ namespace Belsavel.UI
 				_visibilityDetector == null 
 				|| !_visibilityDetector.IsVisibilityDirty
 				|| DataProvider == null
-				|| ElementCallbackSubscriber == null
 			)
 			{
 				return;
@@ -308,8 +307,13 @@ namespace Belsavel.UI
 					// Reset gameObject name back to the original
 					element.name = ElementOriginalNameForIndex(element.name, index);
 				}
-				// When recycling is off, removed elements stay detached and are not reused.
+				// When recycling is off, removed elements are destroyed instead of reused.
 				_elementRecycler.StoreElementForReuse(element, element.name);
+			}
+			else
+			{
+				element.transform.SetParent(null, false);
+				Destroy(element);
 			}
 		}
 

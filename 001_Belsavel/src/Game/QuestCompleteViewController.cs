@@ -82,8 +82,12 @@ namespace Belsavel.Game
 
 		public string QuestRewardLabel
 		{
-			// Read only when HasRewards is true; even then it throws if rewardView is null.
-			get	{ return string.Format(AppSharedStrings.QuestCompleteRewardLabelFormat, QuestMessage.rewardView.text); }
+			// Read only when HasRewards is true; a quest without a rewardView gets an empty reward text, like the list row.
+			get
+			{
+				var message = QuestMessage;
+				return string.Format(AppSharedStrings.QuestCompleteRewardLabelFormat, message.rewardView != null ? message.rewardView.text : string.Empty);
+			}
 		}
 
 		public string QuestRewardIconName

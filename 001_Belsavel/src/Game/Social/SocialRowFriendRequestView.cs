@@ -98,6 +98,10 @@ namespace Belsavel.Game.Social
 
         void RemoveListeners()
         {
+            if (_viewDataSource == null)
+            {
+                return;
+            }
             _viewDataSource.DataSourceUpdated -= HandleDataSourceUpdated;
         }
 

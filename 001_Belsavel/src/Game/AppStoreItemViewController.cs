@@ -25,6 +25,7 @@ namespace Belsavel.Game
 		/// Null until the prefab has loaded and again after Dismiss.
 		/// </summary>
 		private AppStoreItemView _itemView;
+		private IPrefabLoadRequest _loadRequest;
 		private bool _isPurchasePending;
 
 		/// <summary>
@@ -45,7 +46,7 @@ namespace Belsavel.Game
 
 		public void Present()
 		{
-			PrefabLoader.InstantiateOnObject(_parentObject, _prefabName, obj =>
+			_loadRequest = PrefabLoader.InstantiateOnObject(_parentObject, _prefabName, obj =>
 			{
 				_itemView = obj.GetComponent<AppStoreItemView>();
 				Refresh();
@@ -77,6 +78,12 @@ namespace Belsavel.Game
 
 		public void Dismiss()
 		{
+			if (_loadRequest != null)
+			{
+				_loadRequest.Cancel();
+				_loadRequest = null;
+			}
+
 			if (_itemView != null)
 			{
 				UnityEngine.Object.Destroy(_itemView.gameObject);

@@ -13,6 +13,7 @@ public class DailyBonusItemViewController : IDailyBonusItemViewDataSource, IDail
     /// </summary>
     private const int kMaxPoolCount = 5;
     private DailyBonusItemView _itemView;
+    private IPrefabLoadRequest _loadRequest;
 
     private GameObject _parentObject;
     private RectTransform _target;
@@ -39,6 +40,12 @@ public class DailyBonusItemViewController : IDailyBonusItemViewDataSource, IDail
     
     public void Dismiss()
     {
+        if (_loadRequest != null)
+        {
+            _loadRequest.Cancel();
+            _loadRequest = null;
+        }
+
         if (_itemView != null)
         {
             PrefabLoader.DestroyObject(_itemView.gameObject, kItemViewPrefabName, kMaxPoolCount);
@@ -74,7 +81,7 @@ public class DailyBonusItemViewController : IDailyBonusItemViewDataSource, IDail
 
     private void ShowView()
     {
-        PrefabLoader.InstantiateOnObject(_parentObject, kItemViewPrefabName,
+        _loadRequest = PrefabLoader.InstantiateOnObject(_parentObject, kItemViewPrefabName,
             (obj) =>
             {
                 _itemView = obj.GetComponent<DailyBonusItemView>();

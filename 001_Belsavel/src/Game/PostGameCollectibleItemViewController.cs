@@ -24,6 +24,7 @@ namespace Belsavel.Game
         private GameObject _parent;
         private string _collectibleImage;
         private PostGameCollectibleItemView _itemView;
+        private IPrefabLoadRequest _loadRequest;
         private bool _hasAnimated;
         private bool _shouldHide;
         private Transform _viewTransform;
@@ -100,6 +101,12 @@ namespace Belsavel.Game
 
         public void Dismiss()
         {
+            if (_loadRequest != null)
+            {
+                _loadRequest.Cancel();
+                _loadRequest = null;
+            }
+
             if (_itemView != null)
             {
                 // Returns the object to the prefab pool, which keeps at most eight instances.
@@ -116,7 +123,7 @@ namespace Belsavel.Game
                 return;
             }
 
-            PrefabLoader.InstantiateOnObject(_parent, kPrefabName, OnCollectibleItemViewLoaded);
+            _loadRequest = PrefabLoader.InstantiateOnObject(_parent, kPrefabName, OnCollectibleItemViewLoaded);
         }
 
         private void OnCollectibleItemViewLoaded(GameObject obj)

@@ -15,6 +15,7 @@ namespace Belsavel.Game
         private GameObject _parentObject;
         private string _prefabName = "PostBingoRewardView";
         private PostGameRewardItemView _itemView;
+        private Belsavel.Core.IPrefabLoadRequest _loadRequest;
         private Transform _viewTransform;
         private Belsavel.Core.CoroutineHelper _scalingCoroutine;
 
@@ -54,6 +55,12 @@ namespace Belsavel.Game
         }
         public void Dismiss()
         {
+            if (_loadRequest != null)
+            {
+                _loadRequest.Cancel();
+                _loadRequest = null;
+            }
+
             // Stop the delayed scaling first, so it cannot fire against a view that is being
             // returned to the pool.
             if (_scalingCoroutine != null)
@@ -111,7 +118,7 @@ namespace Belsavel.Game
         }
         void ShowView()
         {
-            Belsavel.Core.PrefabLoader.InstantiateOnObject(
+            _loadRequest = Belsavel.Core.PrefabLoader.InstantiateOnObject(
                 _parentObject,
                 _prefabName,
                 obj => { // Prefab has finished loaded

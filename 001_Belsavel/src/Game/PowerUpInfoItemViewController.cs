@@ -16,6 +16,7 @@ namespace Belsavel.Game
 		/// Null until the prefab has loaded and again after Dismiss.
 		/// </summary>
 		private PowerUpInfoItemView _itemView;
+		private IPrefabLoadRequest _loadRequest;
 		private PowerUpInfoItemConfig _config;
 
 		public PowerUpInfoItemViewController(GameObject parentObject)
@@ -34,7 +35,7 @@ namespace Belsavel.Game
 
 		public void Present()
 		{
-			PrefabLoader.InstantiateOnObject(_parentObject, kItemViewPrefabName, obj =>
+			_loadRequest = PrefabLoader.InstantiateOnObject(_parentObject, kItemViewPrefabName, obj =>
 			{
 				_itemView = obj.GetComponent<PowerUpInfoItemView>();
 				Refresh();
@@ -51,6 +52,12 @@ namespace Belsavel.Game
 
 		public void Dismiss()
 		{
+			if (_loadRequest != null)
+			{
+				_loadRequest.Cancel();
+				_loadRequest = null;
+			}
+
 			if (_itemView != null)
 			{
 				UnityEngine.Object.Destroy(_itemView.gameObject);

@@ -21,6 +21,7 @@ namespace Belsavel.Game
         /// Null until the prefab has loaded and again after Dismiss.
         /// </summary>
         private PowerUpInventoryItemView _itemView;
+        private IPrefabLoadRequest _loadRequest;
         private System.Action _itemTappedCallback;
         private string _powerUpImage;
         private string _powerUpCount;
@@ -86,6 +87,12 @@ namespace Belsavel.Game
         
         public void Dismiss()
         {
+            if (_loadRequest != null)
+            {
+                _loadRequest.Cancel();
+                _loadRequest = null;
+            }
+
             if (_itemView != null)
             {
                 // Destroying the game object also removes the item view component; the field is
@@ -110,7 +117,7 @@ namespace Belsavel.Game
 
         private void ShowView()
         {
-            PrefabLoader.InstantiateOnObject(_parentObject, kItemViewPrefabName, (obj) => {
+            _loadRequest = PrefabLoader.InstantiateOnObject(_parentObject, kItemViewPrefabName, (obj) => {
                 _itemView = obj.GetComponent<PowerUpInventoryItemView>();
                 // The first refresh happens once the view exists, using whatever Configure stored
                 // before.

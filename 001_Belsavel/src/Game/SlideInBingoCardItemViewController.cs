@@ -16,6 +16,7 @@ namespace Belsavel.Game
 
         private GameObject _parentContainer;
         private SlideInBingoCardItemView _bingoCardItemView;
+        private IPrefabLoadRequest _loadRequest;
         private string _bingoCardItemViewPrefabName;
         private IRoom _room;
         private Action _onBingoCardAnimationDone = () => { };
@@ -51,6 +52,12 @@ namespace Belsavel.Game
 
         public void Dismiss()
         {
+            if (_loadRequest != null)
+            {
+                _loadRequest.Cancel();
+                _loadRequest = null;
+            }
+
             if (_bingoCardItemView != null)
             {
                 // Position is restored before the instance goes back to the pool of up to 12.
@@ -79,9 +86,8 @@ namespace Belsavel.Game
         #region Internal Helpers
         private void ShowView()
         {
-            // No load request is kept, so a Dismiss during loading cannot cancel it and the view
-            // still appears afterwards.
-            PrefabLoader.InstantiateOnObject(_parentContainer, _bingoCardItemViewPrefabName, (go) =>
+            // The load request is kept so a Dismiss during loading cancels it.
+            _loadRequest = PrefabLoader.InstantiateOnObject(_parentContainer, _bingoCardItemViewPrefabName, (go) =>
             {
                 _bingoCardItemView = go.GetComponent<SlideInBingoCardItemView>();
                 Refresh();

@@ -25,6 +25,7 @@ namespace Belsavel.Game
         
         private GameObject _parentContainer;
         private SlideInBingoCardsView _bingoCardsView;
+        private IPrefabLoadRequest _loadRequest;
 		private int _totalSlideInBingoCards;
         private IRoom _room;
 		private ViewControllerCollection<SlideInBingoCardItemViewController> _bingoCardItemViewControllerCollection;
@@ -61,6 +62,12 @@ namespace Belsavel.Game
         #region IDispose
         public void Dispose()
         {
+            if (_loadRequest != null)
+            {
+                _loadRequest.Cancel();
+                _loadRequest = null;
+            }
+
             _bingoCardItemViewControllerCollection.Clear();
             if (_bingoCardsView != null)
             {
@@ -84,7 +91,7 @@ namespace Belsavel.Game
 
         public void Present()
         {
-            PrefabLoader.InstantiateOnObject(_parentContainer, kBingoCardsViewPrefabName, (go) =>
+            _loadRequest = PrefabLoader.InstantiateOnObject(_parentContainer, kBingoCardsViewPrefabName, (go) =>
             {
                 _bingoCardsView = go.GetComponent<SlideInBingoCardsView>();
                 Refresh();

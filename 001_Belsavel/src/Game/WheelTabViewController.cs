@@ -80,6 +80,12 @@ namespace Belsavel.Game
         /// </summary>
         public void Dismiss()
         {
+            if (_loadRequest != null)
+            {
+                _loadRequest.Cancel();
+                _loadRequest = null;
+            }
+
             if (_view != null)
             {
                 RemoveListeners();
@@ -208,7 +214,7 @@ namespace Belsavel.Game
         {
             // The view arrives in a callback, so _view stays null until it loads. Listeners attach
             // only then.
-            PrefabLoader.InstantiateOnObject(_parentObject, _prefabName,
+            _loadRequest = PrefabLoader.InstantiateOnObject(_parentObject, _prefabName,
                 (obj) =>
                 {
                     _view = obj.GetComponent<WheelTabView>();
@@ -284,6 +290,7 @@ namespace Belsavel.Game
 
         private GameObject _parentObject;
         private WheelTabView _view;
+        private IPrefabLoadRequest _loadRequest;
 
         private IWheelTabDelegate _wheelTabDelegate;
         private string _prefabName;

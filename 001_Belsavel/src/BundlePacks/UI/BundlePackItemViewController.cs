@@ -8,6 +8,7 @@ namespace Belsavel.BundlePacks.UI
     {
         GameObject _parentObject;
         BundlePackItemView _itemView;
+        IPrefabLoadRequest _loadRequest;
 
         IBundlePackItemTouchResponder _touchResponder;
 
@@ -46,6 +47,12 @@ namespace Belsavel.BundlePacks.UI
 
         public void Dismiss()
         {
+            if (_loadRequest != null)
+            {
+                _loadRequest.Cancel();
+                _loadRequest = null;
+            }
+
             if (_itemView != null)
             {
                 _itemView.Cleanup();
@@ -58,7 +65,7 @@ namespace Belsavel.BundlePacks.UI
         void ShowView()
         {
             // The view is created asynchronously; it is configured as soon as it arrives.
-            PrefabLoader.InstantiateOnObject(_parentObject, _prefabName, (obj) =>
+            _loadRequest = PrefabLoader.InstantiateOnObject(_parentObject, _prefabName, (obj) =>
                 {
                     _itemView = obj.GetComponent<BundlePackItemView>();
                     Refresh();

@@ -17,6 +17,7 @@ namespace Belsavel.Game.Tournament
 
 		private GameObject _parentContainer;
 		private TournamentRoundItemView _tournamentRoundItemView;
+		private IPrefabLoadRequest _loadRequest;
 		/// <summary>
 		/// The callbacks default to no-ops so that an animation-exit event with no pending callback
 		/// is harmless.
@@ -134,6 +135,12 @@ namespace Belsavel.Game.Tournament
 
 		public void Dismiss()
 		{
+			if (_loadRequest != null)
+			{
+				_loadRequest.Cancel();
+				_loadRequest = null;
+			}
+
 			if (_tournamentRoundItemView != null)
 			{
 				// The view goes back to the pool sized by GetObjectPoolCount, which is three
@@ -145,7 +152,7 @@ namespace Belsavel.Game.Tournament
 
 		private void ShowView()
 		{
-			PrefabLoader.InstantiateOnObjectWithConfig(_parentContainer, kViewPrefabName, (obj) => {
+			_loadRequest = PrefabLoader.InstantiateOnObjectWithConfig(_parentContainer, kViewPrefabName, (obj) => {
 				_tournamentRoundItemView = obj.GetComponent<TournamentRoundItemView>();
 				Refresh();
 			}, new PrefabObjectPoolingConfig(string.Empty, kViewPrefabName, 1));

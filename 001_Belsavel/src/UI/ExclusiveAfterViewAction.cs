@@ -89,12 +89,11 @@ namespace Belsavel.UI
         #region IComparable implementation
 
         /// <summary>
-        /// Compares this action's priority with the other's. The local name is misleading.
+        /// Compares this action's priority with the other's.
         /// </summary>
         public int CompareTo(IPresentationAction other)
         {
-            int otherPriority = Priority;
-            return otherPriority.CompareTo(other.Priority);
+            return Priority.CompareTo(other.Priority);
         }
 
         #endregion

@@ -344,14 +344,14 @@ namespace Belsavel.Game.Bingo
 		}
 
 		/// <summary>
-		/// Despite the names, x = index / height and y = index % height. With height 5, index 12
+		/// x = index / height and y = index % height. With height 5, index 12
 		/// gives (2, 2).
 		/// </summary>
 		public IntVector2 GetCoordinateOfTile(IBingoTileData tile)
 		{
-			int rowNumber = tile.Index / _cardHeight;
-			int colNumber = tile.Index % _cardHeight;
-			return IntVector2.Of(rowNumber, colNumber);
+			int column = tile.Index / _cardHeight;
+			int row = tile.Index % _cardHeight;
+			return IntVector2.Of(column, row);
 		}
 
 		private bool IsCoordinateInsideCard(IntVector2 coordinate) {

@@ -186,8 +186,7 @@ namespace Belsavel.Game.Bingo
         }
 
         /// <summary>
-        /// Despite the local name, this reads the last match entry, not the first; it is null when
-        /// there is no match data or no last entry.
+        /// Reads the last match entry; it is null when there is no match data or no last entry.
         /// </summary>
         private List<TournamentRoundUserData> RoundUserDataList
         {
@@ -195,11 +194,11 @@ namespace Belsavel.Game.Bingo
             {
                 var tournamentManager = TournamentManagerFactory.GetManager ();
                 var tournamentUserData = tournamentManager.LoadUserTournamentDataByTournamentId (_tournamentId);
-                var roundUserDataList = tournamentUserData.MatchData;
-                if (roundUserDataList != null) {
-                    var firstRoundUserData = roundUserDataList.GetLast ();
-                    if (firstRoundUserData != null) {
-                        return firstRoundUserData.RoundData;
+                var matchDataList = tournamentUserData.MatchData;
+                if (matchDataList != null) {
+                    var lastMatchData = matchDataList.GetLast ();
+                    if (lastMatchData != null) {
+                        return lastMatchData.RoundData;
                     }
                 }
                 return null;

@@ -44,9 +44,8 @@ namespace Belsavel.Game.Bingo
 			
 			for (int i = 0; i < Data.values.Length; ++i)
 			{
-				// Values here are tournament group ids despite the variable name.
-				int roomId = Data.values[i];
-				_set.Add(roomId);
+				int tournamentGroupId = Data.values[i];
+				_set.Add(tournamentGroupId);
 			}
 		}
 		#endregion

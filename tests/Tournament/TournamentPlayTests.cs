@@ -110,7 +110,7 @@ namespace Belsavel.Tests.Tournament
 				Assert.True(app.FramesUntil(() => app.Lines.Contains("[host] game context received: UserTournamentData, TournamentLeaderboards"), 400));
 				int score = TournamentManagerFactory.GetManager().LoadUserTournamentDataByTournamentId(kTournament).MatchData.GetLast().Scores[0];
 				UserTournamentLeaderboardData own = TournamentLeaderboardManagerLocator.GetManager().GetCurrentLeaderboardPlayerData(1, false);
-				Assert.Equal(new[] { score, 1 }, new[] { own.HighScore, own.RoundsPlayed });
+				Assert.Equal(new[] { score, 1 }, new[] { own.TotalScore, own.RoundsPlayed });
 				// Ranked among the seed's rivals (900, 600, 300).
 				Assert.Equal(1 + new[] { 900, 600, 300 }.Count(rival => rival > score), own.Rank);
 				// Each bingo adds 100 (the seed's rank multipliers) to the daubs' coins and experience.

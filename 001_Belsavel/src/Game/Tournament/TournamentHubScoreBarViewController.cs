@@ -103,7 +103,7 @@ namespace Belsavel.Game.Tournament
 
 				// The badge uses every round, including one that has not been animated yet, so it
 				// reflects the final state.
-				return GetAccumulativeScoreForRounds(totalRounds) >= UserLeaderboardData.HighScore;
+				return GetAccumulativeScoreForRounds(totalRounds) >= UserLeaderboardData.TotalScore;
 			}
 		}
 

@@ -116,7 +116,7 @@ namespace Belsavel.Game.Tournament
     {
       get
       {
-        return LeaderboardData.HighScore.ToString("n0");
+        return LeaderboardData.TotalScore.ToString("n0");
       }
     }
 

@@ -97,9 +97,9 @@ namespace Belsavel.Game.Tournament
         }
 
         /// <summary>
-        /// Despite the name, this is the total of all round scores, not the largest one.
+        /// The total of all round scores.
         /// </summary>
-        public int HighScore
+        public int TotalScore
         {
             get
             {

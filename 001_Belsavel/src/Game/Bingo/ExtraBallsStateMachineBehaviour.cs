@@ -113,7 +113,7 @@ namespace Belsavel.Game.Bingo
 			{
 				// Priority 10 outranks out-of-balls (2) and no-more-extra-balls (1), so a full
 				// bingo wins when several land in the same frame.
-				UpdateDelayedEndGameAction(10, "BingoedAllCards");
+				UpdateDelayedEndGameAction(BingoRoomController.kBingoGameWonPriority, "BingoedAllCards");
 			}
 		}
 
@@ -144,7 +144,7 @@ namespace Belsavel.Game.Bingo
 			}
 			else
 			{
-				UpdateDelayedEndGameAction(1, "NoMoreExtraBalls");
+				UpdateDelayedEndGameAction(BingoRoomController.kBingoGameLostPriority, "NoMoreExtraBalls");
 			}
 		}
 
@@ -179,7 +179,7 @@ namespace Belsavel.Game.Bingo
 			
 			DataSource.BingoGame.AdvanceToGameEndInterceptor.CriteriaIsMetUpdated -=
 				HandleBingoedAllCardsInterceptorUpdated;
-			UpdateDelayedEndGameAction(10, "BingoedAllCards");
+			UpdateDelayedEndGameAction(BingoRoomController.kBingoGameWonPriority, "BingoedAllCards");
 		}
 		
 		private void HandleAdvanceToGameEndInterceptorUpdatedNoMoreExtraBalls(ICriteriaNotifier criteriaNotifier)
@@ -191,7 +191,7 @@ namespace Belsavel.Game.Bingo
 			
 			DataSource.BingoGame.AdvanceToGameEndInterceptor.CriteriaIsMetUpdated -=
 				HandleAdvanceToGameEndInterceptorUpdatedNoMoreExtraBalls;
-			UpdateDelayedEndGameAction(1, "NoMoreExtraBalls");
+			UpdateDelayedEndGameAction(BingoRoomController.kBingoGameLostPriority, "NoMoreExtraBalls");
 		}
 		
 		private void HandleAdvanceToGameEndInterceptorUpdatedOutOfBalls(ICriteriaNotifier criteriaNotifier)

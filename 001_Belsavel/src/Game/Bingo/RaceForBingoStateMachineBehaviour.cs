@@ -94,7 +94,7 @@ namespace Belsavel.Game.Bingo
 			{
 				// Priority 10 beats NoBingosLeft (1), so completing every card takes precedence in
 				// the same frame.
-				UpdateDelayedEndGameAction(10, "BingoedAllCards");
+				UpdateDelayedEndGameAction(BingoRoomController.kBingoGameWonPriority, "BingoedAllCards");
 			}
 		}
 
@@ -107,7 +107,7 @@ namespace Belsavel.Game.Bingo
 			}
 			else
 			{
-				UpdateDelayedEndGameAction(1, "NoBingosLeft");
+				UpdateDelayedEndGameAction(BingoRoomController.kBingoGameLostPriority, "NoBingosLeft");
 			}
 		}
 		
@@ -120,7 +120,7 @@ namespace Belsavel.Game.Bingo
 			
 			DataSource.BingoGame.AdvanceToGameEndInterceptor.CriteriaIsMetUpdated -=
 				HandleBingoedAllCardsInterceptorUpdated;
-			UpdateDelayedEndGameAction(10, "BingoedAllCards");
+			UpdateDelayedEndGameAction(BingoRoomController.kBingoGameWonPriority, "BingoedAllCards");
 		}
 		
 		private void HandleNoBingosLeftInterceptorUpdated(ICriteriaNotifier criteriaNotifier)
@@ -132,7 +132,7 @@ namespace Belsavel.Game.Bingo
 			
 			DataSource.BingoGame.AdvanceToGameEndInterceptor.CriteriaIsMetUpdated -=
 				HandleNoBingosLeftInterceptorUpdated;
-			UpdateDelayedEndGameAction(1, "NoBingosLeft");
+			UpdateDelayedEndGameAction(BingoRoomController.kBingoGameLostPriority, "NoBingosLeft");
 		}
 		
 		/// <summary>

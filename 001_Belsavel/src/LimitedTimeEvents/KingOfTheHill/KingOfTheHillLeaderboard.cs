@@ -64,7 +64,7 @@ namespace Belsavel.LimitedTimeEvents.KingOfTheHill
             // the player.
             if (IsInstantiated() && HasData())
             {
-                // Always add your own user, even if you put 0 points (I23029 I24775).
+                // Always add your own user, even if you put 0 points.
                 SetupList(Data.bucketedList, _bucketedList, true, true);
                 RankList(_bucketedList);
                 AddPointDelimiterBars(_bucketedList);

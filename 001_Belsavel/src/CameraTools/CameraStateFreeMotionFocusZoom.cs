@@ -381,15 +381,15 @@ namespace Belsavel.CameraTools
         #endregion
 
         /// <summary>
-        /// Places the camera d units back from zoomTarget along the target pitch and the current
+        /// Places the camera distance units back from zoomTarget along the target pitch and the current
         /// yaw.
         /// </summary>
-        private Vector3 FindTargetCameraPosition(float d, Vector3 zoomTarget)
+        private Vector3 FindTargetCameraPosition(float distance, Vector3 zoomTarget)
         {
             var xRot = Quaternion.AngleAxis(_cameraTargetRotation, Vector3.right);
             
             // Effectively, now that we have reference to zoomtarget we can calculate the camera's new position using the camera's distance, and pitch from the zoom target as follows
-            var oldPitchUnrotatedPos = new Vector3(0, 0, d);
+            var oldPitchUnrotatedPos = new Vector3(0, 0, distance);
             var pitchRotatedPos = xRot*oldPitchUnrotatedPos;
             var yAngles = attachedCamera.transform.localEulerAngles.y;
             var yRot = Quaternion.AngleAxis(yAngles, Vector3.up);

@@ -48,30 +48,30 @@ namespace Belsavel.Core
         {
             camPos = Camera.main.transform.position;
             SkinnedMeshRenderer mesh = GetComponent<SkinnedMeshRenderer>();
-            float distance = (camPos - transform.position).sqrMagnitude;
-            float distance2 = float.MaxValue;
+            float distanceSquared = (camPos - transform.position).sqrMagnitude;
+            float bandDistanceSquared = float.MaxValue;
             float prevDistanceSquared = float.MaxValue;
 
             int i;
             for (i = 0; i < distancesSquared.Length; ++i)
             {
-                distance2 = distancesSquared[i];
+                bandDistanceSquared = distancesSquared[i];
                 // The bands assume the distances are given in descending order; with distances 20,
                 // 10 and four meshes, a squared distance of 225 (15 units) falls between 100 and
                 // 400 and picks mesh 4 - 1 - 1 = 2.
-                if (distance > distance2 && distance < prevDistanceSquared)
+                if (distanceSquared > bandDistanceSquared && distanceSquared < prevDistanceSquared)
                 {
                     mesh.sharedMesh = lodMeshes[lodMeshes.Length - i - 1];
                     GetComponent<Renderer>().material = materials[lodMeshes.Length - i - 1];
                 }
             
-                prevDistanceSquared = distance2;
+                prevDistanceSquared = bandDistanceSquared;
                 
             }
             
             // Anything nearer than the last, smallest distance uses mesh 0; a distance of exactly
             // zero changes nothing.
-            if (distance > 0 && distance < prevDistanceSquared)
+            if (distanceSquared > 0 && distanceSquared < prevDistanceSquared)
             {
                 mesh.sharedMesh = lodMeshes[0];
                 GetComponent<Renderer>().material = materials[0];

@@ -412,8 +412,8 @@ namespace Belsavel.Core
         
         public static GameObject FindRecursively(this GameObject self, string name)
         {
-            var qq = self.transform.FindRecursively(name);
-            return qq != null ? qq.gameObject : null;
+            var found = self.transform.FindRecursively(name);
+            return found != null ? found.gameObject : null;
         }
 
         /// <summary>

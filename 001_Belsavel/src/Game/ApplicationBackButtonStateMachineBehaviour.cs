@@ -76,8 +76,8 @@ namespace Belsavel.Game
 		/// </summary>
 		private void HandleLobbyBack()
 		{
-			var calc = GameContextModel<WorldListMessage, WorldManager>.Instance;
-			if (calc.HasMultipleWorldsUnlockedAtLevel(GameContextModel<Core.GameContext.IUserInfoMessage, UserInfo>.Instance.Level))
+			var worldManager = GameContextModel<WorldListMessage, WorldManager>.Instance;
+			if (worldManager.HasMultipleWorldsUnlockedAtLevel(GameContextModel<Core.GameContext.IUserInfoMessage, UserInfo>.Instance.Level))
 			{
 				ApplicationController.GoToWorldMap();
 			}

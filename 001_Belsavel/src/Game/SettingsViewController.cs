@@ -351,23 +351,23 @@ namespace Belsavel.Game
         {
             // Writes and raises a change event only when the value really differs, so closing
             // without edits queues nothing.
-            bool flag = ShouldShowCardsPerPageSetting && _cardsShownPerPage != GameContextModel<AppUserInfoMessage, AppUserInfo>.Instance.CardsShownPerPage;
-            if (flag)
+            bool cardsPerPageChanged = ShouldShowCardsPerPageSetting && _cardsShownPerPage != GameContextModel<AppUserInfoMessage, AppUserInfo>.Instance.CardsShownPerPage;
+            if (cardsPerPageChanged)
             {
                 GameContextModel<AppUserInfoMessage, AppUserInfo>.Instance.CardsShownPerPage = _cardsShownPerPage;
-                CardsShownPerPageChangeEventMessage message = new CardsShownPerPageChangeEventMessage (GameContextModel<AppUserInfoMessage, AppUserInfo>.Instance.CardsShownPerPage);
-                Singleton<ChangeEventController>.Instance.AddChangeEvent (message);
+                CardsShownPerPageChangeEventMessage cardsPerPageEvent = new CardsShownPerPageChangeEventMessage (GameContextModel<AppUserInfoMessage, AppUserInfo>.Instance.CardsShownPerPage);
+                Singleton<ChangeEventController>.Instance.AddChangeEvent (cardsPerPageEvent);
             }
-            bool flag2 = ShouldShowFlashingTilesSettings && _showFlashingTiles != GameContextModel<AppUserInfoMessage, AppUserInfo>.Instance.ShowFlashingTiles;
-            if (flag2)
+            bool flashingTilesChanged = ShouldShowFlashingTilesSettings && _showFlashingTiles != GameContextModel<AppUserInfoMessage, AppUserInfo>.Instance.ShowFlashingTiles;
+            if (flashingTilesChanged)
             {
                 GameContextModel<AppUserInfoMessage, AppUserInfo>.Instance.ShowFlashingTiles = _showFlashingTiles;
-                ShowFlashingTilesChangeEventMessage message2 = new ShowFlashingTilesChangeEventMessage (GameContextModel<AppUserInfoMessage, AppUserInfo>.Instance.ShowFlashingTiles);
-                Singleton<ChangeEventController>.Instance.AddChangeEvent (message2);
+                ShowFlashingTilesChangeEventMessage flashingTilesEvent = new ShowFlashingTilesChangeEventMessage (GameContextModel<AppUserInfoMessage, AppUserInfo>.Instance.ShowFlashingTiles);
+                Singleton<ChangeEventController>.Instance.AddChangeEvent (flashingTilesEvent);
             }
             // Notifications are saved without a change event, unlike the two settings above.
-            bool flag3 = _notificationEnabled != GameContextModel<Core.GameContext.IUserInfoMessage, Core.UserInfo>.Instance.AllLocalNotificationEnabled;
-            if (flag3)
+            bool notificationsChanged = _notificationEnabled != GameContextModel<Core.GameContext.IUserInfoMessage, Core.UserInfo>.Instance.AllLocalNotificationEnabled;
+            if (notificationsChanged)
             {
                 GameContextModel<Core.GameContext.IUserInfoMessage, Core.UserInfo>.Instance.AllLocalNotificationEnabled = _notificationEnabled;
             }

@@ -68,11 +68,11 @@ namespace Belsavel.Game
 			}
 		}
 		
-		void DelayCycle(bool v)
+		void DelayCycle(bool stopped)
 		{
 			// Dismiss nulls the helper, so a callback already queued stops the loop instead of
 			// rescheduling; a stopped helper's callback stops it too.
-			if (_cycleHelper == null || v)
+			if (_cycleHelper == null || stopped)
 				return;
 
 			CycleNextWinPattern();

@@ -98,14 +98,14 @@ namespace Belsavel.LorreNo
         /// Unchecked int addition wraps on overflow; for example, int.MaxValue + 1 gives
         /// int.MinValue.
         /// </summary>
-        public static int Sum<T>(this IEnumerable<T> enumerable, Func<T, int> predicate)
+        public static int Sum<T>(this IEnumerable<T> enumerable, Func<T, int> selector)
         {
             int value = 0;
             using (var enumerator = enumerable.GetEnumerator())
             {
                 while (enumerator.MoveNext())
                 {
-                    value += predicate(enumerator.Current);
+                    value += selector(enumerator.Current);
                 }
             }
             return value;

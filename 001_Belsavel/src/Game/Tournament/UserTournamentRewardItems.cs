@@ -134,9 +134,9 @@ namespace Belsavel.Game.Tournament
         {
             // Seed combines the next change event version with the time, so two collections in the
             // same tick still differ when the version has advanced.
-            uint refreshCounter = ChangeEventController.Instance.ChangeEvents.NextChangeEventVersion;
-            string HACK_UNIQUE_SEED = string.Format("{0}:{1}", refreshCounter, now);
-            Dictionary<int, int> rewardedPowerUps = _powerUpGenerator.GeneratePowerUps(HACK_UNIQUE_SEED, _powerUpRewardQuantity);
+            uint nextVersion = ChangeEventController.Instance.ChangeEvents.NextChangeEventVersion;
+            string seed = string.Format("{0}:{1}", nextVersion, now);
+            Dictionary<int, int> rewardedPowerUps = _powerUpGenerator.GeneratePowerUps(seed, _powerUpRewardQuantity);
             return rewardedPowerUps;
         }
         

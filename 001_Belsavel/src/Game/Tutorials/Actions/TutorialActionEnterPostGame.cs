@@ -62,21 +62,21 @@ namespace Belsavel.Game.Tutorials.Actions
 			PostGameStateMachineBehaviour.ShowPostGameRewardViewController(result, room, HandleButtonPressed, HandleViewShown, false, default(Tournament.TournamentId));
 			
 			// feed the rewards back with zeroed game statistics
-			BingoGameResult result2 = new BingoGameResult();
-			result2.rewards = result.rewards;
-			result2.cardsPlayed = 0;
-			result2.bingoPerCard.Clear();
-			result2.autoDaubCardCount = 0;
-			result2.numberOfBingos = 0;
-			result2.numberOfCardsBingoed = 0;
-			result2.numberOfDaubs = 0;
-			result2.bingoWinCalledNumbers.Clear();
-			result2.bingoWinCalledCardIndices.Clear();
-			result2.daubedBonusTileList.Clear();
-			result2.usedPowerUpList.Clear();
-			result2.winPatternList.Clear();
+			BingoGameResult zeroedResult = new BingoGameResult();
+			zeroedResult.rewards = result.rewards;
+			zeroedResult.cardsPlayed = 0;
+			zeroedResult.bingoPerCard.Clear();
+			zeroedResult.autoDaubCardCount = 0;
+			zeroedResult.numberOfBingos = 0;
+			zeroedResult.numberOfCardsBingoed = 0;
+			zeroedResult.numberOfDaubs = 0;
+			zeroedResult.bingoWinCalledNumbers.Clear();
+			zeroedResult.bingoWinCalledCardIndices.Clear();
+			zeroedResult.daubedBonusTileList.Clear();
+			zeroedResult.usedPowerUpList.Clear();
+			zeroedResult.winPatternList.Clear();
 			
-			PostGameStateMachineBehaviour.HandleGameResult(result2,
+			PostGameStateMachineBehaviour.HandleGameResult(zeroedResult,
 			                                               room.RoomId,
 			                                               default(Tournament.TournamentId));
 		}

@@ -20,7 +20,7 @@ namespace Belsavel.Core
 
         public virtual T DownloadAsset
         {
-            get { return (T)_download.GetAsset<T>(); }
+            get { return _download.GetAsset<T>(); }
         }
 
         public virtual bool IsFinished

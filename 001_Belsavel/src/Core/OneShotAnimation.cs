@@ -58,7 +58,7 @@ namespace Belsavel.Core
 			}
 			
 			// Bug in animations. Its weird that it needs a new clip each time, but its way easier than this: http://forum.unity3d.com/threads/78117-Animate-the-Animation-variables
-			_animator.runtimeAnimatorController = (RuntimeAnimatorController)Instantiate(clip);
+			_animator.runtimeAnimatorController = Instantiate(clip);
 
 			OneShotAnimationStateMachineBehaviour[] behaviours = _animator.GetBehaviours<OneShotAnimationStateMachineBehaviour>();
 			// Exactly one completion behaviour must exist, otherwise nothing would call

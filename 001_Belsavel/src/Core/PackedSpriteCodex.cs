@@ -182,7 +182,7 @@ namespace Belsavel.Core
 					return null;
 				}
 
-				packedSpriteUISpritePrefabObj = UnityEngine.Object.Instantiate(spritePrefab) as GameObject;
+				packedSpriteUISpritePrefabObj = UnityEngine.Object.Instantiate(spritePrefab);
 			}
 
 			if (SpriteParentTransform != null)

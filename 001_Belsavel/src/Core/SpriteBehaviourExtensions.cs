@@ -163,7 +163,7 @@ namespace Belsavel.Core
                         // made.
                         if (imageComponent != null && _imagesWithActiveLoadingSpinnerLoads.ContainsKey(imageComponent.GetInstanceID()))
                         {
-                            loadingSpinner = ((GameObject)GameObject.Instantiate(prefab));
+                            loadingSpinner = GameObject.Instantiate(prefab);
                             AddLoadingSpinner(loadingSpinner, imageComponent);
                         }
                     }));

@@ -77,7 +77,7 @@ namespace Belsavel.Game
 			}
 
 			// The loaded asset is a template; a copy is instantiated and parented.
-			obj = GameObject.Instantiate(obj) as GameObject;
+			obj = GameObject.Instantiate(obj);
 
 			SetupGameObject(obj, parent);
 

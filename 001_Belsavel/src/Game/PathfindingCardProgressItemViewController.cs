@@ -67,7 +67,7 @@ namespace Belsavel.Game
             {
                 // Returns the instance to the pool under PrefabName, so PrefabName must not change
                 // between Present and Dismiss.
-                PrefabLoader.DestroyObject((_view as MonoBehaviour).gameObject,
+                PrefabLoader.DestroyObject(_view.gameObject,
                                            PrefabName,
                                            kPrefabPoolConfig.objectPoolingLimit);
                 _view = null;

@@ -48,7 +48,7 @@ namespace Belsavel.Game
                 {
                     return 0;
                 }
-                return Mathf.Clamp((float)_dataSource.CurrentProgress / (float)_dataSource.MaxProgress, 0f, 1f);
+                return Mathf.Clamp((float)_dataSource.CurrentProgress / _dataSource.MaxProgress, 0f, 1f);
             }
         }
 

@@ -23,7 +23,7 @@ namespace Belsavel.Game.Bingo
         public float BingoRemainingPercentage
         {
             // For example, an index of 3 with 7 left gives 7 / 10 = 0.7.
-            get { return (float)this.BingosLeft / (float)this.TotalBingos; }
+            get { return (float)this.BingosLeft / this.TotalBingos; }
         }
 
         public int BingoIndex { get; private set; }

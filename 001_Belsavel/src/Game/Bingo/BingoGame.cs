@@ -461,14 +461,14 @@ namespace Belsavel.Game.Bingo
 			// Zero totals add no reward entry, so the list holds only types that paid out.
 			if (cash > 0)
 			{
-				_result.rewards.Add(new CurrencyReward(GameContextModel<ISharedConstants, SharedConstants>.Instance.CashCurrencyId, (long)cash));
+				_result.rewards.Add(new CurrencyReward(GameContextModel<ISharedConstants, SharedConstants>.Instance.CashCurrencyId, cash));
 			}
 
 			// Tickets
 			int tickets = _room.GetEnergyRewardForCardCount(_cardCollection.GetBingoedCardCount(), _energyBetPerCard);
 			if (tickets > 0)
 			{
-				_result.rewards.Add(new CurrencyReward(GameContextModel<AppConstantsMessage, AppConstants>.Instance.TicketsCurrencyId, (long)tickets));
+				_result.rewards.Add(new CurrencyReward(GameContextModel<AppConstantsMessage, AppConstants>.Instance.TicketsCurrencyId, tickets));
 			}
 			
 			// Combine all reward types to avoid duplicate rewards of the same type at the end of the game

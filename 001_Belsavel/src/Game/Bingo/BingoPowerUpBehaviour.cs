@@ -60,7 +60,7 @@ namespace Belsavel.Game.Bingo
         {
             List<int> cardIndices = cardCollection.GetCardIndices()
                 .Where(index => {
-                    IBingoCardController card = cardCollection.GetCardForIndex(index) as IBingoCardController;
+                    IBingoCardController card = cardCollection.GetCardForIndex(index);
                     return !card.IsBingoed;
                 }).ToList();
 

@@ -26,7 +26,7 @@ namespace Belsavel.Game.Bingo
         public void AttachToEvents()
         {
             _attached = true;
-            EventManager.AttachListener( this as IEventListener<CallBallTutorialEvent> );
+            EventManager.AttachListener( this );
         }
 
         public void DetachFromEvents()
@@ -34,7 +34,7 @@ namespace Belsavel.Game.Bingo
             // Guards against detaching twice when both Dispose and StopCallingBalls run.
             if( _attached )
             {
-                EventManager.DetachListener( this as IEventListener<CallBallTutorialEvent> );
+                EventManager.DetachListener( this );
                 _attached = false;
             }
         }

@@ -44,7 +44,7 @@ namespace Belsavel.Game.BingoEvents
             {
                 // Refresh is passed as the end callback, so when the timer runs out the view
                 // refreshes itself and stops the countdown.
-                _countdownLabel.SetupCountdown((long) _dataSource.TimeRemaining, TimeUtils.FormatDayOrHMSString, null, Refresh);
+                _countdownLabel.SetupCountdown(_dataSource.TimeRemaining, TimeUtils.FormatDayOrHMSString, null, Refresh);
             }
             else
             {

@@ -54,7 +54,7 @@ namespace Belsavel.Game.BingoEvents
             for (int i = 0; i < _countdownLabels.Length; ++i)
             {
                 // Each label gets the same time left, taken once during Configure.
-                _countdownLabels[i].SetupCountdown((long)data.viewDataSource.TimeLeft);
+                _countdownLabels[i].SetupCountdown(data.viewDataSource.TimeLeft);
             }
 
             // Each mapped object is shown only when its notice type is active, and hidden

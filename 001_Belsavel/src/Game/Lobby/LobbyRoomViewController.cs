@@ -225,7 +225,7 @@ namespace Belsavel.Game.Lobby
 					return 1.0f;
 				}
 				
-				var masteryRatio = (float)playerMasteryForRoom / (float)playerMasteryNeededForNextLevelInRoom;
+				var masteryRatio = (float)playerMasteryForRoom / playerMasteryNeededForNextLevelInRoom;
 				// Clamped so that progress beyond the requirement never overfills the bar.
 				return Mathf.Clamp(masteryRatio, 0.0f, 1.0f);
 			}

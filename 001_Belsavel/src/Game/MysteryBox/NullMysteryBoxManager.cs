@@ -35,7 +35,7 @@ public class NullMysteryBoxManager : IMysteryBoxManager {
     public MysteryBoxType MysteryBoxType {
         get {
             S8Debug.LogMethod();
-            return (MysteryBoxType)0;
+            return 0;
         }
     }
     

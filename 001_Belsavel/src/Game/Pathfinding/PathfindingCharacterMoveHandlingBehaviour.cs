@@ -153,8 +153,8 @@ namespace Belsavel.Game.Pathfinding
             _tweenTranslation.StartLocalPosition = transform.localPosition;
 
             _tweenTranslation.TargetLocalPosition = new Vector3(
-                transform.localPosition.x + ((float)offset.x * _distancePerCell.x),
-                transform.localPosition.y - ((float)offset.y * _distancePerCell.y),
+                transform.localPosition.x + (offset.x * _distancePerCell.x),
+                transform.localPosition.y - (offset.y * _distancePerCell.y),
                 transform.localPosition.z
             );
 
@@ -183,8 +183,8 @@ namespace Belsavel.Game.Pathfinding
             _tweenTranslation.StartLocalPosition = transform.localPosition;
 
             _tweenTranslation.TargetLocalPosition = new Vector3(
-                transform.localPosition.x + ((float)command.DirectionVector.x * _distancePerCell.x), 
-                transform.localPosition.y - ((float)command.DirectionVector.y * _distancePerCell.y), 
+                transform.localPosition.x + (command.DirectionVector.x * _distancePerCell.x), 
+                transform.localPosition.y - (command.DirectionVector.y * _distancePerCell.y), 
                 transform.localPosition.z
             );
 

@@ -57,7 +57,7 @@ namespace Belsavel.Game.Social
             _delegate = config.viewDelegate;
             _dataSource = config.dataSource;
             _requestItemName.text = _dataSource.ItemProvider.SocialRequestItemName;
-            _requestItemImage.AsyncLoadSprite(_dataSource.ItemProvider.SocialRequestItemImage, (System.Action<bool>)null, true, true);
+            _requestItemImage.AsyncLoadSprite(_dataSource.ItemProvider.SocialRequestItemImage, null, true, true);
 
             // Sets the button state at once; later selection changes call Refresh again through
             // the controller.

@@ -50,7 +50,7 @@ namespace Belsavel.Game.Social
 
             // The image is loaded only once per Configure; Refresh only updates the text and the
             // button.
-            _giftItemImage.AsyncLoadSprite(_viewDataSource.GiftImage, (Action<bool>)null, true, true);
+            _giftItemImage.AsyncLoadSprite(_viewDataSource.GiftImage, null, true, true);
             Refresh();
             // Each Configure adds another handler, so Dispose must run before a row is configured
             // again or Refresh will run several times per update.

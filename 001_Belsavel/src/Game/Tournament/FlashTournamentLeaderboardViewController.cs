@@ -228,12 +228,12 @@ namespace Belsavel.Game.Tournament
 
         public void AttachToEvents()
         {
-            EventManager.AttachListener(this as IEventListener<TournamentExpiredEvent>);
+            EventManager.AttachListener(this);
         }
 
         public void DetachFromEvents()
         {
-            EventManager.DetachListener(this as IEventListener<TournamentExpiredEvent>);
+            EventManager.DetachListener(this);
         }
 
         private void LoadLeaderboardData()

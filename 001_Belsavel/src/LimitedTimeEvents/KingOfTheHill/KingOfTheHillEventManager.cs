@@ -514,7 +514,7 @@ namespace Belsavel.LimitedTimeEvents.KingOfTheHill
                 // Reward count per interval is the whole number of intervals reigned, at least 1;
                 // for example a reign of 250 with interval 100 gives 2, and with interval 300
                 // gives 1.
-                dethronementQuantities.Add(Mathf.Max(1, Mathf.FloorToInt((float)duration/(float)bracket.DethronementIntervals[i])));
+                dethronementQuantities.Add(Mathf.Max(1, Mathf.FloorToInt((float)duration/bracket.DethronementIntervals[i])));
             }
             
             return dethronementQuantities;

@@ -273,6 +273,21 @@ namespace Belsavel.Tests.BingoEvents
 			}
 		}
 
+		[Fact]
+		public void A_words_event_is_not_complete_while_a_repeated_letter_stands_in_for_a_missing_one()
+		{
+			WithSchedule((events, canvas) =>
+			{
+				// Eight letters owned for the eight needed, but B twice and no Y.
+				BingoEventMessage words = WordsOfTheWeek(TimeUtils.Now - 60);
+				words.tasks[0].payoutsOwned = new List<string> { "B", "B", "I", "N", "G", "O", "D", "A" };
+				Push(events.gameContext, "EventProgress", new LimitedTimeEventProgressListMessage { values = new[] { new LimitedTimeEventProgressMessage { eventId = kEvent, eventDialogSeenFlag = (int)LimitedTimeEventDialogSeenState.DialogSeenStateIntro, lastEventDialogSeenTime = (int)TimeUtils.Now } } });
+				Push(events.gameContext, "BingoEventList", new BingoEventListMessage { values = new[] { words } });
+
+				Assert.False(LimitedTimeEventManager.Instance.CanCompleteEvent(LimitedTimeEventManager.Instance.EventWithId(kEvent)));
+			});
+		}
+
 		/// <summary>The server stand-in on 127.0.0.1, on the project's seed, for the app's requests.</summary>
 		static GameServer Server()
 		{

@@ -67,7 +67,7 @@ namespace Belsavel.Tests.MysteryBox
 			return new MysteryBoxPayoutMessage { payoutId = id, weight = 1, rewardedCurrencyAmountGroupMessage = new GameCurrencyAmountGroupMessage(kCash, cash) };
 		}
 
-		MysteryBoxManager Scratcher(int minLevel = 3, long periodicInterval = 0)
+		MysteryBoxManager Scratcher(int minLevel = 3, long periodicInterval = 0, IntToIntDictionaryMessage paidScript = null)
 		{
 			RandomPowerUpGenerator.DefaultPowerUpHandler = new NoPowerUps();
 			CurrencyManagerFactory.SetCurrencyManager(_wallet);
@@ -85,6 +85,7 @@ namespace Belsavel.Tests.MysteryBox
 				costGroupMessage = new GameCurrencyAmountGroupMessage(kCash, 10),
 				freePayouts = new[] { Payout(7, 50) },
 				paidPayouts = new[] { Payout(8, 20) },
+				paidScriptedOutcome = paidScript,
 			});
 			return manager;
 		}
@@ -121,6 +122,20 @@ namespace Belsavel.Tests.MysteryBox
 
 			Assert.False(result.success);
 			Assert.Equal(5, _wallet.Balances[kCash]);
+			Assert.Single(_server.Events);
+		}
+
+		[Fact]
+		public void APaidPlayScriptedToAPayoutMissingFromItsPoolFailsAndKeepsThePlayersMoney()
+		{
+			var scratcher = Scratcher(paidScript: new IntToIntDictionaryMessage { data = { { 1, 99 } } });
+			scratcher.PlayMysteryBox();
+			_wallet.Balances[kCash] = 15;
+
+			var result = scratcher.PlayMysteryBox();
+
+			Assert.False(result.success);
+			Assert.Equal(15, _wallet.Balances[kCash]);
 			Assert.Single(_server.Events);
 		}
 

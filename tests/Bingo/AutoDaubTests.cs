@@ -5,6 +5,7 @@ using Belsavel.Core.GameContext;
 using Belsavel.Currency;
 using Belsavel.Game;
 using Belsavel.Game.Bingo;
+using Belsavel.Tests.Start;
 using Belsavel.UI;
 using UnityEngine;
 using Xunit;
@@ -80,6 +81,22 @@ namespace Belsavel.Tests.Bingo
 				Assert.Equal(3, overlays.Length);
 				Assert.Single(overlays, overlay => overlay.transform.Find("Content").gameObject.activeSelf);
 			});
+		}
+
+		/// <summary>
+		/// The picker a user opens from the start (the project's seed) by picking four cards shows as
+		/// its maximum the most cards that can daub alone, one below the cards picked.
+		/// </summary>
+		[Fact]
+		public void ThePickerShowsAsItsMaximumOneCardBelowTheCardsPicked()
+		{
+			using (var app = new StartedApp())
+			{
+				app.Press("LobbyRoomView/PlayButton");
+				app.PressCardCosting("40");
+				Assert.True(app.FramesUntil(() => UnityEngine.Object.FindObjectOfType<AutoDaubView>() != null));
+				Assert.Equal("3", UnityEngine.Object.FindObjectOfType<AutoDaubView>().transform.Find("MaxCount").GetComponent<FontController>().text);
+			}
 		}
 	}
 }

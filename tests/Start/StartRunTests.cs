@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using Belsavel.Host;
+using UnityEngine;
 using Xunit;
 
 namespace Belsavel.Tests.Start
@@ -20,6 +23,31 @@ namespace Belsavel.Tests.Start
 				Assert.Contains("1 ShownPackChangeEventMessage", app.Server.ChangeEvents);
 				int batch = app.Lines.FindIndex(l => l.StartsWith("[server] change-event batch"));
 				Assert.True(batch >= 0 && batch < app.Lines.IndexOf("[host] app state: WorldMap"), string.Join("\n", app.Lines));
+			}
+		}
+
+		/// <summary>
+		/// The start advances to the game once, when the post-login scene (the App) has loaded: the
+		/// advance ends the "App Start" user flow just before it tells its listeners.
+		/// </summary>
+		[Fact]
+		public void TheStartAdvancesToTheGameOnlyOnceThePostLoginSceneHasLoaded()
+		{
+			var appLoaded = new List<bool>();
+			Application.LogCallback log = (condition, stackTrace, type) =>
+			{
+				if (condition == "Userflow ended: App Start")
+					appLoaded.Add(GameObject.Find(MainScene.AppName) != null);
+			};
+			Application.logMessageReceived += log;
+			try
+			{
+				using (new StartedApp("WorldMap"))
+					Assert.Equal(new[] { true }, appLoaded);
+			}
+			finally
+			{
+				Application.logMessageReceived -= log;
 			}
 		}
 	}

@@ -230,54 +230,54 @@ namespace Belsavel.Core.Protobuf {
         /// Writes the currency-package purchase event in field order 1 to 5. These numbers and wire
         /// types must match the Read overload for the same type.
         /// </summary>
-        private static void Write(global::Belsavel.Game.CurrencyShop.ChangeEvents.BuyCurrencyPackageChangeEventMessage instance, global::ProtoBuf.ProtoWriter source) {
+        private static void Write(global::Belsavel.Game.CurrencyShop.ChangeEvents.BuyCurrencyPackageChangeEventMessage instance, global::ProtoBuf.ProtoWriter writer) {
             // Only the exact type is accepted. A subclass would have its extra members silently
             // lost by this writer, so it is rejected with an exception instead.
             if(instance.GetType() != typeof(global::Belsavel.Game.CurrencyShop.ChangeEvents.BuyCurrencyPackageChangeEventMessage)) {
                 TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.CurrencyShop.ChangeEvents.BuyCurrencyPackageChangeEventMessage), instance.GetType());
             }
-            global::Belsavel.Core.ChangeEvents.ChangeEventMessage field = instance.ChangeEventMessage;
+            global::Belsavel.Core.ChangeEvents.ChangeEventMessage changeEvent = instance.ChangeEventMessage;
             // A null nested message is left off the wire entirely, with no header. On reading, the
             // property keeps whatever value the receiving instance already had.
-            if(field == null) {
+            if(changeEvent == null) {
             }
             else {
                 // WireType.String here means length-delimited. Nested messages are written as a
                 // length prefix followed by their own fields.
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, source);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
                 // StartSubItem reserves room for the length, and EndSubItem fills it in once the
                 // nested bytes are known. The pair must wrap exactly one nested Write.
-                global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem(field, source);
-                Write(field, source);
-                global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, source);
+                global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem(changeEvent, writer);
+                Write(changeEvent, writer);
+                global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, writer);
             }
             // Int fields are always written, even when zero, so a zero value still costs a header
             // and one byte on the wire.
-            int num = instance.itemId;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, source);
+            int itemId = instance.itemId;
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             // WriteInt32 uses a plain varint. A negative id such as -1 takes ten bytes rather than
             // one.
-            global::ProtoBuf.ProtoWriter.WriteInt32(num, source);
-            int num2 = instance.consumedCurrencyId;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, source);
-            global::ProtoBuf.ProtoWriter.WriteInt32(num2, source);
-            global::Belsavel.Currency.GameCurrencyAmountGroupMessage field2 = instance.currencyCostGroupMessage;
-            if(field2 == null) {
+            global::ProtoBuf.ProtoWriter.WriteInt32(itemId, writer);
+            int consumedCurrencyId = instance.consumedCurrencyId;
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+            global::ProtoBuf.ProtoWriter.WriteInt32(consumedCurrencyId, writer);
+            global::Belsavel.Currency.GameCurrencyAmountGroupMessage currencyCostGroupMessage = instance.currencyCostGroupMessage;
+            if(currencyCostGroupMessage == null) {
             }
             else {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, source);
-                global::ProtoBuf.SubItemToken subItemToken2 = global::ProtoBuf.ProtoWriter.StartSubItem(field2, source);
-                Write(field2, source);
-                global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken2, source);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
+                global::ProtoBuf.SubItemToken subItemToken2 = global::ProtoBuf.ProtoWriter.StartSubItem(currencyCostGroupMessage, writer);
+                Write(currencyCostGroupMessage, writer);
+                global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken2, writer);
             }
-            global::Belsavel.Currency.GameCurrencyAmountGroupMessage field3 = instance.currencyRewardGroupMessage;
-            if(field3 == null) {
+            global::Belsavel.Currency.GameCurrencyAmountGroupMessage currencyRewardGroupMessage = instance.currencyRewardGroupMessage;
+            if(currencyRewardGroupMessage == null) {
             }
             else {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, source);
-                global::ProtoBuf.SubItemToken subItemToken3 = global::ProtoBuf.ProtoWriter.StartSubItem(field3, source);
-                Write(field3, source);
-                global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken3, source);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
+                global::ProtoBuf.SubItemToken subItemToken3 = global::ProtoBuf.ProtoWriter.StartSubItem(currencyRewardGroupMessage, writer);
+                Write(currencyRewardGroupMessage, writer);
+                global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken3, writer);
             }
         }
         /// <summary>
@@ -380,25 +380,25 @@ namespace Belsavel.Core.Protobuf {
         /// Writes the extra-balls purchase event. Field 1 is the shared change-event header, then
         /// roomId and promptCount are always written, even when zero.
         /// </summary>
-        private static void Write(global::Belsavel.Game.ChangeEvents.BuyExtraBallsChangeEventMessage instance, global::ProtoBuf.ProtoWriter source) {
+        private static void Write(global::Belsavel.Game.ChangeEvents.BuyExtraBallsChangeEventMessage instance, global::ProtoBuf.ProtoWriter writer) {
             if(instance.GetType() != typeof(global::Belsavel.Game.ChangeEvents.BuyExtraBallsChangeEventMessage)) {
                 TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.ChangeEvents.BuyExtraBallsChangeEventMessage), instance.GetType());
             }
-            global::Belsavel.Core.ChangeEvents.ChangeEventMessage field = instance.ChangeEventMessage;
-            if(field == null) {
+            global::Belsavel.Core.ChangeEvents.ChangeEventMessage changeEvent = instance.ChangeEventMessage;
+            if(changeEvent == null) {
             }
             else {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, source);
-                global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem(field, source);
-                Write(field, source);
-                global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, source);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+                global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem(changeEvent, writer);
+                Write(changeEvent, writer);
+                global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, writer);
             }
-            int num = instance.roomId;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, source);
-            global::ProtoBuf.ProtoWriter.WriteInt32(num, source);
-            int num2 = instance.promptCount;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, source);
-            global::ProtoBuf.ProtoWriter.WriteInt32(num2, source);
+            int roomId = instance.roomId;
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+            global::ProtoBuf.ProtoWriter.WriteInt32(roomId, writer);
+            int promptCount = instance.promptCount;
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+            global::ProtoBuf.ProtoWriter.WriteInt32(promptCount, writer);
         }
         /// <summary>
         /// Reads the extra-balls purchase event, with field numbers mirroring the writer above. A
@@ -463,42 +463,42 @@ namespace Belsavel.Core.Protobuf {
         /// <summary>
         /// Writes the instant power-up purchase event in field order 1 to 6.
         /// </summary>
-        private static void Write(global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage instance, global::ProtoBuf.ProtoWriter source) {
+        private static void Write(global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage instance, global::ProtoBuf.ProtoWriter writer) {
             if(instance.GetType() != typeof(global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage)) {
                 TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage), instance.GetType());
             }
-            global::Belsavel.Core.ChangeEvents.ChangeEventMessage field = instance.ChangeEventMessage;
-            if(field == null) {
+            global::Belsavel.Core.ChangeEvents.ChangeEventMessage changeEvent = instance.ChangeEventMessage;
+            if(changeEvent == null) {
             }
             else {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, source);
-                global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem(field, source);
-                Write(field, source);
-                global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, source);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+                global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem(changeEvent, writer);
+                Write(changeEvent, writer);
+                global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, writer);
             }
-            int num = instance.powerUpId;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, source);
-            global::ProtoBuf.ProtoWriter.WriteInt32(num, source);
-            int num2 = instance.instantPowerUpUsedCount;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, source);
-            global::ProtoBuf.ProtoWriter.WriteInt32(num2, source);
-            int num3 = instance.roomId;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, source);
-            global::ProtoBuf.ProtoWriter.WriteInt32(num3, source);
+            int powerUpId = instance.powerUpId;
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+            global::ProtoBuf.ProtoWriter.WriteInt32(powerUpId, writer);
+            int instantPowerUpUsedCount = instance.instantPowerUpUsedCount;
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+            global::ProtoBuf.ProtoWriter.WriteInt32(instantPowerUpUsedCount, writer);
+            int roomId = instance.roomId;
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
+            global::ProtoBuf.ProtoWriter.WriteInt32(roomId, writer);
             // secondsFromStartOfGame is a long and goes out as a 64-bit varint. It must be read
             // back with ReadInt64, because ReadInt32 would fail once the value passes int range.
-            long num4 = instance.secondsFromStartOfGame;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, source);
-            global::ProtoBuf.ProtoWriter.WriteInt64(num4, source);
-            global::Belsavel.Currency.GameCurrencyAmountGroupMessage field2 = instance.cost;
+            long secondsFromStartOfGame = instance.secondsFromStartOfGame;
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
+            global::ProtoBuf.ProtoWriter.WriteInt64(secondsFromStartOfGame, writer);
+            global::Belsavel.Currency.GameCurrencyAmountGroupMessage cost = instance.cost;
             // A null cost is omitted, and the reader then leaves its cost as it was.
-            if(field2 == null) {
+            if(cost == null) {
             }
             else {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, source);
-                global::ProtoBuf.SubItemToken subItemToken2 = global::ProtoBuf.ProtoWriter.StartSubItem(field2, source);
-                Write(field2, source);
-                global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken2, source);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, writer);
+                global::ProtoBuf.SubItemToken subItemToken2 = global::ProtoBuf.ProtoWriter.StartSubItem(cost, writer);
+                Write(cost, writer);
+                global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken2, writer);
             }
         }
         /// <summary>
@@ -597,52 +597,52 @@ namespace Belsavel.Core.Protobuf {
         /// <summary>
         /// Writes the power-up package purchase event in field order 1 to 5.
         /// </summary>
-        private static void Write(global::Belsavel.Game.PowerUp.ChangeEvents.BuyPowerUpPackageChangeEventMessage instance, global::ProtoBuf.ProtoWriter source) {
+        private static void Write(global::Belsavel.Game.PowerUp.ChangeEvents.BuyPowerUpPackageChangeEventMessage instance, global::ProtoBuf.ProtoWriter writer) {
             if(instance.GetType() != typeof(global::Belsavel.Game.PowerUp.ChangeEvents.BuyPowerUpPackageChangeEventMessage)) {
                 TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.PowerUp.ChangeEvents.BuyPowerUpPackageChangeEventMessage), instance.GetType());
             }
-            global::Belsavel.Core.ChangeEvents.ChangeEventMessage field = instance.ChangeEventMessage;
-            if(field == null) {
+            global::Belsavel.Core.ChangeEvents.ChangeEventMessage changeEvent = instance.ChangeEventMessage;
+            if(changeEvent == null) {
             }
             else {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, source);
-                global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem(field, source);
-                Write(field, source);
-                global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, source);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+                global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem(changeEvent, writer);
+                Write(changeEvent, writer);
+                global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, writer);
             }
-            int num = instance.itemId;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, source);
-            global::ProtoBuf.ProtoWriter.WriteInt32(num, source);
+            int itemId = instance.itemId;
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+            global::ProtoBuf.ProtoWriter.WriteInt32(itemId, writer);
             // A null hash is omitted. An empty string is still written, as a header followed by a
             // zero length, so the receiver can tell the two apart only by whether the field was
             // present.
-            global::System.String field2 = instance.hash;
-            if(field2 == null) {
+            global::System.String hash = instance.hash;
+            if(hash == null) {
             }
             else {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, source);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
                 // WriteString encodes the text as length-prefixed UTF-8.
-                global::ProtoBuf.ProtoWriter.WriteString(field2, source);
+                global::ProtoBuf.ProtoWriter.WriteString(hash, writer);
             }
             // powerUpsAdded is written as a nested dictionary message. Like the other reference
             // fields, it is skipped entirely when null.
-            IntToIntDictionaryMessage field3 = instance.powerUpsAdded;
-            if(field3 == null) {
+            IntToIntDictionaryMessage powerUpsAdded = instance.powerUpsAdded;
+            if(powerUpsAdded == null) {
             }
             else {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, source);
-                global::ProtoBuf.SubItemToken subItemToken2 = global::ProtoBuf.ProtoWriter.StartSubItem(field3, source);
-                Write(field3, source);
-                global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken2, source);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
+                global::ProtoBuf.SubItemToken subItemToken2 = global::ProtoBuf.ProtoWriter.StartSubItem(powerUpsAdded, writer);
+                Write(powerUpsAdded, writer);
+                global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken2, writer);
             }
-            global::Belsavel.Currency.GameCurrencyAmountGroupMessage field4 = instance.clientCostSpent;
-            if(field4 == null) {
+            global::Belsavel.Currency.GameCurrencyAmountGroupMessage clientCostSpent = instance.clientCostSpent;
+            if(clientCostSpent == null) {
             }
             else {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, source);
-                global::ProtoBuf.SubItemToken subItemToken3 = global::ProtoBuf.ProtoWriter.StartSubItem(field4, source);
-                Write(field4, source);
-                global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken3, source);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
+                global::ProtoBuf.SubItemToken subItemToken3 = global::ProtoBuf.ProtoWriter.StartSubItem(clientCostSpent, writer);
+                Write(clientCostSpent, writer);
+                global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken3, writer);
             }
         }
     }

@@ -13,15 +13,15 @@ namespace Belsavel.Core.Protobuf
 {
 	public sealed partial class S8ProtobufTypeModel : ProtoBuf.Meta.TypeModel
 	{
-		private static void Write(UserTournamentRewardListMessage expectedObject, ProtoBuf.ProtoWriter writer)
+		private static void Write(UserTournamentRewardListMessage value, ProtoBuf.ProtoWriter writer)
 		{
 			// Only the exact type is accepted. A subclass would be written without its own fields,
 			// so it throws instead.
-			if (expectedObject.GetType() != typeof(UserTournamentRewardListMessage))
+			if (value.GetType() != typeof(UserTournamentRewardListMessage))
 			{
-				ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(UserTournamentRewardListMessage), expectedObject.GetType());
+				ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(UserTournamentRewardListMessage), value.GetType());
 			}
-			List<UserTournamentRewardMessage> values = expectedObject.values;
+			List<UserTournamentRewardMessage> values = value.values;
 			if (values != null)
 			{
 				int i = 0;
@@ -42,20 +42,20 @@ namespace Belsavel.Core.Protobuf
 			}
 		}
 
-		private static UserTournamentRewardListMessage Read(UserTournamentRewardListMessage expectedObject, ProtoBuf.ProtoReader reader)
+		private static UserTournamentRewardListMessage Read(UserTournamentRewardListMessage value, ProtoBuf.ProtoReader reader)
 		{
 			int num;
 			while ((num = reader.ReadFieldHeader()) > 0)
 			{
 				if (num != 1)
 				{
-					if (expectedObject == null)
+					if (value == null)
 					{
-						expectedObject = new UserTournamentRewardListMessage();
+						value = new UserTournamentRewardListMessage();
 						// The object is created and noted before the field is skipped. This keeps
 						// the reader's object numbering in step even when the message holds only
 						// unknown fields.
-						ProtoBuf.ProtoReader.NoteObject(expectedObject, reader);
+						ProtoBuf.ProtoReader.NoteObject(value, reader);
 					}
 					// Unknown field numbers are skipped, not rejected, so messages carrying fields
 					// newer than this model still load.
@@ -63,12 +63,12 @@ namespace Belsavel.Core.Protobuf
 				}
 				else
 				{
-					if (expectedObject == null)
+					if (value == null)
 					{
-						expectedObject = new UserTournamentRewardListMessage();
-						ProtoBuf.ProtoReader.NoteObject(expectedObject, reader);
+						value = new UserTournamentRewardListMessage();
+						ProtoBuf.ProtoReader.NoteObject(value, reader);
 					}
-					List<UserTournamentRewardMessage> existing = expectedObject.values;
+					List<UserTournamentRewardMessage> existing = value.values;
 					List<UserTournamentRewardMessage> values = existing;
 					if (values == null)
 					{
@@ -95,27 +95,27 @@ namespace Belsavel.Core.Protobuf
 					// place. The field is only assigned when a fresh list had to be made.
 					if (values != existing)
 					{
-						expectedObject.values = values;
+						value.values = values;
 					}
 				}
 			}
 			// An empty message, or a call with no fields left, still returns a new instance
 			// instead of null.
-			if (expectedObject == null)
+			if (value == null)
 			{
-				expectedObject = new UserTournamentRewardListMessage();
-				ProtoBuf.ProtoReader.NoteObject(expectedObject, reader);
+				value = new UserTournamentRewardListMessage();
+				ProtoBuf.ProtoReader.NoteObject(value, reader);
 			}
-			return expectedObject;
+			return value;
 		}
 
-		private static void Write(WaitingTipListMessage expectedObject, ProtoBuf.ProtoWriter writer)
+		private static void Write(WaitingTipListMessage value, ProtoBuf.ProtoWriter writer)
 		{
-			if (expectedObject.GetType() != typeof(WaitingTipListMessage))
+			if (value.GetType() != typeof(WaitingTipListMessage))
 			{
-				ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WaitingTipListMessage), expectedObject.GetType());
+				ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WaitingTipListMessage), value.GetType());
 			}
-			WaitingTipMessage[] waitingTips = expectedObject.waitingTips;
+			WaitingTipMessage[] waitingTips = value.waitingTips;
 			if (waitingTips != null)
 			{
 				WaitingTipMessage[] array = waitingTips;
@@ -135,28 +135,28 @@ namespace Belsavel.Core.Protobuf
 			}
 		}
 
-		private static WaitingTipListMessage Read(WaitingTipListMessage expectedObject, ProtoBuf.ProtoReader reader)
+		private static WaitingTipListMessage Read(WaitingTipListMessage value, ProtoBuf.ProtoReader reader)
 		{
 			int num;
 			while ((num = reader.ReadFieldHeader()) > 0)
 			{
 				if (num != 1)
 				{
-					if (expectedObject == null)
+					if (value == null)
 					{
-						expectedObject = new WaitingTipListMessage();
-						ProtoBuf.ProtoReader.NoteObject(expectedObject, reader);
+						value = new WaitingTipListMessage();
+						ProtoBuf.ProtoReader.NoteObject(value, reader);
 					}
 					reader.SkipField();
 				}
 				else
 				{
-					if (expectedObject == null)
+					if (value == null)
 					{
-						expectedObject = new WaitingTipListMessage();
-						ProtoBuf.ProtoReader.NoteObject(expectedObject, reader);
+						value = new WaitingTipListMessage();
+						ProtoBuf.ProtoReader.NoteObject(value, reader);
 					}
-					WaitingTipMessage[] existing = expectedObject.waitingTips;
+					WaitingTipMessage[] existing = value.waitingTips;
 					// Elements are gathered in a list first because the array size is not known
 					// until the run ends.
 					List<WaitingTipMessage> list = new List<WaitingTipMessage>();
@@ -190,27 +190,27 @@ namespace Belsavel.Core.Protobuf
 					// Repeated occurrences of field 3 append: the new array is the existing items
 					// followed by this run. Example: two items already held plus a run of three
 					// gives an array of length five, with the old two at indices 0 and 1.
-					expectedObject.waitingTips = array;
+					value.waitingTips = array;
 				}
 			}
-			if (expectedObject == null)
+			if (value == null)
 			{
-				expectedObject = new WaitingTipListMessage();
-				ProtoBuf.ProtoReader.NoteObject(expectedObject, reader);
+				value = new WaitingTipListMessage();
+				ProtoBuf.ProtoReader.NoteObject(value, reader);
 			}
-			return expectedObject;
+			return value;
 		}
 
-		private static void Write(WinPatternListMessage expectedObject, ProtoBuf.ProtoWriter writer)
+		private static void Write(WinPatternListMessage value, ProtoBuf.ProtoWriter writer)
 		{
-			if (expectedObject.GetType() != typeof(WinPatternListMessage))
+			if (value.GetType() != typeof(WinPatternListMessage))
 			{
-				ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WinPatternListMessage), expectedObject.GetType());
+				ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WinPatternListMessage), value.GetType());
 			}
 			// Three repeated fields are written in order: 1 is the bingo standard patterns, 2 the
 			// collection patterns, 3 the grouped patterns. Read accepts them in any order and
 			// interleaved.
-			WinPatternMessage[] bingoStandardWinPatterns = expectedObject.bingoStandardWinPatterns;
+			WinPatternMessage[] bingoStandardWinPatterns = value.bingoStandardWinPatterns;
 			ProtoBuf.SubItemToken token;
 			if (bingoStandardWinPatterns != null)
 			{
@@ -229,7 +229,7 @@ namespace Belsavel.Core.Protobuf
 					}
 				}
 			}
-			WinPatternMessage[] collectionWinPatterns = expectedObject.collectionWinPatterns;
+			WinPatternMessage[] collectionWinPatterns = value.collectionWinPatterns;
 			if (collectionWinPatterns != null)
 			{
 				WinPatternMessage[] array2 = collectionWinPatterns;
@@ -245,7 +245,7 @@ namespace Belsavel.Core.Protobuf
 					}
 				}
 			}
-			GroupedWinPatternsMessage[] groupedCollectionWinPatterns = expectedObject.groupedCollectionWinPatterns;
+			GroupedWinPatternsMessage[] groupedCollectionWinPatterns = value.groupedCollectionWinPatterns;
 			if (groupedCollectionWinPatterns != null)
 			{
 				GroupedWinPatternsMessage[] array3 = groupedCollectionWinPatterns;
@@ -263,7 +263,7 @@ namespace Belsavel.Core.Protobuf
 			}
 		}
 
-		private static WinPatternListMessage Read(WinPatternListMessage expectedObject, ProtoBuf.ProtoReader reader)
+		private static WinPatternListMessage Read(WinPatternListMessage value, ProtoBuf.ProtoReader reader)
 		{
 			int num;
 			while ((num = reader.ReadFieldHeader()) > 0)
@@ -274,21 +274,21 @@ namespace Belsavel.Core.Protobuf
 					{
 						if (num != 3)
 						{
-							if (expectedObject == null)
+							if (value == null)
 							{
-								expectedObject = new WinPatternListMessage();
-								ProtoBuf.ProtoReader.NoteObject(expectedObject, reader);
+								value = new WinPatternListMessage();
+								ProtoBuf.ProtoReader.NoteObject(value, reader);
 							}
 							reader.SkipField();
 						}
 						else
 						{
-							if (expectedObject == null)
+							if (value == null)
 							{
-								expectedObject = new WinPatternListMessage();
-								ProtoBuf.ProtoReader.NoteObject(expectedObject, reader);
+								value = new WinPatternListMessage();
+								ProtoBuf.ProtoReader.NoteObject(value, reader);
 							}
-							GroupedWinPatternsMessage[] existing = expectedObject.groupedCollectionWinPatterns;
+							GroupedWinPatternsMessage[] existing = value.groupedCollectionWinPatterns;
 							List<GroupedWinPatternsMessage> list = new List<GroupedWinPatternsMessage>();
 							int fieldNumber = reader.FieldNumber;
 							do
@@ -316,17 +316,17 @@ namespace Belsavel.Core.Protobuf
 							list.CopyTo(array, existingLength);
 							// Arrays are replaced rather than resized. Any reference the caller
 							// held to the old array keeps the old contents.
-							expectedObject.groupedCollectionWinPatterns = array;
+							value.groupedCollectionWinPatterns = array;
 						}
 					}
 					else
 					{
-						if (expectedObject == null)
+						if (value == null)
 						{
-							expectedObject = new WinPatternListMessage();
-							ProtoBuf.ProtoReader.NoteObject(expectedObject, reader);
+							value = new WinPatternListMessage();
+							ProtoBuf.ProtoReader.NoteObject(value, reader);
 						}
-						WinPatternMessage[] existing = expectedObject.collectionWinPatterns;
+						WinPatternMessage[] existing = value.collectionWinPatterns;
 						List<WinPatternMessage> list = new List<WinPatternMessage>();
 						int fieldNumber = reader.FieldNumber;
 						do
@@ -352,17 +352,17 @@ namespace Belsavel.Core.Protobuf
 							existing.CopyTo(array2, 0);
 						}
 						list.CopyTo(array2, existingLength);
-						expectedObject.collectionWinPatterns = array2;
+						value.collectionWinPatterns = array2;
 					}
 				}
 				else
 				{
-					if (expectedObject == null)
+					if (value == null)
 					{
-						expectedObject = new WinPatternListMessage();
-						ProtoBuf.ProtoReader.NoteObject(expectedObject, reader);
+						value = new WinPatternListMessage();
+						ProtoBuf.ProtoReader.NoteObject(value, reader);
 					}
-					WinPatternMessage[] existing = expectedObject.bingoStandardWinPatterns;
+					WinPatternMessage[] existing = value.bingoStandardWinPatterns;
 					List<WinPatternMessage> list = new List<WinPatternMessage>();
 					int fieldNumber = reader.FieldNumber;
 					do
@@ -389,31 +389,31 @@ namespace Belsavel.Core.Protobuf
 					}
 					list.CopyTo(array3, existingLength);
 					// The first field follows the same append rule as fields 2 and 3.
-					expectedObject.bingoStandardWinPatterns = array3;
+					value.bingoStandardWinPatterns = array3;
 				}
 			}
-			if (expectedObject == null)
+			if (value == null)
 			{
-				expectedObject = new WinPatternListMessage();
-				ProtoBuf.ProtoReader.NoteObject(expectedObject, reader);
+				value = new WinPatternListMessage();
+				ProtoBuf.ProtoReader.NoteObject(value, reader);
 			}
-			return expectedObject;
+			return value;
 		}
 
-		private static void Write(WallOrientation expectedValue, ProtoBuf.ProtoWriter writer)
+		private static void Write(WallOrientation value, ProtoBuf.ProtoWriter writer)
 		{
 			// The enum is written as field 1 with a varint. The number given to each member is
 			// fixed by this mapping and does not come from the member's numeric value.
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-			if (expectedValue != WallOrientation.Horizontal)
+			if (value != WallOrientation.Horizontal)
 			{
-				if (expectedValue != WallOrientation.Vertical)
+				if (value != WallOrientation.Vertical)
 				{
-					if (expectedValue != WallOrientation.None)
+					if (value != WallOrientation.None)
 					{
 						// Any value outside the three named members throws instead of writing a
 						// number the Read side would reject.
-						ProtoBuf.ProtoWriter.ThrowEnumException(writer, expectedValue);
+						ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
 					}
 					else
 					{
@@ -432,9 +432,9 @@ namespace Belsavel.Core.Protobuf
 		}
 
 		/// <summary>
-		/// The expectedValue parameter is ignored. The result depends only on the number read.
+		/// The value parameter is ignored. The result depends only on the number read.
 		/// </summary>
-		private static WallOrientation Read(WallOrientation expectedValue, ProtoBuf.ProtoReader reader)
+		private static WallOrientation Read(WallOrientation value, ProtoBuf.ProtoReader reader)
 		{
 			int num = reader.ReadInt32();
 			switch (num)
@@ -454,28 +454,28 @@ namespace Belsavel.Core.Protobuf
 			return WallOrientation.Horizontal;
 		}
 
-		private static void Write(BuildEnvironment expectedValue, ProtoBuf.ProtoWriter writer)
+		private static void Write(BuildEnvironment value, ProtoBuf.ProtoWriter writer)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 			// Wire numbers 0 through 6 run UNKNOWN, DEV, BETA, DOGFOOD, STAGING, QA, PROD. Read
 			// must use the same table, so a new member needs an entry in both methods.
-			if (expectedValue != BuildEnvironment.UNKNOWN)
+			if (value != BuildEnvironment.UNKNOWN)
 			{
-				if (expectedValue != BuildEnvironment.DEV)
+				if (value != BuildEnvironment.DEV)
 				{
-					if (expectedValue != BuildEnvironment.BETA)
+					if (value != BuildEnvironment.BETA)
 					{
-						if (expectedValue != BuildEnvironment.DOGFOOD)
+						if (value != BuildEnvironment.DOGFOOD)
 						{
-							if (expectedValue != BuildEnvironment.STAGING)
+							if (value != BuildEnvironment.STAGING)
 							{
-								if (expectedValue != BuildEnvironment.QA)
+								if (value != BuildEnvironment.QA)
 								{
-									if (expectedValue != BuildEnvironment.PROD)
+									if (value != BuildEnvironment.PROD)
 									{
 										// An undefined value fails here rather than being sent as
 										// UNKNOWN.
-										ProtoBuf.ProtoWriter.ThrowEnumException(writer, expectedValue);
+										ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
 									}
 									else
 									{
@@ -513,7 +513,7 @@ namespace Belsavel.Core.Protobuf
 			}
 		}
 
-		private static BuildEnvironment Read(BuildEnvironment expectedValue, ProtoBuf.ProtoReader reader)
+		private static BuildEnvironment Read(BuildEnvironment value, ProtoBuf.ProtoReader reader)
 		{
 			int num = reader.ReadInt32();
 			switch (num)
@@ -539,19 +539,19 @@ namespace Belsavel.Core.Protobuf
 			return BuildEnvironment.UNKNOWN;
 		}
 
-		private static void Write(ErrorMessage.ErrorType expectedValue, ProtoBuf.ProtoWriter writer)
+		private static void Write(ErrorMessage.ErrorType value, ProtoBuf.ProtoWriter writer)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 			// The mapping is Generic 0, Unauthorized 1, MaintenanceMode 2, UnknownFieldsError 3 (the
 			// change-event sync error). Any other value throws on both write and read.
-			if (expectedValue != ErrorMessage.ErrorType.Generic)
+			if (value != ErrorMessage.ErrorType.Generic)
 			{
-				if (expectedValue != ErrorMessage.ErrorType.Unauthorized)
+				if (value != ErrorMessage.ErrorType.Unauthorized)
 				{
-					if (expectedValue != ErrorMessage.ErrorType.MaintenanceMode)
+					if (value != ErrorMessage.ErrorType.MaintenanceMode)
 					{
-						if (expectedValue != ErrorMessage.ErrorType.UnknownFieldsError)
-							ProtoBuf.ProtoWriter.ThrowEnumException(writer, expectedValue);
+						if (value != ErrorMessage.ErrorType.UnknownFieldsError)
+							ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
 						else
 							ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 					}
@@ -571,7 +571,7 @@ namespace Belsavel.Core.Protobuf
 			}
 		}
 
-		private static ErrorMessage.ErrorType Read(ErrorMessage.ErrorType expectedValue, ProtoBuf.ProtoReader reader)
+		private static ErrorMessage.ErrorType Read(ErrorMessage.ErrorType value, ProtoBuf.ProtoReader reader)
 		{
 			int num = reader.ReadInt32();
 			switch (num)
@@ -591,12 +591,12 @@ namespace Belsavel.Core.Protobuf
 			return ErrorMessage.ErrorType.Generic;
 		}
 
-		private static void Write(RewardItemMessage.ItemRewardType expectedValue, ProtoBuf.ProtoWriter writer)
+		private static void Write(RewardItemMessage.ItemRewardType value, ProtoBuf.ProtoWriter writer)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 			// The wire numbers jump from 9 to 12, so 10 and 11 are not used. On read, 10 or 11
 			// throws like any other unlisted number.
-			switch (expectedValue)
+			switch (value)
 			{
 			case RewardItemMessage.ItemRewardType.RESOURCE:
 				ProtoBuf.ProtoWriter.WriteInt32(0, writer);
@@ -673,12 +673,12 @@ namespace Belsavel.Core.Protobuf
 			default:
 				// An unmapped member throws. A new reward type needs a case here and a matching
 				// case in Read.
-				ProtoBuf.ProtoWriter.ThrowEnumException(writer, expectedValue);
+				ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
 				break;
 			}
 		}
 
-		private static RewardItemMessage.ItemRewardType Read(RewardItemMessage.ItemRewardType expectedValue, ProtoBuf.ProtoReader reader)
+		private static RewardItemMessage.ItemRewardType Read(RewardItemMessage.ItemRewardType value, ProtoBuf.ProtoReader reader)
 		{
 			int num = reader.ReadInt32();
 			switch (num)
@@ -740,20 +740,20 @@ namespace Belsavel.Core.Protobuf
 			return RewardItemMessage.ItemRewardType.RESOURCE;
 		}
 
-		private static void Write(AssetQuality expectedValue, ProtoBuf.ProtoWriter writer)
+		private static void Write(AssetQuality value, ProtoBuf.ProtoWriter writer)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 			// The mapping is LOW 0, MEDIUM 1, HIGH 2, EXPERIMENTAL 3, and it must stay mirrored in
 			// Read.
-			if (expectedValue != AssetQuality.LOW)
+			if (value != AssetQuality.LOW)
 			{
-				if (expectedValue != AssetQuality.MEDIUM)
+				if (value != AssetQuality.MEDIUM)
 				{
-					if (expectedValue != AssetQuality.HIGH)
+					if (value != AssetQuality.HIGH)
 					{
-						if (expectedValue != AssetQuality.EXPERIMENTAL)
+						if (value != AssetQuality.EXPERIMENTAL)
 						{
-							ProtoBuf.ProtoWriter.ThrowEnumException(writer, expectedValue);
+							ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
 						}
 						else
 						{
@@ -776,7 +776,7 @@ namespace Belsavel.Core.Protobuf
 			}
 		}
 
-		private static AssetQuality Read(AssetQuality expectedValue, ProtoBuf.ProtoReader reader)
+		private static AssetQuality Read(AssetQuality value, ProtoBuf.ProtoReader reader)
 		{
 			int num = reader.ReadInt32();
 			switch (num)

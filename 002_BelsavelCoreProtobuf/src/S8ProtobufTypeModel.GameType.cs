@@ -57,15 +57,15 @@ namespace Belsavel.Core.Protobuf {
             if (obj.ballImageNames != null)
             {
                 string[] tmpballImageNames = obj.ballImageNames;
-                for (int loopi0 = 0; loopi0 < tmpballImageNames.Length; loopi0++)
+                for (int i = 0; i < tmpballImageNames.Length; i++)
                 {
                     // Null elements are dropped rather than written, so an array of {"a", null,
                     // "b"} comes back from Read as two elements, {"a", "b"}, and the indexes after
                     // a null shift down.
-                    if (tmpballImageNames[loopi0] != null)
+                    if (tmpballImageNames[i] != null)
                     {
                         ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.String, writer);
-                        ProtoBuf.ProtoWriter.WriteString(tmpballImageNames[loopi0], writer);
+                        ProtoBuf.ProtoWriter.WriteString(tmpballImageNames[i], writer);
                     }
                 }
             }
@@ -92,10 +92,10 @@ namespace Belsavel.Core.Protobuf {
                 int[] tmpdisabledPowerUps = obj.disabledPowerUps;
                 // An empty array writes nothing and reads back as null or unchanged, not as a
                 // zero-length array.
-                for (int loopi0 = 0; loopi0 < tmpdisabledPowerUps.Length; loopi0++)
+                for (int i = 0; i < tmpdisabledPowerUps.Length; i++)
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Variant, writer);
-                    ProtoBuf.ProtoWriter.WriteInt32(tmpdisabledPowerUps[loopi0], writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(tmpdisabledPowerUps[i], writer);
                 }
             }
             {
@@ -201,9 +201,9 @@ namespace Belsavel.Core.Protobuf {
                         // tracking sees the object that will be returned.
                         if (obj == null)
                         {
-                            Belsavel.Game.Bingo.GameTypeMessage tmpnewval0 = new Belsavel.Game.Bingo.GameTypeMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.Bingo.GameTypeMessage created = new Belsavel.Game.Bingo.GameTypeMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         {
                             int tmpvalue7 = reader.ReadInt32();
@@ -213,9 +213,9 @@ namespace Belsavel.Core.Protobuf {
                     case 2:
                         if (obj == null)
                         {
-                            Belsavel.Game.Bingo.GameTypeMessage tmpnewval0 = new Belsavel.Game.Bingo.GameTypeMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.Bingo.GameTypeMessage created = new Belsavel.Game.Bingo.GameTypeMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         {
                             string tmpvalue10 = reader.ReadString();
@@ -230,9 +230,9 @@ namespace Belsavel.Core.Protobuf {
                     case 3:
                         if (obj == null)
                         {
-                            Belsavel.Game.Bingo.GameTypeMessage tmpnewval0 = new Belsavel.Game.Bingo.GameTypeMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.Bingo.GameTypeMessage created = new Belsavel.Game.Bingo.GameTypeMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         {
                             int tmpvalue13 = reader.ReadInt32();
@@ -242,9 +242,9 @@ namespace Belsavel.Core.Protobuf {
                     case 4:
                         if (obj == null)
                         {
-                            Belsavel.Game.Bingo.GameTypeMessage tmpnewval0 = new Belsavel.Game.Bingo.GameTypeMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.Bingo.GameTypeMessage created = new Belsavel.Game.Bingo.GameTypeMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         {
                             int tmpvalue16 = reader.ReadInt32();
@@ -254,9 +254,9 @@ namespace Belsavel.Core.Protobuf {
                     case 5:
                         if (obj == null)
                         {
-                            Belsavel.Game.Bingo.GameTypeMessage tmpnewval0 = new Belsavel.Game.Bingo.GameTypeMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.Bingo.GameTypeMessage created = new Belsavel.Game.Bingo.GameTypeMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         {
                             float tmpvalue19 = reader.ReadSingle();
@@ -266,9 +266,9 @@ namespace Belsavel.Core.Protobuf {
                     case 6:
                         if (obj == null)
                         {
-                            Belsavel.Game.Bingo.GameTypeMessage tmpnewval0 = new Belsavel.Game.Bingo.GameTypeMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.Bingo.GameTypeMessage created = new Belsavel.Game.Bingo.GameTypeMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         {
                             int tmpvalue22 = reader.ReadInt32();
@@ -278,16 +278,16 @@ namespace Belsavel.Core.Protobuf {
                     case 7:
                         if (obj == null)
                         {
-                            Belsavel.Game.Bingo.GameTypeMessage tmpnewval0 = new Belsavel.Game.Bingo.GameTypeMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.Bingo.GameTypeMessage created = new Belsavel.Game.Bingo.GameTypeMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         {
                             // Repeated strings are appended to any existing array instead of
                             // replacing it. An existing {"a"} plus incoming "b","c" becomes
                             // {"a","b","c"}.
                             string[] tmpcollection25 = obj.ballImageNames;
-                            List<string> tmpvales25 = new List<string>();
+                            List<string> list = new List<string>();
                             // Consecutive field-7 entries are drained in one pass, because
                             // TryReadFieldHeader consumes the next header only when it carries the
                             // same field number. Entries split apart by other fields land in later
@@ -295,19 +295,19 @@ namespace Belsavel.Core.Protobuf {
                             int tmpread25 = reader.FieldNumber;
                             do
                             {
-                                tmpvales25.Add(reader.ReadString());
+                                list.Add(reader.ReadString());
                             }
                             while (reader.TryReadFieldHeader(tmpread25));
                             // A new array sized old length plus new count is built on each pass,
                             // because arrays cannot grow in place. For example, 2 existing names
                             // plus 3 read ones gives 5.
-                            string[] tmpnewarr25 = new string[(tmpcollection25 == null ? 0 : tmpcollection25.Length) + tmpvales25.Count];
+                            string[] tmpnewarr25 = new string[(tmpcollection25 == null ? 0 : tmpcollection25.Length) + list.Count];
                             int tmpoldcount25 = (tmpcollection25 == null ? 0 : tmpcollection25.Length);
                             if (tmpoldcount25 != 0)
                             {
                                 tmpcollection25.CopyTo(tmpnewarr25, 0);
                             }
-                            tmpvales25.CopyTo(tmpnewarr25, tmpoldcount25);
+                            list.CopyTo(tmpnewarr25, tmpoldcount25);
                             tmpcollection25 = tmpnewarr25;
                             // This check is always true, since tmpnewarr25 was just allocated.
                             if (tmpcollection25 != null)
@@ -319,9 +319,9 @@ namespace Belsavel.Core.Protobuf {
                     case 8:
                         if (obj == null)
                         {
-                            Belsavel.Game.Bingo.GameTypeMessage tmpnewval0 = new Belsavel.Game.Bingo.GameTypeMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.Bingo.GameTypeMessage created = new Belsavel.Game.Bingo.GameTypeMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         {
                             string tmpvalue28 = reader.ReadString();
@@ -334,9 +334,9 @@ namespace Belsavel.Core.Protobuf {
                     case 9:
                         if (obj == null)
                         {
-                            Belsavel.Game.Bingo.GameTypeMessage tmpnewval0 = new Belsavel.Game.Bingo.GameTypeMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.Bingo.GameTypeMessage created = new Belsavel.Game.Bingo.GameTypeMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         {
                             bool tmpvalue31 = reader.ReadBoolean();
@@ -346,9 +346,9 @@ namespace Belsavel.Core.Protobuf {
                     case 10:
                         if (obj == null)
                         {
-                            Belsavel.Game.Bingo.GameTypeMessage tmpnewval0 = new Belsavel.Game.Bingo.GameTypeMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.Bingo.GameTypeMessage created = new Belsavel.Game.Bingo.GameTypeMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         {
                             bool tmpvalue32 = reader.ReadBoolean();
@@ -358,13 +358,13 @@ namespace Belsavel.Core.Protobuf {
                     case 11:
                         if (obj == null)
                         {
-                            Belsavel.Game.Bingo.GameTypeMessage tmpnewval0 = new Belsavel.Game.Bingo.GameTypeMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.Bingo.GameTypeMessage created = new Belsavel.Game.Bingo.GameTypeMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         {
                             int[] tmpcollection35 = obj.disabledPowerUps;
-                            List<int> tmpvales35 = new List<int>();
+                            List<int> list = new List<int>();
                             // A String wire type means the packed form. It is a single
                             // length-delimited block of varints read until the sub-item is
                             // exhausted, so [3,7] packed and two unpacked field-11 entries both
@@ -374,7 +374,7 @@ namespace Belsavel.Core.Protobuf {
                                 ProtoBuf.SubItemToken token35 = ProtoBuf.ProtoReader.StartSubItem(reader);
                                 while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, reader))
                                 {
-                                    tmpvales35.Add(reader.ReadInt32());
+                                    list.Add(reader.ReadInt32());
                                 }
                                 ProtoBuf.ProtoReader.EndSubItem(token35, reader);
                             }
@@ -385,17 +385,17 @@ namespace Belsavel.Core.Protobuf {
                                 int tmpread35 = reader.FieldNumber;
                                 do
                                 {
-                                    tmpvales35.Add(reader.ReadInt32());
+                                    list.Add(reader.ReadInt32());
                                 }
                                 while (reader.TryReadFieldHeader(tmpread35));
                             }
-                            int[] tmpnewarr35 = new int[(tmpcollection35 == null ? 0 : tmpcollection35.Length) + tmpvales35.Count];
+                            int[] tmpnewarr35 = new int[(tmpcollection35 == null ? 0 : tmpcollection35.Length) + list.Count];
                             int tmpoldcount35 = (tmpcollection35 == null ? 0 : tmpcollection35.Length);
                             if (tmpoldcount35 != 0)
                             {
                                 tmpcollection35.CopyTo(tmpnewarr35, 0);
                             }
-                            tmpvales35.CopyTo(tmpnewarr35, tmpoldcount35);
+                            list.CopyTo(tmpnewarr35, tmpoldcount35);
                             tmpcollection35 = tmpnewarr35;
                             if (tmpcollection35 != null)
                             {
@@ -406,9 +406,9 @@ namespace Belsavel.Core.Protobuf {
                     case 12:
                         if (obj == null)
                         {
-                            Belsavel.Game.Bingo.GameTypeMessage tmpnewval0 = new Belsavel.Game.Bingo.GameTypeMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.Bingo.GameTypeMessage created = new Belsavel.Game.Bingo.GameTypeMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         {
                             bool tmpvalue36 = reader.ReadBoolean();
@@ -418,9 +418,9 @@ namespace Belsavel.Core.Protobuf {
                     case 13:
                         if (obj == null)
                         {
-                            Belsavel.Game.Bingo.GameTypeMessage tmpnewval0 = new Belsavel.Game.Bingo.GameTypeMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.Bingo.GameTypeMessage created = new Belsavel.Game.Bingo.GameTypeMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         {
                             int tmpvalue39 = reader.ReadInt32();
@@ -430,9 +430,9 @@ namespace Belsavel.Core.Protobuf {
                     case 14:
                         if (obj == null)
                         {
-                            Belsavel.Game.Bingo.GameTypeMessage tmpnewval0 = new Belsavel.Game.Bingo.GameTypeMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.Bingo.GameTypeMessage created = new Belsavel.Game.Bingo.GameTypeMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         {
                             // The existing displayInfoMessage is handed to the nested Read, so
@@ -453,9 +453,9 @@ namespace Belsavel.Core.Protobuf {
                     case 15:
                         if (obj == null)
                         {
-                            Belsavel.Game.Bingo.GameTypeMessage tmpnewval0 = new Belsavel.Game.Bingo.GameTypeMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.Bingo.GameTypeMessage created = new Belsavel.Game.Bingo.GameTypeMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         {
                             int tmpvalue44 = reader.ReadInt32();
@@ -465,9 +465,9 @@ namespace Belsavel.Core.Protobuf {
                     case 16:
                         if (obj == null)
                         {
-                            Belsavel.Game.Bingo.GameTypeMessage tmpnewval0 = new Belsavel.Game.Bingo.GameTypeMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.Bingo.GameTypeMessage created = new Belsavel.Game.Bingo.GameTypeMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         {
                             int tmpvalue47 = reader.ReadInt32();
@@ -477,9 +477,9 @@ namespace Belsavel.Core.Protobuf {
                     case 17:
                         if (obj == null)
                         {
-                            Belsavel.Game.Bingo.GameTypeMessage tmpnewval0 = new Belsavel.Game.Bingo.GameTypeMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.Bingo.GameTypeMessage created = new Belsavel.Game.Bingo.GameTypeMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         {
                             int tmpvalue50 = reader.ReadInt32();
@@ -489,9 +489,9 @@ namespace Belsavel.Core.Protobuf {
                     case 18:
                         if (obj == null)
                         {
-                            Belsavel.Game.Bingo.GameTypeMessage tmpnewval0 = new Belsavel.Game.Bingo.GameTypeMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.Bingo.GameTypeMessage created = new Belsavel.Game.Bingo.GameTypeMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         {
                             int tmpvalue53 = reader.ReadInt32();
@@ -501,9 +501,9 @@ namespace Belsavel.Core.Protobuf {
                     case 19:
                         if (obj == null)
                         {
-                            Belsavel.Game.Bingo.GameTypeMessage tmpnewval0 = new Belsavel.Game.Bingo.GameTypeMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.Bingo.GameTypeMessage created = new Belsavel.Game.Bingo.GameTypeMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         {
                             string tmpvalue56 = reader.ReadString();
@@ -516,9 +516,9 @@ namespace Belsavel.Core.Protobuf {
                     case 20:
                         if (obj == null)
                         {
-                            Belsavel.Game.Bingo.GameTypeMessage tmpnewval0 = new Belsavel.Game.Bingo.GameTypeMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.Bingo.GameTypeMessage created = new Belsavel.Game.Bingo.GameTypeMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         {
                             string tmpvalue59 = reader.ReadString();
@@ -531,9 +531,9 @@ namespace Belsavel.Core.Protobuf {
                     case 21:
                         if (obj == null)
                         {
-                            Belsavel.Game.Bingo.GameTypeMessage tmpnewval0 = new Belsavel.Game.Bingo.GameTypeMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.Bingo.GameTypeMessage created = new Belsavel.Game.Bingo.GameTypeMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         {
                             string tmpvalue62 = reader.ReadString();
@@ -546,9 +546,9 @@ namespace Belsavel.Core.Protobuf {
                     case 22:
                         if (obj == null)
                         {
-                            Belsavel.Game.Bingo.GameTypeMessage tmpnewval0 = new Belsavel.Game.Bingo.GameTypeMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.Bingo.GameTypeMessage created = new Belsavel.Game.Bingo.GameTypeMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         {
                             string tmpvalue65 = reader.ReadString();
@@ -561,9 +561,9 @@ namespace Belsavel.Core.Protobuf {
                     case 23:
                         if (obj == null)
                         {
-                            Belsavel.Game.Bingo.GameTypeMessage tmpnewval0 = new Belsavel.Game.Bingo.GameTypeMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.Bingo.GameTypeMessage created = new Belsavel.Game.Bingo.GameTypeMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         {
                             string tmpvalue68 = reader.ReadString();
@@ -576,9 +576,9 @@ namespace Belsavel.Core.Protobuf {
                     case 24:
                         if (obj == null)
                         {
-                            Belsavel.Game.Bingo.GameTypeMessage tmpnewval0 = new Belsavel.Game.Bingo.GameTypeMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.Bingo.GameTypeMessage created = new Belsavel.Game.Bingo.GameTypeMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         {
                             int tmpvalue71 = reader.ReadInt32();
@@ -588,9 +588,9 @@ namespace Belsavel.Core.Protobuf {
                     case 25:
                         if (obj == null)
                         {
-                            Belsavel.Game.Bingo.GameTypeMessage tmpnewval0 = new Belsavel.Game.Bingo.GameTypeMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.Bingo.GameTypeMessage created = new Belsavel.Game.Bingo.GameTypeMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         {
                             int tmpvalue74 = reader.ReadInt32();
@@ -602,9 +602,9 @@ namespace Belsavel.Core.Protobuf {
                     default:
                         if (obj == null)
                         {
-                            Belsavel.Game.Bingo.GameTypeMessage tmpnewval0 = new Belsavel.Game.Bingo.GameTypeMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.Bingo.GameTypeMessage created = new Belsavel.Game.Bingo.GameTypeMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         reader.SkipField();
                         break;
@@ -614,9 +614,9 @@ namespace Belsavel.Core.Protobuf {
             // never null.
             if (obj == null)
             {
-                Belsavel.Game.Bingo.GameTypeMessage tmpnewval0 = new Belsavel.Game.Bingo.GameTypeMessage();
-                ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                obj = tmpnewval0;
+                Belsavel.Game.Bingo.GameTypeMessage created = new Belsavel.Game.Bingo.GameTypeMessage();
+                ProtoBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
             return obj;
         }
@@ -693,9 +693,9 @@ namespace Belsavel.Core.Protobuf {
                     case 1:
                         if (obj == null)
                         {
-                            Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage tmpnewval0 = new Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage created = new Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         {
                             // The current RequestMessage is passed in so the nested read fills it
@@ -713,9 +713,9 @@ namespace Belsavel.Core.Protobuf {
                     case 2:
                         if (obj == null)
                         {
-                            Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage tmpnewval0 = new Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage created = new Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         {
                             // The embedded normal-game request merges the same way. If it is
@@ -733,9 +733,9 @@ namespace Belsavel.Core.Protobuf {
                     case 3:
                         if (obj == null)
                         {
-                            Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage tmpnewval0 = new Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage created = new Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         {
                             int tmpvalue10 = reader.ReadInt32();
@@ -745,9 +745,9 @@ namespace Belsavel.Core.Protobuf {
                     case 4:
                         if (obj == null)
                         {
-                            Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage tmpnewval0 = new Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage created = new Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         {
                             int tmpvalue13 = reader.ReadInt32();
@@ -757,9 +757,9 @@ namespace Belsavel.Core.Protobuf {
                     case 5:
                         if (obj == null)
                         {
-                            Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage tmpnewval0 = new Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage created = new Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         {
                             int tmpvalue16 = reader.ReadInt32();
@@ -769,9 +769,9 @@ namespace Belsavel.Core.Protobuf {
                     case 6:
                         if (obj == null)
                         {
-                            Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage tmpnewval0 = new Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage created = new Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         {
                             int tmpvalue19 = reader.ReadInt32();
@@ -781,9 +781,9 @@ namespace Belsavel.Core.Protobuf {
                     case 7:
                         if (obj == null)
                         {
-                            Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage tmpnewval0 = new Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage created = new Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         {
                             int tmpvalue22 = reader.ReadInt32();
@@ -793,9 +793,9 @@ namespace Belsavel.Core.Protobuf {
                     default:
                         if (obj == null)
                         {
-                            Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage tmpnewval0 = new Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage();
-                            ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                            obj = tmpnewval0;
+                            Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage created = new Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         reader.SkipField();
                         break;
@@ -803,9 +803,9 @@ namespace Belsavel.Core.Protobuf {
             }
             if (obj == null)
             {
-                Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage tmpnewval0 = new Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage();
-                ProtoBuf.ProtoReader.NoteObject(tmpnewval0, reader);
-                obj = tmpnewval0;
+                Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage created = new Belsavel.Game.API.GenerateAndStartBingoFlashTournamentGameMessage();
+                ProtoBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
             return obj;
         }

@@ -17,50 +17,50 @@ namespace Belsavel.Core.Protobuf
 	{
 		/// <summary>
 		/// Reads an AppItemListMessage whose only known field is 1, a repeated nested
-		/// AppItemMessage. When a is non-null it is filled in place; otherwise a new instance is
+		/// AppItemMessage. When value is non-null it is filled in place; otherwise a new instance is
 		/// made and noted with the reader.
 		/// </summary>
-		private static AppItemListMessage Read(AppItemListMessage a, global::ProtoBuf.ProtoReader b)
+		private static AppItemListMessage Read(AppItemListMessage value, global::ProtoBuf.ProtoReader reader)
 		{
 			int num;
-			while ((num = b.ReadFieldHeader()) > 0)
+			while ((num = reader.ReadFieldHeader()) > 0)
 			{
 				if (num != 1)
 				{
-					if (a == null)
+					if (value == null)
 					{
 						// Unknown field numbers are skipped rather than rejected. This lets input
 						// carrying extra fields still decode into this list.
-						global::ProtoBuf.ProtoReader.NoteObject(a = new AppItemListMessage(), b);
+						global::ProtoBuf.ProtoReader.NoteObject(value = new AppItemListMessage(), reader);
 					}
-					b.SkipField();
+					reader.SkipField();
 				}
 				else
 				{
-					if (a == null)
+					if (value == null)
 					{
-						global::ProtoBuf.ProtoReader.NoteObject(a = new AppItemListMessage(), b);
+						global::ProtoBuf.ProtoReader.NoteObject(value = new AppItemListMessage(), reader);
 					}
 					AppItemMessage[] array;
 					List<AppItemMessage> list = new List<AppItemMessage>();
 					// Consecutive entries with this same field number are gathered into one array.
 					// If field 1 shows up again after some other field, a fresh array replaces the
 					// earlier one instead of being appended to it.
-					int fieldNumber = b.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do
 					{
 						// Each entry is its own length-prefixed nested message. StartSubItem
 						// limits the nested reader to that length, so a short entry cannot read
 						// into the next one.
-						global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(b);
-						AppItemMessage item = Read((AppItemMessage)null, b);
+						global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+						AppItemMessage item = Read((AppItemMessage)null, reader);
 						// EndSubItem must be paired with the token from StartSubItem before the
 						// next header is tried. Otherwise the reader stays inside the entry's
 						// bounds and the following header is misread.
-						global::ProtoBuf.ProtoReader.EndSubItem(token, b);
+						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
 						list.Add(item);
 					}
-					while (b.TryReadFieldHeader(fieldNumber));
+					while (reader.TryReadFieldHeader(fieldNumber));
 					array = new AppItemMessage[list.Count];
 					list.CopyTo(array, 0);
 					if (array != null)
@@ -68,37 +68,37 @@ namespace Belsavel.Core.Protobuf
 						// An empty run cannot reach here, because the do-while always reads at
 						// least one entry. A message with no field 1 at all leaves values
 						// unassigned.
-						a.values = array;
+						value.values = array;
 					}
 				}
 			}
 			// The object is created even when the input has no fields at all. This means an empty
 			// message decodes to an empty list object, never to null.
-			if (a == null)
+			if (value == null)
 			{
-				global::ProtoBuf.ProtoReader.NoteObject(a = new AppItemListMessage(), b);
+				global::ProtoBuf.ProtoReader.NoteObject(value = new AppItemListMessage(), reader);
 			}
-			return a;
+			return value;
 		}
 
 		/// <summary>
 		/// Writes each non-null AppUserItemAmountMessage as a repeated field 1, in array order.
 		/// </summary>
-		private static void Write(AppUserItemListMessage a, global::ProtoBuf.ProtoWriter b)
+		private static void Write(AppUserItemListMessage value, global::ProtoBuf.ProtoWriter writer)
 		{
 			// Only the exact type is written. A subclass would carry members this writer knows
 			// nothing about, so it throws instead of silently dropping them.
-			if (a.GetType() != typeof(AppUserItemListMessage))
+			if (value.GetType() != typeof(AppUserItemListMessage))
 			{
-				ThrowUnexpectedSubtype(typeof(AppUserItemListMessage), a.GetType());
+				ThrowUnexpectedSubtype(typeof(AppUserItemListMessage), value.GetType());
 			}
 			// A null array writes no bytes at all. On the wire this is the same as an empty array,
 			// and both read back as a list whose values are left unset.
-			if (a.values == null)
+			if (value.values == null)
 			{
 				return;
 			}
-			AppUserItemAmountMessage[] array = a.values;
+			AppUserItemAmountMessage[] array = value.values;
 			foreach (AppUserItemAmountMessage appUserItemAmountMessage in array)
 			{
 				// Null entries are dropped without a placeholder. A list like [x, null, y] reads
@@ -110,12 +110,12 @@ namespace Belsavel.Core.Protobuf
 
 				// WireType.String is the length-delimited type. The Read side expects field 1 with
 				// this type for each entry.
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
 				// The token ties the length prefix to this entry. EndSubItem then fills in the
 				// length once the entry's own fields are written.
-				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(appUserItemAmountMessage, b);
-				Write(appUserItemAmountMessage, b);
-				global::ProtoBuf.ProtoWriter.EndSubItem(token, b);
+				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(appUserItemAmountMessage, writer);
+				Write(appUserItemAmountMessage, writer);
+				global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 			}
 		}
 
@@ -124,66 +124,66 @@ namespace Belsavel.Core.Protobuf
 		/// AppUserItemAmountMessage entries. Consecutive field-1 runs become the values array, and
 		/// other fields are skipped.
 		/// </summary>
-		private static AppUserItemListMessage Read(AppUserItemListMessage a, global::ProtoBuf.ProtoReader b)
+		private static AppUserItemListMessage Read(AppUserItemListMessage value, global::ProtoBuf.ProtoReader reader)
 		{
 			int num;
-			while ((num = b.ReadFieldHeader()) > 0)
+			while ((num = reader.ReadFieldHeader()) > 0)
 			{
 				if (num != 1)
 				{
-					if (a == null)
+					if (value == null)
 					{
-						global::ProtoBuf.ProtoReader.NoteObject(a = new AppUserItemListMessage(), b);
+						global::ProtoBuf.ProtoReader.NoteObject(value = new AppUserItemListMessage(), reader);
 					}
-					b.SkipField();
+					reader.SkipField();
 				}
 				else
 				{
-					if (a == null)
+					if (value == null)
 					{
-						global::ProtoBuf.ProtoReader.NoteObject(a = new AppUserItemListMessage(), b);
+						global::ProtoBuf.ProtoReader.NoteObject(value = new AppUserItemListMessage(), reader);
 					}
 					AppUserItemAmountMessage[] array;
 					List<AppUserItemAmountMessage> list = new List<AppUserItemAmountMessage>();
-					int fieldNumber = b.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do
 					{
-						global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(b);
-						AppUserItemAmountMessage item = Read((AppUserItemAmountMessage)null, b);
-						global::ProtoBuf.ProtoReader.EndSubItem(token, b);
+						global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+						AppUserItemAmountMessage item = Read((AppUserItemAmountMessage)null, reader);
+						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
 						list.Add(item);
 					}
-					while (b.TryReadFieldHeader(fieldNumber));
+					while (reader.TryReadFieldHeader(fieldNumber));
 					array = new AppUserItemAmountMessage[list.Count];
 					list.CopyTo(array, 0);
 					if (array != null)
 					{
-						a.values = array;
+						value.values = array;
 					}
 				}
 			}
-			if (a == null)
+			if (value == null)
 			{
-				global::ProtoBuf.ProtoReader.NoteObject(a = new AppUserItemListMessage(), b);
+				global::ProtoBuf.ProtoReader.NoteObject(value = new AppUserItemListMessage(), reader);
 			}
-			return a;
+			return value;
 		}
 
 		/// <summary>
 		/// Writes BingoEventMessage entries as repeated field 1. Null entries are omitted, and a
 		/// null array writes nothing.
 		/// </summary>
-		private static void Write(BingoEventListMessage a, global::ProtoBuf.ProtoWriter b)
+		private static void Write(BingoEventListMessage value, global::ProtoBuf.ProtoWriter writer)
 		{
-			if (a.GetType() != typeof(BingoEventListMessage))
+			if (value.GetType() != typeof(BingoEventListMessage))
 			{
-				ThrowUnexpectedSubtype(typeof(BingoEventListMessage), a.GetType());
+				ThrowUnexpectedSubtype(typeof(BingoEventListMessage), value.GetType());
 			}
-			if (a.values == null)
+			if (value.values == null)
 			{
 				return;
 			}
-			BingoEventMessage[] array = a.values;
+			BingoEventMessage[] array = value.values;
 			foreach (BingoEventMessage bingoEventMessage in array)
 			{
 				if (bingoEventMessage == null)
@@ -191,10 +191,10 @@ namespace Belsavel.Core.Protobuf
 					continue;
 				}
 
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(bingoEventMessage, b);
-				Write(bingoEventMessage, b);
-				global::ProtoBuf.ProtoWriter.EndSubItem(token, b);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(bingoEventMessage, writer);
+				Write(bingoEventMessage, writer);
+				global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 			}
 		}
 
@@ -202,66 +202,66 @@ namespace Belsavel.Core.Protobuf
 		/// Reads repeated field 1 into BingoEventMessage entries. The result is never null, even
 		/// for empty input.
 		/// </summary>
-		private static BingoEventListMessage Read(BingoEventListMessage a, global::ProtoBuf.ProtoReader b)
+		private static BingoEventListMessage Read(BingoEventListMessage value, global::ProtoBuf.ProtoReader reader)
 		{
 			int num;
-			while ((num = b.ReadFieldHeader()) > 0)
+			while ((num = reader.ReadFieldHeader()) > 0)
 			{
 				if (num != 1)
 				{
-					if (a == null)
+					if (value == null)
 					{
-						global::ProtoBuf.ProtoReader.NoteObject(a = new BingoEventListMessage(), b);
+						global::ProtoBuf.ProtoReader.NoteObject(value = new BingoEventListMessage(), reader);
 					}
-					b.SkipField();
+					reader.SkipField();
 				}
 				else
 				{
-					if (a == null)
+					if (value == null)
 					{
-						global::ProtoBuf.ProtoReader.NoteObject(a = new BingoEventListMessage(), b);
+						global::ProtoBuf.ProtoReader.NoteObject(value = new BingoEventListMessage(), reader);
 					}
 					BingoEventMessage[] array;
 					List<BingoEventMessage> list = new List<BingoEventMessage>();
-					int fieldNumber = b.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do
 					{
-						global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(b);
-						BingoEventMessage item = Read((BingoEventMessage)null, b);
-						global::ProtoBuf.ProtoReader.EndSubItem(token, b);
+						global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+						BingoEventMessage item = Read((BingoEventMessage)null, reader);
+						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
 						list.Add(item);
 					}
-					while (b.TryReadFieldHeader(fieldNumber));
+					while (reader.TryReadFieldHeader(fieldNumber));
 					array = new BingoEventMessage[list.Count];
 					list.CopyTo(array, 0);
 					if (array != null)
 					{
-						a.values = array;
+						value.values = array;
 					}
 				}
 			}
-			if (a == null)
+			if (value == null)
 			{
-				global::ProtoBuf.ProtoReader.NoteObject(a = new BingoEventListMessage(), b);
+				global::ProtoBuf.ProtoReader.NoteObject(value = new BingoEventListMessage(), reader);
 			}
-			return a;
+			return value;
 		}
 
 		/// <summary>
 		/// Writes CollectionRewardMessage entries as repeated field 1. The exact-type check and the
 		/// null handling match the other list writers.
 		/// </summary>
-		private static void Write(CollectionRewardListMessage a, global::ProtoBuf.ProtoWriter b)
+		private static void Write(CollectionRewardListMessage value, global::ProtoBuf.ProtoWriter writer)
 		{
-			if (a.GetType() != typeof(CollectionRewardListMessage))
+			if (value.GetType() != typeof(CollectionRewardListMessage))
 			{
-				ThrowUnexpectedSubtype(typeof(CollectionRewardListMessage), a.GetType());
+				ThrowUnexpectedSubtype(typeof(CollectionRewardListMessage), value.GetType());
 			}
-			if (a.values == null)
+			if (value.values == null)
 			{
 				return;
 			}
-			CollectionRewardMessage[] array = a.values;
+			CollectionRewardMessage[] array = value.values;
 			foreach (CollectionRewardMessage collectionRewardMessage in array)
 			{
 				if (collectionRewardMessage == null)
@@ -269,10 +269,10 @@ namespace Belsavel.Core.Protobuf
 					continue;
 				}
 
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(collectionRewardMessage, b);
-				Write(collectionRewardMessage, b);
-				global::ProtoBuf.ProtoWriter.EndSubItem(token, b);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(collectionRewardMessage, writer);
+				Write(collectionRewardMessage, writer);
+				global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 			}
 		}
 
@@ -280,66 +280,66 @@ namespace Belsavel.Core.Protobuf
 		/// Reads repeated field 1 into CollectionRewardMessage entries. A later non-contiguous run
 		/// of field 1 replaces the earlier array.
 		/// </summary>
-		private static CollectionRewardListMessage Read(CollectionRewardListMessage a, global::ProtoBuf.ProtoReader b)
+		private static CollectionRewardListMessage Read(CollectionRewardListMessage value, global::ProtoBuf.ProtoReader reader)
 		{
 			int num;
-			while ((num = b.ReadFieldHeader()) > 0)
+			while ((num = reader.ReadFieldHeader()) > 0)
 			{
 				if (num != 1)
 				{
-					if (a == null)
+					if (value == null)
 					{
-						global::ProtoBuf.ProtoReader.NoteObject(a = new CollectionRewardListMessage(), b);
+						global::ProtoBuf.ProtoReader.NoteObject(value = new CollectionRewardListMessage(), reader);
 					}
-					b.SkipField();
+					reader.SkipField();
 				}
 				else
 				{
-					if (a == null)
+					if (value == null)
 					{
-						global::ProtoBuf.ProtoReader.NoteObject(a = new CollectionRewardListMessage(), b);
+						global::ProtoBuf.ProtoReader.NoteObject(value = new CollectionRewardListMessage(), reader);
 					}
 					CollectionRewardMessage[] array;
 					List<CollectionRewardMessage> list = new List<CollectionRewardMessage>();
-					int fieldNumber = b.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do
 					{
-						global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(b);
-						CollectionRewardMessage item = Read((CollectionRewardMessage)null, b);
-						global::ProtoBuf.ProtoReader.EndSubItem(token, b);
+						global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+						CollectionRewardMessage item = Read((CollectionRewardMessage)null, reader);
+						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
 						list.Add(item);
 					}
-					while (b.TryReadFieldHeader(fieldNumber));
+					while (reader.TryReadFieldHeader(fieldNumber));
 					array = new CollectionRewardMessage[list.Count];
 					list.CopyTo(array, 0);
 					if (array != null)
 					{
-						a.values = array;
+						value.values = array;
 					}
 				}
 			}
-			if (a == null)
+			if (value == null)
 			{
-				global::ProtoBuf.ProtoReader.NoteObject(a = new CollectionRewardListMessage(), b);
+				global::ProtoBuf.ProtoReader.NoteObject(value = new CollectionRewardListMessage(), reader);
 			}
-			return a;
+			return value;
 		}
 
 		/// <summary>
 		/// Writes MysteryChestPayoutMessage entries as repeated field 1, keeping order and dropping
 		/// nulls.
 		/// </summary>
-		private static void Write(MysteryChestPayoutListMessage a, global::ProtoBuf.ProtoWriter b)
+		private static void Write(MysteryChestPayoutListMessage value, global::ProtoBuf.ProtoWriter writer)
 		{
-			if (a.GetType() != typeof(MysteryChestPayoutListMessage))
+			if (value.GetType() != typeof(MysteryChestPayoutListMessage))
 			{
-				ThrowUnexpectedSubtype(typeof(MysteryChestPayoutListMessage), a.GetType());
+				ThrowUnexpectedSubtype(typeof(MysteryChestPayoutListMessage), value.GetType());
 			}
-			if (a.values == null)
+			if (value.values == null)
 			{
 				return;
 			}
-			MysteryChestPayoutMessage[] array = a.values;
+			MysteryChestPayoutMessage[] array = value.values;
 			foreach (MysteryChestPayoutMessage mysteryChestPayoutMessage in array)
 			{
 				if (mysteryChestPayoutMessage == null)
@@ -347,10 +347,10 @@ namespace Belsavel.Core.Protobuf
 					continue;
 				}
 
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(mysteryChestPayoutMessage, b);
-				Write(mysteryChestPayoutMessage, b);
-				global::ProtoBuf.ProtoWriter.EndSubItem(token, b);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(mysteryChestPayoutMessage, writer);
+				Write(mysteryChestPayoutMessage, writer);
+				global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 			}
 		}
 
@@ -358,66 +358,66 @@ namespace Belsavel.Core.Protobuf
 		/// Reads MysteryChestPayoutMessage entries from repeated field 1, one nested message per
 		/// entry.
 		/// </summary>
-		private static MysteryChestPayoutListMessage Read(MysteryChestPayoutListMessage a, global::ProtoBuf.ProtoReader b)
+		private static MysteryChestPayoutListMessage Read(MysteryChestPayoutListMessage value, global::ProtoBuf.ProtoReader reader)
 		{
 			int num;
-			while ((num = b.ReadFieldHeader()) > 0)
+			while ((num = reader.ReadFieldHeader()) > 0)
 			{
 				if (num != 1)
 				{
-					if (a == null)
+					if (value == null)
 					{
-						global::ProtoBuf.ProtoReader.NoteObject(a = new MysteryChestPayoutListMessage(), b);
+						global::ProtoBuf.ProtoReader.NoteObject(value = new MysteryChestPayoutListMessage(), reader);
 					}
-					b.SkipField();
+					reader.SkipField();
 				}
 				else
 				{
-					if (a == null)
+					if (value == null)
 					{
-						global::ProtoBuf.ProtoReader.NoteObject(a = new MysteryChestPayoutListMessage(), b);
+						global::ProtoBuf.ProtoReader.NoteObject(value = new MysteryChestPayoutListMessage(), reader);
 					}
 					MysteryChestPayoutMessage[] array;
 					List<MysteryChestPayoutMessage> list = new List<MysteryChestPayoutMessage>();
-					int fieldNumber = b.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do
 					{
-						global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(b);
-						MysteryChestPayoutMessage item = Read((MysteryChestPayoutMessage)null, b);
-						global::ProtoBuf.ProtoReader.EndSubItem(token, b);
+						global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+						MysteryChestPayoutMessage item = Read((MysteryChestPayoutMessage)null, reader);
+						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
 						list.Add(item);
 					}
-					while (b.TryReadFieldHeader(fieldNumber));
+					while (reader.TryReadFieldHeader(fieldNumber));
 					array = new MysteryChestPayoutMessage[list.Count];
 					list.CopyTo(array, 0);
 					if (array != null)
 					{
-						a.values = array;
+						value.values = array;
 					}
 				}
 			}
-			if (a == null)
+			if (value == null)
 			{
-				global::ProtoBuf.ProtoReader.NoteObject(a = new MysteryChestPayoutListMessage(), b);
+				global::ProtoBuf.ProtoReader.NoteObject(value = new MysteryChestPayoutListMessage(), reader);
 			}
-			return a;
+			return value;
 		}
 
 		/// <summary>
 		/// Writes PathfindingRoomMessage entries as repeated field 1. Order is preserved apart from
 		/// omitted nulls.
 		/// </summary>
-		private static void Write(PathfindingRoomListMessage a, global::ProtoBuf.ProtoWriter b)
+		private static void Write(PathfindingRoomListMessage value, global::ProtoBuf.ProtoWriter writer)
 		{
-			if (a.GetType() != typeof(PathfindingRoomListMessage))
+			if (value.GetType() != typeof(PathfindingRoomListMessage))
 			{
-				ThrowUnexpectedSubtype(typeof(PathfindingRoomListMessage), a.GetType());
+				ThrowUnexpectedSubtype(typeof(PathfindingRoomListMessage), value.GetType());
 			}
-			if (a.values == null)
+			if (value.values == null)
 			{
 				return;
 			}
-			PathfindingRoomMessage[] array = a.values;
+			PathfindingRoomMessage[] array = value.values;
 			foreach (PathfindingRoomMessage pathfindingRoomMessage in array)
 			{
 				if (pathfindingRoomMessage == null)
@@ -425,10 +425,10 @@ namespace Belsavel.Core.Protobuf
 					continue;
 				}
 
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(pathfindingRoomMessage, b);
-				Write(pathfindingRoomMessage, b);
-				global::ProtoBuf.ProtoWriter.EndSubItem(token, b);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(pathfindingRoomMessage, writer);
+				Write(pathfindingRoomMessage, writer);
+				global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 			}
 		}
 
@@ -436,66 +436,66 @@ namespace Belsavel.Core.Protobuf
 		/// Reads PathfindingRoomMessage entries from repeated field 1, skipping any other field
 		/// numbers.
 		/// </summary>
-		private static PathfindingRoomListMessage Read(PathfindingRoomListMessage a, global::ProtoBuf.ProtoReader b)
+		private static PathfindingRoomListMessage Read(PathfindingRoomListMessage value, global::ProtoBuf.ProtoReader reader)
 		{
 			int num;
-			while ((num = b.ReadFieldHeader()) > 0)
+			while ((num = reader.ReadFieldHeader()) > 0)
 			{
 				if (num != 1)
 				{
-					if (a == null)
+					if (value == null)
 					{
-						global::ProtoBuf.ProtoReader.NoteObject(a = new PathfindingRoomListMessage(), b);
+						global::ProtoBuf.ProtoReader.NoteObject(value = new PathfindingRoomListMessage(), reader);
 					}
-					b.SkipField();
+					reader.SkipField();
 				}
 				else
 				{
-					if (a == null)
+					if (value == null)
 					{
-						global::ProtoBuf.ProtoReader.NoteObject(a = new PathfindingRoomListMessage(), b);
+						global::ProtoBuf.ProtoReader.NoteObject(value = new PathfindingRoomListMessage(), reader);
 					}
 					PathfindingRoomMessage[] array;
 					List<PathfindingRoomMessage> list = new List<PathfindingRoomMessage>();
-					int fieldNumber = b.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do
 					{
-						global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(b);
-						PathfindingRoomMessage item = Read((PathfindingRoomMessage)null, b);
-						global::ProtoBuf.ProtoReader.EndSubItem(token, b);
+						global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+						PathfindingRoomMessage item = Read((PathfindingRoomMessage)null, reader);
+						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
 						list.Add(item);
 					}
-					while (b.TryReadFieldHeader(fieldNumber));
+					while (reader.TryReadFieldHeader(fieldNumber));
 					array = new PathfindingRoomMessage[list.Count];
 					list.CopyTo(array, 0);
 					if (array != null)
 					{
-						a.values = array;
+						value.values = array;
 					}
 				}
 			}
-			if (a == null)
+			if (value == null)
 			{
-				global::ProtoBuf.ProtoReader.NoteObject(a = new PathfindingRoomListMessage(), b);
+				global::ProtoBuf.ProtoReader.NoteObject(value = new PathfindingRoomListMessage(), reader);
 			}
-			return a;
+			return value;
 		}
 
 		/// <summary>
 		/// Writes PowerUpMessage entries as repeated field 1, each in its own length-delimited
 		/// block.
 		/// </summary>
-		private static void Write(PowerUpListMessage a, global::ProtoBuf.ProtoWriter b)
+		private static void Write(PowerUpListMessage value, global::ProtoBuf.ProtoWriter writer)
 		{
-			if (a.GetType() != typeof(PowerUpListMessage))
+			if (value.GetType() != typeof(PowerUpListMessage))
 			{
-				ThrowUnexpectedSubtype(typeof(PowerUpListMessage), a.GetType());
+				ThrowUnexpectedSubtype(typeof(PowerUpListMessage), value.GetType());
 			}
-			if (a.values == null)
+			if (value.values == null)
 			{
 				return;
 			}
-			PowerUpMessage[] array = a.values;
+			PowerUpMessage[] array = value.values;
 			foreach (PowerUpMessage powerUpMessage in array)
 			{
 				if (powerUpMessage == null)
@@ -503,10 +503,10 @@ namespace Belsavel.Core.Protobuf
 					continue;
 				}
 
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(powerUpMessage, b);
-				Write(powerUpMessage, b);
-				global::ProtoBuf.ProtoWriter.EndSubItem(token, b);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(powerUpMessage, writer);
+				Write(powerUpMessage, writer);
+				global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 			}
 		}
 
@@ -514,66 +514,66 @@ namespace Belsavel.Core.Protobuf
 		/// Reads PowerUpMessage entries from repeated field 1. Each entry is read starting from
 		/// null, so it is always a new instance.
 		/// </summary>
-		private static PowerUpListMessage Read(PowerUpListMessage a, global::ProtoBuf.ProtoReader b)
+		private static PowerUpListMessage Read(PowerUpListMessage value, global::ProtoBuf.ProtoReader reader)
 		{
 			int num;
-			while ((num = b.ReadFieldHeader()) > 0)
+			while ((num = reader.ReadFieldHeader()) > 0)
 			{
 				if (num != 1)
 				{
-					if (a == null)
+					if (value == null)
 					{
-						global::ProtoBuf.ProtoReader.NoteObject(a = new PowerUpListMessage(), b);
+						global::ProtoBuf.ProtoReader.NoteObject(value = new PowerUpListMessage(), reader);
 					}
-					b.SkipField();
+					reader.SkipField();
 				}
 				else
 				{
-					if (a == null)
+					if (value == null)
 					{
-						global::ProtoBuf.ProtoReader.NoteObject(a = new PowerUpListMessage(), b);
+						global::ProtoBuf.ProtoReader.NoteObject(value = new PowerUpListMessage(), reader);
 					}
 					PowerUpMessage[] array;
 					List<PowerUpMessage> list = new List<PowerUpMessage>();
-					int fieldNumber = b.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do
 					{
-						global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(b);
-						PowerUpMessage item = Read((PowerUpMessage)null, b);
-						global::ProtoBuf.ProtoReader.EndSubItem(token, b);
+						global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+						PowerUpMessage item = Read((PowerUpMessage)null, reader);
+						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
 						list.Add(item);
 					}
-					while (b.TryReadFieldHeader(fieldNumber));
+					while (reader.TryReadFieldHeader(fieldNumber));
 					array = new PowerUpMessage[list.Count];
 					list.CopyTo(array, 0);
 					if (array != null)
 					{
-						a.values = array;
+						value.values = array;
 					}
 				}
 			}
-			if (a == null)
+			if (value == null)
 			{
-				global::ProtoBuf.ProtoReader.NoteObject(a = new PowerUpListMessage(), b);
+				global::ProtoBuf.ProtoReader.NoteObject(value = new PowerUpListMessage(), reader);
 			}
-			return a;
+			return value;
 		}
 
 		/// <summary>
 		/// Writes PowerUpUseMessage entries as repeated field 1. Only the exact
 		/// PowerUpUseListMessage type is accepted.
 		/// </summary>
-		private static void Write(PowerUpUseListMessage a, global::ProtoBuf.ProtoWriter b)
+		private static void Write(PowerUpUseListMessage value, global::ProtoBuf.ProtoWriter writer)
 		{
-			if (a.GetType() != typeof(PowerUpUseListMessage))
+			if (value.GetType() != typeof(PowerUpUseListMessage))
 			{
-				ThrowUnexpectedSubtype(typeof(PowerUpUseListMessage), a.GetType());
+				ThrowUnexpectedSubtype(typeof(PowerUpUseListMessage), value.GetType());
 			}
-			if (a.values == null)
+			if (value.values == null)
 			{
 				return;
 			}
-			PowerUpUseMessage[] array = a.values;
+			PowerUpUseMessage[] array = value.values;
 			foreach (PowerUpUseMessage powerUpUseMessage in array)
 			{
 				if (powerUpUseMessage == null)
@@ -581,10 +581,10 @@ namespace Belsavel.Core.Protobuf
 					continue;
 				}
 
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(powerUpUseMessage, b);
-				Write(powerUpUseMessage, b);
-				global::ProtoBuf.ProtoWriter.EndSubItem(token, b);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(powerUpUseMessage, writer);
+				Write(powerUpUseMessage, writer);
+				global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 			}
 		}
 
@@ -592,65 +592,65 @@ namespace Belsavel.Core.Protobuf
 		/// Reads PowerUpUseMessage entries from repeated field 1. Input with no fields yields an
 		/// empty list object.
 		/// </summary>
-		private static PowerUpUseListMessage Read(PowerUpUseListMessage a, global::ProtoBuf.ProtoReader b)
+		private static PowerUpUseListMessage Read(PowerUpUseListMessage value, global::ProtoBuf.ProtoReader reader)
 		{
 			int num;
-			while ((num = b.ReadFieldHeader()) > 0)
+			while ((num = reader.ReadFieldHeader()) > 0)
 			{
 				if (num != 1)
 				{
-					if (a == null)
+					if (value == null)
 					{
-						global::ProtoBuf.ProtoReader.NoteObject(a = new PowerUpUseListMessage(), b);
+						global::ProtoBuf.ProtoReader.NoteObject(value = new PowerUpUseListMessage(), reader);
 					}
-					b.SkipField();
+					reader.SkipField();
 				}
 				else
 				{
-					if (a == null)
+					if (value == null)
 					{
-						global::ProtoBuf.ProtoReader.NoteObject(a = new PowerUpUseListMessage(), b);
+						global::ProtoBuf.ProtoReader.NoteObject(value = new PowerUpUseListMessage(), reader);
 					}
 					PowerUpUseMessage[] array;
 					List<PowerUpUseMessage> list = new List<PowerUpUseMessage>();
-					int fieldNumber = b.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do
 					{
-						global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(b);
-						PowerUpUseMessage item = Read((PowerUpUseMessage)null, b);
-						global::ProtoBuf.ProtoReader.EndSubItem(token, b);
+						global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+						PowerUpUseMessage item = Read((PowerUpUseMessage)null, reader);
+						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
 						list.Add(item);
 					}
-					while (b.TryReadFieldHeader(fieldNumber));
+					while (reader.TryReadFieldHeader(fieldNumber));
 					array = new PowerUpUseMessage[list.Count];
 					list.CopyTo(array, 0);
 					if (array != null)
 					{
-						a.values = array;
+						value.values = array;
 					}
 				}
 			}
-			if (a == null)
+			if (value == null)
 			{
-				global::ProtoBuf.ProtoReader.NoteObject(a = new PowerUpUseListMessage(), b);
+				global::ProtoBuf.ProtoReader.NoteObject(value = new PowerUpUseListMessage(), reader);
 			}
-			return a;
+			return value;
 		}
 
 		/// <summary>
 		/// Writes RoomMessage entries as repeated field 1, dropping nulls.
 		/// </summary>
-		private static void Write(RoomListMessage a, global::ProtoBuf.ProtoWriter b)
+		private static void Write(RoomListMessage value, global::ProtoBuf.ProtoWriter writer)
 		{
-			if (a.GetType() != typeof(RoomListMessage))
+			if (value.GetType() != typeof(RoomListMessage))
 			{
-				ThrowUnexpectedSubtype(typeof(RoomListMessage), a.GetType());
+				ThrowUnexpectedSubtype(typeof(RoomListMessage), value.GetType());
 			}
-			if (a.values == null)
+			if (value.values == null)
 			{
 				return;
 			}
-			RoomMessage[] array = a.values;
+			RoomMessage[] array = value.values;
 			foreach (RoomMessage roomMessage in array)
 			{
 				if (roomMessage == null)
@@ -658,10 +658,10 @@ namespace Belsavel.Core.Protobuf
 					continue;
 				}
 
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(roomMessage, b);
-				Write(roomMessage, b);
-				global::ProtoBuf.ProtoWriter.EndSubItem(token, b);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(roomMessage, writer);
+				Write(roomMessage, writer);
+				global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 			}
 		}
 
@@ -669,66 +669,66 @@ namespace Belsavel.Core.Protobuf
 		/// Reads RoomMessage entries from repeated field 1 into a newly sized array that exactly
 		/// matches the count read.
 		/// </summary>
-		private static RoomListMessage Read(RoomListMessage a, global::ProtoBuf.ProtoReader b)
+		private static RoomListMessage Read(RoomListMessage value, global::ProtoBuf.ProtoReader reader)
 		{
 			int num;
-			while ((num = b.ReadFieldHeader()) > 0)
+			while ((num = reader.ReadFieldHeader()) > 0)
 			{
 				if (num != 1)
 				{
-					if (a == null)
+					if (value == null)
 					{
-						global::ProtoBuf.ProtoReader.NoteObject(a = new RoomListMessage(), b);
+						global::ProtoBuf.ProtoReader.NoteObject(value = new RoomListMessage(), reader);
 					}
-					b.SkipField();
+					reader.SkipField();
 				}
 				else
 				{
-					if (a == null)
+					if (value == null)
 					{
-						global::ProtoBuf.ProtoReader.NoteObject(a = new RoomListMessage(), b);
+						global::ProtoBuf.ProtoReader.NoteObject(value = new RoomListMessage(), reader);
 					}
 					RoomMessage[] array;
 					List<RoomMessage> list = new List<RoomMessage>();
-					int fieldNumber = b.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do
 					{
-						global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(b);
-						RoomMessage item = Read((RoomMessage)null, b);
-						global::ProtoBuf.ProtoReader.EndSubItem(token, b);
+						global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+						RoomMessage item = Read((RoomMessage)null, reader);
+						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
 						list.Add(item);
 					}
-					while (b.TryReadFieldHeader(fieldNumber));
+					while (reader.TryReadFieldHeader(fieldNumber));
 					array = new RoomMessage[list.Count];
 					list.CopyTo(array, 0);
 					if (array != null)
 					{
-						a.values = array;
+						value.values = array;
 					}
 				}
 			}
-			if (a == null)
+			if (value == null)
 			{
-				global::ProtoBuf.ProtoReader.NoteObject(a = new RoomListMessage(), b);
+				global::ProtoBuf.ProtoReader.NoteObject(value = new RoomListMessage(), reader);
 			}
-			return a;
+			return value;
 		}
 
 		/// <summary>
 		/// Writes SpecialTileMessage entries as repeated field 1. A null values array produces zero
 		/// bytes.
 		/// </summary>
-		private static void Write(SpecialTileListMessage a, global::ProtoBuf.ProtoWriter b)
+		private static void Write(SpecialTileListMessage value, global::ProtoBuf.ProtoWriter writer)
 		{
-			if (a.GetType() != typeof(SpecialTileListMessage))
+			if (value.GetType() != typeof(SpecialTileListMessage))
 			{
-				ThrowUnexpectedSubtype(typeof(SpecialTileListMessage), a.GetType());
+				ThrowUnexpectedSubtype(typeof(SpecialTileListMessage), value.GetType());
 			}
-			if (a.values == null)
+			if (value.values == null)
 			{
 				return;
 			}
-			SpecialTileMessage[] array = a.values;
+			SpecialTileMessage[] array = value.values;
 			foreach (SpecialTileMessage specialTileMessage in array)
 			{
 				if (specialTileMessage == null)
@@ -736,10 +736,10 @@ namespace Belsavel.Core.Protobuf
 					continue;
 				}
 
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(specialTileMessage, b);
-				Write(specialTileMessage, b);
-				global::ProtoBuf.ProtoWriter.EndSubItem(token, b);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(specialTileMessage, writer);
+				Write(specialTileMessage, writer);
+				global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 			}
 		}
 
@@ -747,49 +747,49 @@ namespace Belsavel.Core.Protobuf
 		/// Reads SpecialTileMessage entries from repeated field 1. This is the same layout as every
 		/// other list type here.
 		/// </summary>
-		private static SpecialTileListMessage Read(SpecialTileListMessage a, global::ProtoBuf.ProtoReader b)
+		private static SpecialTileListMessage Read(SpecialTileListMessage value, global::ProtoBuf.ProtoReader reader)
 		{
 			int num;
-			while ((num = b.ReadFieldHeader()) > 0)
+			while ((num = reader.ReadFieldHeader()) > 0)
 			{
 				if (num != 1)
 				{
-					if (a == null)
+					if (value == null)
 					{
-						global::ProtoBuf.ProtoReader.NoteObject(a = new SpecialTileListMessage(), b);
+						global::ProtoBuf.ProtoReader.NoteObject(value = new SpecialTileListMessage(), reader);
 					}
-					b.SkipField();
+					reader.SkipField();
 				}
 				else
 				{
-					if (a == null)
+					if (value == null)
 					{
-						global::ProtoBuf.ProtoReader.NoteObject(a = new SpecialTileListMessage(), b);
+						global::ProtoBuf.ProtoReader.NoteObject(value = new SpecialTileListMessage(), reader);
 					}
 					SpecialTileMessage[] array;
 					List<SpecialTileMessage> list = new List<SpecialTileMessage>();
-					int fieldNumber = b.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do
 					{
-						global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(b);
-						SpecialTileMessage item = Read((SpecialTileMessage)null, b);
-						global::ProtoBuf.ProtoReader.EndSubItem(token, b);
+						global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+						SpecialTileMessage item = Read((SpecialTileMessage)null, reader);
+						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
 						list.Add(item);
 					}
-					while (b.TryReadFieldHeader(fieldNumber));
+					while (reader.TryReadFieldHeader(fieldNumber));
 					array = new SpecialTileMessage[list.Count];
 					list.CopyTo(array, 0);
 					if (array != null)
 					{
-						a.values = array;
+						value.values = array;
 					}
 				}
 			}
-			if (a == null)
+			if (value == null)
 			{
-				global::ProtoBuf.ProtoReader.NoteObject(a = new SpecialTileListMessage(), b);
+				global::ProtoBuf.ProtoReader.NoteObject(value = new SpecialTileListMessage(), reader);
 			}
-			return a;
+			return value;
 		}
 	}
 }

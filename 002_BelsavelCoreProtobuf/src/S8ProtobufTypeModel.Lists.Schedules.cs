@@ -79,18 +79,18 @@ namespace Belsavel.Core.Protobuf {
             global::Belsavel.Loot.UserLootTrackingMessage[] values = message.values;
 
             if (values != null)
-              foreach( global::Belsavel.Loot.UserLootTrackingMessage nnn in values)
+              foreach( global::Belsavel.Loot.UserLootTrackingMessage item in values)
             {
                 // Null elements are skipped, so a written array of 3 with one null comes back as
                 // an array of 2, and positions shift.
-                if( nnn != null )
+                if( item != null )
                 {
                     ProtoWriter.WriteFieldHeader( 1, WireType.String, writer );
                     // StartSubItem reserves the length prefix that EndSubItem fills in. The nested
                     // Write must run between the two calls.
-                    SubItemToken t_nnn = ProtoWriter.StartSubItem( nnn, writer );
-                    Write(nnn, writer);
-                    ProtoWriter.EndSubItem(t_nnn, writer);
+                    SubItemToken token = ProtoWriter.StartSubItem( item, writer );
+                    Write(item, writer);
+                    ProtoWriter.EndSubItem(token, writer);
                 }
             }
 
@@ -300,16 +300,16 @@ namespace Belsavel.Core.Protobuf {
             global::Belsavel.Currency.GameCurrencyAmountGroupMessage[] values2 = message.values;
 
             if (values2 != null)
-              foreach( global::Belsavel.Currency.GameCurrencyAmountGroupMessage nnn in values2 )
+              foreach( global::Belsavel.Currency.GameCurrencyAmountGroupMessage item in values2 )
             {
                 // Null groups are skipped, so values can come back shorter than keys and misalign
                 // the pairs by position.
-                if( nnn != null )
+                if( item != null )
                 {
                     ProtoWriter.WriteFieldHeader( 2, WireType.String, writer );
-                    SubItemToken t_nnn = ProtoWriter.StartSubItem( nnn, writer );
-                    Write(nnn, writer);
-                    ProtoWriter.EndSubItem(t_nnn, writer);
+                    SubItemToken token = ProtoWriter.StartSubItem( item, writer );
+                    Write(item, writer);
+                    ProtoWriter.EndSubItem(token, writer);
                 }
             }
 
@@ -418,16 +418,16 @@ namespace Belsavel.Core.Protobuf {
             global::Belsavel.Game.Rewards.AppRewardMessage[] values2 = message.values;
 
             if (values2 != null)
-              foreach( global::Belsavel.Game.Rewards.AppRewardMessage nnn in values2 )
+              foreach( global::Belsavel.Game.Rewards.AppRewardMessage item in values2 )
             {
                 // Skipping a null reward drops it from the wire, so later rewards move up one
                 // position against keys.
-                if( nnn != null )
+                if( item != null )
                 {
                     ProtoWriter.WriteFieldHeader( 2, WireType.String, writer );
-                    SubItemToken t_nnn = ProtoWriter.StartSubItem( nnn, writer );
-                    Write(nnn, writer);
-                    ProtoWriter.EndSubItem(t_nnn, writer);
+                    SubItemToken token = ProtoWriter.StartSubItem( item, writer );
+                    Write(item, writer);
+                    ProtoWriter.EndSubItem(token, writer);
                 }
             }
 
@@ -534,16 +534,16 @@ namespace Belsavel.Core.Protobuf {
             global::Belsavel.Game.PowerUps.PowerUpBehaviourMessage[] values2 = message.values;
 
             if (values2 != null)
-              foreach(global::Belsavel.Game.PowerUps.PowerUpBehaviourMessage nnn in values2 )
+              foreach(global::Belsavel.Game.PowerUps.PowerUpBehaviourMessage item in values2 )
             {
                 // A null behaviour is not written, so the value count on read can be lower than
                 // the key count.
-                if( nnn != null )
+                if( item != null )
                 {
                     ProtoWriter.WriteFieldHeader( 2, WireType.String, writer );
-                    SubItemToken t_nnn = ProtoWriter.StartSubItem( nnn, writer );
-                    Write(nnn, writer);
-                    ProtoWriter.EndSubItem(t_nnn, writer);
+                    SubItemToken token = ProtoWriter.StartSubItem( item, writer );
+                    Write(item, writer);
+                    ProtoWriter.EndSubItem(token, writer);
                 }
             }
 
@@ -642,16 +642,16 @@ namespace Belsavel.Core.Protobuf {
             global::Belsavel.Game.Social.Message.AppFriendProfileMessage[] values = message.values;
 
             if (values != null)
-              foreach( global::Belsavel.Game.Social.Message.AppFriendProfileMessage nnn in values)
+              foreach( global::Belsavel.Game.Social.Message.AppFriendProfileMessage item in values)
             {
                 // Null profiles are left out, so the reader sees only the non-null entries, in
                 // their original order.
-                if( nnn != null )
+                if( item != null )
                 {
                     ProtoWriter.WriteFieldHeader( 1, WireType.String, writer );
-                    SubItemToken t_nnn = ProtoWriter.StartSubItem( nnn, writer );
-                    Write(nnn, writer);
-                    ProtoWriter.EndSubItem(t_nnn, writer);
+                    SubItemToken token = ProtoWriter.StartSubItem( item, writer );
+                    Write(item, writer);
+                    ProtoWriter.EndSubItem(token, writer);
                 }
             }
 
@@ -716,16 +716,16 @@ namespace Belsavel.Core.Protobuf {
             global::Belsavel.Game.AppItemMessage[] values = message.values;
 
             if (values != null)
-              foreach( global::Belsavel.Game.AppItemMessage nnn in values )
+              foreach( global::Belsavel.Game.AppItemMessage item in values )
               {
                 // Null items are skipped, so the array read back can be shorter than the one
                 // written.
-                if( nnn != null )
+                if( item != null )
                 {
                     ProtoWriter.WriteFieldHeader( 1, WireType.String, writer );
-                    SubItemToken t_nnn = ProtoWriter.StartSubItem( nnn, writer );
-                    Write(nnn, writer);
-                    ProtoWriter.EndSubItem(t_nnn, writer);
+                    SubItemToken token = ProtoWriter.StartSubItem( item, writer );
+                    Write(item, writer);
+                    ProtoWriter.EndSubItem(token, writer);
                 }
             }
 

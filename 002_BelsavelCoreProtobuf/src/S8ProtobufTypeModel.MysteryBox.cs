@@ -14,214 +14,214 @@ namespace Belsavel.Core.Protobuf {
     public sealed partial class S8ProtobufTypeModel : TypeModel {
 
         // @generated
-        private static void Write(MarkTournamentWinPatternsSeenChangeEventMessage a, ProtoWriter b) {
-            if(a.GetType() != typeof(MarkTournamentWinPatternsSeenChangeEventMessage)) {
-                ThrowUnexpectedSubtype(typeof(MarkTournamentWinPatternsSeenChangeEventMessage), a.GetType());
+        private static void Write(MarkTournamentWinPatternsSeenChangeEventMessage value, ProtoWriter writer) {
+            if(value.GetType() != typeof(MarkTournamentWinPatternsSeenChangeEventMessage)) {
+                ThrowUnexpectedSubtype(typeof(MarkTournamentWinPatternsSeenChangeEventMessage), value.GetType());
             }
             // @field ChangeEventMessage Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
-            ChangeEventMessage d5 = a.ChangeEventMessage;
-            if(d5 != null) {
-                ProtoWriter.WriteFieldHeader(1, WireType.String, b);
-                SubItemToken t5 = ProtoWriter.StartSubItem(d5, b);
-                Write(d5, b);
-                ProtoWriter.EndSubItem(t5, b);
+            ChangeEventMessage changeEvent = value.ChangeEventMessage;
+            if(changeEvent != null) {
+                ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(changeEvent, writer);
+                Write(changeEvent, writer);
+                ProtoWriter.EndSubItem(token, writer);
             }
             // @field tournamentId System.Int32 tournamentId
-            int d6 = a.tournamentId;
-            ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
-            ProtoWriter.WriteInt32(d6, b);
+            int d6 = value.tournamentId;
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(d6, writer);
         }
         // @generated
-        private static MarkTournamentWinPatternsSeenChangeEventMessage Read(MarkTournamentWinPatternsSeenChangeEventMessage a, ProtoReader b) {
+        private static MarkTournamentWinPatternsSeenChangeEventMessage Read(MarkTournamentWinPatternsSeenChangeEventMessage value, ProtoReader reader) {
             int num;
-            while((num = b.ReadFieldHeader()) > 0) {
+            while((num = reader.ReadFieldHeader()) > 0) {
                 if(num == 1) {
-                    if(a == null) {a = new MarkTournamentWinPatternsSeenChangeEventMessage(); ProtoReader.NoteObject(a, b);}
-                    ChangeEventMessage d5 = a.ChangeEventMessage;
-                    var t5 = ProtoReader.StartSubItem(b);
-                    var t6 = Read(d5, b);
-                    ProtoReader.EndSubItem(t5, b);
-                    d5 = t6;
-                    if(d5 != null) {
-                        a.ChangeEventMessage = d5;
+                    if(value == null) {value = new MarkTournamentWinPatternsSeenChangeEventMessage(); ProtoReader.NoteObject(value, reader);}
+                    ChangeEventMessage changeEvent = value.ChangeEventMessage;
+                    var token = ProtoReader.StartSubItem(reader);
+                    var read = Read(changeEvent, reader);
+                    ProtoReader.EndSubItem(token, reader);
+                    changeEvent = read;
+                    if(changeEvent != null) {
+                        value.ChangeEventMessage = changeEvent;
                     }
                     continue;
                 }
                 if(num == 2) {
-                    if(a == null) {a = new MarkTournamentWinPatternsSeenChangeEventMessage(); ProtoReader.NoteObject(a, b);}
-                    a.tournamentId = b.ReadInt32();
+                    if(value == null) {value = new MarkTournamentWinPatternsSeenChangeEventMessage(); ProtoReader.NoteObject(value, reader);}
+                    value.tournamentId = reader.ReadInt32();
                     continue;
                 }
-                if(a == null) {a = new MarkTournamentWinPatternsSeenChangeEventMessage(); ProtoReader.NoteObject(a, b);}
-                b.SkipField();
+                if(value == null) {value = new MarkTournamentWinPatternsSeenChangeEventMessage(); ProtoReader.NoteObject(value, reader);}
+                reader.SkipField();
             }
-            if(a == null) {a = new MarkTournamentWinPatternsSeenChangeEventMessage(); ProtoReader.NoteObject(a, b);}
-            return a;
+            if(value == null) {value = new MarkTournamentWinPatternsSeenChangeEventMessage(); ProtoReader.NoteObject(value, reader);}
+            return value;
         }
 
         // @generated
-        private static void Write(MysteryBoxDataMessage a, ProtoWriter b) {
-            if(a.GetType() != typeof(MysteryBoxDataMessage)) {
-                ThrowUnexpectedSubtype(typeof(MysteryBoxDataMessage), a.GetType());
+        private static void Write(MysteryBoxDataMessage value, ProtoWriter writer) {
+            if(value.GetType() != typeof(MysteryBoxDataMessage)) {
+                ThrowUnexpectedSubtype(typeof(MysteryBoxDataMessage), value.GetType());
             }
             // @field mysteryBoxId System.Int32 mysteryBoxId
-            int d51 = a.mysteryBoxId;
-            ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
-            ProtoWriter.WriteInt32(d51, b);
+            int d51 = value.mysteryBoxId;
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(d51, writer);
             // @field minLevel System.Int32 minLevel
-            int d52 = a.minLevel;
-            ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
-            ProtoWriter.WriteInt32(d52, b);
+            int d52 = value.minLevel;
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(d52, writer);
             // @field timeInterval System.Int64 timeInterval
-            long d53 = a.timeInterval;
-            ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
-            ProtoWriter.WriteInt64(d53, b);
+            long d53 = value.timeInterval;
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+            ProtoWriter.WriteInt64(d53, writer);
             // @field lastFreePlay System.Int64 lastFreePlay
-            long d54 = a.lastFreePlay;
-            ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
-            ProtoWriter.WriteInt64(d54, b);
+            long d54 = value.lastFreePlay;
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+            ProtoWriter.WriteInt64(d54, writer);
             // @field numFreeTimesPlayed System.Int32 numFreeTimesPlayed
-            int d55 = a.numFreeTimesPlayed;
-            ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
-            ProtoWriter.WriteInt32(d55, b);
+            int d55 = value.numFreeTimesPlayed;
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(d55, writer);
             // @field numPaidTimesPlayed System.Int32 numPaidTimesPlayed
-            int d56 = a.numPaidTimesPlayed;
-            ProtoWriter.WriteFieldHeader(6, WireType.Variant, b);
-            ProtoWriter.WriteInt32(d56, b);
+            int d56 = value.numPaidTimesPlayed;
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(d56, writer);
             // @field numFreeTrials System.Int32 numFreeTrials
-            int d57 = a.numFreeTrials;
-            ProtoWriter.WriteFieldHeader(7, WireType.Variant, b);
-            ProtoWriter.WriteInt32(d57, b);
+            int d57 = value.numFreeTrials;
+            ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(d57, writer);
             // @field supportsPeriodicFreePlay System.Boolean supportsPeriodicFreePlay
-            bool d58 = a.supportsPeriodicFreePlay;
-            ProtoWriter.WriteFieldHeader(8, WireType.Variant, b);
-            ProtoWriter.WriteBoolean(d58, b);
+            bool d58 = value.supportsPeriodicFreePlay;
+            ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
+            ProtoWriter.WriteBoolean(d58, writer);
             // @field costGroupMessage Belsavel.Currency.GameCurrencyAmountGroupMessage costGroupMessage
-            GameCurrencyAmountGroupMessage d59 = a.costGroupMessage;
+            GameCurrencyAmountGroupMessage d59 = value.costGroupMessage;
             if(d59 != null) {
-                ProtoWriter.WriteFieldHeader(9, WireType.String, b);
-                SubItemToken t51 = ProtoWriter.StartSubItem(d59, b);
-                Write(d59, b);
-                ProtoWriter.EndSubItem(t51, b);
+                ProtoWriter.WriteFieldHeader(9, WireType.String, writer);
+                SubItemToken t51 = ProtoWriter.StartSubItem(d59, writer);
+                Write(d59, writer);
+                ProtoWriter.EndSubItem(t51, writer);
             }
             // @field freePayouts Belsavel.Game.MysteryBox.MysteryBoxPayoutMessage[] freePayouts
-            MysteryBoxPayoutMessage[] d60 = a.freePayouts;
+            MysteryBoxPayoutMessage[] d60 = value.freePayouts;
             if(d60 != null) {
                 foreach (var d9 in d60)
                 {
                     if(d9 != null) {
-                        ProtoWriter.WriteFieldHeader(10, WireType.String, b);
-                        SubItemToken t52 = ProtoWriter.StartSubItem(d9, b);
-                        Write(d9, b);
-                        ProtoWriter.EndSubItem(t52, b);
+                        ProtoWriter.WriteFieldHeader(10, WireType.String, writer);
+                        SubItemToken t52 = ProtoWriter.StartSubItem(d9, writer);
+                        Write(d9, writer);
+                        ProtoWriter.EndSubItem(t52, writer);
                     }
                 }
             }
             // @field paidPayouts Belsavel.Game.MysteryBox.MysteryBoxPayoutMessage[] paidPayouts
-            MysteryBoxPayoutMessage[] d61 = a.paidPayouts;
+            MysteryBoxPayoutMessage[] d61 = value.paidPayouts;
             if(d61 != null) {
                 foreach (var d10 in d61)
                 {
                     if(d10 != null) {
-                        ProtoWriter.WriteFieldHeader(11, WireType.String, b);
-                        SubItemToken t53 = ProtoWriter.StartSubItem(d10, b);
-                        Write(d10, b);
-                        ProtoWriter.EndSubItem(t53, b);
+                        ProtoWriter.WriteFieldHeader(11, WireType.String, writer);
+                        SubItemToken t53 = ProtoWriter.StartSubItem(d10, writer);
+                        Write(d10, writer);
+                        ProtoWriter.EndSubItem(t53, writer);
                     }
                 }
             }
             // @field freeScriptedOutcome Belsavel.Core.Protobuf.IntToIntDictionaryMessage freeScriptedOutcome
-            IntToIntDictionaryMessage d62 = a.freeScriptedOutcome;
+            IntToIntDictionaryMessage d62 = value.freeScriptedOutcome;
             if(d62 != null) {
-                ProtoWriter.WriteFieldHeader(12, WireType.String, b);
-                SubItemToken t54 = ProtoWriter.StartSubItem(d62, b);
-                Write(d62, b);
-                ProtoWriter.EndSubItem(t54, b);
+                ProtoWriter.WriteFieldHeader(12, WireType.String, writer);
+                SubItemToken t54 = ProtoWriter.StartSubItem(d62, writer);
+                Write(d62, writer);
+                ProtoWriter.EndSubItem(t54, writer);
             }
             // @field paidScriptedOutcome Belsavel.Core.Protobuf.IntToIntDictionaryMessage paidScriptedOutcome
-            IntToIntDictionaryMessage d63 = a.paidScriptedOutcome;
+            IntToIntDictionaryMessage d63 = value.paidScriptedOutcome;
             if(d63 != null) {
-                ProtoWriter.WriteFieldHeader(13, WireType.String, b);
-                SubItemToken t55 = ProtoWriter.StartSubItem(d63, b);
-                Write(d63, b);
-                ProtoWriter.EndSubItem(t55, b);
+                ProtoWriter.WriteFieldHeader(13, WireType.String, writer);
+                SubItemToken t55 = ProtoWriter.StartSubItem(d63, writer);
+                Write(d63, writer);
+                ProtoWriter.EndSubItem(t55, writer);
             }
             // @field overallScriptedOutcome Belsavel.Core.Protobuf.IntToIntDictionaryMessage overallScriptedOutcome
-            IntToIntDictionaryMessage d64 = a.overallScriptedOutcome;
+            IntToIntDictionaryMessage d64 = value.overallScriptedOutcome;
             if(d64 != null) {
-                ProtoWriter.WriteFieldHeader(14, WireType.String, b);
-                SubItemToken t56 = ProtoWriter.StartSubItem(d64, b);
-                Write(d64, b);
-                ProtoWriter.EndSubItem(t56, b);
+                ProtoWriter.WriteFieldHeader(14, WireType.String, writer);
+                SubItemToken t56 = ProtoWriter.StartSubItem(d64, writer);
+                Write(d64, writer);
+                ProtoWriter.EndSubItem(t56, writer);
             }
         }
         // @generated
-        private static MysteryBoxDataMessage Read(MysteryBoxDataMessage a, ProtoReader b) {
+        private static MysteryBoxDataMessage Read(MysteryBoxDataMessage value, ProtoReader reader) {
             int num;
-            while((num = b.ReadFieldHeader()) > 0) {
+            while((num = reader.ReadFieldHeader()) > 0) {
                 if(num == 1) {
-                    if(a == null) {a = new MysteryBoxDataMessage(); ProtoReader.NoteObject(a, b);}
-                    a.mysteryBoxId = b.ReadInt32();
+                    if(value == null) {value = new MysteryBoxDataMessage(); ProtoReader.NoteObject(value, reader);}
+                    value.mysteryBoxId = reader.ReadInt32();
                     continue;
                 }
                 if(num == 2) {
-                    if(a == null) {a = new MysteryBoxDataMessage(); ProtoReader.NoteObject(a, b);}
-                    a.minLevel = b.ReadInt32();
+                    if(value == null) {value = new MysteryBoxDataMessage(); ProtoReader.NoteObject(value, reader);}
+                    value.minLevel = reader.ReadInt32();
                     continue;
                 }
                 if(num == 3) {
-                    if(a == null) {a = new MysteryBoxDataMessage(); ProtoReader.NoteObject(a, b);}
-                    a.timeInterval = b.ReadInt64();
+                    if(value == null) {value = new MysteryBoxDataMessage(); ProtoReader.NoteObject(value, reader);}
+                    value.timeInterval = reader.ReadInt64();
                     continue;
                 }
                 if(num == 4) {
-                    if(a == null) {a = new MysteryBoxDataMessage(); ProtoReader.NoteObject(a, b);}
-                    a.lastFreePlay = b.ReadInt64();
+                    if(value == null) {value = new MysteryBoxDataMessage(); ProtoReader.NoteObject(value, reader);}
+                    value.lastFreePlay = reader.ReadInt64();
                     continue;
                 }
                 if(num == 5) {
-                    if(a == null) {a = new MysteryBoxDataMessage(); ProtoReader.NoteObject(a, b);}
-                    a.numFreeTimesPlayed = b.ReadInt32();
+                    if(value == null) {value = new MysteryBoxDataMessage(); ProtoReader.NoteObject(value, reader);}
+                    value.numFreeTimesPlayed = reader.ReadInt32();
                     continue;
                 }
                 if(num == 6) {
-                    if(a == null) {a = new MysteryBoxDataMessage(); ProtoReader.NoteObject(a, b);}
-                    a.numPaidTimesPlayed = b.ReadInt32();
+                    if(value == null) {value = new MysteryBoxDataMessage(); ProtoReader.NoteObject(value, reader);}
+                    value.numPaidTimesPlayed = reader.ReadInt32();
                     continue;
                 }
                 if(num == 7) {
-                    if(a == null) {a = new MysteryBoxDataMessage(); ProtoReader.NoteObject(a, b);}
-                    a.numFreeTrials = b.ReadInt32();
+                    if(value == null) {value = new MysteryBoxDataMessage(); ProtoReader.NoteObject(value, reader);}
+                    value.numFreeTrials = reader.ReadInt32();
                     continue;
                 }
                 if(num == 8) {
-                    if(a == null) {a = new MysteryBoxDataMessage(); ProtoReader.NoteObject(a, b);}
-                    a.supportsPeriodicFreePlay = b.ReadBoolean();
+                    if(value == null) {value = new MysteryBoxDataMessage(); ProtoReader.NoteObject(value, reader);}
+                    value.supportsPeriodicFreePlay = reader.ReadBoolean();
                     continue;
                 }
                 if(num == 9) {
-                    if(a == null) {a = new MysteryBoxDataMessage(); ProtoReader.NoteObject(a, b);}
-                    GameCurrencyAmountGroupMessage d21 = a.costGroupMessage;
-                    var t51 = ProtoReader.StartSubItem(b);
-                    var t52 = Read(d21, b);
-                    ProtoReader.EndSubItem(t51, b);
+                    if(value == null) {value = new MysteryBoxDataMessage(); ProtoReader.NoteObject(value, reader);}
+                    GameCurrencyAmountGroupMessage d21 = value.costGroupMessage;
+                    var t51 = ProtoReader.StartSubItem(reader);
+                    var t52 = Read(d21, reader);
+                    ProtoReader.EndSubItem(t51, reader);
                     d21 = t52;
                     if(d21 != null) {
-                        a.costGroupMessage = d21;
+                        value.costGroupMessage = d21;
                     }
                     continue;
                 }
                 if(num == 10) {
-                    if(a == null) {a = new MysteryBoxDataMessage(); ProtoReader.NoteObject(a, b);}
-                    MysteryBoxPayoutMessage[] d22 = a.freePayouts;
+                    if(value == null) {value = new MysteryBoxDataMessage(); ProtoReader.NoteObject(value, reader);}
+                    MysteryBoxPayoutMessage[] d22 = value.freePayouts;
                     List<MysteryBoxPayoutMessage> d23 = new List<MysteryBoxPayoutMessage>();
-                    var d24 = b.FieldNumber;
+                    var d24 = reader.FieldNumber;
                     do {
-                        var t53 = ProtoReader.StartSubItem(b);
-                        var t54 = Read(default(MysteryBoxPayoutMessage), b);
-                        ProtoReader.EndSubItem(t53, b);
+                        var t53 = ProtoReader.StartSubItem(reader);
+                        var t54 = Read(default(MysteryBoxPayoutMessage), reader);
+                        ProtoReader.EndSubItem(t53, reader);
                         d23.Add(t54);
-                    } while(b.TryReadFieldHeader(d24));
+                    } while(reader.TryReadFieldHeader(d24));
                     var d25 = d22;
                     int d26;
                     if(d22 == null) {
@@ -237,21 +237,21 @@ namespace Belsavel.Core.Protobuf {
                     d23.CopyTo(d27, d24);
                     d22 = d27;
                     if(d22 != null) {
-                        a.freePayouts = d22;
+                        value.freePayouts = d22;
                     }
                     continue;
                 }
                 if(num == 11) {
-                    if(a == null) {a = new MysteryBoxDataMessage(); ProtoReader.NoteObject(a, b);}
-                    MysteryBoxPayoutMessage[] d23 = a.paidPayouts;
+                    if(value == null) {value = new MysteryBoxDataMessage(); ProtoReader.NoteObject(value, reader);}
+                    MysteryBoxPayoutMessage[] d23 = value.paidPayouts;
                     List<MysteryBoxPayoutMessage> d22 = new List<MysteryBoxPayoutMessage>();
-                    var d28 = b.FieldNumber;
+                    var d28 = reader.FieldNumber;
                     do {
-                        var t55 = ProtoReader.StartSubItem(b);
-                        var t56 = Read(default(MysteryBoxPayoutMessage), b);
-                        ProtoReader.EndSubItem(t55, b);
+                        var t55 = ProtoReader.StartSubItem(reader);
+                        var t56 = Read(default(MysteryBoxPayoutMessage), reader);
+                        ProtoReader.EndSubItem(t55, reader);
                         d22.Add(t56);
-                    } while(b.TryReadFieldHeader(d28));
+                    } while(reader.TryReadFieldHeader(d28));
                     var d29 = d23;
                     int d30;
                     if(d23 == null) {
@@ -267,213 +267,213 @@ namespace Belsavel.Core.Protobuf {
                     d22.CopyTo(d31, d28);
                     d23 = d31;
                     if(d23 != null) {
-                        a.paidPayouts = d23;
+                        value.paidPayouts = d23;
                     }
                     continue;
                 }
                 if(num == 12) {
-                    if(a == null) {a = new MysteryBoxDataMessage(); ProtoReader.NoteObject(a, b);}
-                    IntToIntDictionaryMessage d32 = a.freeScriptedOutcome;
-                    var t57 = ProtoReader.StartSubItem(b);
-                    var t58 = Read(d32, b);
-                    ProtoReader.EndSubItem(t57, b);
+                    if(value == null) {value = new MysteryBoxDataMessage(); ProtoReader.NoteObject(value, reader);}
+                    IntToIntDictionaryMessage d32 = value.freeScriptedOutcome;
+                    var t57 = ProtoReader.StartSubItem(reader);
+                    var t58 = Read(d32, reader);
+                    ProtoReader.EndSubItem(t57, reader);
                     d32 = t58;
                     if(d32 != null) {
-                        a.freeScriptedOutcome = d32;
+                        value.freeScriptedOutcome = d32;
                     }
                     continue;
                 }
                 if(num == 13) {
-                    if(a == null) {a = new MysteryBoxDataMessage(); ProtoReader.NoteObject(a, b);}
-                    IntToIntDictionaryMessage d33 = a.paidScriptedOutcome;
-                    var t59 = ProtoReader.StartSubItem(b);
-                    var t510 = Read(d33, b);
-                    ProtoReader.EndSubItem(t59, b);
+                    if(value == null) {value = new MysteryBoxDataMessage(); ProtoReader.NoteObject(value, reader);}
+                    IntToIntDictionaryMessage d33 = value.paidScriptedOutcome;
+                    var t59 = ProtoReader.StartSubItem(reader);
+                    var t510 = Read(d33, reader);
+                    ProtoReader.EndSubItem(t59, reader);
                     d33 = t510;
                     if(d33 != null) {
-                        a.paidScriptedOutcome = d33;
+                        value.paidScriptedOutcome = d33;
                     }
                     continue;
                 }
                 if(num == 14) {
-                    if(a == null) {a = new MysteryBoxDataMessage(); ProtoReader.NoteObject(a, b);}
-                    IntToIntDictionaryMessage d34 = a.overallScriptedOutcome;
-                    var t511 = ProtoReader.StartSubItem(b);
-                    var t512 = Read(d34, b);
-                    ProtoReader.EndSubItem(t511, b);
+                    if(value == null) {value = new MysteryBoxDataMessage(); ProtoReader.NoteObject(value, reader);}
+                    IntToIntDictionaryMessage d34 = value.overallScriptedOutcome;
+                    var t511 = ProtoReader.StartSubItem(reader);
+                    var t512 = Read(d34, reader);
+                    ProtoReader.EndSubItem(t511, reader);
                     d34 = t512;
                     if(d34 != null) {
-                        a.overallScriptedOutcome = d34;
+                        value.overallScriptedOutcome = d34;
                     }
                     continue;
                 }
-                if(a == null) {a = new MysteryBoxDataMessage(); ProtoReader.NoteObject(a, b);}
-                b.SkipField();
+                if(value == null) {value = new MysteryBoxDataMessage(); ProtoReader.NoteObject(value, reader);}
+                reader.SkipField();
             }
-            if(a == null) {a = new MysteryBoxDataMessage(); ProtoReader.NoteObject(a, b);}
-            return a;
+            if(value == null) {value = new MysteryBoxDataMessage(); ProtoReader.NoteObject(value, reader);}
+            return value;
         }
 
         // @generated
-        private static void Write(MysteryBoxPayoutMessage a, ProtoWriter b) {
-            if(a.GetType() != typeof(MysteryBoxPayoutMessage)) {
-                ThrowUnexpectedSubtype(typeof(MysteryBoxPayoutMessage), a.GetType());
+        private static void Write(MysteryBoxPayoutMessage value, ProtoWriter writer) {
+            if(value.GetType() != typeof(MysteryBoxPayoutMessage)) {
+                ThrowUnexpectedSubtype(typeof(MysteryBoxPayoutMessage), value.GetType());
             }
             // @field payoutId System.Int32 payoutId
-            int d35 = a.payoutId;
-            ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
-            ProtoWriter.WriteInt32(d35, b);
+            int d35 = value.payoutId;
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(d35, writer);
             // @field weight System.Int32 weight
-            int d36 = a.weight;
-            ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
-            ProtoWriter.WriteInt32(d36, b);
+            int d36 = value.weight;
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(d36, writer);
             // @field rewardedCurrencyAmountGroupMessage Belsavel.Currency.GameCurrencyAmountGroupMessage rewardedCurrencyAmountGroupMessage
-            GameCurrencyAmountGroupMessage d37 = a.rewardedCurrencyAmountGroupMessage;
+            GameCurrencyAmountGroupMessage d37 = value.rewardedCurrencyAmountGroupMessage;
             if(d37 != null) {
-                ProtoWriter.WriteFieldHeader(3, WireType.String, b);
-                SubItemToken t35 = ProtoWriter.StartSubItem(d37, b);
-                Write(d37, b);
-                ProtoWriter.EndSubItem(t35, b);
+                ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+                SubItemToken t35 = ProtoWriter.StartSubItem(d37, writer);
+                Write(d37, writer);
+                ProtoWriter.EndSubItem(t35, writer);
             }
             // @field powerupRewardQuantity System.Int32 powerupRewardQuantity
-            int d38 = a.powerupRewardQuantity;
-            ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
-            ProtoWriter.WriteInt32(d38, b);
+            int d38 = value.powerupRewardQuantity;
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(d38, writer);
         }
         // @generated
-        private static MysteryBoxPayoutMessage Read(MysteryBoxPayoutMessage a, ProtoReader b) {
+        private static MysteryBoxPayoutMessage Read(MysteryBoxPayoutMessage value, ProtoReader reader) {
             int num;
-            while((num = b.ReadFieldHeader()) > 0) {
+            while((num = reader.ReadFieldHeader()) > 0) {
                 if(num == 1) {
-                    if(a == null) {a = new MysteryBoxPayoutMessage(); ProtoReader.NoteObject(a, b);}
-                    a.payoutId = b.ReadInt32();
+                    if(value == null) {value = new MysteryBoxPayoutMessage(); ProtoReader.NoteObject(value, reader);}
+                    value.payoutId = reader.ReadInt32();
                     continue;
                 }
                 if(num == 2) {
-                    if(a == null) {a = new MysteryBoxPayoutMessage(); ProtoReader.NoteObject(a, b);}
-                    a.weight = b.ReadInt32();
+                    if(value == null) {value = new MysteryBoxPayoutMessage(); ProtoReader.NoteObject(value, reader);}
+                    value.weight = reader.ReadInt32();
                     continue;
                 }
                 if(num == 3) {
-                    if(a == null) {a = new MysteryBoxPayoutMessage(); ProtoReader.NoteObject(a, b);}
-                    GameCurrencyAmountGroupMessage d13 = a.rewardedCurrencyAmountGroupMessage;
-                    var t35 = ProtoReader.StartSubItem(b);
-                    var t36 = Read(d13, b);
-                    ProtoReader.EndSubItem(t35, b);
+                    if(value == null) {value = new MysteryBoxPayoutMessage(); ProtoReader.NoteObject(value, reader);}
+                    GameCurrencyAmountGroupMessage d13 = value.rewardedCurrencyAmountGroupMessage;
+                    var t35 = ProtoReader.StartSubItem(reader);
+                    var t36 = Read(d13, reader);
+                    ProtoReader.EndSubItem(t35, reader);
                     d13 = t36;
                     if(d13 != null) {
-                        a.rewardedCurrencyAmountGroupMessage = d13;
+                        value.rewardedCurrencyAmountGroupMessage = d13;
                     }
                     continue;
                 }
                 if(num == 4) {
-                    if(a == null) {a = new MysteryBoxPayoutMessage(); ProtoReader.NoteObject(a, b);}
-                    a.powerupRewardQuantity = b.ReadInt32();
+                    if(value == null) {value = new MysteryBoxPayoutMessage(); ProtoReader.NoteObject(value, reader);}
+                    value.powerupRewardQuantity = reader.ReadInt32();
                     continue;
                 }
-                if(a == null) {a = new MysteryBoxPayoutMessage(); ProtoReader.NoteObject(a, b);}
-                b.SkipField();
+                if(value == null) {value = new MysteryBoxPayoutMessage(); ProtoReader.NoteObject(value, reader);}
+                reader.SkipField();
             }
-            if(a == null) {a = new MysteryBoxPayoutMessage(); ProtoReader.NoteObject(a, b);}
-            return a;
+            if(value == null) {value = new MysteryBoxPayoutMessage(); ProtoReader.NoteObject(value, reader);}
+            return value;
         }
 
         // @generated
-        private static void Write(MysteryChestPayoutMessage a, ProtoWriter b) {
-            if(a.GetType() != typeof(MysteryChestPayoutMessage)) {
-                ThrowUnexpectedSubtype(typeof(MysteryChestPayoutMessage), a.GetType());
+        private static void Write(MysteryChestPayoutMessage value, ProtoWriter writer) {
+            if(value.GetType() != typeof(MysteryChestPayoutMessage)) {
+                ThrowUnexpectedSubtype(typeof(MysteryChestPayoutMessage), value.GetType());
             }
             // @field weight System.Int32 weight
-            int d12 = a.weight;
-            ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
-            ProtoWriter.WriteInt32(d12, b);
+            int d12 = value.weight;
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(d12, writer);
             // @field rewardMessage Belsavel.Game.MysteryChest.MysteryChestPayoutRewardMessage rewardMessage
-            MysteryChestPayoutRewardMessage d13 = a.rewardMessage;
+            MysteryChestPayoutRewardMessage d13 = value.rewardMessage;
             if(d13 != null) {
-                ProtoWriter.WriteFieldHeader(2, WireType.String, b);
-                SubItemToken t12 = ProtoWriter.StartSubItem(d13, b);
-                Write(d13, b);
-                ProtoWriter.EndSubItem(t12, b);
+                ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+                SubItemToken t12 = ProtoWriter.StartSubItem(d13, writer);
+                Write(d13, writer);
+                ProtoWriter.EndSubItem(t12, writer);
             }
         }
         // @generated
-        private static MysteryChestPayoutMessage Read(MysteryChestPayoutMessage a, ProtoReader b) {
+        private static MysteryChestPayoutMessage Read(MysteryChestPayoutMessage value, ProtoReader reader) {
             int num;
-            while((num = b.ReadFieldHeader()) > 0) {
+            while((num = reader.ReadFieldHeader()) > 0) {
                 if(num == 1) {
-                    if(a == null) {a = new MysteryChestPayoutMessage(); ProtoReader.NoteObject(a, b);}
-                    a.weight = b.ReadInt32();
+                    if(value == null) {value = new MysteryChestPayoutMessage(); ProtoReader.NoteObject(value, reader);}
+                    value.weight = reader.ReadInt32();
                     continue;
                 }
                 if(num == 2) {
-                    if(a == null) {a = new MysteryChestPayoutMessage(); ProtoReader.NoteObject(a, b);}
-                    MysteryChestPayoutRewardMessage d13 = a.rewardMessage;
-                    var t12 = ProtoReader.StartSubItem(b);
-                    var t13 = Read(d13, b);
-                    ProtoReader.EndSubItem(t12, b);
+                    if(value == null) {value = new MysteryChestPayoutMessage(); ProtoReader.NoteObject(value, reader);}
+                    MysteryChestPayoutRewardMessage d13 = value.rewardMessage;
+                    var t12 = ProtoReader.StartSubItem(reader);
+                    var t13 = Read(d13, reader);
+                    ProtoReader.EndSubItem(t12, reader);
                     d13 = t13;
                     if(d13 != null) {
-                        a.rewardMessage = d13;
+                        value.rewardMessage = d13;
                     }
                     continue;
                 }
-                if(a == null) {a = new MysteryChestPayoutMessage(); ProtoReader.NoteObject(a, b);}
-                b.SkipField();
+                if(value == null) {value = new MysteryChestPayoutMessage(); ProtoReader.NoteObject(value, reader);}
+                reader.SkipField();
             }
-            if(a == null) {a = new MysteryChestPayoutMessage(); ProtoReader.NoteObject(a, b);}
-            return a;
+            if(value == null) {value = new MysteryChestPayoutMessage(); ProtoReader.NoteObject(value, reader);}
+            return value;
         }
 
         // @generated
-        private static void Write(MysteryChestPayoutRewardMessage a, ProtoWriter b) {
-            if(a.GetType() != typeof(MysteryChestPayoutRewardMessage)) {
-                ThrowUnexpectedSubtype(typeof(MysteryChestPayoutRewardMessage), a.GetType());
+        private static void Write(MysteryChestPayoutRewardMessage value, ProtoWriter writer) {
+            if(value.GetType() != typeof(MysteryChestPayoutRewardMessage)) {
+                ThrowUnexpectedSubtype(typeof(MysteryChestPayoutRewardMessage), value.GetType());
             }
             // @field rewardedPowerUps Belsavel.Game.PowerUps.PowerUpQuantityMessage[] rewardedPowerUps
-            PowerUpQuantityMessage[] d14 = a.rewardedPowerUps;
+            PowerUpQuantityMessage[] d14 = value.rewardedPowerUps;
             if(d14 != null) {
                 foreach (var d10 in d14)
                 {
                     if(d10 != null) {
-                        ProtoWriter.WriteFieldHeader(1, WireType.String, b);
-                        SubItemToken t13 = ProtoWriter.StartSubItem(d10, b);
-                        Write(d10, b);
-                        ProtoWriter.EndSubItem(t13, b);
+                        ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+                        SubItemToken t13 = ProtoWriter.StartSubItem(d10, writer);
+                        Write(d10, writer);
+                        ProtoWriter.EndSubItem(t13, writer);
                     }
                 }
             }
             // @field rewardedCurrencyGroupMessage Belsavel.Currency.GameCurrencyAmountGroupMessage rewardedCurrencyGroupMessage
-            GameCurrencyAmountGroupMessage d15 = a.rewardedCurrencyGroupMessage;
+            GameCurrencyAmountGroupMessage d15 = value.rewardedCurrencyGroupMessage;
             if(d15 != null) {
-                ProtoWriter.WriteFieldHeader(2, WireType.String, b);
-                SubItemToken t14 = ProtoWriter.StartSubItem(d15, b);
-                Write(d15, b);
-                ProtoWriter.EndSubItem(t14, b);
+                ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+                SubItemToken t14 = ProtoWriter.StartSubItem(d15, writer);
+                Write(d15, writer);
+                ProtoWriter.EndSubItem(t14, writer);
             }
             // @field rewardedExperience System.Int32 rewardedExperience
-            int d16 = a.rewardedExperience;
-            ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
-            ProtoWriter.WriteInt32(d16, b);
+            int d16 = value.rewardedExperience;
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(d16, writer);
             // @field rewardedCollectibleQuantity System.Int32 rewardedCollectibleQuantity
-            int d17 = a.rewardedCollectibleQuantity;
-            ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
-            ProtoWriter.WriteInt32(d17, b);
+            int d17 = value.rewardedCollectibleQuantity;
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(d17, writer);
             // @field rewardedCollectibleIds System.Int32[] rewardedCollectibleIds
-            int[] d18 = a.rewardedCollectibleIds;
+            int[] d18 = value.rewardedCollectibleIds;
             if(d18 != null) {
                 foreach (var d11 in d18)
                 {
-                    ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
-                    ProtoWriter.WriteInt32(d11, b);
+                    ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+                    ProtoWriter.WriteInt32(d11, writer);
                 }
             }
             // @field eventRewards Belsavel.Game.BingoEvents.BingoEventPayoutRewardsMessage eventRewards
-            BingoEventPayoutRewardsMessage d19 = a.eventRewards;
+            BingoEventPayoutRewardsMessage d19 = value.eventRewards;
             if(d19 != null) {
-                ProtoWriter.WriteFieldHeader(6, WireType.String, b);
-                SubItemToken t15 = ProtoWriter.StartSubItem(d19, b);
-                Write(d19, b);
-                ProtoWriter.EndSubItem(t15, b);
+                ProtoWriter.WriteFieldHeader(6, WireType.String, writer);
+                SubItemToken t15 = ProtoWriter.StartSubItem(d19, writer);
+                Write(d19, writer);
+                ProtoWriter.EndSubItem(t15, writer);
             }
         }
 

@@ -1,6 +1,6 @@
 namespace Belsavel.Core.Protobuf
 {
-    /// <summary>Read and Write for the list messages of issue 3 (one repeated field 1, read into values).</summary>
+    /// <summary>Read and Write for the CellBoard, Items, Loot and LimitedTimeEvents list messages (one repeated field 1, read into values).</summary>
     public sealed partial class S8ProtobufTypeModel : ProtoBuf.Meta.TypeModel
     {
         /// <summary>

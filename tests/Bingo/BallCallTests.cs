@@ -25,6 +25,19 @@ namespace Belsavel.Tests.Bingo
 		}
 
 		[Fact]
+		public void ALastReleaseOfBoughtBallsCallsOnlyTheBallsLeft()
+		{
+			var model = new BallTrainModel(new[] { 3, 1, 2, 5, 4 }, new[] { "ball" });
+			var caller = new BallCallerController(2, 1f, model);
+
+			caller.SetFiniteBallCount(3);
+			caller.StartCallingBalls(0f, false);
+			caller.UpdateTime(1f);
+
+			Assert.Equal(new[] { 3, 1, 2 }, model.GetAllCalledBallNumbers());
+		}
+
+		[Fact]
 		public void RevealedBallsCountAsCalledForDaubsButNotForCalling()
 		{
 			var model = new BallTrainModel(new[] { 3, 1, 2 }, new[] { "ball" });

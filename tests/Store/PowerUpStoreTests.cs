@@ -120,6 +120,22 @@ namespace Belsavel.Tests.Store
 		}
 
 		[Fact]
+		public void APowerUpWithNoWeightIsNeverRolled()
+		{
+			StartStore();
+			_store.Send("PowerUps", new PowerUpListMessage { values = new[]
+			{
+				new PowerUpMessage { powerUpId = 1, itemId = 101, purchaseWeight = 0 },
+				new PowerUpMessage { powerUpId = 2, itemId = 102, purchaseWeight = 2 },
+			} });
+
+			Dictionary<int, int> rolled = new RandomPowerUpGenerator().GeneratePowerUps("package", 10);
+
+			Assert.Equal(new[] { 2 }, rolled.Keys);
+			Assert.Equal(10, rolled[2]);
+		}
+
+		[Fact]
 		public void APlayerWhoCannotPayGetsTheErrorAndNothingChanges()
 		{
 			StartStore();

@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine's script exceptions that the framework throws (issue 5).
+// Stand-in for UnityEngine.MissingComponentException and MissingReferenceException (the Unity
+// engine): the script exceptions that the framework throws.
 using System;
 
 namespace UnityEngine

@@ -7,7 +7,7 @@ using NotificationsPlugin;
 using UnityEngine;
 using Xunit;
 
-namespace Belsavel.Tests.Framework3
+namespace Belsavel.Tests.Framework
 {
 	public class LocalNotificationTests
 	{

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Belsavel.Tests.Framework4;
+using Belsavel.Tests.Framework;
 using Belsavel.UI;
 using Xunit;
 

@@ -8,7 +8,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-namespace Belsavel.Tests.Framework4
+namespace Belsavel.Tests.Framework
 {
 	public class ConnectionErrorTests
 	{

@@ -5,7 +5,7 @@ using Belsavel.Tests.Start;
 using UnityEngine;
 using Xunit;
 
-namespace Belsavel.Tests.Framework4
+namespace Belsavel.Tests.Framework
 {
 	public class MatchReferenceResolutionTests
 	{

@@ -4,7 +4,7 @@ using Belsavel.UI;
 using UnityEngine;
 using Xunit;
 
-namespace Belsavel.Tests.Framework4
+namespace Belsavel.Tests.Framework
 {
 	public class ViewPresentationOrderTests
 	{

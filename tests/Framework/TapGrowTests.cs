@@ -2,7 +2,7 @@ using Belsavel.Core;
 using UnityEngine;
 using Xunit;
 
-namespace Belsavel.Tests.Framework4
+namespace Belsavel.Tests.Framework
 {
 	public class TapGrowTests
 	{

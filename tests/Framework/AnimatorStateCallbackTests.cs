@@ -3,7 +3,7 @@ using Belsavel.UI;
 using UnityEngine;
 using Xunit;
 
-namespace Belsavel.Tests.Framework4
+namespace Belsavel.Tests.Framework
 {
 	public class AnimatorStateCallbackTests
 	{

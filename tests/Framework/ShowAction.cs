@@ -1,7 +1,7 @@
 using System;
 using Belsavel.UI;
 
-namespace Belsavel.Tests.Framework4
+namespace Belsavel.Tests.Framework
 {
 	/// <summary>A view action of the given priority that shows its view on every Process, as an action of the app's own may.</summary>
 	class ShowAction : IPresentationAction

@@ -3,7 +3,7 @@ using System.Reflection;
 using Belsavel.Game;
 using Xunit;
 
-namespace Belsavel.Tests.Game2
+namespace Belsavel.Tests.Game
 {
 	public class RoomListNavigationTests
 	{

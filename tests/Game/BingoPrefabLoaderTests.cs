@@ -3,7 +3,7 @@ using Belsavel.Game;
 using UnityEngine;
 using Xunit;
 
-namespace Belsavel.Tests.Game2
+namespace Belsavel.Tests.Game
 {
 	public class BingoPrefabLoaderTests
 	{

@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-namespace Belsavel.Tests.Game2
+namespace Belsavel.Tests.Game
 {
 	public class WinPatternCycleTests
 	{

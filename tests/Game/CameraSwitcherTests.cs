@@ -2,7 +2,7 @@ using Belsavel.Tests.Start;
 using UnityEngine;
 using Xunit;
 
-namespace Belsavel.Tests.Game2
+namespace Belsavel.Tests.Game
 {
 	public class CameraSwitcherTests
 	{

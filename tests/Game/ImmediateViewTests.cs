@@ -3,7 +3,7 @@ using Belsavel.Tests.Framework;
 using Belsavel.UI;
 using Xunit;
 
-namespace Belsavel.Tests.Game3
+namespace Belsavel.Tests.Game
 {
 	public class ImmediateViewTests
 	{

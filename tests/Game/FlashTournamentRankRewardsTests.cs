@@ -14,7 +14,7 @@ using Belsavel.UI;
 using UnityEngine;
 using Xunit;
 
-namespace Belsavel.Tests.Game3
+namespace Belsavel.Tests.Game
 {
 	public class FlashTournamentRankRewardsTests
 	{

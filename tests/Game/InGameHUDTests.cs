@@ -9,7 +9,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-namespace Belsavel.Tests.Game3
+namespace Belsavel.Tests.Game
 {
 	/// <summary>
 	/// The in-game HUD and the card's views in a room the app enters: the App object with its

@@ -3,7 +3,7 @@ using Belsavel.Game;
 using UnityEngine;
 using Xunit;
 
-namespace Belsavel.Tests.Game3
+namespace Belsavel.Tests.Game
 {
 	public class BezierScrollTests
 	{

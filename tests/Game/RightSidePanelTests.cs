@@ -8,7 +8,7 @@ using Belsavel.UI;
 using UnityEngine;
 using Xunit;
 
-namespace Belsavel.Tests.Game4
+namespace Belsavel.Tests.Game
 {
 	/// <summary>
 	/// The in-game HUD's right side: the simulated players panel the race opens on, and the

@@ -12,7 +12,7 @@ using Belsavel.UI;
 using UnityEngine;
 using Xunit;
 
-namespace Belsavel.Tests.Game4
+namespace Belsavel.Tests.Game
 {
 	/// <summary>The side wheel of a game with more cards than a page shows: one tab per card, and the page it turns to.</summary>
 	public class CardWheelTests

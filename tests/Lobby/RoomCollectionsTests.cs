@@ -8,7 +8,7 @@ using Belsavel.UI;
 using UnityEngine;
 using Xunit;
 
-namespace Belsavel.Tests.Lobby2
+namespace Belsavel.Tests.Lobby
 {
 	/// <summary>The room collections dialog the lobby opens: one room at a time, browsed in turn, with a way to play the room.</summary>
 	public class RoomCollectionsTests

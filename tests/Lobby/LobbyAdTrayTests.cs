@@ -17,7 +17,7 @@ using Belsavel.UI;
 using UnityEngine;
 using Xunit;
 
-namespace Belsavel.Tests.Lobby2
+namespace Belsavel.Tests.Lobby
 {
 	/// <summary>The lobby's ad tray: its layout follows how many of its two ad buttons show.</summary>
 	public class LobbyAdTrayTests

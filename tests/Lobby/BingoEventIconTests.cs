@@ -9,7 +9,7 @@ using Belsavel.UI;
 using UnityEngine;
 using Xunit;
 
-namespace Belsavel.Tests.Lobby2
+namespace Belsavel.Tests.Lobby
 {
 	/// <summary>The lobby HUD's bingo event icon: shown while the event the player takes part in runs, with its time left.</summary>
 	public class BingoEventIconTests

@@ -5,7 +5,6 @@ using Belsavel.Core.Initialization;
 using Belsavel.Core.Protobuf;
 using Belsavel.Game;
 using Belsavel.Game.Lobby;
-using Belsavel.Tests.Game;
 using Belsavel.UI;
 using UnityEngine;
 using Xunit;

@@ -1,6 +1,5 @@
 using Belsavel.Core.GameContext;
 using Belsavel.Game;
-using Belsavel.Tests.Game;
 using Belsavel.UI;
 using UnityEngine;
 using Xunit;

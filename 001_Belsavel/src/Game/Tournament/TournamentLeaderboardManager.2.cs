@@ -1,3 +1,0 @@
-namespace Belsavel.Game.Tournament
-{
-}

@@ -22,7 +22,7 @@ namespace Belsavel.Core.Protobuf {
                         // caller-supplied instance is reused rather than replaced. Every case and
                         // the default repeat this block, so a field of any number can be the first
                         // one seen.
-                        if((object)instance == null) {
+                        if(instance == null) {
                             global::Belsavel.Game.Bingo.BingoUserAchievementsMessage local = new global::Belsavel.Game.Bingo.BingoUserAchievementsMessage();
                             // NoteObject registers the new object with the reader before any of
                             // its fields are filled. Reference tracking can then resolve a nested
@@ -37,7 +37,7 @@ namespace Belsavel.Core.Protobuf {
                         break;
                     }
                     case 2: {
-                        if((object)instance == null) {
+                        if(instance == null) {
                             global::Belsavel.Game.Bingo.BingoUserAchievementsMessage local = new global::Belsavel.Game.Bingo.BingoUserAchievementsMessage();
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
@@ -46,7 +46,7 @@ namespace Belsavel.Core.Protobuf {
                         break;
                     }
                     case 3: {
-                        if((object)instance == null) {
+                        if(instance == null) {
                             global::Belsavel.Game.Bingo.BingoUserAchievementsMessage local = new global::Belsavel.Game.Bingo.BingoUserAchievementsMessage();
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
@@ -55,7 +55,7 @@ namespace Belsavel.Core.Protobuf {
                         break;
                     }
                     case 4: {
-                        if((object)instance == null) {
+                        if(instance == null) {
                             global::Belsavel.Game.Bingo.BingoUserAchievementsMessage local = new global::Belsavel.Game.Bingo.BingoUserAchievementsMessage();
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
@@ -64,7 +64,7 @@ namespace Belsavel.Core.Protobuf {
                         break;
                     }
                     case 5: {
-                        if((object)instance == null) {
+                        if(instance == null) {
                             global::Belsavel.Game.Bingo.BingoUserAchievementsMessage local = new global::Belsavel.Game.Bingo.BingoUserAchievementsMessage();
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
@@ -87,7 +87,7 @@ namespace Belsavel.Core.Protobuf {
                         break;
                     }
                     case 6: {
-                        if((object)instance == null) {
+                        if(instance == null) {
                             global::Belsavel.Game.Bingo.BingoUserAchievementsMessage local = new global::Belsavel.Game.Bingo.BingoUserAchievementsMessage();
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
@@ -105,7 +105,7 @@ namespace Belsavel.Core.Protobuf {
                         break;
                     }
                     case 7: {
-                        if((object)instance == null) {
+                        if(instance == null) {
                             global::Belsavel.Game.Bingo.BingoUserAchievementsMessage local = new global::Belsavel.Game.Bingo.BingoUserAchievementsMessage();
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
@@ -120,7 +120,7 @@ namespace Belsavel.Core.Protobuf {
                         break;
                     }
                     case 8: {
-                        if((object)instance == null) {
+                        if(instance == null) {
                             global::Belsavel.Game.Bingo.BingoUserAchievementsMessage local = new global::Belsavel.Game.Bingo.BingoUserAchievementsMessage();
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
@@ -135,7 +135,7 @@ namespace Belsavel.Core.Protobuf {
                         break;
                     }
                     case 9: {
-                        if((object)instance == null) {
+                        if(instance == null) {
                             global::Belsavel.Game.Bingo.BingoUserAchievementsMessage local = new global::Belsavel.Game.Bingo.BingoUserAchievementsMessage();
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
@@ -150,7 +150,7 @@ namespace Belsavel.Core.Protobuf {
                         break;
                     }
                     case 10: {
-                        if((object)instance == null) {
+                        if(instance == null) {
                             global::Belsavel.Game.Bingo.BingoUserAchievementsMessage local = new global::Belsavel.Game.Bingo.BingoUserAchievementsMessage();
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
@@ -165,7 +165,7 @@ namespace Belsavel.Core.Protobuf {
                         break;
                     }
                     case 11: {
-                        if((object)instance == null) {
+                        if(instance == null) {
                             global::Belsavel.Game.Bingo.BingoUserAchievementsMessage local = new global::Belsavel.Game.Bingo.BingoUserAchievementsMessage();
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
@@ -174,7 +174,7 @@ namespace Belsavel.Core.Protobuf {
                         break;
                     }
                     case 12: {
-                        if((object)instance == null) {
+                        if(instance == null) {
                             global::Belsavel.Game.Bingo.BingoUserAchievementsMessage local = new global::Belsavel.Game.Bingo.BingoUserAchievementsMessage();
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
@@ -183,7 +183,7 @@ namespace Belsavel.Core.Protobuf {
                         break;
                     }
                     case 13: {
-                        if((object)instance == null) {
+                        if(instance == null) {
                             global::Belsavel.Game.Bingo.BingoUserAchievementsMessage local = new global::Belsavel.Game.Bingo.BingoUserAchievementsMessage();
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
@@ -192,7 +192,7 @@ namespace Belsavel.Core.Protobuf {
                         break;
                     }
                     case 14: {
-                        if((object)instance == null) {
+                        if(instance == null) {
                             global::Belsavel.Game.Bingo.BingoUserAchievementsMessage local = new global::Belsavel.Game.Bingo.BingoUserAchievementsMessage();
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
@@ -204,7 +204,7 @@ namespace Belsavel.Core.Protobuf {
                     // carry newer fields still load. The instance is still created first, so a
                     // message made only of unknown fields yields an empty object, not null.
                     default: {
-                        if((object)instance == null) {
+                        if(instance == null) {
                             global::Belsavel.Game.Bingo.BingoUserAchievementsMessage local = new global::Belsavel.Game.Bingo.BingoUserAchievementsMessage();
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
@@ -219,7 +219,7 @@ namespace Belsavel.Core.Protobuf {
             // This handles an empty message, meaning zero bytes or an immediate end of sub-item.
             // The loop never runs, and this block makes sure the caller still gets a new,
             // registered instance rather than null.
-            if((object)instance == null) {
+            if(instance == null) {
                 global::Belsavel.Game.Bingo.BingoUserAchievementsMessage local = new global::Belsavel.Game.Bingo.BingoUserAchievementsMessage();
                 global::ProtoBuf.ProtoReader.NoteObject(local, source);
                 instance = local;
@@ -289,7 +289,7 @@ namespace Belsavel.Core.Protobuf {
             while((num = source.ReadFieldHeader()) > 0) {
                 switch(num) {
                     case 1: {
-                        if((object)instance == null) {
+                        if(instance == null) {
                             global::Belsavel.Game.CurrencyShop.ChangeEvents.BuyCurrencyPackageChangeEventMessage local = new global::Belsavel.Game.CurrencyShop.ChangeEvents.BuyCurrencyPackageChangeEventMessage();
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
@@ -307,7 +307,7 @@ namespace Belsavel.Core.Protobuf {
                         break;
                     }
                     case 2: {
-                        if((object)instance == null) {
+                        if(instance == null) {
                             global::Belsavel.Game.CurrencyShop.ChangeEvents.BuyCurrencyPackageChangeEventMessage local = new global::Belsavel.Game.CurrencyShop.ChangeEvents.BuyCurrencyPackageChangeEventMessage();
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
@@ -316,7 +316,7 @@ namespace Belsavel.Core.Protobuf {
                         break;
                     }
                     case 3: {
-                        if((object)instance == null) {
+                        if(instance == null) {
                             global::Belsavel.Game.CurrencyShop.ChangeEvents.BuyCurrencyPackageChangeEventMessage local = new global::Belsavel.Game.CurrencyShop.ChangeEvents.BuyCurrencyPackageChangeEventMessage();
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
@@ -325,7 +325,7 @@ namespace Belsavel.Core.Protobuf {
                         break;
                     }
                     case 4: {
-                        if((object)instance == null) {
+                        if(instance == null) {
                             global::Belsavel.Game.CurrencyShop.ChangeEvents.BuyCurrencyPackageChangeEventMessage local = new global::Belsavel.Game.CurrencyShop.ChangeEvents.BuyCurrencyPackageChangeEventMessage();
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
@@ -343,7 +343,7 @@ namespace Belsavel.Core.Protobuf {
                         break;
                     }
                     case 5: {
-                        if((object)instance == null) {
+                        if(instance == null) {
                             global::Belsavel.Game.CurrencyShop.ChangeEvents.BuyCurrencyPackageChangeEventMessage local = new global::Belsavel.Game.CurrencyShop.ChangeEvents.BuyCurrencyPackageChangeEventMessage();
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
@@ -358,7 +358,7 @@ namespace Belsavel.Core.Protobuf {
                         break;
                     }
                     default: {
-                        if((object)instance == null) {
+                        if(instance == null) {
                             global::Belsavel.Game.CurrencyShop.ChangeEvents.BuyCurrencyPackageChangeEventMessage local = new global::Belsavel.Game.CurrencyShop.ChangeEvents.BuyCurrencyPackageChangeEventMessage();
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
@@ -369,7 +369,7 @@ namespace Belsavel.Core.Protobuf {
                 }
             }
             // An empty payload still yields a new instance here rather than null.
-            if((object)instance == null) {
+            if(instance == null) {
                 global::Belsavel.Game.CurrencyShop.ChangeEvents.BuyCurrencyPackageChangeEventMessage local = new global::Belsavel.Game.CurrencyShop.ChangeEvents.BuyCurrencyPackageChangeEventMessage();
                 global::ProtoBuf.ProtoReader.NoteObject(local, source);
                 instance = local;
@@ -410,7 +410,7 @@ namespace Belsavel.Core.Protobuf {
             while((num = source.ReadFieldHeader()) > 0) {
                 switch(num) {
                     case 1: {
-                        if((object)instance == null) {
+                        if(instance == null) {
                             global::Belsavel.Game.ChangeEvents.BuyExtraBallsChangeEventMessage local = new global::Belsavel.Game.ChangeEvents.BuyExtraBallsChangeEventMessage();
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
@@ -425,7 +425,7 @@ namespace Belsavel.Core.Protobuf {
                         break;
                     }
                     case 2: {
-                        if((object)instance == null) {
+                        if(instance == null) {
                             global::Belsavel.Game.ChangeEvents.BuyExtraBallsChangeEventMessage local = new global::Belsavel.Game.ChangeEvents.BuyExtraBallsChangeEventMessage();
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
@@ -434,7 +434,7 @@ namespace Belsavel.Core.Protobuf {
                         break;
                     }
                     case 3: {
-                        if((object)instance == null) {
+                        if(instance == null) {
                             global::Belsavel.Game.ChangeEvents.BuyExtraBallsChangeEventMessage local = new global::Belsavel.Game.ChangeEvents.BuyExtraBallsChangeEventMessage();
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
@@ -443,7 +443,7 @@ namespace Belsavel.Core.Protobuf {
                         break;
                     }
                     default: {
-                        if((object)instance == null) {
+                        if(instance == null) {
                             global::Belsavel.Game.ChangeEvents.BuyExtraBallsChangeEventMessage local = new global::Belsavel.Game.ChangeEvents.BuyExtraBallsChangeEventMessage();
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
@@ -453,7 +453,7 @@ namespace Belsavel.Core.Protobuf {
                     }
                 }
             }
-            if((object)instance == null) {
+            if(instance == null) {
                 global::Belsavel.Game.ChangeEvents.BuyExtraBallsChangeEventMessage local = new global::Belsavel.Game.ChangeEvents.BuyExtraBallsChangeEventMessage();
                 global::ProtoBuf.ProtoReader.NoteObject(local, source);
                 instance = local;
@@ -510,7 +510,7 @@ namespace Belsavel.Core.Protobuf {
             while((num = source.ReadFieldHeader()) > 0) {
                 switch(num) {
                     case 1: {
-                        if((object)instance == null) {
+                        if(instance == null) {
                             global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage local0 = new global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage();
                             global::ProtoBuf.ProtoReader.NoteObject(local0, source);
                             instance = local0;
@@ -525,7 +525,7 @@ namespace Belsavel.Core.Protobuf {
                         break;
                     }
                     case 2: {
-                        if((object)instance == null) {
+                        if(instance == null) {
                             global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage local = new global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage();
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
@@ -534,7 +534,7 @@ namespace Belsavel.Core.Protobuf {
                         break;
                     }
                     case 3: {
-                        if((object)instance == null) {
+                        if(instance == null) {
                             global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage local = new global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage();
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
@@ -543,7 +543,7 @@ namespace Belsavel.Core.Protobuf {
                         break;
                     }
                     case 4: {
-                        if((object)instance == null) {
+                        if(instance == null) {
                             global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage local = new global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage();
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
@@ -552,7 +552,7 @@ namespace Belsavel.Core.Protobuf {
                         break;
                     }
                     case 5: {
-                        if((object)instance == null) {
+                        if(instance == null) {
                             global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage local = new global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage();
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
@@ -562,7 +562,7 @@ namespace Belsavel.Core.Protobuf {
                         break;
                     }
                     case 6: {
-                        if((object)instance == null) {
+                        if(instance == null) {
                             global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage local = new global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage();
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
@@ -577,7 +577,7 @@ namespace Belsavel.Core.Protobuf {
                         break;
                     }
                     default: {
-                        if((object)instance == null) {
+                        if(instance == null) {
                             global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage local = new global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage();
                             global::ProtoBuf.ProtoReader.NoteObject(local, source);
                             instance = local;
@@ -587,7 +587,7 @@ namespace Belsavel.Core.Protobuf {
                     }
                 }
             }
-            if((object)instance == null) {
+            if(instance == null) {
                 global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage local = new global::Belsavel.Game.ChangeEvents.BuyInstantPowerUpChangeEventMessage();
                 global::ProtoBuf.ProtoReader.NoteObject(local, source);
                 instance = local;

@@ -36,6 +36,8 @@ namespace Belsavel.Tests.Quests
 			AssetManager.Instance.InitializeBeforeLogin();
 			QuestManager manager = QuestManager.Instance;
 			manager.ResetQuests(new QuestMessage[0], AppQuestTaskFactory.CreateTask);
+			// The UI manager outlives an earlier test's app, with the quests that app completed: they would show as rows.
+			QuestUIManager.Instance.ClearCompletedQuests();
 			manager.ResetQuests(new[] { CrossPromoQuest(1, 0, "Play the sister game"), CrossPromoQuest(2, 1, "Play it again") }, AppQuestTaskFactory.CreateTask);
 			try
 			{

@@ -65,7 +65,7 @@ namespace Belsavel.Game
 		private GameObject _parentObject;
 		private string _prefabName;
 		private BallView _ballView;
-		private bool _isDismissed;
+		private IPrefabLoadRequest _loadRequest;
 
 		private BallViewConfig _ballConfig;
 
@@ -82,15 +82,8 @@ namespace Belsavel.Game
 
 		public void Present()
 		{
-			_isDismissed = false;
-			PrefabLoader.InstantiateOnObject(_parentObject, _prefabName, obj =>
+			_loadRequest = PrefabLoader.InstantiateOnObject(_parentObject, _prefabName, obj =>
 			{
-				if (_isDismissed)
-				{
-					PrefabLoader.DestroyObject(obj, _prefabName, BallTrainViewController.bingoBallPoolLimit);
-					return;
-				}
-
 				_ballView = obj.GetComponent<BallView>();
 
 				// Putting the view first among its siblings draws it behind the balls already
@@ -132,7 +125,12 @@ namespace Belsavel.Game
 
 		public void Dismiss()
 		{
-			_isDismissed = true;
+			if (_loadRequest != null)
+			{
+				_loadRequest.Cancel();
+				_loadRequest = null;
+			}
+
 			if (_ballView != null)
 			{
 				// The view is returned through PrefabLoader using the same prefab name and pool

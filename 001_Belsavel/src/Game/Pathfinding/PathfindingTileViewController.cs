@@ -14,7 +14,7 @@ namespace Belsavel.Game.Pathfinding
         protected IBingoCardController _cardController;
         protected BingoTileView _tileView;
         protected GameObject _tileObject;
-        private int _loadVersion;
+        private IPrefabLoadRequest _loadRequest;
 
         public PathfindingTileViewController(IBingoCardController cardController, IBingoTileData tileData)
         {
@@ -71,7 +71,11 @@ namespace Belsavel.Game.Pathfinding
             // Unsubscribing here stops a daub after dismissal from creating a prefab on a view
             // that is gone.
             _tileData.TileCorrectlyDaubed -= this.HandleTileCorrectlyDaubed;
-            _loadVersion++;
+            if (_loadRequest != null)
+            {
+                _loadRequest.Cancel();
+                _loadRequest = null;
+            }
 
             if(_tileObject != null)
             {
@@ -111,20 +115,7 @@ namespace Belsavel.Game.Pathfinding
                 return;
             }
 
-            int version = _loadVersion;
-            PrefabLoader.InstantiateOnObject(_tileView.gameObject, PathfindingCardTile.PrefabName, tilePrefab =>
-            {
-                // The view was dismissed while loading; the late prefab is dropped.
-                if (version != _loadVersion)
-                {
-                    if (tilePrefab != null)
-                    {
-                        GameObject.Destroy(tilePrefab);
-                    }
-                    return;
-                }
-                HandleTilePrefabInstantiated(tilePrefab);
-            });
+            _loadRequest = PrefabLoader.InstantiateOnObject(_tileView.gameObject, PathfindingCardTile.PrefabName, HandleTilePrefabInstantiated);
         }
 
         protected virtual void HandleTilePrefabInstantiated(GameObject tilePrefab)

@@ -93,14 +93,14 @@ namespace Belsavel
                     var individualMagnitude = distanceIntoEdge * edgeMovementMagnitude;
                     // Vertical scrolling moves diagonally along world forward plus right rather
                     // than along the camera axes.
-                    _lastMovementVector += (Vector3.forward + Vector3.right) * Time.deltaTime * individualMagnitude;
+                    _lastMovementVector += (-Vector3.forward - Vector3.right) * Time.deltaTime * individualMagnitude;
                 }
 
                 if (touchPosition.y > bottomEdgeBound)
                 {
                     var distanceIntoEdge = Mathf.Max(0, touchPosition.y - bottomEdgeBound);
                     var individualMagnitude = distanceIntoEdge * edgeMovementMagnitude;
-                    _lastMovementVector += (-Vector3.forward - Vector3.right) * Time.deltaTime * individualMagnitude;
+                    _lastMovementVector += (Vector3.forward + Vector3.right) * Time.deltaTime * individualMagnitude;
                 }
             }
             

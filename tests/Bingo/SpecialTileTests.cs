@@ -120,5 +120,19 @@ namespace Belsavel.Tests.Bingo
 			Assert.Equal(50, Coins(card.GetCardRewards()));
 			Assert.True(card.IsBingoed);
 		}
+
+		[Fact]
+		public void AFreeDaubTileIsShownActivatedBeforeItDaubsAndCollectsItself()
+		{
+			var tile = new BingoTile(0, 11);
+			var heard = new List<string>();
+			tile.SpecialTileActivated += (daubed, special) => heard.Add("activated");
+			tile.SpecialTileCollected += (daubed, special) => heard.Add("collected");
+			tile.TileCorrectlyDaubed += daubed => heard.Add("daubed");
+
+			tile.SetSpecialTile(_manager.MakeSpecialBingoTile((int)SpecialTileType.FreeDaub));
+
+			Assert.Equal(new[] { "activated", "collected", "daubed" }, heard);
+		}
 	}
 }

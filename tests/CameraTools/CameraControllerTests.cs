@@ -8,6 +8,7 @@ namespace Belsavel.Tests.CameraTools
 	public class CameraControllerTests
 	{
 		static readonly List<string> Calls = new List<string>();
+		static Vector3 Moved;
 
 		class Locomotion : CameraStateBehaviour
 		{
@@ -15,6 +16,7 @@ namespace Belsavel.Tests.CameraTools
 			public override void OnEnterState() { Calls.Add("enter locomotion"); }
 			public override void OnExitState() { Calls.Add("exit locomotion"); }
 			public override void OnFixedUpdateState() { }
+			public override void MoveCameraTarget(Vector3 delta) { Moved += delta; }
 		}
 
 		class Focus : CameraStateBehaviour
@@ -59,6 +61,23 @@ namespace Belsavel.Tests.CameraTools
 
 			Assert.IsType<Locomotion>(controller.GetCurrentState());
 			Assert.Equal(new[] { "enter locomotion" }, Calls);
+		}
+
+		[Fact]
+		public void AnItemDraggedIntoTheBottomBandScrollsTheCameraTowardTheBottom()
+		{
+			CameraController controller = MakeCamera();
+			var drag = controller.gameObject.AddComponent<CameraStateDragItem>();
+			Engine.Run(1);
+			controller.ChangeState(CameraStateBehaviour.CameraState.DragScroll);
+			Moved = Vector3.zero;
+
+			drag.UpdateTouchPosition(new Vector2(Screen.width / 2f, 1f));
+			// The fixed steps of one second, as the controller runs its state.
+			for (int i = 0; i < 30; i++)
+				drag.OnFixedUpdateState();
+
+			Assert.True(Moved.z < 0f, Moved.ToString());
 		}
 
 		[Fact]

@@ -1,6 +1,8 @@
+using Belsavel.Core;
 using Belsavel.Game.Bingo;
 using Belsavel.Game.Pathfinding;
 using Pathfinding.BingoTiles;
+using UnityEngine;
 using Xunit;
 
 namespace Belsavel.Tests.Pathfinding
@@ -86,6 +88,22 @@ namespace Belsavel.Tests.Pathfinding
 			Assert.Equal("path_0", provider.GetDaubTileImageWithAdjacencyMask(DirectionFlag.None));
 			room.Unique = true;
 			Assert.Equal("path_bg", provider.GetDaubTileImageWithAdjacencyMask(DirectionFlag.Up));
+		}
+
+		[Fact]
+		public void Pausing_after_an_empty_move_that_started_the_next_one_gives_the_next_ones_offset()
+		{
+			Engine.Reset();
+			var character = Object.Instantiate(Resources.Load<GameObject>("PathfindingCharacter")).GetComponent<PathfindingCharacterMoveHandlingBehaviour>();
+			Engine.Run(1);
+			IPathfindingCharacterCommand step = new PathfindingCharacterMoveCommand(IntVector2.Zero);
+			step.Append(new IntVector2(1, 0));
+			IPathfindingCharacterCommand start = new PathfindingCharacterMoveCommand(IntVector2.Zero);
+			start.CommandCompleteCallback = done => character.ExecuteCommand(step);
+
+			character.ExecuteCommand(start);
+
+			Assert.Equal(new IntVector2(1, 0), character.PauseMovement());
 		}
 	}
 }

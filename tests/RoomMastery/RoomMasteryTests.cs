@@ -47,9 +47,10 @@ namespace Belsavel.Tests.RoomMastery
 		}
 
 		/// <summary>
-		/// A chain of three mastery quests for the room: levels start at 100, 250 and 400.
+		/// A chain of three mastery quests for the room: levels start at 100, 250 and 400 (with a
+		/// parent, one level deeper each).
 		/// </summary>
-		static RoomMasteryManager Mastery(int masteryBefore, params IQuest[] extraQuests)
+		static RoomMasteryManager Mastery(int masteryBefore, Quest parent = null)
 		{
 			var level1 = MasteryQuest(1, 100);
 			var level2 = MasteryQuest(2, 250);
@@ -57,7 +58,11 @@ namespace Belsavel.Tests.RoomMastery
 			level1.AddChild(level2);
 			level2.AddChild(level3);
 			var quests = new List<IQuest> { level1, level2, level3 };
-			quests.AddRange(extraQuests);
+			if (parent != null)
+			{
+				parent.AddChild(level1);
+				quests.Add(parent);
+			}
 
 			var store = new GameContextStore();
 			var map = new UserRoomMasteryMap();
@@ -115,15 +120,12 @@ namespace Belsavel.Tests.RoomMastery
 		}
 
 		[Fact]
-		public void AQuestWithoutAMasteryTaskEndsTheChainSoItsChildrenAddNoLevel()
+		public void AQuestWithoutAMasteryTaskStillHandsItsChildrenTheLevelsBelowIt()
 		{
-			var gap = MasteryQuest(10);
-			var after = MasteryQuest(11, 600);
-			gap.AddChild(after);
-			var mastery = Mastery(700, gap, after);
+			var mastery = Mastery(700, MasteryQuest(10));
 			try
 			{
-				Assert.Equal(3, mastery.GetMasteryLevel(kRoom));
+				Assert.Equal(4, mastery.GetMasteryLevel(kRoom));
 			}
 			finally
 			{

@@ -158,6 +158,17 @@ namespace Belsavel.Tests.Tournament
 			manager.Dispose();
 		}
 
+		[Fact]
+		public void AFlashRoundResultWithNoMatchYetStartsAMatchWithThatRound()
+		{
+			var played = new UserFlashTournamentRoomData(new UserFlashTournamentDataMessage());
+
+			played.AddRoundResult(50, 2);
+
+			Assert.Equal(new[] { 50 }, played.MatchData[0].Scores);
+			Assert.Equal(new[] { 2 }, played.MatchData[0].CardsPlayed);
+		}
+
 		static UserTournamentRewardMessage Reward(int tournamentId, int groupId, int coins)
 		{
 			var reward = new Belsavel.Game.Rewards.AppRewardMessage { currencyReward = new Belsavel.Currency.GameCurrencyAmountGroupMessage(3, coins) };

@@ -2,6 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Diagnostics;
 using Belsavel.Core.AppConstants;
 
@@ -166,8 +167,8 @@ namespace Belsavel.Core
                 CameraUtils.PauseAllCameras(null);
                 
                 // Hide all canvases (basically UI) momentarily so that Unity won't make new objects for them at the wrong
-                // resolution.
-                _behavioursToReenable.UnionWith( UnityEngine.Object.FindObjectsOfType<Canvas>() );
+                // resolution. Canvases already disabled are left out, so they stay hidden after.
+                _behavioursToReenable.UnionWith( UnityEngine.Object.FindObjectsOfType<Canvas>().Where( canvas => canvas.enabled ) );
             
                 foreach ( Behaviour behaviour in _behavioursToReenable )
                 {

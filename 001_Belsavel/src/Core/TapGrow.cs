@@ -76,6 +76,8 @@ namespace Belsavel.Core
 
         public void StartGrow()
         {
+            // A grow or shrink still running is stopped, so only the newest one sets the scale.
+            StopAllCoroutines();
             startTime = Time.time;
             endTime = Time.time + growTime;
             
@@ -96,6 +98,8 @@ namespace Belsavel.Core
 
         public void StartShrink()
         {
+            // A grow or shrink still running is stopped, so only the newest one sets the scale.
+            StopAllCoroutines();
             startTime = Time.time;
             endTime = Time.time + shrinkTime;
             

@@ -420,8 +420,8 @@ namespace Belsavel.Game
 			// The flash manager's third argument is null, unlike the regular manager, which takes
 			// a room map there.
 			var flashTournamentManager = new FlashTournamentManager(flashTournamentDataMap, flashTourneyRewardMap, null);
-			// The same factory is set twice, so the flash manager replaces the regular one there;
-			// only the flash factory holds it alone.
+			// The regular factory holds both managers and routes each call to the one that owns its
+			// room or tournament; only the flash factory holds the flash manager alone.
 			TournamentManagerFactory.SetManager(flashTournamentManager);
 			FlashTournamentManagerFactory.SetManager(flashTournamentManager);
 

@@ -29,9 +29,9 @@ namespace Belsavel.UI
 		/// <param name='uniqueView'>game object representing a unique view</param>
 		public void UpdateUniqueView(GameObject uniqueView)
 		{
-			// The first view wins: later views are destroyed, even if the same object is passed in
-			// again.
-			if(_uniqueView != null)
+			// The first view wins: later views are destroyed, but the held view passed in again is
+			// kept.
+			if(_uniqueView != null && _uniqueView != uniqueView)
 			{
 				GameObject.Destroy (uniqueView);
 			}

@@ -264,8 +264,10 @@ namespace Belsavel.Game.Bingo
     {
       // Duplicates are not checked; adding the same special tile twice lists it twice.
       SpecialTiles.Add(specialTile);
-      specialTile.HandleSpecialTileActivated(this);
+      // Listeners hear of the activation before the special tile acts on it, so a free daub's
+      // collection follows the activation.
       _specialTileActivated(this, specialTile);
+      specialTile.HandleSpecialTileActivated(this);
       return true;
     }
   }

@@ -227,7 +227,11 @@ namespace Belsavel.Game.Bingo
                 Action startFlashTournamentRequestAction = () => ExecuteStartBingoFlashTournamentGameRequest(DataSource.Room.RoomId, cardCount, autoDaubCardCount, costGroupMessage, gameCost);
 
                 var observer = new ChainedObserver(startFlashTournamentRequestAction, () => OnAPIRequestError(null, null));
-                FlashTournamentManagerFactory.GetManager().StartTournament(tournamentId, userTournamentData.CurrentMatchNumber, observer);
+                if (!FlashTournamentManagerFactory.GetManager().StartTournament(tournamentId, userTournamentData.CurrentMatchNumber, observer))
+                {
+                    OnAPIRequestError(null, null);
+                    return false;
+                }
             }
             else
             {
@@ -240,7 +244,7 @@ namespace Belsavel.Game.Bingo
         /// <summary>
         /// Spends the cost, starts a new match when there is none or the last one already has 3
         /// rounds, then adds the round and sends the game request. A failed synchronous start
-        /// returns without a request.
+        /// shows the error and returns without a request.
         /// </summary>
         private void ExecuteStartBingoFlashTournamentGameRequest(int roomId, int cardCount, int autoDaubCardCount, GameCurrencyAmountGroupMessage costGroupMessage, ICurrencyCost gameCost)
         {
@@ -254,7 +258,10 @@ namespace Belsavel.Game.Bingo
             {
                 //delegates to send both tournament AND flash tournament request
                 if (!FlashTournamentManagerFactory.GetManager().StartTournament(userTournamentData.TournamentId, matchNumber))
-                    return; 
+                {
+                    OnAPIRequestError(null, null);
+                    return;
+                }
             }
 
             int roundNumber = userTournamentData.MatchData.GetLast().RoundData.Count + 1;

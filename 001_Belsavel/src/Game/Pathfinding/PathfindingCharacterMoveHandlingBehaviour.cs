@@ -103,6 +103,10 @@ namespace Belsavel.Game.Pathfinding
 
             ResetParameters();
 
+            // The offset is measured in cells from StartPosition to this command's target, and the
+            // resume tween uses it. It is set first, so a command that completes at once and starts
+            // the next one leaves the next one's offset.
+            _currentOffset = command.Target - StartPosition;
             if (command.IsAnimationCommand)
             {
                 HandleCommandAnimation(command);
@@ -111,9 +115,6 @@ namespace Belsavel.Game.Pathfinding
             {
                 HandleCommandMovement(command);
             }
-            // The offset is measured in cells from StartPosition to this command's target, and the
-            // resume tween uses it.
-            _currentOffset = command.Target - StartPosition;
         }
 
         public IntVector2 PauseMovement()

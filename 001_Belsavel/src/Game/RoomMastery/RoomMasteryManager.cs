@@ -75,11 +75,7 @@ namespace Belsavel.Game.RoomMastery {
 
 			List<IQuestTask> questTasks = quest.GetTasksWithType(AppQuestTaskType.QuestTaskBingoRoomMastery);
 
-			// A quest without a mastery task ends the walk, so its children add no levels.
-			if (questTasks.IsEmpty()) {
-				return;
-			}
-
+			// Children are walked even from a quest without a mastery task, one level deeper.
 			List<IQuest> childQuests = quest.Children;
 
 			for (int i = 0; i < childQuests.Count; i++) {

@@ -82,9 +82,8 @@ namespace Belsavel.Game.Tournament
 			// Results always go to the last round of the most recent match. Max guards the index,
 			// though Count is at least 1 here.
 			TournamentMatchUserData matchUserData = this.MatchData [Math.Max (this.MatchData.Count - 1, 0)];
-			// Assumes the match already has a round. A match with no rounds leaves nothing for the
-			// score to land on.
-			TournamentRoundUserData roundUserData = matchUserData.RoundData.GetLast ();
+			// A match with no rounds yet gets one for the score to land on.
+			TournamentRoundUserData roundUserData = matchUserData.RoundData.GetLast () ?? matchUserData.AddRound ();
 			roundUserData.Score = score;
 			roundUserData.CardsPlayed = cardsPlayed;
 		}
